@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using RemoteComService = MELTELIO.SCADA.RemoteCom.Service;
+using RemoteComDto = MELTELIO.SCADA.RemoteCom.Dto;
+
+namespace MELTELIO.SCADA.Util;
+
+public static class Reader
+{
+    static readonly HashSet<RemoteComDto.ErrorCode> ErrorCodesRetry = new HashSet<RemoteComDto.ErrorCode>()
+    {
+        RemoteComDto.ErrorCode.WECP_COMM_SEND_FAILURE,
+        RemoteComDto.ErrorCode.WECP_SEND_TIMEOUT,
+    };
+
+    /// <summary>
+    /// Returns at once if reading is not requested or another loop already holds lockRead, so only
+    /// one loop runs per lock.
+    /// </summary>
+    public static async Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead)
+    {
+        if (isRequested() && !lockRead.IsReading)
+        {
+            lockRead.IsReading = true;
+
+            try
+            {
+                // isRequested is checked again each pass, so clearing it stops the loop after the
+                // current read and wait.
+                while (isRequested())
+                {
+                    var dateTimeStart = DateTime.Now;
+
+                    try
+                    {
+                        await read();
+                    }
+                    catch (RemoteComService.ServiceException ex)
+                    {
+                        // Ignore read timeouts caused by server load etc.
+                        // The next tick will retry the operation.
+                        if (!ErrorCodesRetry.Contains(ex.ErrorCode))
+                        {
+                            // Any other service error ends the loop and propagates to the caller;
+                            // the finally still releases the lock.
+                            throw;
+                        }
+                    }
+
+                    // Subtracting the read time keeps a fixed pace: with 1000 ms delay and a 300
+                    // ms read, the wait is 700 ms.
+                    var millisecondsWait = millisecondsDelay - (int)(DateTime.Now - dateTimeStart).TotalMilliseconds;
+                    // A read slower than the delay starts the next read with no wait.
+                    if (millisecondsWait > 0)
+                    {
+                        await Task.Delay(millisecondsWait);
+                    }
+                }
+            }
+            finally
+            {
+                lockRead.IsReading = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MELTELIO.SCADA.Client.Protocol
+{
+    public class PlantParaOlChange : PlantParaOlVal
+    {
+        public PlantParaOlChange()
+            : base("PLANTPAR", 131)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace MELTELIO.SCADA.Client.Remote3.Ui
+{
+    public partial class locNavLight : DockPanel
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML; all content comes from bindings.
+        /// </summary>
+        public locNavLight()
+        {
+            InitializeComponent();
+        }
+    }
+}

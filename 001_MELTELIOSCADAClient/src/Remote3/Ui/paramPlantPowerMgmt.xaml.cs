@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace MELTELIO.SCADA.Client.Remote3.Ui
+{
+    /// <summary>
+    /// Interaction logic for paramPlantPowerMgmt.xaml
+    /// </summary>
+    public partial class paramPlantPowerMgmt : Grid
+    {
+        /// <summary>
+        /// Builds the grid from its markup only; this code-behind holds no state or handlers.
+        /// </summary>
+        public paramPlantPowerMgmt()
+        {
+            InitializeComponent();
+        }
+    }
+}

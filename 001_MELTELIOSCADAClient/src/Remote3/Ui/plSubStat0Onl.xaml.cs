@@ -1,0 +1,16 @@
+namespace MELTELIO.SCADA.Client.Remote3.Ui
+{
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// <inheritdoc cref="ContPl" path="/summary"/>, of type 'Substation online, acquisition #1'.
+    /// </summary>
+    public partial class contPlSubStat1Onl : DockPanel
+    {
+        /// <summary>
+        /// Initialize a new instance of a container object, of type 'Substation online,
+        /// acquisition #1'.
+        /// </summary>
+        public contPlSubStat1Onl() => this.InitializeComponent();
+    }
+}

@@ -1,0 +1,23 @@
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.Remote3;
+using MELTELIO.SCADA.Remote3.Enum;
+using MELTELIO.SCADA.Remote3.ViewModel;
+
+namespace MELTELIO.SCADA.Client.Remote3
+{
+  public class accessRule
+  {
+    /// <summary>
+    /// Any rule that never sets a level requires at least WECUser.
+    /// </summary>
+    public accessRule() => this.eMinUserLevel = UserLevel.WECUser;
+
+    public UserLevel eMinUserLevel { get; set; }
+
+    public string pstrProcessClassName { get; set; }
+
+    public string pstrProcessInstName { get; set; }
+
+    public PlantGroup bPlantGroup { get; set; }
+  }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using MELTELIO.RemoteCom;
+using MELTELIO.RemoteCom.Enum;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Data;
+using MELTELIO.SCADA.Client.Remote3.Ui.Cmn;
+using MELTELIO.SCADA.Commons.Enum;
+
+namespace MELTELIO.SCADA.Client.Remote3
+{
+	public partial class plGroupAvailsHist : DockPanel
+	{
+		public List<Interval> Intervals { get; set; }
+		public plGroupAvailsHist()
+		{
+			// Same interval set and order as the availability panel, built before
+			// InitializeComponent so bindings see it.
+			Intervals = new List<Interval>() { Interval.Min_10, Interval.Sec_10, Interval.Min_1, Interval.Min_5 };
+			InitializeComponent();		
+			// Inserted at index 0 after InitializeComponent, so the plant column precedes the
+			// XAML-defined columns; its header is looked up through the application's translation.
+			GridView.Columns.Insert(0, new GridViewDataColumn() { DataMemberBinding = new Binding("AvailabilityM.IdDevice"), Header = ((applicationRemote)Application.Current).DataApp.GetTransl("Plant") });
+		}
+
+	}
+}

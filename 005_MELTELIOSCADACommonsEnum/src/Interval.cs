@@ -1,0 +1,20 @@
+using System;
+
+namespace MELTELIO.SCADA.Commons.Enum
+{
+    /// <summary>
+    /// Undef is 0xFF so that it stays clear of the real intervals, which start at 0.
+    /// </summary>
+    public enum Interval : byte
+    {
+        Day =0,
+        Week =1,
+        Month =2,
+        Year =3,
+        Minute = 4,
+        Minutes10 = 5,
+        Second = 6,
+        Hour = 7,
+        Undef = 0xFF
+    }
+}

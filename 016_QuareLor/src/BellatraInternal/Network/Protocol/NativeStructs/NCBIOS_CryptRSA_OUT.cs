@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuareLor.BellatraInternal.Network.Protocol.NativeStructs
+{
+    /// <summary>
+    /// Number of output bytes returned.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = (1))]
+    internal struct NCBIOS_CryptRSA_OUT 
+    { 
+        UInt32 dwOutBufferLen;
+    } // NCBIOS_CryptRSA_OUT 
+} // namespace QuareLor.BellatraInternal.Network.Protocol.NativeStructs

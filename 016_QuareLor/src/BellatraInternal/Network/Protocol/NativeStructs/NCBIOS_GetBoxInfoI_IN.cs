@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuareLor.BellatraInternal.Network.Protocol.NativeStructs
+{
+    /// <summary>
+    /// Index of the box.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = (1))]
+    internal struct NCBIOS_GetBoxInfoI_IN 
+    {
+        Int32 iBoxIndex;
+    } // NCBIOS_GetBoxInfoI_IN
+} // namespace QuareLor.BellatraInternal.Network.Protocol.NativeStructs
