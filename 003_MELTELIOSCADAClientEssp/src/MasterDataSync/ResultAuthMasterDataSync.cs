@@ -19,7 +19,7 @@ namespace MELTELIO.SCADA.ClientEssp.MasterDataSync
         {
             // Lists only the denial statuses. Others, such as InvalidSignature, count as neither
             // authenticated nor denied, and an Exception is not checked here.
-            return Permission != null && (Permission.ImpersonationAuthResult.AuthStatus == AuthStatus.UnknownUser
+            return Permission != null && (Permission.ImpersonationAuthResult.AuthStatus == AuthStatus.AuthenticationFailed
                 || Permission.ImpersonationAuthResult.AuthStatus == AuthStatus.HardlockIsDisabled
                 || Permission.ImpersonationAuthResult.AuthStatus == AuthStatus.HardlockNoScadaLicence
                 || Permission.ImpersonationAuthResult.AuthStatus == AuthStatus.HardlockNotFound

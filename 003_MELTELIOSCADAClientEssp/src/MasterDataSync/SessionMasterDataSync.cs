@@ -29,7 +29,7 @@ namespace MELTELIO.SCADA.ClientEssp.MasterDataSync
                 // Each attempt replaces Client with a new connection to the endpoint at
                 // idxEndpoint. An index out of range is caught below like any other failure.
                 Client = new MasterDataSyncClient(MasterDataSyncClient.EndpointConfiguration.NetTcpBinding_IMasterDataSync,
-                    new EndpointAddress(new Uri(EndpointAddresses[idxEndpoint]), EndpointIdentity.CreateUpnIdentity("svc-sync@corp.example")));
+                    new EndpointAddress(new Uri(EndpointAddresses[idxEndpoint]), new UpnEndpointIdentity("svc-sync@corp.example")));
 
                 var authParamRes = await Client.GetAuthenticationParametersAsync();
 

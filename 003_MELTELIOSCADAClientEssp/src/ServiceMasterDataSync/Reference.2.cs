@@ -709,13 +709,6 @@ namespace MELTELIO.SCADA.ClientEssp.ServiceForecastProvider {
         }
         
         private static System.ServiceModel.Channels.Binding GetBindingForEndpoint(EndpointConfiguration endpointConfiguration) {
-            if ((endpointConfiguration == EndpointConfiguration.NetNamedPipeBinding_IForecastProvider)) {
-                System.ServiceModel.NetNamedPipeBinding result = new System.ServiceModel.NetNamedPipeBinding();
-                result.MaxBufferSize = int.MaxValue;
-                result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
-                result.MaxReceivedMessageSize = ((long)(2147483647));
-                return result;
-            }
             if ((endpointConfiguration == EndpointConfiguration.NetTcpBinding_IForecastProvider)) {
                 System.ServiceModel.NetTcpBinding result = new System.ServiceModel.NetTcpBinding();
                 result.MaxBufferSize = int.MaxValue;

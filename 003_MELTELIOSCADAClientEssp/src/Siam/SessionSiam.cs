@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using MELTELIO.SCADA.Commons.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using MELTELIO.SCADA.ClientEssp.ServiceSiam;
-using MELTELIO.SCADA.Commons.Auth.ImpersonationAuthentication;
 
 namespace MELTELIO.SCADA.ClientEssp.Siam
 {

@@ -7,6 +7,11 @@ namespace MELTELIO.SCADA.ClientEssp.UserMan
     public enum Authority : uint
     {
         /// <summary>
+        /// No authority
+        /// </summary>
+        None = 0x00000000,
+
+        /// <summary>
         /// The basic access
         /// </summary>
         BasicAccess = 0x00000001,

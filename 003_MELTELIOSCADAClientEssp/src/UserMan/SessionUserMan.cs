@@ -23,7 +23,7 @@ namespace MELTELIO.SCADA.ClientEssp.UserMan
             try
             {
                 Client = new UsermanClient(UsermanClient.EndpointConfiguration.NetTcpBinding_IUserman,
-                    new EndpointAddress(new Uri(EndpointAddresses[idxEndpoint]), EndpointIdentity.CreateUpnIdentity("service-account@identity.example"),
+                    new EndpointAddress(new Uri(EndpointAddresses[idxEndpoint]), new UpnEndpointIdentity("service-account@identity.example"),
                         new System.ServiceModel.Channels.AddressHeader[0])
                     );
                 // The server supplies the nonce, salt and hash sizes. The credentials derived from

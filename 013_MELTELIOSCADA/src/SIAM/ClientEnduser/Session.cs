@@ -37,10 +37,10 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
             {
                 // A new proxy is built on every call, so each attempt can target another endpoint;
                 // the index must be within EndpointAddresses.
-                Client = new ProxyScadaRemoteClient(CfgNameEndpoint, EndpointAddresses[iIdxEndpoint]);
+                Client = new ProxyScadaRemoteClient(Enum.Parse<ProxyScadaRemoteClient.EndpointConfiguration>(CfgNameEndpoint), EndpointAddresses[iIdxEndpoint]);
 
                 // customize certificate validation
-                ClientCredentials clientCredentials = Client.ChannelFactory.Endpoint.Behaviors.Find<ClientCredentials>();
+                ClientCredentials clientCredentials = (ClientCredentials)Client.ChannelFactory.Endpoint.EndpointBehaviors[typeof(ClientCredentials)];
                 // Server certificates are checked only by customCertVal, not by the default chain
                 // policy.
                 clientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.Custom;

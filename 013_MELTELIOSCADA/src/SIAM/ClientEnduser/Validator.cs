@@ -23,7 +23,7 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
             {
                 tokenValError = TokenValError.IdGroupNotAvailable;
             }
-            else if (ctrlActGrpAuth.Status != ControlActionGroupStatus.Ok)
+            else if (ctrlActGrpAuth.Status != ControlActionGroupStatus.NoError)
             {
                 tokenValError = TokenValError.GroupStatusInvalid;
             }
