@@ -293,7 +293,8 @@ namespace Telerik.Windows.Controls
             var gridViewCell = new GridViewCell
             {
                 Content = CellTemplate != null || CellTemplateSelector != null ? base.GenerateElement(cell, dataItem) : GenerateContent(dataItem),
-                HorizontalContentAlignment = HorizontalAlignment.Stretch
+                HorizontalContentAlignment = HorizontalAlignment.Stretch,
+                Focusable = false
             };
             if (ToolTipTemplate != null)
                 gridViewCell.ToolTip = new ContentControl { Content = dataItem, ContentTemplate = ToolTipTemplate };
