@@ -13,7 +13,7 @@ namespace QuareLor.CBIOS
     /// Base for the key managers. The token source gates events, and a null token source marks the
     /// manager as disposed.
     /// </summary>
-    internal abstract class CryptoboxManager : ICryptoboxManager
+    internal abstract partial class CryptoboxManager : ICryptoboxManager
     {
         #region Constructor, destructor
 

@@ -34,6 +34,7 @@ namespace QuareLor.CBIOS
     /// </summary>
     public enum BoxLoginInfo
     {
+        None = 0,
         /// <summary>
         /// These numbers do not match CryptoboxLoginType, where Admin is 0 and User is 1, so never
         /// cast one enum to the other.
@@ -75,6 +76,7 @@ namespace QuareLor.CBIOS
         /// </summary>
         Unknown = -1,
         Cbu = 0,
+        Cryptobox = Cbu,
         CbuSc = 1,
     }
 

@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
-using QuareLor.Bellatra;
-using QuareLor.Bellatra.Crypter;
 using System.Security.Cryptography.X509Certificates;
 
 namespace QuareLor.BellatraInternal.Network.Protocol.NativeStructs
