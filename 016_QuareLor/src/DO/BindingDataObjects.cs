@@ -18,11 +18,6 @@ namespace QuareLor.DO
         /// <summary>Size of the object's data in the box.</summary>
         [DataMember]
         internal Int32 DataSize { get; private set; }
-
-        internal void Inc()
-        {
-            Operation(DOOperationType.Inc, null, 0);
-        }
     }
 
     ///<summary>
@@ -42,7 +37,7 @@ namespace QuareLor.DO
 
         public void Bind()
         {
-            Operation(DOOperationType.Inc, null, 0);
+            Inc();
         }
 
         public Byte[] GenerateActivation()

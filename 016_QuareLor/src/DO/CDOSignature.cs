@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
+using QuareLor.BellatraInternal.Network;
 
 namespace QuareLor.DO
 {
@@ -24,12 +25,7 @@ namespace QuareLor.DO
 
         public Byte[] Create(Object value, Int32 boxName, IBellatraRsaKey rsaKeyPair)
         {
-            var name = BitConverter.GetBytes(boxName);
-            var val = ValueBytes(value);
-            var data = new Byte[name.Length + val.Length];
-            Buffer.BlockCopy(name, 0, data, 0, name.Length);
-            Buffer.BlockCopy(val, 0, data, name.Length, val.Length);
-            return rsaKeyPair.PrivateEncryptMeldaviaPadding(data);
+            return rsaKeyPair.PrivateEncryptMeldaviaPadding(NativeConvert.Join(BitConverter.GetBytes(boxName), ValueBytes(value)));
         }
 
         private static Byte[] ValueBytes(Object value)

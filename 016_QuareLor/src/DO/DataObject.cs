@@ -95,6 +95,72 @@ namespace QuareLor.DO
             Verify(Pw(password));
         }
 
+        /// <summary>Without a value the object takes its own step (a binding binds).</summary>
+        public void Inc()
+        {
+            Operation(DOOperationType.Inc, null, 0);
+        }
+
+        public void Dec()
+        {
+            Dec((Byte[]) null);
+        }
+
+        public void Dec(Byte[] password)
+        {
+            Operation(DOOperationType.Dec, null, 0, password);
+        }
+
+        public void Dec(String password)
+        {
+            Dec(Pw(password));
+        }
+
+        public void Dec(Int32 value)
+        {
+            Dec(value, (Byte[]) null);
+        }
+
+        public void Dec(Int32 value, Byte[] password)
+        {
+            Operation(DOOperationType.Dec, null, value, password);
+        }
+
+        public void Dec(Int32 value, String password)
+        {
+            Dec(value, Pw(password));
+        }
+
+        public void Dec(TimeSpan time)
+        {
+            Dec(Seconds(time), (Byte[]) null);
+        }
+
+        public void Dec(TimeSpan time, Byte[] password)
+        {
+            Dec(Seconds(time), password);
+        }
+
+        public void Dec(TimeSpan time, String password)
+        {
+            Dec(Seconds(time), Pw(password));
+        }
+
+        public void Verify(Int32 value)
+        {
+            Verify(value, (Byte[]) null);
+        }
+
+        public void Verify(Int32 value, Byte[] password)
+        {
+            Operation(DOOperationType.Verify, null, value, password);
+        }
+
+        public void Verify(Int32 value, String password)
+        {
+            Verify(value, Pw(password));
+        }
+
         #region Helpers
 
         internal static Byte[] Pw(String password)
@@ -158,12 +224,6 @@ namespace QuareLor.DO
             Set(Pw(password));
         }
 
-        public void Inc()
-        {
-            Inc((Byte[]) null);
-        }
-
-        /// <summary>One step up.</summary>
         public void Inc(Byte[] password)
         {
             Operation(DOOperationType.Inc, null, 1, password);
@@ -172,22 +232,6 @@ namespace QuareLor.DO
         public void Inc(String password)
         {
             Inc(Pw(password));
-        }
-
-        public void Dec()
-        {
-            Dec((Byte[]) null);
-        }
-
-        /// <summary>One step down.</summary>
-        public void Dec(Byte[] password)
-        {
-            Operation(DOOperationType.Dec, null, 1, password);
-        }
-
-        public void Dec(String password)
-        {
-            Dec(Pw(password));
         }
 
         public void Unlimited()
@@ -238,7 +282,7 @@ namespace QuareLor.DO
 
         public void Inc(Byte[] signature, Byte[] password)
         {
-            Operation(DOOperationType.Inc, signature, 1, password);
+            Operation(DOOperationType.Inc, signature, 0, password);
         }
 
         public void Inc(Byte[] signature, String password)

@@ -58,21 +58,6 @@ namespace QuareLor.DO
         {
             Inc(time, Pw(password));
         }
-
-        public void Dec(TimeSpan time)
-        {
-            Dec(time, (Byte[]) null);
-        }
-
-        public void Dec(TimeSpan time, Byte[] password)
-        {
-            Operation(DOOperationType.Dec, null, Seconds(time), password);
-        }
-
-        public void Dec(TimeSpan time, String password)
-        {
-            Dec(time, Pw(password));
-        }
     }
 
     ///<summary>
@@ -133,36 +118,6 @@ namespace QuareLor.DO
         public void Inc(TimeSpan time, Byte[] signature, String password)
         {
             Inc(time, signature, Pw(password));
-        }
-
-        public void Dec()
-        {
-            Dec((Byte[]) null);
-        }
-
-        public void Dec(Byte[] password)
-        {
-            Operation(DOOperationType.Dec, null, 1, password);
-        }
-
-        public void Dec(String password)
-        {
-            Dec(Pw(password));
-        }
-
-        public void Dec(TimeSpan time)
-        {
-            Dec(time, (Byte[]) null);
-        }
-
-        public void Dec(TimeSpan time, Byte[] password)
-        {
-            Operation(DOOperationType.Dec, null, Seconds(time), password);
-        }
-
-        public void Dec(TimeSpan time, String password)
-        {
-            Dec(time, Pw(password));
         }
     }
 }

@@ -61,7 +61,7 @@ namespace QuareLor.DO
 
         public void Bind()
         {
-            Operation(DOOperationType.Inc, null, 0);
+            Inc();
         }
     }
 
@@ -75,11 +75,7 @@ namespace QuareLor.DO
 
         public void Set(GeoData geoData, Byte[] signature)
         {
-            var geo = GeoConvert.ToBytes(geoData);
-            var data = new Byte[geo.Length + signature.Length];
-            Buffer.BlockCopy(geo, 0, data, 0, geo.Length);
-            Buffer.BlockCopy(signature, 0, data, geo.Length, signature.Length);
-            Operation(DOOperationType.Set, data, 0);
+            Operation(DOOperationType.Set, NativeConvert.Join(GeoConvert.ToBytes(geoData), signature), 0);
         }
 
         public GeoStatusData GetStatus()
@@ -94,7 +90,7 @@ namespace QuareLor.DO
 
         public void Bind()
         {
-            Operation(DOOperationType.Inc, null, 0);
+            Inc();
         }
     }
 

@@ -53,36 +53,6 @@ namespace QuareLor.DO
         {
             Inc(value, Pw(password));
         }
-
-        public void Dec(Int32 value)
-        {
-            Dec(value, (Byte[]) null);
-        }
-
-        public void Dec(Int32 value, Byte[] password)
-        {
-            Operation(DOOperationType.Dec, null, value, password);
-        }
-
-        public void Dec(Int32 value, String password)
-        {
-            Dec(value, Pw(password));
-        }
-
-        public void Verify(Int32 value)
-        {
-            Verify(value, (Byte[]) null);
-        }
-
-        public void Verify(Int32 value, Byte[] password)
-        {
-            Operation(DOOperationType.Verify, null, value, password);
-        }
-
-        public void Verify(Int32 value, String password)
-        {
-            Verify(value, Pw(password));
-        }
     }
 
     ///<summary>
@@ -138,36 +108,6 @@ namespace QuareLor.DO
         public void Inc(Int32 value, Byte[] signature, String password)
         {
             Inc(value, signature, Pw(password));
-        }
-
-        public void Dec(Int32 value)
-        {
-            Dec(value, (Byte[]) null);
-        }
-
-        public void Dec(Int32 value, Byte[] password)
-        {
-            Operation(DOOperationType.Dec, null, value, password);
-        }
-
-        public void Dec(Int32 value, String password)
-        {
-            Dec(value, Pw(password));
-        }
-
-        public void Verify(Int32 value)
-        {
-            Verify(value, (Byte[]) null);
-        }
-
-        public void Verify(Int32 value, Byte[] password)
-        {
-            Operation(DOOperationType.Verify, null, value, password);
-        }
-
-        public void Verify(Int32 value, String password)
-        {
-            Verify(value, Pw(password));
         }
     }
 

@@ -58,9 +58,33 @@ namespace QuareLor.DO
         }
     }
 
-    ///<summary>DataObject: hash of a password; the text goes to the box, which keeps its hash</summary>
+    ///<summary>Base of the password hashes: the text goes to the box, which keeps its hash</summary>
     [DataContract]
-    internal class PasswordHash : DataObject, IPasswordHash
+    internal abstract class HashDataObject : DataObject
+    {
+        protected HashDataObject(DOType type) : base(type)
+        {
+        }
+
+        public new void Verify(String value)
+        {
+            Verify(value, (Byte[]) null);
+        }
+
+        public void Verify(String value, Byte[] password)
+        {
+            Operation(DOOperationType.Verify, Text(value), 0, password);
+        }
+
+        public void Verify(String value, String password)
+        {
+            Verify(value, Pw(password));
+        }
+    }
+
+    ///<summary>DataObject: password hash, set with a password</summary>
+    [DataContract]
+    internal class PasswordHash : HashDataObject, IPasswordHash
     {
         internal PasswordHash() : base(DOType.PasswordHash)
         {
@@ -80,26 +104,11 @@ namespace QuareLor.DO
         {
             Set(value, Pw(password));
         }
-
-        public new void Verify(String value)
-        {
-            Verify(value, (Byte[]) null);
-        }
-
-        public void Verify(String value, Byte[] password)
-        {
-            Operation(DOOperationType.Verify, Text(value), 0, password);
-        }
-
-        public void Verify(String value, String password)
-        {
-            Verify(value, Pw(password));
-        }
     }
 
-    ///<summary>CryptoDataObject: hash of a password; Set carries text and signature</summary>
+    ///<summary>CryptoDataObject: password hash; Set carries text and signature</summary>
     [DataContract]
-    internal class CryptoPasswordHash : CryptoDataObject, ICryptoPasswordHash
+    internal class CryptoPasswordHash : HashDataObject, ICryptoPasswordHash
     {
         internal CryptoPasswordHash() : base(DOType.CryptoPasswordHash)
         {
@@ -112,31 +121,12 @@ namespace QuareLor.DO
 
         public void Set(String value, Byte[] signature, Byte[] password)
         {
-            var text = Text(value);
-            var data = new Byte[text.Length + signature.Length];
-            Buffer.BlockCopy(text, 0, data, 0, text.Length);
-            Buffer.BlockCopy(signature, 0, data, text.Length, signature.Length);
-            Operation(DOOperationType.Set, data, 0, password);
+            Operation(DOOperationType.Set, NativeConvert.Join(Text(value), signature), 0, password);
         }
 
         public void Set(String value, Byte[] signature, String password)
         {
             Set(value, signature, Pw(password));
-        }
-
-        public new void Verify(String value)
-        {
-            Verify(value, (Byte[]) null);
-        }
-
-        public void Verify(String value, Byte[] password)
-        {
-            Operation(DOOperationType.Verify, Text(value), 0, password);
-        }
-
-        public void Verify(String value, String password)
-        {
-            Verify(value, Pw(password));
         }
     }
 

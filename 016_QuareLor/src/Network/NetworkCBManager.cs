@@ -224,7 +224,7 @@ namespace QuareLor.Network
 
         internal override void WriteRAM(Cryptobox cryptobox, RAMType ram, Byte[] data, Int32 offset, Byte[] password)
         {
-            BoxRequest(cryptobox, ServerRequests.WriteRAM1 + 2 * ((Int32) ram - 1), Join(
+            BoxRequest(cryptobox, ServerRequests.WriteRAM1 + 2 * ((Int32) ram - 1), NativeConvert.Join(
                 B(new NCBIOS_WriteRAM_IN { dwAddress = (UInt32) offset, dwLen = (UInt32) data.Length, bPass = Pass(password) }), data));
         }
 
@@ -357,7 +357,7 @@ namespace QuareLor.Network
         {
             var code = cryptType == BoxKeyType.Session ? ServerRequests.CryptSession
                 : cryptType == BoxKeyType.Private ? ServerRequests.CryptPrivate : ServerRequests.CryptFixed;
-            return BoxRequest(cryptobox, code, Join(B(new NCBIOS_Crypt_IN { dwLen = (UInt32) data.Length }), data));
+            return BoxRequest(cryptobox, code, NativeConvert.Join(B(new NCBIOS_Crypt_IN { dwLen = (UInt32) data.Length }), data));
         }
 
         internal override void SetKey(Cryptobox cryptobox, BoxKeyType boxKeyType, IRijndaelCryptKey key, Byte[] password)
@@ -383,7 +383,7 @@ namespace QuareLor.Network
         internal override Byte[] CryptInternalRSA(Cryptobox cryptobox, Boolean decrypt, RSAKeyType type, Byte[] data, Byte[] password)
         {
             return Counted(BoxRequest(cryptobox, decrypt ? ServerRequests.DecryptInternalRSA : ServerRequests.EncryptInternalRSA,
-                Join(B(new NCBIOS_CryptInternalRSA_IN
+                NativeConvert.Join(B(new NCBIOS_CryptInternalRSA_IN
                 {
                     dwKeyID = (UInt32) type,
                     bPass = Pass(password),
@@ -408,12 +408,12 @@ namespace QuareLor.Network
                 ubModulus = NativeConvert.Fixed(rsaKeyPair.Modulus, MaxRsaLen),
                 ubPrivExp = NativeConvert.Fixed(rsaKeyPair.Exponent, MaxRsaLen)
             };
-            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyRSA, Join(Key(keyIndex), B(key), RsaInfo(rsaKeyInfo)));
+            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyRSA, NativeConvert.Join(Key(keyIndex), B(key), RsaInfo(rsaKeyInfo)));
         }
 
         internal override void SetKeyInfoRSA(CbuScCryptobox cbuScCryptobox, int keyIndex, CbuScRsaKeyInfo rsaKeyInfo)
         {
-            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyInfoRSA, Join(Key(keyIndex), RsaInfo(rsaKeyInfo)));
+            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyInfoRSA, NativeConvert.Join(Key(keyIndex), RsaInfo(rsaKeyInfo)));
         }
 
         internal override Byte[] EncryptRSA(CbuScCryptobox cbuScCryptobox, int keyIndex, CbuScRsaKeyMode mode, Byte[] data)
@@ -428,7 +428,7 @@ namespace QuareLor.Network
 
         private Byte[] CryptRSA(CbuScCryptobox box, ServerRequests code, int keyIndex, CbuScRsaKeyMode mode, Byte[] data)
         {
-            return Counted(BoxRequest(box, code, Join(B(new NCBIOS_CBU2_CryptRSA_IN
+            return Counted(BoxRequest(box, code, NativeConvert.Join(B(new NCBIOS_CBU2_CryptRSA_IN
             {
                 dwKeyIndex = (UInt32) keyIndex,
                 dwMode = (UInt32) mode,
@@ -444,12 +444,12 @@ namespace QuareLor.Network
                 dwStructSize = (UInt32) NativeConvert.SizeOf<CBIOS_AES_KEY>(),
                 ubKey = NativeConvert.Fixed(aesKey, (Int32) CbiosConsts.KEY_LEN)
             };
-            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyAES, Join(Key(keyIndex), B(key), AesInfo(aesKeyInfo)));
+            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyAES, NativeConvert.Join(Key(keyIndex), B(key), AesInfo(aesKeyInfo)));
         }
 
         internal override void SetKeyInfoAES(CbuScCryptobox cbuScCryptobox, int keyIndex, CbuScAesKeyInfo aesKeyInfo)
         {
-            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyInfoAES, Join(Key(keyIndex), AesInfo(aesKeyInfo)));
+            BoxRequest(cbuScCryptobox, ServerRequests.CBU2_SetKeyInfoAES, NativeConvert.Join(Key(keyIndex), AesInfo(aesKeyInfo)));
         }
 
         internal override CbuScAesKeyInfo GetKeyInfoAES(CbuScCryptobox cbuScCryptobox, int keyIndex)
@@ -460,7 +460,7 @@ namespace QuareLor.Network
 
         internal override Byte[] CryptAES(CbuScCryptobox cbuScCryptobox, int keyIndex, CbuScAesKeyMode mode, Byte[] IV, Byte[] data)
         {
-            return BoxRequest(cbuScCryptobox, ServerRequests.CBU2_CryptAES, Join(B(new NCBIOS_CBU2_CryptAES_IN
+            return BoxRequest(cbuScCryptobox, ServerRequests.CBU2_CryptAES, NativeConvert.Join(B(new NCBIOS_CBU2_CryptAES_IN
             {
                 dwKeyIndex = (UInt32) keyIndex,
                 dwMode = (UInt32) mode,
@@ -518,7 +518,7 @@ namespace QuareLor.Network
         internal override void DOOperation(Cryptobox cryptobox, Int32 doID, Int32 operation, Byte[] data, Int32 parameter, Byte[] password)
         {
             data = data ?? new Byte[0];
-            BoxRequest(cryptobox, ServerRequests.DoOperation, Join(B(new NDO_Operation_IN
+            BoxRequest(cryptobox, ServerRequests.DoOperation, NativeConvert.Join(B(new NDO_Operation_IN
             {
                 dwDoID = (UInt32) doID,
                 dwOperation = (UInt32) operation,
@@ -554,7 +554,7 @@ namespace QuareLor.Network
         /// <summary>The description follows the request struct as zero-terminated text.</summary>
         internal override Task<Byte[]> RumsReceiveRequest(Cryptobox box, String projectGuid, Boolean flRegenerate, String description)
         {
-            return Task.Run(() => Counted(BoxRequest(box, ServerRequests.RumsGetRequest, Join(B(new NRUMS_GetReq_IN
+            return Task.Run(() => Counted(BoxRequest(box, ServerRequests.RumsGetRequest, NativeConvert.Join(B(new NRUMS_GetReq_IN
             {
                 projGuid = Chars(projectGuid, 50),
                 flRegenerate = flRegenerate ? 1u : 0u
@@ -563,7 +563,7 @@ namespace QuareLor.Network
 
         internal override Task RumsExecuteActivation(Cryptobox box, String projectGuid, Byte[] data)
         {
-            return Task.Run(() => BoxRequest(box, ServerRequests.RumsActivate, Join(B(new NRUMS_Activate_IN
+            return Task.Run(() => BoxRequest(box, ServerRequests.RumsActivate, NativeConvert.Join(B(new NRUMS_Activate_IN
             {
                 projGuid = Chars(projectGuid, 50),
                 dwDataSize = (UInt32) data.Length
@@ -672,21 +672,6 @@ namespace QuareLor.Network
             var ret = new Char[length];
             text = text ?? String.Empty;
             text.CopyTo(0, ret, 0, Math.Min(text.Length, length - 1));
-            return ret;
-        }
-
-        private static Byte[] Join(params Byte[][] parts)
-        {
-            var len = 0;
-            foreach (var p in parts)
-                len += p.Length;
-            var ret = new Byte[len];
-            var pos = 0;
-            foreach (var p in parts)
-            {
-                Buffer.BlockCopy(p, 0, ret, pos, p.Length);
-                pos += p.Length;
-            }
             return ret;
         }
 

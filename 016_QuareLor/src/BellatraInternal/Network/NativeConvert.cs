@@ -53,5 +53,21 @@ namespace QuareLor.BellatraInternal.Network
                 Buffer.BlockCopy(data, 0, ret, 0, Math.Min(data.Length, length));
             return ret;
         }
+
+        /// <summary>The parts one after the other.</summary>
+        internal static byte[] Join(params byte[][] parts)
+        {
+            int len = 0;
+            foreach (var p in parts)
+                len += p.Length;
+            var ret = new Byte[len];
+            int pos = 0;
+            foreach (var p in parts)
+            {
+                Buffer.BlockCopy(p, 0, ret, pos, p.Length);
+                pos += p.Length;
+            }
+            return ret;
+        }
     }
 }
