@@ -7,7 +7,7 @@ namespace QuareLor.DO
     /// DataObject: expiration date and time; dates and time spans go as seconds.
     ///</summary>
     [DataContract]
-    internal class ExpirationDateAndTime : PlainDataObject, IExpirationDateAndTime, IDOBase
+    internal class ExpirationDateAndTime : PlainDataObject, IExpirationDateAndTime
     {
         internal ExpirationDateAndTime() : base(DOType.ExpirationDateAndTime)
         {

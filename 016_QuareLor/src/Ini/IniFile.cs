@@ -21,7 +21,7 @@ namespace Ini
         public string IniReadValue(string Section, string Key)
         {
             IniData data = new FileIniDataParser().ReadFile(_path);
-            return data[Section][Key] ?? string.Empty;
+            return data[Section]?[Key] ?? string.Empty;
         }
     }
 }
