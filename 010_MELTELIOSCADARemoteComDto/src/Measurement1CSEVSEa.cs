@@ -1,5 +1,3 @@
-using MELTELIO.Enum;
-
 namespace MELTELIO.SCADA.RemoteCom.Dto
 {
     /// <summary>
