@@ -50,6 +50,35 @@ namespace MELTELIO.SCADA.Commons.Enum
         Interface = 0x17,
         Sai = 0x27,
         /// <summary>
+        /// Control units and turbines of other makers (plant group Wec), numbered above the byte range.
+        /// </summary>
+        Cu64 = 0x102,
+        Cu2500 = 0x112,
+        Buhler2500 = 0x122,
+        Buhler3500 = 0x132,
+        Gamesa = 0x142,
+        Gamesa2 = 0x152,
+        Gamesa3 = 0x162,
+        GEAerogeneradors = 0x172,
+        HSP2500 = 0x182,
+        HSP3000 = 0x192,
+        HSP3500 = 0x1A2,
+        Made = 0x1B2,
+        Mesa = 0x1C2,
+        Nordex = 0x1D2,
+        Nordex2 = 0x1E2,
+        OWL = 0x1F2,
+        OWL2 = 0x202,
+        OWL3 = 0x212,
+        OWL4 = 0x222,
+        Repower = 0x232,
+        /// <summary>
+        /// Plant parameter sets beside the control types (plant group Other), numbered above the byte range.
+        /// </summary>
+        Actual = 0x304,
+        Production = 0x314,
+        Consumption = 0x324,
+        /// <summary>
         /// 0xFF has low nibble 0xF, so GetPlantGroup throws for Undefined.
         /// </summary>
         Undefined = 0xFF

@@ -15,6 +15,7 @@ namespace MELTELIO.SCADA.Commons.Enum
         Minutes10 = 5,
         Second = 6,
         Hour = 7,
+        Quarter = 8,
         Undef = 0xFF
     }
 }

@@ -1,6 +1,5 @@
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.RemoteCom.Dto;
-using MELTELIO.SCADA.SignalMetadata.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,7 +105,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // This condition must match the one guarding DateTimeUtc further down. The extra id
             // and the extra trailing field per entry only appear together, and if they diverge
             // every following entry is read from the wrong offset.
-            if (Server.OperatingSystem == OperatingSystem.Linux && VersionProtocol >= new Version(1, 74))
+            if (Server.OperatingSystem == OperatingSystem.Esld && VersionProtocol >= new Version(1, 74))
             {
                 ids.Add(1);
             }
@@ -166,7 +165,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     cli.ServiceCode = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index, false), 65535);
                     cli.IdGroup = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index, false), 65535);
                     cli.SetPoint = TypeConverter.ToDouble(response, ref index);
-                    if (Server.OperatingSystem == OperatingSystem.Linux && VersionProtocol >= new Version(1, 74))
+                    if (Server.OperatingSystem == OperatingSystem.Esld && VersionProtocol >= new Version(1, 74))
                     {
                         // The local DateTime, which may still be unset, is handed over together
                         // with the extra bytes of newer Linux servers.

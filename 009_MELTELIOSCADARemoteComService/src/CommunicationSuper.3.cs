@@ -10,133 +10,22 @@ namespace MELTELIO.SCADA.RemoteCom.Service
     public partial class CommunicationSuper : CommunicationExtended
     {
         /// <summary>
-        /// Entry layout depends on protocol: null gives the short form (Id, Version, Name, Group);
-        /// any other value adds the extended fields and the leading block.
+        /// Reads the control log descriptions; the entry layout depends on operating system and
+        /// protocol (see ReadControControlLogDescriptionAsync).
         /// </summary>
         public async Task<IEnumerable<ControlLogDescription>> AcquireControlLogDescriptions(Range range, Dto.OperatingSystem operatingSystem, Version protocol)
         {
-            var responses = await AcquireResponsesAsync(CreateRequestsRangeLongResponse(range, CommunicationProtocol.FunctionCodeControlLogDescriptionList2, CommunicationProtocol.SCADA));
-            var controlLogDescriptions = new List<ControlLogDescription>();
-
-            foreach (var response in responses)
-            {
-                var idx = 0;
-                CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx);
-
-                if (protocol != null)
-                {
-                    // Protocol-aware responses carry a 16-byte block before the entries, which
-                    // must be skipped for the first Id to line up.
-                    idx += 16; // ControlLogDD
-                }
-
-                // The entry count comes from UpdateRange for the current response, so each block
-                // response is parsed with its own count.
-                for (ushort cntEntries = 0; cntEntries < range.CntEntriesPerBlockResponse; cntEntries++)
-                {
-                    var controlLogDescription = new ControlLogDescription
-                    {
-                        Id = response.ToByte(ref idx),
-                        Version = await AcquireVersion(response, operatingSystem, ref idx, protocol, range.OperatingSystem == OperatingSystemType.ELINUX),
-                        Name = response.ToString(ref idx, 26).Trim(),
-                        Group = response.ToString(ref idx, 8).Trim(),
-                    };
-
-                    if (protocol != null)
-                    {
-                        controlLogDescription.Unit = response.ToByte(ref idx);
-                        controlLogDescription.Datatype = response.ToByte(ref idx);
-                        controlLogDescription.Factor = response.ToInt16(ref idx);
-                        controlLogDescription.Offset = response.ToDouble(ref idx);
-                        controlLogDescription.IdInterface = response.ToByte(ref idx);
-                        controlLogDescription.IfIndex = response.ToUInt16(ref idx);
-                        controlLogDescription.Inout = response.ToByte(ref idx);
-                        controlLogDescription.Category = response.ToUInt16(ref idx);
-                        // Only protocol versions at or above ControlLogVersions463 carry this
-                        // field; for older ones nothing is read and 0 is stored, so the offset of
-                        // the following fields depends on this check.
-                        controlLogDescription.ExtensionBilling = protocol >= CommunicationProtocol.ControlLogVersions463 ? response.ToUInt16(ref idx) : (ushort)0; // There is no correct value, its double free
-                        controlLogDescription.Set = response.ToByte(ref idx);
-                        controlLogDescription.Visibility = response.ToByte(ref idx);
-                        controlLogDescription.TextEng = response.ToString(ref idx, 48).Trim();
-                        controlLogDescription.TextDeu = response.ToString(ref idx, 48).Trim();
-                        controlLogDescription.TextFra = response.ToString(ref idx, 48).Trim();
-                        controlLogDescription.TextSpa = response.ToString(ref idx, 48).Trim();
-                        controlLogDescription.TextTur = response.ToString(ref idx, 48).Trim();
-                        controlLogDescription.TextChs = response.ToString(ref idx, 24).Trim();
-                        controlLogDescription.EnumText = response.ToInt16(ref idx);
-                        // Skips one byte after EnumText so the next entry starts at its Id.
-                        idx++;
-                    }
-                    controlLogDescriptions.Add(controlLogDescription);
-                }
-            }
-
-            return controlLogDescriptions;
+            return await ReadControControlLogDescriptionAsync(range, operatingSystem, protocol);
         }
 
         public async Task<IEnumerable<ControlLogInterface>> AcquireControlLogInterfaces(Range range)
         {
-            var responses = await AcquireResponsesAsync(CreateRequestsRangeLongResponse(range, CommunicationProtocol.FunctionCodeControlLogInterface2, CommunicationProtocol.SCADA));
-            var controlLogInterfaces = new List<ControlLogInterface>();
-
-            foreach (var response in responses)
-            {
-                var idx = 0;
-                CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx);
-
-                for (ushort cntEntries = 0; cntEntries < range.CntEntriesPerBlockResponse; cntEntries++)
-                {
-                    var controlLogInterface = new ControlLogInterface
-                    {
-                        IdInterface = response.ToByte(ref idx),
-                        Version = await AcquireVersion(response, range.OperatingSystem, ref idx),
-                        Name = response.ToString(ref idx, 26).Trim(),
-                        IdSignal = response.ToUInt16(ref idx),
-                        Inout = response.ToByte(ref idx),
-                    };
-
-                    controlLogInterfaces.Add(controlLogInterface);
-                }
-            }
-
-            return controlLogInterfaces;
+            return await ReadControControlLogInterfaceAsync(range);
         }
 
         public async Task<IEnumerable<ControlLogEnum>> AcquireControlLogEnums(Range range)
         {
-            var responses = await AcquireResponsesAsync(CreateRequestsRangeLongResponse(range, CommunicationProtocol.FunctionCodeControlLogEnum2, CommunicationProtocol.SCADA));
-            var controlLogEnums = new List<ControlLogEnum>();
-
-            foreach (var response in responses)
-            {
-                int idx = 0;
-                CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx);
-
-                for (ushort cntEntries = 0; cntEntries < range.CntEntriesPerBlockResponse; cntEntries++)
-                {
-                    var controlLogEnum = new ControlLogEnum
-                    {
-                        IdEnum = response.ToByte(ref idx),
-                        Version = await AcquireVersion(response, range.OperatingSystem, ref idx),
-                        ValueFrom = response.ToInt16(ref idx),
-                        ValueTo = response.ToInt16(ref idx),
-                        TextEng = response.ToString(ref idx, 48).Trim(),
-                        TextDeu = response.ToString(ref idx, 48).Trim(),
-                        TextFra = response.ToString(ref idx, 48).Trim(),
-                        TextSpa = response.ToString(ref idx, 48).Trim(),
-                        TextTur = response.ToString(ref idx, 48).Trim(),
-                        TextChs = response.ToString(ref idx, 24).Trim(),
-                    };
-
-                    controlLogEnums.Add(controlLogEnum);
-                }
-            }
-
-            return controlLogEnums;
+            return await ReadControControlLogEnumAsync(range);
         }
 
         public async Task<IEnumerable<ProcessDescription>> AcquireProcessDescriptionAsync(Range range)
@@ -148,7 +37,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 var idx = 0;
                 CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx, withIdPlant: true, groupEntries: false);
+                UpdateRange(range, response, ref idx);
 
                 for (ushort cntEntries = 0; cntEntries < range.CntEntriesPerBlockResponse; cntEntries++)
                 {
@@ -223,55 +112,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
         public async Task<IEnumerable<DeviceSoftwareDescription>> AcquireDeviceSoftwareDescriptionsAsync(ControlType controlType)
         {
-            var deviceSoftwareDescriptions = new List<DeviceSoftwareDescription>();
-            var responses = await AcquireResponsesAsync(CreateRequest(CommunicationProtocol.FunctionCodeDeviceSoftwareDescriptionList, PLANTVERS));
-            foreach (var response in responses)
-            {
-                var idx = 0;
-                CheckErrorCode(response, idx);
-
-                // Byte 3 of the response holds the number of raw entries in it.
-                for (byte cntEntries = 0; cntEntries < response[3]; cntEntries++)
-                {
-                    var deviceSoftwareDescription = new DeviceSoftwareDescription
-                    {
-                        ControlLogDescriptionItemIndex = response.ToUInt16(ref idx),
-                        ControlLogDescriptionArrayIndex = response.ToUInt16(ref idx),
-                        IdDevice = response.ToUInt16(ref idx),
-                        Name = response.ToString(ref idx, 26).Trim(),
-                        Version = response.ToString(ref idx, 26).Trim(),
-                        ParentIdDevice = response.ToUInt16(ref idx),
-                    };
-
-                    var indexVersionType = GetIndexDeviceSoftwareVersionTypes(controlType, deviceSoftwareDescription);
-
-                    deviceSoftwareDescription.VersionString = deviceSoftwareDescription.Version;
-                    // A version-type entry spans two raw entries and is merged only when a next
-                    // entry exists inside response[3]; a negative index or a last entry keeps the
-                    // plain Version as VersionString.
-                    if (indexVersionType >= 0 && indexVersionType < response[3] - 1)
-                    {
-                        // The paired entry repeats the fixed header fields, so they are read and
-                        // discarded to reach its version strings; the field widths must match the
-                        // ones read just above.
-                        response.GetUInt16(ref idx); // offset ControlLogDescriptionItemIndex
-                        response.GetUInt16(ref idx); // offset ControlLogDescriptionArrayIndex
-                        response.GetUInt16(ref idx); // offset IdDevice
-                        response.GetByte(ref idx, 26); // offset Name
-                        response.GetByte(ref idx, 26); // offset Version
-                        response.GetUInt16(ref idx); // offset ParentIdDevice
-
-                        deviceSoftwareDescription.Version = response.ToString(ref idx, 26).Trim();
-                        deviceSoftwareDescription.VersionString = deviceSoftwareDescription.Version + " " + response.ToString(ref idx, 26).Trim();
-                        // The paired entry has been consumed here, so the loop counter is advanced
-                        // once more; response[3] counts raw entries, not descriptions.
-                        cntEntries++;
-                    }
-
-                    deviceSoftwareDescriptions.Add(deviceSoftwareDescription);
-                }
-            }
-            return deviceSoftwareDescriptions;
+            return await ReadDeviceSoftwareDescriptionAsync(controlType);
         }
 
         public async Task<IEnumerable<DeviceSoftwareChange>> AcquireDeviceSoftwareChangesAsync(Range range, byte idDevice, ControlType controlType)
@@ -285,7 +126,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // one byte later than in the SCADA range calls.
                 var idx = 1;
                 CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx, withIdPlant: false, groupEntries: false);
+                UpdateRange(range, response, ref idx);
                 // All changes in this response share one device-software count, read once before
                 // the entries.
                 var cntDeviceSoftware = response.ToUInt16(ref idx);
@@ -554,20 +395,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         }
         public async Task<List<Measurement1CSEVSEa>> AcquireMeasurements1CSEVSEaAsync(IEnumerable<byte> ids)
         {
-            var measurements1CSEVSEa = new List<Measurement1CSEVSEa>();
-
-            var requests = ids.Select(item => new List<byte> { item }).Select(bytes => CreateRequest(bytes, CommunicationProtocol.FunctionCodeRequestMeasurements1CSEVSEa, IFACEL)).ToList();
-            foreach (var response in await AcquireResponsesAsync(requests))
-            {
-                var idx = 1;
-
-                CheckErrorCode(response, idx);
-                // Skips the error-code byte before the measurement block.
-                idx++;
-
-                measurements1CSEVSEa.Add(ToMeasurement1CSEVSEa(response, ref idx));
-            }
-            return measurements1CSEVSEa;
+            return await GetMeasurements1CSEVSEaAsync(ids);
         }
 
         public async Task<Measurement2CSEVSEa> AcquireMeasurement2CSEVSEaAsync(byte id)

@@ -1,5 +1,4 @@
 using MELTELIO.SCADA.RemoteCom.Dto;
-using MELTELIO.SCADA.RemoteCom.DataContract;
 using sm = MELTELIO.SignalMetadata.SignalMetadata;
 using System;
 using System.Collections.Generic;
@@ -12,63 +11,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
     {
         public async Task<List<ControllerFcuE2>> AcquireControllersFcuE2RtAsync(IEnumerable<byte> idsFcuE2)
         {
-            var controllersFcuE2 = new List<ControllerFcuE2>();
-            var requests = from idFcuE2 in idsFcuE2
-                            select CreateRequest(new List<byte> { 0x03, 0xE2, idFcuE2 }, 0x33, FCUCONFIG);
-            // One request per id; responses are parsed in the order returned, and each yields one
-            // entry in the result list.
-            var responses = await AcquireResponsesAsync(requests.ToList());
-            foreach (byte[] response in responses)
-            {
-                int idx = 0;
-                CheckErrorCode(response, idx);
-                // Every response starts with a one-byte error code checked by CheckErrorCode; the
-                // payload begins at offset 1.
-                ++idx;
-
-                ControllerFcuE2 controllerFcuE2 = new ControllerFcuE2
-                {
-                    NetzVer = TypeConverter.ToString(response, ref idx),
-                    MeltelioConVer = TypeConverter.ToString(response, ref idx),
-                    OP1Ver = TypeConverter.ToString(response, ref idx),
-                    MCU1Ver = TypeConverter.ToString(response, ref idx),
-                    MCU2Ver = TypeConverter.ToString(response, ref idx),
-                    OP2Ver = TypeConverter.ToString(response, ref idx),
-                    OP3Ver = TypeConverter.ToString(response, ref idx),
-                    MCU3Ver = TypeConverter.ToString(response, ref idx),
-                    MCU4Ver = TypeConverter.ToString(response, ref idx),
-                    BIPVer = TypeConverter.ToString(response, ref idx),
-                    BASVer = TypeConverter.ToString(response, ref idx),
-                    DCS1Ver = TypeConverter.ToString(response, ref idx),
-                    DCS2Ver = TypeConverter.ToString(response, ref idx),
-                    DCS3Ver = TypeConverter.ToString(response, ref idx),
-                    DCS4Ver = TypeConverter.ToString(response, ref idx),
-                    WtgType = new WTG_TYPE
-                    {
-                        WtgType = TypeConverter.ToUInt16(response, ref idx, false),
-                        Power_kW = TypeConverter.ToInt32(response, ref idx, false),
-                        H_Hub = TypeConverter.ToUInt16(response, ref idx, false),
-                        VdeTestRequired = TypeConverter.ToBool(response, ref idx)
-                    }
-                };
-                // Skips two bytes after the WTG type block that are not mapped.
-                idx += 2;
-                controllerFcuE2.TowerTopMassConfig = TypeConverter.ToUInt16(response, ref idx, false);
-                controllerFcuE2.TowerTopMassWtg = TypeConverter.ToUInt16(response, ref idx, false);
-                controllerFcuE2.ABExported = TypeConverter.ToBool(response, ref idx);
-                controllerFcuE2.GridSideDistributor = TypeConverter.ToBool(response, ref idx);
-                controllerFcuE2.Gearless = TypeConverter.ToBool(response, ref idx);
-                controllerFcuE2.DoublyFed = TypeConverter.ToBool(response, ref idx);
-                controllerFcuE2.FullSize = TypeConverter.ToBool(response, ref idx);
-                // Skips two bytes before the 4-byte coding word. The non-ref read below needs the
-                // manual advance that follows it.
-                idx += 2;
-                controllerFcuE2.ArtMuLCoding = TypeConverter.ToUInt32(response, idx, false);
-                idx += 4;
-
-                controllersFcuE2.Add(controllerFcuE2);
-            }
-            return controllersFcuE2;
+            return await ReadAnlaysAsync(idsFcuE2);
         }
 
         public async Task<Iface4FcuE2> AcquirIface4FcuE2RtAsync(byte idFcuE2)
@@ -79,52 +22,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
         public async Task<List<Iface4FcuE2>> AcquirIface4FcuE2RtAsync(IEnumerable<byte> idsFcuE2)
         {
-            var iface4FcuE2s = new List<Iface4FcuE2>();
-            int idx = 0;
-            var requests = from idFcuE2 in idsFcuE2
-                           select CreateRequest(new List<byte> { 0x03, 0xE2, idFcuE2 }, 0x34, FCUCONFIG);
-            var responses = await AcquireResponsesAsync(requests.ToList());
-            foreach (byte[] response in responses)
-            {
-                idx = 0;
-                CheckErrorCode(response, idx);
-                ++idx;
-
-                Iface4FcuE2 iface4FcuE2 = new Iface4FcuE2
-                {
-                    IdWord3 = TypeConverter.ToInt32(response, ref idx, false),
-                    IdWord4 = TypeConverter.ToInt32(response, ref idx, false),
-                    IdWord5 = TypeConverter.ToInt32(response, ref idx, false),
-                    IdWord6 = TypeConverter.ToInt32(response, ref idx, false),
-                    IdWord7 = TypeConverter.ToInt32(response, ref idx, false),
-                    IdWord8 = TypeConverter.ToInt32(response, ref idx, false),
-                    IdWord9 = TypeConverter.ToInt32(response, ref idx, false),
-                    BladePitchMode = TypeConverter.ToUInt16(response, ref idx, false),
-                    SpeedMode = TypeConverter.ToUInt16(response, ref idx, false),
-                    DefaultPower1Phase = TypeConverter.ToUInt16(response, ref idx, false),
-                    MaxPower1Phase = TypeConverter.ToUInt16(response, ref idx, false)
-                };
-                // Jumps to a fixed offset instead of continuing from idx; the fields mapped above
-                // end at 0x25, so 0x25..0x28 are skipped. The offsets only hold while the response
-                // layout stays as it is.
-                idx = 0x29;
-                iface4FcuE2.PowerModule1Phase = TypeConverter.ToBool(response, ref idx);
-                // Moves back to an absolute offset; the bool read at 0x29 advances idx to 0x2A, so
-                // this assignment only pins the position explicitly.
-                idx = 0x2A;
-                iface4FcuE2.NacellAngleContinuosRotation = TypeConverter.ToBool(response, ref idx);
-                idx += 2;
-                iface4FcuE2.RotationDirectionAnticlockwise = TypeConverter.ToBool(response, ref idx);
-                // Skips 21 bytes (1 + 2 + 1 + 15 + 2) of fields this method does not map, so
-                // FlasherWithState sits at 0x2D + 21 = 0x42 of the response.
-                idx += 1 + 2 + 1 + 15 + 2;
-                // Uses the non-ref overload, so idx is advanced by hand on the next line.
-                iface4FcuE2.FlasherWithState = TypeConverter.ToUInt16(response, idx, false);
-                idx += 2;
-
-                iface4FcuE2s.Add(iface4FcuE2);
-            }
-            return iface4FcuE2s;
+            return await OnlineDataFcuE2Async(idsFcuE2);
         }
 
         // Events
@@ -201,7 +99,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 informations.Add(1);
             }
-            var requests = CreateRequestsRange(range, 0x8D, PLANTEVENT, new List<byte> { idDevice }, informations: informations);
+            var requests = CreateRequestsRange(range, 0x8D, PLANTEVENT, new List<byte> { idDevice }, optionals: informations);
             var responses = await AcquireResponsesAsync(requests);
             foreach (byte[] response in responses)
             {

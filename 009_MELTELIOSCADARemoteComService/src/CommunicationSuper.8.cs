@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.RemoteCom.Dto;
-using MELTELIO.SCADA.RemoteCom.Dto.ReadManyRecords;
-using MELTELIO.SCADA.RemoteCom.Exception;
 
 namespace MELTELIO.SCADA.RemoteCom.Service;
 
@@ -321,7 +319,7 @@ public partial class CommunicationSuper : CommunicationExtended
         // An interval outside the four cases leaves requestId at 0, and that value is still sent.
         switch (interval)
         {
-            case Interval.Days: requestId = 0xB2; break;
+            case Interval.Day: requestId = 0xB2; break;
             case Interval.Month: requestId = 0x2D; break;
             case Interval.Quarter: requestId = 0x2E; break;
             case Interval.Year: requestId = 0x2F; break;

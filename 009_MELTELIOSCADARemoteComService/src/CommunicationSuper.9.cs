@@ -1,10 +1,5 @@
-using MELTELIO.SCADA.Client.ScadaPki;
-using MELTELIO.SCADA.Commons.Crpt;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Commons.Exceptions;
-using MELTELIO.SCADA.Commons.Rem;
 using MELTELIO.SCADA.RemoteCom.Dto;
-using MELTELIO.SCADA.RemoteCom.Service.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -188,8 +183,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // Scada systems at protocol 1.73 or later use a 21-byte name and 42 bytes of
                 // padding. Everything else uses an 11-byte name and 36 bytes of padding. The newer
                 // entry is 16 bytes longer, so a wrong choice misaligns every later entry.
-                ushort lengthItem = operatingSystem == OperatingSystem.Scada && protocol >= new Version("1.73") ? 21 : (ushort)11;
-                ushort lengthPad = operatingSystem == OperatingSystem.Scada && protocol >= new Version("1.73") ? 42 : (ushort)36;
+                ushort lengthItem = operatingSystem == OperatingSystem.Scada && protocol >= new Version("1.73") ? (ushort)21 : (ushort)11;
+                ushort lengthPad = operatingSystem == OperatingSystem.Scada && protocol >= new Version("1.73") ? (ushort)42 : (ushort)36;
 
                 for (ushort j = 0; j < range.CntEntriesPerBlockResponse; j++)
                 {
@@ -300,106 +295,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// <returns></returns>
         public async Task<IEnumerable<ControlLogItem>> ReadControControlLogDataAsync(Range range)
         {
-            List<byte[]> listResponses = await AcquireResponsesAsync(CreateRequestsRange(range, Constants.COMMAND_CONTROLLOGDATA, "SCADA"));
-
-            //parameter response cache
-            Dictionary<Tuple<ControlType, byte, bool>, List<Tuple<DateTime, double>>> dicLog = new Dictionary<Tuple<ControlType, byte, bool>, List<Tuple<DateTime, double>>>();
-
-            foreach (byte[] response in listResponses)
-            {
-                var offset = 0;
-                CheckErrorCode(response, offset);
-
-                UpdateRange(range, response, ref offset);
-
-                for (ushort j = 0; j < range.CntEntriesPerBlockResponse; j++)
-                {
-                    var control = (ControlType)TypeConverter.ToByte(response, ref offset);
-                    var id = TypeConverter.ToByte(response, ref offset);
-                    var isTime = TypeConverter.ToBool(response, ref offset);
-
-                    // Skips one byte before the timestamp.
-                    offset++;
-
-                    var timestamp = new DateTime(TypeConverter.ToLongDateTime(response, ref offset));
-                    var value = TypeConverter.ToDouble(response, ref offset);
-                    // Skips 16 trailing bytes per record that are not decoded.
-                    offset += 16;
-
-                    var key = new Tuple<ControlType, byte, bool>(control, id, isTime);
-                    // A key that appears again in a later block appends to the same list, so one
-                    // log can span several response blocks.
-                    if (!dicLog.ContainsKey(key))
-                    {
-                        dicLog[key] = new List<Tuple<DateTime, double>>();
-                    }
-
-                    dicLog[key].Add(new Tuple<DateTime, double>(timestamp, value));
-                }
-            }
-
-            //add time
-            var dicLogTime = new Dictionary<Tuple<ControlType, byte, bool>, List<Tuple<DateTime, double>>>();
-            foreach (var entry in dicLog)
-            {
-                var isTime = !entry.Key.Item3;
-                // Counts keys with the same control type and id but the opposite time flag.
-                // Because the flag is a bool, the count is 0 or 1.
-                var count = dicLog.Count(c => c.Key.Item1 == entry.Key.Item1 && c.Key.Item2 == entry.Key.Item2 && c.Key.Item3 != entry.Key.Item3);
-                // Logs without an opposite-flag partner are not copied into dicLogTime, so they
-                // are left out of the result. A pair already handled from its partner's side is
-                // skipped here.
-                if (count < 1 || dicLogTime.ContainsKey(new Tuple<ControlType, byte, bool>(entry.Key.Item1, entry.Key.Item2, isTime)))
-                {
-                    continue;
-                }
-
-                var peerKey = new Tuple<ControlType, byte, bool>(entry.Key.Item1, entry.Key.Item2, isTime);
-
-                //add missing timestamp
-                dicLogTime[entry.Key] = isTime ? new List<Tuple<DateTime, double>>() : dicLog[peerKey];
-                dicLogTime[peerKey] = isTime ? dicLog[peerKey] : new List<Tuple<DateTime, double>>();
-
-                //zipp properties in time and not_time
-                for (var i = 0; i < count; i++)
-                {
-                    // An index past the end of a list yields DateTime.MinValue instead of
-                    // throwing.
-                    var itemInverted = new Tuple<DateTime, double>(i < dicLog[entry.Key].Count ? dicLog[entry.Key][i].Item1 : DateTime.MinValue, 0);
-                    var itemCurrent = new Tuple<DateTime, double>(i < dicLog[peerKey].Count ? dicLog[peerKey][i].Item1 : DateTime.MinValue, 0);
-                    dicLogTime[entry.Key].Add(isTime ? itemInverted : itemCurrent);
-                    dicLogTime[peerKey].Add(isTime ? itemCurrent : itemInverted);
-                }
-            }
-            // From here on, only paired logs remain.
-            dicLog = dicLogTime;
-
-            //add value
-            var listItem = new List<ControlLogItem>();
-            // One item is produced per entry of each value-flagged list. Its Time is taken from
-            // the same index in the partner time-flagged list.
-            foreach (var entry in dicLog.Where(c => !c.Key.Item3))
-            {
-                // This key exists for every value-flagged key, because pairs are always stored
-                // together above.
-                var list = dicLog[new Tuple<ControlType, byte, bool>(entry.Key.Item1, entry.Key.Item2, true)];
-
-                for (var i = 0; i < entry.Value.Count; i++)
-                {
-                    var item = new ControlLogItem
-                    {
-                        ControlType = entry.Key.Item1,
-                        Id = entry.Key.Item2,
-                        Timestamp = entry.Value[i].Item1,
-                        ValueNumber = entry.Value[i].Item2,
-                        Time = list[i].Item1
-                    };
-
-                    listItem.Add(item);
-                }
-            }
-
-            return listItem;
+            return await ReadControlLogAsync(range);
         }
     }
 }

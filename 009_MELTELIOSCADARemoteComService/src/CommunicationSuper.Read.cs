@@ -49,51 +49,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task<IEnumerable<TimeSlot>> AcquirePowerMgmtTimeSlotsAsync(IEnumerable<byte> idsGroup)
         {
-            // Without the -1 entries, the result can have fewer items than the group ids
-            // requested, and one group's slots cannot be told apart by position.
-            var timeSlots = new List<TimeSlot>();
-            int idx;
-            List<List<byte>> requests = new List<List<byte>>();
-            foreach (var idGroup in idsGroup)
-            {
-                requests.Add(CreateRequest(Convert.ToByte(idGroup), code_APPCFG, CONSUME));
-            }
-            var responses = await AcquireResponsesAsync(requests);
-            foreach (var response in responses)
-            {
-                // Reading starts at offset 1, so the first byte of each time-slot response is
-                // skipped. A day-start of -1 marks an empty slot, which is left out of the result.
-                idx = 1;
-                var dayStart = response.ToSByte(ref idx);
-                if (dayStart != -1)
-                {
-                    var timeSlot = new TimeSlot();
-                    // The wire day counts from Monday as 0. DayOfWeek has Sunday as 0 and Monday
-                    // as 1, so the offset is added to Monday. For example, 2 gives Wednesday, and
-                    // 6 gives the int value 7, which lies outside the named DayOfWeek values.
-                    timeSlot.DayStart = DayOfWeek.Monday + dayStart;
-                    // The two bytes are read in the order hour then minute. C# evaluates arguments
-                    // left to right, so the idx side effects keep that order.
-                    timeSlot.TimeStart = new TimeSpan(response.ToByte(ref idx), response.ToByte(ref idx), 0);
-                    // The end day is one higher than the start-day scale, so one is subtracted
-                    // first. For example, a wire value of 1 becomes 0, which maps to Monday. A
-                    // wire value of 0 gives -1, and DayOfWeek.Monday + (-1) is Sunday.
-                    var dayEnd = Convert.ToSByte(response.ToSByte(ref idx) - 1);
-                    timeSlot.DayEnd = DayOfWeek.Monday + dayEnd;
-                    timeSlot.TimeEnd = new TimeSpan(response.ToByte(ref idx), response.ToByte(ref idx), 0);
-                    timeSlot.IdGroup = response.ToByte(ref idx);
-                    // Two bytes between the group id and the control type are skipped and not
-                    // read.
-                    idx = idx + 2;
-                    var controlType = response.ToByte(ref idx);
-                    // 0, 255 and values of 32 or more count as "no control type" and map to null.
-                    // Only 1 to 31 are cast to ControlType.
-                    timeSlot.ControlType = controlType != 0 && controlType != 255 && controlType < 32 ? (ControlType?)controlType : null;
-                    timeSlot.Value = response.ToDouble(ref idx);
-                    timeSlots.Add(timeSlot);
-                }
-            }
-            return timeSlots;
+            return await GetRemoteComPowerMgmtTimeSlotsAsync(idsGroup);
         }
 
         /// <summary>
@@ -253,7 +209,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // The 0x01 request flag and the extra UTC timestamp per entry go together. Both depend
             // on the same condition (Linux server, protocol 1.74 or newer), so changing one
             // without the other breaks parsing.
-            if (Server.OperatingSystem == MELTELIO.SCADA.RemoteCom.Dto.OperatingSystem.LINUX && VersionProtocol >= new Version(1, 74))
+            if (Server.OperatingSystem == MELTELIO.SCADA.RemoteCom.Dto.OperatingSystem.Esld && VersionProtocol >= new Version(1, 74))
             {
                 lstTmp.Add(0x01);
             }
@@ -267,7 +223,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 for (ushort i = 0; i < range.CntEntriesPerBlockResponse; i++)
                 {
                     var parameterPlant = ReadParameterPlant(response, ref idx);
-                    if (Server.OperatingSystem == MELTELIO.SCADA.RemoteCom.Dto.OperatingSystem.LINUX &&
+                    if (Server.OperatingSystem == MELTELIO.SCADA.RemoteCom.Dto.OperatingSystem.Esld &&
                         VersionProtocol >= new Version(1, 74))
                     {
                         // The UTC timestamp comes right after the fixed entry layout, so it must
@@ -373,35 +329,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task<IEnumerable<Dto.CfgParameter>> AcquireCfgsParameterAsync(Range range, ControlType controlType)
         {
-            var cfgsParam = new List<Dto.CfgParameter>();
-            var responses = await AcquireResponsesAsync(CreateRequestsRange(range, code_PARSTAT, PLANTPAR, new List<byte> { (byte)controlType }));
-            foreach (var response in responses)
-            {
-                int idx = 1;
-                CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx);
-                idx = idx + 2;
-                for (ushort i = 0; i < range.CntEntriesPerBlockResponse; i++)
-                {
-                    cfgsParam.Add(new Dto.CfgParameter
-                    {
-                        Key = response.ToUInt16(ref idx),
-                        Value = response.ToDouble(ref idx),
-                        MinValue = response.ToDouble(ref idx),
-                        MaxValue = response.ToDouble(ref idx),
-                        StepSize = response.ToDouble(ref idx),
-                        NameForControlType = response.ToString(ref idx, 50),
-                        NameForPRepository = response.ToString(ref idx, 50),
-                        Unit = response.ToString(ref idx, 20),
-                        Format = response.ToString(ref idx, 20),
-                        ComplexParameter = response.ToByte(ref idx) != 0
-                    });
-                    // 58 padding bytes follow each config entry. Together with the fields above,
-                    // they give each entry a fixed stride.
-                    idx = idx + 58; // padding
-                }
-            }
-            return cfgsParam;
+            return await ReadCfgParameterAsync(range, controlType);
         }
 
         /// <summary>
@@ -446,23 +374,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task<CfgTimeChange> AcquireCfgTimeChangeAsync()
         {
-            var bytes = (await AcquireResponsesAsync(CreateRequest(code_TLATCH, TIMESLOT))).First();
-            int idx = 0;
-            return new CfgTimeChange
-            {
-                IsActive = bytes.ToBool(ref idx),
-                HourStart = bytes.ToByte(ref idx),
-                HourRange = bytes.ToByte(ref idx),
-                TutcOffset = bytes.ToInt16(ref idx),
-                MonthStart = bytes.ToByte(ref idx),
-                DayStart = bytes.ToByte(ref idx),
-                HourStartDaylightSaving = bytes.ToByte(ref idx),
-                MonthEnd = bytes.ToByte(ref idx),
-                DayEnd = bytes.ToByte(ref idx),
-                HourEndDaylightSaving = bytes.ToByte(ref idx),
-                LastErrorCode = bytes.ToByte(ref idx),
-                ErrorCnt = bytes.ToUInt16(ref idx)
-            };
+            return await TimeChangeAsync();
         }
 
         /// <summary>
@@ -619,19 +531,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task<Dto.Notification> AcquireNotificationAsync()
         {
-            var bytes = (await AcquireResponsesAsync(CreateRequest(code_RUPSTATUS, REMOTE_COM))).First();
-            int idx = 0;
-            CheckErrorCode(bytes, idx);
-            return new Dto.Notification
-            {
-                DateTime = bytes.ToDateTimeNull(ref idx, 0),
-                HostName = bytes.ToString(ref idx, 17),
-                IpAddress = bytes.ToString(ref idx, 17),
-                IsReload = bytes.ToBool(ref idx),
-                IsRestart = bytes.ToBool(ref idx),
-                IsReboot = bytes.ToBool(ref idx),
-                Message = bytes.ToString(ref idx, 128)
-            };
+            return await GetInitMessageAsync();
         }
 
         /// <summary>

@@ -5,18 +5,7 @@ using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 
-using IxderioCom;
-
-using MELTELIO.SCADA.RemoteCom.DataContract;
 using MELTELIO.SCADA.RemoteCom.Dto;
-
-using MELTELIO.SCADA.RemoteCom.Commons;
-
-using MELTELIO.SCADA.SignalMetadata.DataClass;
-
-using ClientDataLogBrowse = MELTELIO.SCADA.RemoteCom.DataContract.ClientDataLogBrowse;
-using ClientDataLogInfo = MELTELIO.SCADA.RemoteCom.DataContract.ClientDataLogInfo;
-using ClientUpdateFile = MELTELIO.SCADA.RemoteCom.DataContract.ClientUpdateFile;
 
 using MELTELIO.SCADA.Commons.Enum;
 
@@ -67,7 +56,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // On a Linux server with protocol 1.74 or later, optional byte 1 is requested. Each
             // entry then carries an extra UTC timestamp, which is read at the end of the entry
             // below.
-            if (Server.OperatingSystem == EnumOperatingSystem.Linux && VersionProtocol >= new Version(1, 74))
+            if (Server.OperatingSystem == EnumOperatingSystem.Esld && VersionProtocol >= new Version(1, 74))
             {
                 optionals.Add(1);
             }
@@ -94,7 +83,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                     // This must match the condition above. Otherwise the UTC field is either
                     // skipped or misread, and every later entry in the block shifts.
-                    if (Server.OperatingSystem == EnumOperatingSystem.Linux && VersionProtocol >= new Version(1, 74))
+                    if (Server.OperatingSystem == EnumOperatingSystem.Esld && VersionProtocol >= new Version(1, 74))
                     {
                         bnkState.DateTimeUtc = GetDateTimeUtc(response, ref idx, bnkState.DateTime);
                     }

@@ -18,128 +18,128 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 			idsSignal = new Dictionary<ControlType, Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>>>
 			{
 				[ControlType.Buhler2500] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010011df
+							[Aggregate.Average] = 0x010011df
 						}
 					}
 				},
 				[ControlType.Buhler3500] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010221dc
+							[Aggregate.Average] = 0x010221dc
 						}
 					}
 				},
 				[ControlType.Gamesa] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010231dc
+							[Aggregate.Average] = 0x010231dc
 						}
 					}
 				},
 				[ControlType.Gamesa2] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010251dc
+							[Aggregate.Average] = 0x010251dc
 						}
 					}
 				},
 				[ControlType.Gamesa3] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010261dc
+							[Aggregate.Average] = 0x010261dc
 						}
 					}
 				},
 				[ControlType.GEAerogeneradors] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010271dc
+							[Aggregate.Average] = 0x010271dc
 						}
 					}
 				},
 				[ControlType.HSP2500] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010281dc
+							[Aggregate.Average] = 0x010281dc
 						}
 					}
 				},
 				[ControlType.HSP3000] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010291dc
+							[Aggregate.Average] = 0x010291dc
 						}
 					}
 				},
 				[ControlType.HSP3500] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0100a1df
+							[Aggregate.Average] = 0x0100a1df
 						}
 					}
 				},
 				[ControlType.Made] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0102b1dc
+							[Aggregate.Average] = 0x0102b1dc
 						}
 					}
 				},
 				[ControlType.Mesa] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0102c1dc
+							[Aggregate.Average] = 0x0102c1dc
 						}
 					}
 				},
 				[ControlType.Nordex] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0102d1dc
+							[Aggregate.Average] = 0x0102d1dc
 						}
 					}
 				},
 				[ControlType.Nordex2] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0100e1df
+							[Aggregate.Average] = 0x0100e1df
 						}
 					}
 				},
 				[ControlType.OWL] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0100f1df
+							[Aggregate.Average] = 0x0100f1df
 						}
 					}
 				},
 				[ControlType.OWL2] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010012df
+							[Aggregate.Average] = 0x010012df
 						}
 					}
 				},
 				[ControlType.OWL3] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010222df
+							[Aggregate.Average] = 0x010222df
 						}
 					}
 				},
 				[ControlType.OWL4] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x0101f2df
+							[Aggregate.Average] = 0x0101f2df
 						}
 					}
 				},
 				[ControlType.Repower] = new Dictionary<CategorySignal, Dictionary<string, Dictionary<Aggregate, uint>>> {
-					[CategorySignal.TemperaturesCommon] = new Dictionary<string, Dictionary<Aggregate, uint>> {
+					[CategorySignal.Temperature] = new Dictionary<string, Dictionary<Aggregate, uint>> {
 						["Nacelle outside"] = new Dictionary<Aggregate, uint> {
-							[Aggregate.Value] = 0x010032de
+							[Aggregate.Average] = 0x010032de
 						}
 					}
 				}

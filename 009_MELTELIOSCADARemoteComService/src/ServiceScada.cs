@@ -12,7 +12,6 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
     using MELTELIO.SCADA.Commons.Enum;
     using MELTELIO.SCADA.RemoteCom.Dto;
-    using MELTELIO.SCADA.SignalMetadata.DataClass;
 
     /// <summary>
     /// Scada Service implementation.

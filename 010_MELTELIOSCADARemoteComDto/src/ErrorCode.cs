@@ -3,7 +3,7 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
    /// <summary>
    /// Numeric codes exchanged with plants and controllers, so each value is part of the wire
    /// contract and must not be renumbered. Values are not contiguous: 3 to 103 and several others
-   /// (127, 177, 184 to 186, 191 to 196) have no name, so a received code may not map to any
+   /// (127, 177, 195, 196) have no name, so a received code may not map to any
    /// member. Casting such a number still succeeds and yields an unnamed value.
    /// </summary>
    public enum ErrorCode
@@ -164,6 +164,17 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
        /// <summary>
        /// 255 is the highest code, so every defined value fits in a single byte.
        /// </summary>
-       InitFailed = 255
+       InitFailed = 255,
+
+       /// <summary>
+       /// Codes of the plant parameter process (PLANTPAR), numbered in a range this enum leaves free.
+       /// </summary>
+       DOIOWR = 184,
+       DOIUIN = 185,
+       DOIFAU = 186,
+       DOISWP = 191,
+       DOISDC = 192,
+       DOIWRI = 193,
+       DOINAV = 194
     }
 }

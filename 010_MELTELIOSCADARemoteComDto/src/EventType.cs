@@ -7,6 +7,8 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
 	public enum EventType
 	{
 		Status,
-		Information
+		Information,
+		TURB,
+		TOWLUM
 	}
 }

@@ -16,5 +16,9 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
         public NotificationType? NotificationType { get; set; }
         public string AuthorUserName { get; set; }
         public string Message { get; set; }
+
+        public bool IsReboot { get; set; }
+
+        public bool IsReload { get; set; }
     }
 }

@@ -7,6 +7,10 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
     {
         Dos         = (byte)'D',
         Esdd        = (byte)'E',
-        Esld        = (byte)'L'
+        Esld        = (byte)'L',
+        Win32       = (byte)'W',
+        STL         = (byte)'S',
+        Smp_Os_Vxworks6 = (byte)'V',
+        Scada       = (byte)'C'
     }
 }

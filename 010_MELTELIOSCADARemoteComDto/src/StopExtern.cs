@@ -8,5 +8,8 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
 		IceAccretionDetection      = 0,
 		Shadow                     = 1, 
 		AnimalProtection           = 2,
+		Off                        = 3,
+		Start                      = 4,
+		Stop                       = 5,
 	}
 }

@@ -6,6 +6,8 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
     public enum UpdateType
     {
         Parameter = 0x01,
-        Software  = 0x02
+        Software  = 0x02,
+        Device    = 0x04,
+        Hmi       = 0x08
     }
 }
