@@ -86,7 +86,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         protected void ProcessMeasurement(Measurement measurement, byte[] response, IEnumerable<string> names)
         {
             var idx = 1;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
+            idx++;
             measurement.DateTime = ToDateTime2(response, ref idx);
             foreach (var name in names)
             {
@@ -122,7 +123,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionServer, REMOTE_COM_INI))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             var versionServer = new VersionServer(ToVersion(response, ref idx)) { CompilationNumber = response.ToUInt32(ref idx) };
             return new Server
             {
@@ -139,7 +140,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionVersionProtocol, REMOTE_COM_INI))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             return ToVersion(response, ref idx);
         }
 
@@ -151,7 +152,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionIdsProcess, REMOTE_COM_INI))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             var idsProcess = new Dictionary<string, Dictionary<string, byte>>();
             var cntProcesses = response.ToUInt16(ref idx);
             for (var i = 0; i < cntProcesses; i++)
@@ -176,7 +177,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionStatusProcesses, REMOTE_COM_INI))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             return new StatusProcesses
             {
                 IsStarting = response.ToBool(ref idx),
@@ -204,7 +205,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionCfgDateTime, REMOTE_COM_INI))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             return new CfgDateTime
             {
                 DateTime = ToDateTime(response, ref idx),
@@ -219,7 +220,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionCfgSiam, REMOTE_COM_INI))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             return new CfgSiam
             {
                 IsTokenRequired = response.ToBool(ref idx),
@@ -241,7 +242,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             foreach (var response in responses)
             {
                 var idx = 0;
-                CheckErrorCode(response, idx++);
+                CheckErrorCode(response, idx);
                 UpdateRange(range, response, ref idx, isCntBlocksTotalUsed: true);
                 for (var i = 0; i < range.CntEntriesPerBlockResponse; i++)
                 {
@@ -271,7 +272,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(new[] { (byte)idApp }, code_APPCFG, PLANTPAR))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++, PLANTPAR);
+            CheckErrorCode(response, idx, PLANTPAR);
             return ToVersion(response, ref idx);
         }
 
@@ -288,7 +289,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             data.AddRange(GetBytesIds(idsDevice, idsSignal));
             var response = (await AcquireResponsesAsync(CreateRequest(data, IdActionAggregationsCurrent, DATLOG, nameInstance))).First();
             var idx = 0;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
             return ToAggregations(response, ref idx, response.ToUInt16(ref idx), idsSignal);
         }
 
@@ -306,7 +307,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             foreach (var response in responses)
             {
                 var idx = 0;
-                CheckErrorCode(response, idx++);
+                CheckErrorCode(response, idx);
                 UpdateRange(range, response, ref idx, isCntBlocksTotalUsed: true);
                 aggregations.AddRange(ToAggregations(response, ref idx, range.CntEntriesPerBlockResponse ?? 0, idsSignal));
             }
@@ -322,7 +323,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(new[] { idWec }, IdActionMeasurementsRtWec, IFACEL))).First();
             var idx = 1;
-            CheckErrorCode(response, idx++);
+            CheckErrorCode(response, idx);
+            idx++;
             var measurement = new Measurement { DateTime = ToDateTime2(response, ref idx) };
             var cntSignals = response.ToByte(ref idx);
             for (var i = 0; i < cntSignals; i++)

@@ -20,7 +20,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
     /// A request is a frame (<see cref="Frame.BuildFrame"/>) addressed to a process id and an action
     /// code. The process id is looked up by process class and instance in <see cref="IdsProcess"/>.
     /// A reply is a frame of the same process and action; the transport hands back its body, the
-    /// payload after the process id and the action code.
+    /// payload after the process id and the action code. A reply that fails holds no data, only its
+    /// error code (<see cref="CheckErrorCode"/>).
     /// </remarks>
     public class CommunicationProtocol : IDisposable
     {
@@ -190,7 +191,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var response = (await AcquireResponsesAsync(CreateRequest(IdActionKeyTable, REMOTE_COM_INI))).First();
             CheckErrorCode(response);
-            return response.Skip(1).Take(Cryptography.CntByteKeyTable).ToArray();
+            return response;
         }
 
         /// <summary>
@@ -216,7 +217,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             var response = (await AcquireResponsesAsync(CreateRequest(data, IdActionLogin, REMOTE_COM_INI))).First();
             CheckErrorCode(response);
-            var userLevelGranted = (UserLevel)response[1];
+            var userLevelGranted = (UserLevel)response[0];
             return userLevelGranted == UserLevel.Undefined ? null : userLevelGranted;
         }
 
@@ -435,16 +436,17 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
         /// <summary>
         /// Throws a <see cref="ServiceException"/> with the description of the error code when the
-        /// byte at <paramref name="idx"/> is not 0.
+        /// reply is an error reply: it ends with the byte at <paramref name="idx"/> and that byte is
+        /// not 0. A longer reply carries its data from <paramref name="idx"/> on.
         /// </summary>
         /// <param name="response">The reply.</param>
         /// <param name="idx">Index of the error code.</param>
         /// <param name="nameClass">Process class whose own error texts come first.</param>
         public void CheckErrorCode(byte[] response, int idx = 0, string nameClass = "")
         {
-            var errorCode = (ErrorCode)response[idx];
-            if (response[idx] != 0)
+            if (response.Length == idx + 1 && response[idx] != 0)
             {
+                var errorCode = (ErrorCode)response[idx];
                 var description = Description.ErrorCode.TryGetValue(nameClass, out var descriptions) && descriptions.TryGetValue(errorCode, out var text)
                     ? text
                     : Description.ErrorCode[string.Empty].TryGetValue(errorCode, out text) ? text : $"Error {response[idx]}";
@@ -626,12 +628,12 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         }
 
         /// <summary>
-        /// Reads the reply of an upload start behind its error code: id of the loading process,
+        /// Reads the reply of an upload start: id of the loading process,
         /// compression version, block size (UInt16), file size (UInt32), DOS date and time, path.
         /// </summary>
         public static MetaDataFile GetMetaDataFileUpload(byte[] response)
         {
-            var idx = 1;
+            var idx = 0;
             return new MetaDataFile
             {
                 IdProcess = response.ToByte(ref idx),

@@ -44,7 +44,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void CheckErrorCodeThrowsWithTheDescription()
+        public void CheckErrorCodeThrowsOnAnErrorReplyWithItsDescription()
         {
             var session = new CommunicationSuper(1, null, new Configuration());
 
@@ -52,6 +52,7 @@ namespace MELTELIO.SCADA.Tests
 
             Assert.Equal(ErrorCode.ProcessBusy, exception.ErrorCode);
             Assert.Equal("The process is busy", exception.Message);
+            session.CheckErrorCode(new byte[] { 108, 1 }, 0);
         }
 
         [Fact]
@@ -77,8 +78,8 @@ namespace MELTELIO.SCADA.Tests
             var server = new Frame();
             server.Cryptography.SetKeyTable(KeyTablePlain());
             var replies = new List<byte>();
-            replies.AddRange(server.BuildFrame(new byte[] { 0, 1, 0 }.Concat(TypeConverter.GetBytes("PROGMAN", 0)).Concat(TypeConverter.GetBytes("PROGMAN", 0)).Append((byte)9), 0, CommunicationProtocol.IdActionIdsProcess));
-            replies.AddRange(server.BuildFrame(new byte[] { 0, 2, 7 }, 0, CommunicationProtocol.IdActionVersionProtocol));
+            replies.AddRange(server.BuildFrame(new byte[] { 1, 0 }.Concat(TypeConverter.GetBytes("PROGMAN", 0)).Concat(TypeConverter.GetBytes("PROGMAN", 0)).Append((byte)9), 0, CommunicationProtocol.IdActionIdsProcess));
+            replies.AddRange(server.BuildFrame(new byte[] { 2, 7 }, 0, CommunicationProtocol.IdActionVersionProtocol));
             var session = new SessionOnStream(new DuplexStream(replies.ToArray()), KeyTablePlain());
 
             var idsProcess = await session.AcquireIdsProcessAsync();
