@@ -1,5 +1,4 @@
 using System.Windows;
-using Telerik.Licensing;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

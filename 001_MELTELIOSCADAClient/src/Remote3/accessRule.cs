@@ -1,7 +1,5 @@
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Remote3;
-using MELTELIO.SCADA.Remote3.Enum;
-using MELTELIO.SCADA.Remote3.ViewModel;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

@@ -18,7 +18,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Telerik.Licensing;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
 using Telerik.Windows.Controls.Office2016Palette;

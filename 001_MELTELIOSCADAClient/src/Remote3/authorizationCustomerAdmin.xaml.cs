@@ -1,8 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using MELTELIO.SCADA.Remote3;
-using MELTELIO.SCADA.Remote3.Enum;
-using MELTELIO.SCADA.Remote3.ViewModel;
 using MELTELIO.SCADA.Util;
 using System.Windows;
 using System.Windows.Controls;

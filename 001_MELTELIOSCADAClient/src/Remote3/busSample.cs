@@ -1,5 +1,4 @@
 using MELTELIO.SCADA.RemoteCom.Dto;
-using MELTELIO.SCADA.RemoteCom.Signal;
 using System;
 using System.Collections.Generic;
 

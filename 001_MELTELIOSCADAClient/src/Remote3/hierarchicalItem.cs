@@ -7,7 +7,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using System.Windows.Interactivity;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

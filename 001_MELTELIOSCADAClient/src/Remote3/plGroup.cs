@@ -1,7 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Commons.Language;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.RemoteCom.Service;
 using MELTELIO.SCADA.Util;

@@ -6,7 +6,6 @@ namespace MELTELIO.SCADA.Client.Remote3
     using MELTELIO.SCADA.Client.Remote3.Data;
     using MELTELIO.SCADA.Client.Remote3.ViewModel;
     using MELTELIO.SCADA.Commons.Enum;
-    using MELTELIO.SCADA.RemoteCom.Attribute;
     using MELTELIO.SCADA.RemoteCom.Dto;
     using MELTELIO.SCADA.RemoteCom.Service;
     using MELTELIO.SCADA.Util;

@@ -2,10 +2,8 @@ namespace MELTELIO.SCADA.Client.Remote3 {
     using System;
     using System.Collections.Generic;
     using MELTELIO.SCADA.Client.Protocol;
-    using MELTELIO.SCADA.Client.Protocol.Relation;
     using MELTELIO.SCADA.Commons.Enum;
     using MELTELIO.SCADA.RemoteCom.Service;
-    using MELTELIO.SCADA.Util.LegacyMapping;
     using System.Linq;
     using MELTELIO.SCADA.Client.Remote3.ViewModel;
     using MELTELIO.SCADA.RemoteCom.Dto;

@@ -1,7 +1,5 @@
 using System;
-using MELTELIO.Remote.Com.Enum;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Remote3.Enum;
 using Newtonsoft.Json.Linq;
 using Telerik.Windows.Controls.Map;
 using Telerik.Windows.Data;

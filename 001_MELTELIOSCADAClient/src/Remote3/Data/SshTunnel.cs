@@ -1,7 +1,6 @@
 using MELTELIO.SCADA.ClientEssp.ServiceSiam;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.RemoteCom.Service;
-using MELTELIO.SCADA.SignalMetadata.DataClass;
 using MELTELIO.SCADA.SshTunnelProvider;
 using MELTELIO.SCADA.Util;
 using System;

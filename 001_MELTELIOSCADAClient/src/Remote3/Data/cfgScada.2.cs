@@ -2,7 +2,6 @@ using MELTELIO.SCADA.ClientEssp.ServiceMasterDataSync;
 using MELTELIO.SCADA.Commons;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.RemoteCom.Dto;
-using MELTELIO.SCADA.Bellatra;
 using System.Collections.Generic;
 
 namespace MELTELIO.SCADA.Client.Remote3.Data;

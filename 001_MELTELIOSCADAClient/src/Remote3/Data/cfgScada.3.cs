@@ -10,7 +10,6 @@ using System.Windows.Media;
 using MELTELIO.SCADA.Commons.Enum;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.ChartView;
-using EnumMonth = MELTELIO.SCADA.Commons.Enum.EnumMonth;
 #endregion MELTELIO assemblies
 
 namespace MELTELIO.SCADA.Client.Remote3.Data

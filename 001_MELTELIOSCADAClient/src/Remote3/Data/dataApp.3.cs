@@ -1,10 +1,6 @@
 using MELTELIO.SCADA.Client.Protocol;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
-using MELTELIO.SCADA.Commons.Const;
-using MELTELIO.SCADA.Commons.Encryption;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Remote3.Client.Menu.Filter;
-using MELTELIO.SCADA.Remote3.EM;
 using MELTELIO.SCADA.Remote3.Site;
 using MELTELIO.SCADA.RemoteCom.Service;
 using MELTELIO.SCADA.ViewModel;

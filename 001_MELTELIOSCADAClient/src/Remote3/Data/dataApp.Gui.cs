@@ -1,6 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Ui;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Util.Logger;
+using static MELTELIO.SCADA.Util.Logger;
 using MELTELIO.SCADA.ViewModel;
 using System;
 using System.Collections.Generic;

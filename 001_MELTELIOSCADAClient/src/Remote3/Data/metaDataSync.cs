@@ -1,5 +1,4 @@
 using MELTELIO.SCADA.Client.Protocol;
-using MELTELIO.SCADA.Commons.Extension;
 using MELTELIO.SCADA.Commons.File;
 using MELTELIO.SCADA.RemoteCom;
 using MELTELIO.SCADA.RemoteCom.Dto;

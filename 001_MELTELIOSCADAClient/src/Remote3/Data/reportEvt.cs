@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using MELTELIO.SCADA.Client.Protocol;
 using MELTELIO.SCADA.Client.Remote3.Ui;
-using MELTELIO.SCADA.Client.Remote3.View;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Commons.File;
 using MELTELIO.SCADA.Model;

@@ -1,5 +1,5 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
-using MELTELIO.SCADA.Util.Logger;
+using static MELTELIO.SCADA.Util.Logger;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
 using System.Windows;

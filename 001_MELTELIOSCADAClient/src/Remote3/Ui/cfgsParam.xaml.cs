@@ -1,5 +1,4 @@
 using MELTELIO.Stream;
-using MELTELIO.SCADA.Client.Remote3.Dbase;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using System.Windows.Controls;
 

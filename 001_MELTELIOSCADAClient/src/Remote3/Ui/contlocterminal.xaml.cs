@@ -1,4 +1,3 @@
-using MELTELIO.Enum;
 using MELTELIO.SCADA.Client.Protocol;
 using System.Windows;
 using System.Windows.Controls;

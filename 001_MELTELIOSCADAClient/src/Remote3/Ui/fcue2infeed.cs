@@ -1,7 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Client.Remote3.Data.Defs;
 using MELTELIO.SCADA.Util.Extensions;
-using MELTELIO.SCADA.Util.Logger;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;

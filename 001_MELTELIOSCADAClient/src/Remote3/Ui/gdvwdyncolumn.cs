@@ -1,6 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Commons.LogWrapper;
-using MELTELIO.SCADA.Util.Logger;
+using static MELTELIO.SCADA.Util.Logger;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

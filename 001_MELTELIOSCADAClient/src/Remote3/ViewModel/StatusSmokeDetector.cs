@@ -1,4 +1,3 @@
-using MELTELIO.SCADA.Client.Protocol.Enum;
 
 namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 {

@@ -1,7 +1,6 @@
 using MELTELIO.SCADA.ClientEssp.ServiceSiam;
 using MELTELIO.SCADA.Commons;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Remote3.Dbase;
 
 #pragma warning disable CS8618 // Non-nullable-Feld muss beim Beenden des Konstruktors einen Wert ungleich NULL enthalten. Erwägen Sie die Deklaration als Nullable.
 

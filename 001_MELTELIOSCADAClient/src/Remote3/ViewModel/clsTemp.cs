@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MELTELIO.SCADA.Client.Remote3.Dbase;
 
 #pragma warning disable CS8618 // Non-nullable-Feld muss beim Beenden des Konstruktors einen Wert ungleich NULL enthalten. Erwägen Sie die Deklaration als Nullable.
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Remote3.Dbase;
-using MELTELIO.SCADA.Client.Protocol.Enum;
 
 
 #pragma warning disable CS8618 // Non-nullable-Feld muss beim Beenden des Konstruktors einen Wert ungleich NULL enthalten. Erwägen Sie die Deklaration als Nullable.

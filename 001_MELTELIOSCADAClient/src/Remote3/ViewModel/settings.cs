@@ -1,4 +1,3 @@
-using MELTELIO.SCADA.Remote3.mtnc;
 using MELTELIO.SCADA.Util;
 using System.Linq;
 
