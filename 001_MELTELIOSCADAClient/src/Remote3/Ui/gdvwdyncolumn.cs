@@ -1,6 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Commons.LogWrapper;
-using static MELTELIO.SCADA.Util.Logger;
+using MELTELIO.SCADA.Util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -113,7 +113,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                             }
                             else
                             {
-                                LogWriter.Log(LogLevel.Error, "The display index is already used.");
+                                Logger.LogWriter.Log(LogLevel.ERROR, "The display index is already used.");
                             }
                         }
                         else

@@ -1,7 +1,6 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Client.Remote3.Ui;
 using MELTELIO.SCADA.Commons.LogWrapper;
-using MELTELIO.SCADA.Util.Extensions;
 using System;
 using System.Linq;
 using System.Windows;
