@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;                           
 using System.Text;
-using MELTELIO.SCADA.RemoteCom.Communication;
 
 namespace MELTELIO.SCADA.Client.Protocol
 {
@@ -10,7 +9,7 @@ namespace MELTELIO.SCADA.Client.Protocol
     {
         public BusComDatNr() : base("BUSKOM", 1)
         {
-            SugEntryCntPerBlock = new object(); 
+            SugEntryCntPerBlock = new ushort(); 
             BusIts = new List<BusItem>();
         }
         protected override List<byte> GetPayload()

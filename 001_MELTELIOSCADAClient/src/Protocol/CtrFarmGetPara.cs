@@ -1,7 +1,6 @@
 // RemoteControlPC
 using System;
 using System.Collections.Generic;
-using MELTELIO.SCADA.Client.Types;
 namespace MELTELIO.SCADA.Client.Protocol
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MELTELIO.Enum;
 using static MELTELIO.SCADA.Client.Protocol.ConfigSetCtrlDevice;
 
 namespace MELTELIO.SCADA.Client.Protocol

@@ -50,7 +50,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             {
                 payload.AddRange(BitConverter.GetBytes(item.Key));
             }
-            if (DataLogReq.bView == MELTELIO.SCADA.Commons.Enum.View.Plants)
+            if (DataLogReq.bView == View.Plants)
             {
                 payload.AddRange(BitConverter.GetBytes((ushort)DataLogReq.DateTime.Value.Year));
                 payload.Add((byte)DataLogReq.DateTime.Value.Month);
@@ -87,7 +87,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             bHour = 0;
             bMin = 0;
             bSec = 0;
-            if (DataLogReq.bView == MELTELIO.SCADA.Commons.Enum.View.Plants)
+            if (DataLogReq.bView == View.Plants)
             {
                 wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                 idx += 2;
@@ -106,7 +106,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             for (UInt16 e = 0; e < lNegEntryCntPerBlock; e++)
             {
                 DataLog dl = new DataLog();
-                if (DataLogReq.bView == MELTELIO.SCADA.Commons.Enum.View.Plants)
+                if (DataLogReq.bView == View.Plants)
                 {
                     dl.bPlantId = payload[idx];
                     idx++;

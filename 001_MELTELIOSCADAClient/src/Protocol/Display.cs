@@ -1,6 +1,4 @@
 using System;
-using MELTELIO.Enum;
-using MELTELIO.Exceptions;
 using MELTELIO.SCADA.Client.Protocol;
 
 namespace MELTELIO.SCADA.Client.Protocol

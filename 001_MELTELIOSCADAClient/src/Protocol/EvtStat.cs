@@ -1,5 +1,4 @@
 using System;
-using MELTELIO.Comm;
 
 namespace MELTELIO.SCADA.Client.Protocol
 {

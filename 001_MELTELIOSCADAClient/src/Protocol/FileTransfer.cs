@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using MELTELIO.Enum;
 using MELTELIO.SCADA.Commons.Enum;
 
 namespace MELTELIO.SCADA.Client.Protocol

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using MELTELIO.Enum;
 using MELTELIO.SCADA.Commons.Enum;
 
 namespace MELTELIO.SCADA.Client.Protocol

@@ -1,5 +1,4 @@
 using System;
-using MELTELIO.Exceptions;
 using MELTELIO.SCADA.Commons.Enum;
 
 namespace MELTELIO.SCADA.Client.Protocol

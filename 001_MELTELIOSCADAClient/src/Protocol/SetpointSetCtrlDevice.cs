@@ -1,4 +1,3 @@
-using MELTELIO.SCADA.Protocol.ProductLogLib;
 using System;
 
 namespace MELTELIO.SCADA.Client.Protocol

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MELTELIO.SCADA.Client.Protocol.Com;
+using static MELTELIO.SCADA.Client.Protocol.Com;
 using MELTELIO.SCADA.Client.Remote3;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using static MELTELIO.SCADA.Commons.Enum.ControlType;

@@ -1,7 +1,6 @@
 using System;
-using MELTELIO.SIAM.ClientEnduser;
 
-namespace MELTELIO.SIAM.ClientEnduser
+namespace MELTELIO.SCADA.Client.Protocol
 {
     public class LogItemBnk : TimeBased
     {

@@ -133,65 +133,6 @@ namespace MELTELIO.SCADA.ForecastProvider.Service
     }
 }
 
-namespace MELTELIO.SCADA.Client.Protocol
-{
-    /// <summary>
-    /// Data type Number of message part.
-    /// </summary>
-    public enum DataType : byte
-    {
-        /// <summary>
-        /// Signed char
-        /// </summary>
-        SByte = 0,
-        /// <summary>
-        /// Unsigned char
-        /// </summary>
-        Byte = 1,
-        /// <summary>
-        /// signed short
-        /// </summary>
-        Int16 = 2,
-        /// <summary>
-        /// unsigned short
-        /// </summary>
-        UInt16 = 3,
-        /// <summary>
-        /// signed Long
-        /// </summary>
-        Int32 = 4,
-        /// <summary>
-        /// unsigned Long
-        /// </summary>
-        UInt32 = 5
-    }
-
-    [System.Flags()]
-    public enum ErrorNavLightCtrl : byte
-    {
-        MeasuredValAcq = 64,
-        Communication = 128
-    }
-
-    public enum Iec61400Mapping : ushort
-    {
-        Off = 0,
-        Iec60870_5104 = 1
-    }
-
-    public enum TypeOpc : byte
-    {
-        DCOM = 235,
-        XML = 236
-    }
-
-    public enum View : byte
-    {
-        Plants = 0,
-        Average = 1
-    }
-}
-
 namespace MELTELIO.SCADA.SMDB.ClientEnduser.Service
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
