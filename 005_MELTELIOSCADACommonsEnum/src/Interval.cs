@@ -16,6 +16,9 @@ namespace MELTELIO.SCADA.Commons.Enum
         Second = 6,
         Hour = 7,
         Quarter = 8,
+        _15m = 9,
+        _50ms = 10,
+        _1s = 11,
         Undef = 0xFF
     }
 }

@@ -21,7 +21,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             List<byte> payload = new List<byte>();
             switch (DataLogReq.bInterval)
             {
-                case MELTELIO.SCADA.Commons.Enum.Interval._10m:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minutes10:
                     ActionId = 77;
                     break;
 
@@ -29,11 +29,11 @@ namespace MELTELIO.SCADA.Client.Protocol
                     ActionId = 78;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._OneMinute:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minute:
                     ActionId = 79;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._OneSecond:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Second:
                     ActionId = 61;
                     break;
 
@@ -112,14 +112,14 @@ namespace MELTELIO.SCADA.Client.Protocol
                     idx++;
                 }
                 if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._50ms
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._OneSecond)
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Second)
                 {
                     dl.bErrCnt = payload[idx];
                     idx++;
                 }
-                if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._10m
+                if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minutes10
                     || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._15m
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._OneMinute
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minute
                     || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._1s)
                 {   // sampling count
                     dl.lCntSamples = BitConverter.ToUInt32(payload.ToArray(), idx);
@@ -132,7 +132,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                 bDay = payload[idx];
                 idx++;
                 if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._50ms
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._OneSecond)
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Second)
                 {
                     bHour = payload[idx];
                     idx++;
@@ -153,9 +153,9 @@ namespace MELTELIO.SCADA.Client.Protocol
                     DataLogSample dls = new DataLogSample();
                     switch (DataLogReq.bInterval)
                     {
-                        case Interval._10m:
+                        case Interval.Minutes10:
                         case Interval._15m:
-                        case Interval._OneMinute:
+                        case Interval.Minute:
                             wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                             idx += 2;
                             bMonth = payload[idx];
@@ -174,9 +174,9 @@ namespace MELTELIO.SCADA.Client.Protocol
                     }
                     switch (DataLogReq.bInterval)
                     {
-                        case Interval._10m:
+                        case Interval.Minutes10:
                         case Interval._15m:
-                        case Interval._OneMinute:
+                        case Interval.Minute:
                         case Interval._1s:
                             bHour = payload[idx];
                             idx++;

@@ -19,7 +19,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             List<byte> payload = new List<byte>();
             switch (ReportReqCurr.bInterval)
             {
-                case MELTELIO.SCADA.Commons.Enum.Interval._10m:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minutes10:
                     ActionId = 68;
                     break;
 
@@ -27,7 +27,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                     ActionId = 69;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._OneMinute:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minute:
                     ActionId = 70;
                     break;
 
@@ -70,9 +70,9 @@ namespace MELTELIO.SCADA.Client.Protocol
                 byte bDay = 1;
                 switch (ReportReqCurr.bInterval)
                 {
-                    case Interval._10m:
+                    case Interval.Minutes10:
                     case Interval._15m:
-                    case Interval._OneMinute:
+                    case Interval.Minute:
                         wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                         idx += 2;
                         bMonth = payload[idx];

@@ -93,6 +93,15 @@ namespace MELTELIO.SCADA.Client.Protocol
         AnimalProtection = 2
     }
 
+    /// <summary>
+    /// Files of the process classes that a download asks for with an extra byte (the group, 0);
+    /// the number of the availability file is not given in the sources.
+    /// </summary>
+    public enum ProcTypeCommunication : byte
+    {
+        AVAILABILITY = 36
+    }
+
     public enum evtType : byte
     {
         Status = 0,

@@ -10,7 +10,7 @@ namespace MELTELIO.SCADA.Client.Protocol
         {
             this.UseDBase4              = true;                         // für Downloads wird primär eine DBase 4 erwartet
             this.ReqCompressionVersion  = 0;                            // noch nicht komprimiert
-            this.Interval               = Commons.Enum.Interval.EVENT;  // Initialisierung auf ungültig
+            this.Interval               = Commons.Enum.Interval.Undef;  // Initialisierung auf ungültig
             this.ReqByteCntPerBlock     = 0xFFFF;                       // unbegrenzt und damit möglicherweise
                                                                         // auch sehr große Blöcke
 

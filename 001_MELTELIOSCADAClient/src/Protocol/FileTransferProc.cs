@@ -70,17 +70,17 @@ namespace MELTELIO.SCADA.Client.Protocol
                     switch ((this.FileTransfer.IntervalReq == null ?
                              this.FileTransfer.Interval : (Interval) this.FileTransfer.IntervalReq))
                     {
-                        case Interval.TEN_MINUTES:
-                        case Interval.ONE_MINUTE:
+                        case Interval.Minutes10:
+                        case Interval.Minute:
                             payload.AddRange((Byte[]) BitConverter.GetBytes ((UInt16) this.FileTransfer.DateTimeFile.Year));
                             payload.Add ((Byte) this.FileTransfer.DateTimeFile.Month);
                             payload.Add ((Byte) this.FileTransfer.DateTimeFile.Day);
                             break;
-                        case Interval.MONTH:
+                        case Interval.Month:
                             payload.AddRange((Byte[]) BitConverter.GetBytes ((UInt16) this.FileTransfer.DateTimeFile.Year));
                             payload.Add ((Byte) this.FileTransfer.DateTimeFile.Month);
                             break;
-                        case Interval.YEAR:
+                        case Interval.Year:
                             payload.AddRange((Byte[]) BitConverter.GetBytes ((UInt16) this.FileTransfer.DateTimeFile.Year));
                             break;
                         default:

@@ -20,7 +20,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             UInt16 wMilliSec = ToUInt16(bytes, ref idx);
             UInt16 wMicroSec = ToUInt16(bytes, ref idx);
             idx += 4; // lNanoSec
-            return ToValidDateTime(wMicroSec, bDay, bMonth, bYear, bHour, bMinute, wMilliSec);
+            return ToValidDateTime(bYear, bMonth, bDay, bHour, bMinute, (Byte) (wMilliSec / 1000), (Byte) (wMilliSec % 1000 / 10));
         }
     }
 }
