@@ -84,9 +84,9 @@ namespace MELTELIO.SCADA.Commons.Enum
         Undefined = 0xFF
     }
 
-    public class Utils
+    public static class Utils
     {
-        public static PlantGroup GetPlantGroup(ControlType controlType)
+        public static PlantGroup GetPlantGroup(this ControlType controlType)
         {
             // Only the low four bits count here. A new ControlType value must keep its low nibble
             // in the range 1 to 7, or this throws.

@@ -46,7 +46,7 @@ namespace MELTELIO.SCADA.Client.Remote3
           plNew.BusComDatNrLvChls.IsRunnable = plOld.BusComDatNrLvChls.IsRunnable;
           // The new plant is queued only if it should run and its communication is waiting, so it
           // is not queued twice.
-          if (plNew.BusComDatNrLvChls.IsRunnable && plNew.BusComDatNrLvChls.StateCom == MELTELIO.Enum.protocolComState.Waiting)
+          if (plNew.BusComDatNrLvChls.IsRunnable && plNew.BusComDatNrLvChls.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
           {
             plNew.SessionCtrl.EnqueueComInstance(plNew.BusComDatNrLvChls);
           }
@@ -64,7 +64,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       {
         plant pl = (sender as FrameworkElement).Tag as plant;
         pl.BusComDatNrLvChls.IsRunnable = (Boolean)evtArgs.NewValue;
-        if (pl.BusComDatNrLvChls.IsRunnable && pl.BusComDatNrLvChls.StateCom == MELTELIO.Enum.protocolComState.Waiting)
+        if (pl.BusComDatNrLvChls.IsRunnable && pl.BusComDatNrLvChls.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
         {
           pl.SessionCtrl.EnqueueComInstance(pl.BusComDatNrLvChls);
         }

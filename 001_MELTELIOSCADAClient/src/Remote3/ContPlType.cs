@@ -36,7 +36,7 @@ namespace MELTELIO.SCADA.Client.Remote3
           {
             plTypNew.ComCmdPlantStateCal.RelayCmdRefresh.Execute(null);
           }
-          if (plTypNew.objPlantCfgDesc.IsRunnable && plTypNew.objPlantCfgDesc.StateCom == MELTELIO.Enum.protocolComState.Waiting)
+          if (plTypNew.objPlantCfgDesc.IsRunnable && plTypNew.objPlantCfgDesc.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
           {
             plTypNew.Location.SessionCtrl.EnqueueComInstance(plTypNew.objPlantCfgDesc);
           }
@@ -53,7 +53,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
           plTypeWec plTypWecNew = evtArgs.NewValue as plTypeWec;
           plTypWecNew.BusComDatNrTemps.IsRunnable = plTypWec.BusComDatNrTemps.IsRunnable;
-          if (plTypWecNew.BusComDatNrTemps.IsRunnable && plTypWecNew.BusComDatNrTemps.StateCom == MELTELIO.Enum.protocolComState.Waiting)
+          if (plTypWecNew.BusComDatNrTemps.IsRunnable && plTypWecNew.BusComDatNrTemps.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
           {
             plTypWecNew.Location.SessionCtrl.EnqueueComInstance(plTypWecNew.BusComDatNrTemps);
           }
@@ -87,7 +87,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       {
         MELTELIO.SCADA.Client.Protocol.PlantCfgDesc cfgDesc = ((sender as FrameworkElement).Tag as plType).objPlantCfgDesc;
         cfgDesc.IsRunnable = (Boolean)evtArgs.NewValue;
-        if (cfgDesc.IsRunnable && cfgDesc.StateCom == MELTELIO.Enum.protocolComState.Waiting)
+        if (cfgDesc.IsRunnable && cfgDesc.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
         {
           ((sender as FrameworkElement).Tag as plType).Location.SessionCtrl.EnqueueComInstance(cfgDesc);
         }
@@ -103,7 +103,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       {
         MELTELIO.SCADA.Client.Protocol.BusComDatNr temps = ((sender as FrameworkElement).Tag as plTypeWec).BusComDatNrTemps;
         temps.IsRunnable = (Boolean)evtArgs.NewValue;
-        if (temps.IsRunnable && temps.StateCom == MELTELIO.Enum.protocolComState.Waiting)
+        if (temps.IsRunnable && temps.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
         {
           ((sender as FrameworkElement).Tag as plType).Location.SessionCtrl.EnqueueComInstance(temps);
         }

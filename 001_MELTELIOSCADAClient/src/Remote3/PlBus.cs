@@ -42,7 +42,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     BusComDatNr.IsRunnable = isSelected;
                     // A request is queued only from Idle, so toggling the selection quickly while
                     // a request is pending does not queue the same instance twice.
-                    if (BusComDatNr.IsRunnable && BusComDatNr.StateCom == eStateCom.Idle)
+                    if (BusComDatNr.IsRunnable && BusComDatNr.StateCom == Com.State.bReady)
                         SessionCtrl.EnqueueComInstance(BusComDatNr);
                 }
             }
@@ -365,7 +365,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     PlantParaOlGet.IsRunnable = isSelected && locationScada.IsAccessRtuType;
                     // The request goes to the location's session controller, unlike the bus poll,
                     // and again only from Idle so it is not queued twice.
-                    if (PlantParaOlGet.IsRunnable && PlantParaOlGet.StateCom == eStateCom.Idle)
+                    if (PlantParaOlGet.IsRunnable && PlantParaOlGet.StateCom == Com.State.bReady)
                         locationScada.SessionCtrl.EnqueueComInstance(PlantParaOlGet);
                 }
             }

@@ -213,7 +213,7 @@ namespace MELTELIO.SCADA.Client.Remote3 {
         private void PlantCfgActualReady(Com sender) {
             // The description request is queued only while it is idle and runnable. This keeps
             // repeated Ready events from queueing it twice.
-            if (objPlantCfgDesc.IsRunnable && objPlantCfgDesc.StateCom == Com.State.Nothing) {
+            if (objPlantCfgDesc.IsRunnable && objPlantCfgDesc.StateCom == Com.State.bReady) {
                 Location.SessionCtrl.EnqueueComInstance(objPlantCfgDesc);
             }
         }

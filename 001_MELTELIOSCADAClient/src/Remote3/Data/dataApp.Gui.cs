@@ -478,14 +478,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 locationScada.RtuCtrGetValue.IsRunnable = this.isSelectedRtuCtrlIf && locationScada.IsAccessRtuCtrlIf;
                 // The request is only queued when it is runnable and its state is READY, which
                 // keeps an instance from being queued again while it is in another state.
-                if (locationScada.RtuCtrGetValue.IsRunnable && locationScada.RtuCtrGetValue.StateCom == Helper.Com.RemoteComInstanceBase.StateCom.READY)
+                if (locationScada.RtuCtrGetValue.IsRunnable && locationScada.RtuCtrGetValue.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
                 {
                     locationScada.SessionCtrl.EnqueueComInstance(locationScada.RtuCtrGetValue);
                 }
                 // The parameter request follows the same rule as the value request: runnable only
                 // with the tab selected and RTU control access.
                 locationScada.RtuCtrGetParam.IsRunnable = this.isSelectedRtuCtrlIf && locationScada.IsAccessRtuCtrlIf;
-                if (locationScada.RtuCtrGetParam.IsRunnable && locationScada.RtuCtrGetParam.StateCom == Helper.Com.RemoteComInstanceBase.StateCom.READY)
+                if (locationScada.RtuCtrGetParam.IsRunnable && locationScada.RtuCtrGetParam.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
                 {
                     locationScada.SessionCtrl.EnqueueComInstance(locationScada.RtuCtrGetParam);
                 }
@@ -514,7 +514,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // Runnability here depends only on the tab flag, with no access check.
                 locationScada.CtrParaGetConf.IsRunnable = this.isSelectedCtrlDevice;
                 // Queued only when runnable and READY, as for the other communication instances.
-                if (locationScada.CtrParaGetConf.IsRunnable && locationScada.CtrParaGetConf.StateCom == Helper.Com.RemoteComInstanceBase.StateCom.READY)
+                if (locationScada.CtrParaGetConf.IsRunnable && locationScada.CtrParaGetConf.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
                 {
                     locationScada.SessionCtrl.EnqueueComInstance(locationScada.CtrParaGetConf);
                 }
@@ -629,7 +629,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // management access.
                 locationScada.ConsumeGetGroupArray.IsRunnable = this.isSelectedPowerMgmt && locationScada.IsAccessPowerMgmt;
                 // Queued only when runnable and in the READY state.
-                if (locationScada.ConsumeGetGroupArray.IsRunnable && locationScada.ConsumeGetGroupArray.StateCom == Helper.Com.RemoteComInstanceBase.StateCom.READY)
+                if (locationScada.ConsumeGetGroupArray.IsRunnable && locationScada.ConsumeGetGroupArray.StateCom == MELTELIO.SCADA.Client.Protocol.Com.State.bReady)
                 {
                     locationScada.SessionCtrl.EnqueueComInstance(locationScada.ConsumeGetGroupArray);
                 }

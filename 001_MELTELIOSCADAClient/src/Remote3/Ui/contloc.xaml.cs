@@ -31,13 +31,13 @@ public partial class contLoc : TabControl
                 itLocationRemote2New.CtrFarmGetPara2.IsRunnable = itLocationRemote2Old.CtrFarmGetPara2.IsRunnable;
                 // Only instances that are both allowed and in the Runnable state are queued, so
                 // one already queued is not added twice.
-                if (itLocationRemote2New.CtrFarmGetSate.IsRunnable && itLocationRemote2New.CtrFarmGetSate.StateCom == ComInstanceState.Runnable)
+                if (itLocationRemote2New.CtrFarmGetSate.IsRunnable && itLocationRemote2New.CtrFarmGetSate.StateCom == Com.State.bReady)
                     itLocationRemote2New.SessionCtrl.EnqueueComInstance(itLocationRemote2New.CtrFarmGetSate);
-                if (itLocationRemote2New.CtrFarmGetValue.IsRunnable && itLocationRemote2New.CtrFarmGetValue.StateCom == ComInstanceState.Runnable)
+                if (itLocationRemote2New.CtrFarmGetValue.IsRunnable && itLocationRemote2New.CtrFarmGetValue.StateCom == Com.State.bReady)
                     itLocationRemote2New.SessionCtrl.EnqueueComInstance(itLocationRemote2New.CtrFarmGetValue);
-                if (itLocationRemote2New.CtrFarmGetPara.IsRunnable && itLocationRemote2New.CtrFarmGetPara.StateCom == ComInstanceState.Runnable)
+                if (itLocationRemote2New.CtrFarmGetPara.IsRunnable && itLocationRemote2New.CtrFarmGetPara.StateCom == Com.State.bReady)
                     itLocationRemote2New.SessionCtrl.EnqueueComInstance(itLocationRemote2New.CtrFarmGetPara);
-                if (itLocationRemote2New.CtrFarmGetPara2.IsRunnable && itLocationRemote2New.CtrFarmGetPara2.StateCom == ComInstanceState.Runnable)
+                if (itLocationRemote2New.CtrFarmGetPara2.IsRunnable && itLocationRemote2New.CtrFarmGetPara2.StateCom == Com.State.bReady)
                     itLocationRemote2New.SessionCtrl.EnqueueComInstance(itLocationRemote2New.CtrFarmGetPara2);
             }
 
@@ -59,17 +59,17 @@ public partial class contLoc : TabControl
         {
             CtrFarmGetSate itCtrFarmGetState = itLocationRemote.CtrFarmGetSate;
             itCtrFarmGetState.IsRunnable = (Boolean)evtArgs.NewValue;
-            if (itCtrFarmGetState.IsRunnable && itCtrFarmGetState.StateCom == ComInstanceState.Runnable)
+            if (itCtrFarmGetState.IsRunnable && itCtrFarmGetState.StateCom == Com.State.bReady)
                 (((FrameworkElement)sender).Tag as LocationScada).SessionCtrl.EnqueueComInstance(itCtrFarmGetState);
 
             CtrFarmGetValue itConCtrFarmGetValue = itLocationRemote.CtrFarmGetValue;
             itConCtrFarmGetValue.IsRunnable = (Boolean)evtArgs.NewValue;
-            if (itConCtrFarmGetValue.IsRunnable && itConCtrFarmGetValue.StateCom == ComInstanceState.Runnable)
+            if (itConCtrFarmGetValue.IsRunnable && itConCtrFarmGetValue.StateCom == Com.State.bReady)
                 (((FrameworkElement)sender).Tag as LocationScada).SessionCtrl.EnqueueComInstance(itConCtrFarmGetValue);
 
             CtrFarmGetPara itCtrFarmGetPara = itLocationRemote.CtrFarmGetPara;
             itCtrFarmGetPara.IsRunnable = (Boolean)evtArgs.NewValue;
-            if (itCtrFarmGetPara.IsRunnable && itCtrFarmGetPara.StateCom == ComInstanceState.Runnable)
+            if (itCtrFarmGetPara.IsRunnable && itCtrFarmGetPara.StateCom == Com.State.bReady)
                 (((FrameworkElement)sender).Tag as LocationScada).SessionCtrl.EnqueueComInstance(itCtrFarmGetPara);
 
             // This instance gets its flag but, unlike the other three, is not queued here.

@@ -71,7 +71,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                         if (!dataApp.RemoteDisplay.Plant.RemoteCtrDatNr.IsRunnable)
                         {
                             dataApp.RemoteDisplay.Plant.RemoteCtrDatNr.IsRunnable = true;
-                            if (dataApp.RemoteDisplay.Plant.RemoteCtrDatNr.StateCom == ComS.R)
+                            if (dataApp.RemoteDisplay.Plant.RemoteCtrDatNr.StateCom == Com.State.bReady)
                             {
                                 locScada.ExecuteAction(dataApp.RemoteDisplay.Plant.RemoteCtrDatNr);
                             }
