@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using MELTELIO.SCADA.Client.Protocol;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.RemoteCom.Service;
+using Xunit;
+
+namespace MELTELIO.SCADA.Tests
+{
+    /// <summary>
+    /// The legacy protocol requests, driven as Communication.RequestComAsync drives them: GetReq
+    /// until null, SetResponse per reply (process address and action id in front, as 009 hands
+    /// legacy replies over).
+    /// </summary>
+    public class ProtocolTests
+    {
+        /// <summary>
+        /// Bytes of the values in wire order: byte, ushort, uint, double, string (Latin-1), byte[].
+        /// </summary>
+        private static List<byte> Bytes(params object[] items) => items.SelectMany(item => item switch
+        {
+            byte b => new[] { b },
+            ushort w => BitConverter.GetBytes(w),
+            uint l => BitConverter.GetBytes(l),
+            double d => BitConverter.GetBytes(d),
+            string s => Encoding.Latin1.GetBytes(s),
+            _ => (byte[])item,
+        }).ToList();
+
+        /// <summary>
+        /// Starts a run and returns the data of the next request frame, read back by 009's Frame.
+        /// </summary>
+        private static List<byte> Request(Com com)
+        {
+            if (com.StateCom == Com.State.bReady)
+            {
+                com.StateCom = Com.State.bReqPending;
+            }
+            var frame = new Frame();
+            frame.Cryptography.SetKeyTable(Enumerable.Range(0, 256).Select(i => (byte)(i % 2 == 0 ? 4 - (i & 0x3F) : 4 + (i & 0x3F))).ToArray());
+            return frame.ReadPayloadsAsync(new MemoryStream(com.GetReq().ToArray()), CancellationToken.None).Result.Single();
+        }
+
+        private static byte[] Text(string text, int len) => Encoding.Latin1.GetBytes(text.PadRight(len, '\0'));
+
+        [Fact]
+        public void ParameterGetAsksEachPlantAndParsesTheRecord()
+        {
+            var com = new PlantParaOlGet { ProcessAddr = 3, KeyParameterRequested = 0x1234 };
+            com.PlantIds.AddRange(new byte[] { 7, 8 });
+            var results = new List<byte>();
+            com.ReportResult += sender => results.Add(sender.CfmPlantId);
+
+            Assert.Equal(Bytes((byte)3, (byte)139, (byte)7, (ushort)0x1234), Request(com));
+            Assert.Null(com.GetReq());
+            com.SetResponse(Bytes((byte)3, (byte)139, (byte)7, (ushort)0x1234, (ushort)0x1234, (ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)30, (byte)0,
+                (byte)0, (byte)7, Text("Service", 21), (byte)1, (byte)ControlType.CS82, new byte[5], 12.5));
+
+            Assert.Equal(12.5, com.Param.dValue);
+            Assert.Equal("Service", com.Param.UserName);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), com.Param.DateTimeChange);
+            Assert.Equal(ControlType.CS82, com.Param.bControlType);
+            Assert.Equal(Bytes((byte)3, (byte)139, (byte)8, (ushort)0x1234), Request(com));
+            com.SetResponse(Bytes((byte)3, (byte)139, (byte)8, (ushort)0x1234, (byte)Com.processErrCode.PROCERR_PARAM_NOT_FOUND));
+            Assert.Equal(Com.processErrCode.PROCERR_PARAM_NOT_FOUND, com.ProcessErrCode);
+            Assert.Equal(new byte[] { 7, 8 }, results);
+            Assert.Equal(Com.State.bActive, com.StateCom);
+        }
+
+        [Fact]
+        public void ParameterSetSendsTheSentinelForNullAndReadsTheStatus()
+        {
+            var com = new RtuCtrSetParam { ProcessAddr = 4 };
+            com.RtuCtrlIfParam.IsActuatorStop = true;
+            com.RtuCtrlIfParam.DefReactPower_Power = null;
+
+            var data = Request(com);
+
+            Assert.Equal(2 + 8 + 20 * 8, data.Count);
+            Assert.Equal(Bytes((byte)4, (byte)137, (byte)1), data.Take(3));
+            Assert.Equal(32.767, BitConverter.ToDouble(data.ToArray(), 2 + 8 + 6 * 8));
+            com.SetResponse(Bytes((byte)4, (byte)137, (byte)0));
+            Assert.Null(com.ProcessErrCode);
+        }
+
+        [Fact]
+        public void PlantControlAndFarmState()
+        {
+            var control = new PlantControlSet(new Version(1, 30)) { ProcessAddr = 5 };
+            control.CtrlAction.bPlantId = 2;
+            control.CtrlAction.bPlantType = 1;
+            control.CtrlAction.bCtrlVal = CtrlVal.Stop;
+            control.CtrlAction.IsStopGradient = true;
+            control.CtrlAction.StopExtern = StopExtern.Shadow;
+            var farm = new CtrFarmGetSate { ProcessAddr = 6 };
+
+            Assert.Equal(Bytes((byte)5, (byte)160, (byte)2, (byte)1, (byte)1, (byte)0, (byte)0, (byte)1, (byte)1, (byte)0, (byte)0, (byte)1, (byte)0), Request(control));
+            Assert.Equal(Bytes((byte)6, (byte)102), Request(farm));
+            farm.SetResponse(Bytes((byte)6, (byte)102, (byte)3));
+            Assert.Equal(3, farm.Status);
+        }
+
+        [Fact]
+        public void DataLoggerAsksForTheDayAndParsesTheSamples()
+        {
+            var com = new DataLogger { ProcessAddr = 9 };
+            com.DataLogReq.bInterval = Interval.Minutes10;
+            com.DataLogReq.bView = Client.Protocol.View.Plants;
+            com.DataLogReq.DateTime = new DateTime(2024, 3, 5);
+            com.DataLogReq.DatPairs.Add(new DatPair { Key = 0x01020304 });
+
+            Assert.Equal(Bytes((byte)9, (byte)77, (ushort)0, (ushort)0xFFFF, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5), Request(com));
+            com.SetResponse(Bytes((byte)9, (byte)77, (byte)0, (ushort)0, (ushort)1, (ushort)1, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5,
+                (byte)11, 600u, (ushort)2024, (byte)3, (byte)5, (ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)0, 3.25));
+
+            var dataLog = Assert.Single(com.DataLogs);
+            Assert.Equal((byte)11, dataLog.bPlantId);
+            Assert.Equal(600u, dataLog.lCntSamples);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 0), dataLog.dataLogSamples[0].DateTime);
+            Assert.Equal(3.25, dataLog.dataLogSamples[0].Value);
+            Assert.Equal(Com.State.bActive, com.StateCom);
+        }
+
+        [Fact]
+        public void FileDownloadWritesTheDBaseHeaderBlockThenTheRecords()
+        {
+            var path = Path.GetTempFileName();
+            var header = new byte[64];
+            BitConverter.GetBytes((ushort)64).CopyTo(header, 8);
+            var records = Enumerable.Range(1, 32).Select(i => (byte)i).ToArray();
+            using (var stream = new FileStream(path, FileMode.Create))
+            {
+                var com = new FileTransferFile();
+                com.SetFileTransfer(new FileTransfer { IsDownload = true, ProcessAddrLoad = 12, NegByteCntPerBlock = 48, FileByteCnt = 96, FStream = stream });
+
+                Assert.Equal(Bytes((byte)12, (byte)6, 0u), Request(com));
+                Assert.Equal(Bytes((byte)12, (byte)6, 1u), Request(com));
+                Assert.Null(com.GetReq());
+                com.SetResponse(Bytes((byte)12, (byte)6, 0u, (byte)0, header.Take(48).ToArray()));
+                com.SetResponse(Bytes((byte)12, (byte)6, 1u, (byte)1, header.Skip(48).ToArray(), records));
+                Assert.Equal(Com.State.bActive, com.StateCom);
+            }
+            Assert.Equal(header.Concat(records), System.IO.File.ReadAllBytes(path));
+            System.IO.File.Delete(path);
+        }
+
+        [Fact]
+        public void EventsFollowTheBlockCountOfTheReply()
+        {
+            var com = new PlantEventList { ProcessAddr = 2 };
+            var entry = Bytes((ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)30, (ushort)1, (ushort)3090, (ushort)4,
+                (byte)0, (byte)1, (ushort)5, (ushort)6, (byte)0, (byte)0, (byte)1, 7.5).ToArray();
+
+            Assert.Equal(Bytes((byte)2, (byte)141, (ushort)0, (ushort)0xFFFF), Request(com));
+            com.SetResponse(Bytes((byte)2, (byte)141, (byte)0, (ushort)0, (ushort)1, (ushort)2, entry));
+            Assert.Equal((ushort)3090, Assert.Single(com.HistEvts).wMainStatus);
+            Assert.Equal(Bytes((byte)2, (byte)141, (ushort)1, (ushort)0xFFFF), Request(com));
+            com.SetResponse(Bytes((byte)2, (byte)141, (byte)0, (ushort)1, (ushort)1, (ushort)2, entry));
+
+            var histEvt = Assert.Single(com.HistEvts);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), histEvt.DateTime);
+            Assert.True(histEvt.oIsErrorMsg && histEvt.oIsTrigLogEvt);
+            Assert.Equal(7.5, histEvt.dMeasuredValue);
+            Assert.Equal(Com.State.bActive, com.StateCom);
+        }
+
+        [Fact]
+        public void AnErrorCodeInTheBlockHeaderEndsTheRunWithoutData()
+        {
+            var com = new PlantEventList { ProcessAddr = 2 };
+            var results = 0;
+            com.ReportResult += sender => results++;
+
+            Request(com);
+            com.SetResponse(Bytes((byte)2, (byte)141, (byte)Com.processErrCode.PROCERR_NO_DATA));
+            com.OnReady();
+
+            Assert.Equal(Com.processErrCode.PROCERR_NO_DATA, com.ProcessErrCode);
+            Assert.Empty(com.HistEvts);
+            Assert.Equal(1, results);
+            Assert.Equal(Com.State.bReady, com.StateCom);
+        }
+
+        [Fact]
+        public void NavLightManualTestAndControlValues()
+        {
+            var test = new HazardManualMode { ProcessAddr = 8 };
+            test.NavLightManTest.bCntCycles = 3;
+            test.NavLightManTest.BitMaskNavLightCtrlIllum = 0x40;
+            test.NavLightManTest.BitMaskNavLightCtrlVisibility = 0x80;
+            test.NavLightManTest.IlluminationAvg = 50.0;
+            test.NavLightManTest.VisibilityAvg = 2000.0;
+            var control = new HazardGetControl { ProcessAddr = 8 };
+
+            Assert.Equal(Bytes((byte)8, (byte)185, (byte)3, (byte)0x40, (byte)0x80, 50.0, 2000.0), Request(test));
+            Request(control);
+            control.SetResponse(Bytes((byte)8, (byte)171, (byte)0x40, (byte)0, 12.0, 1500.0));
+            Assert.Equal(ErrorNavLightCtrl.MeasuredValAcq, control.NavLightCtrl.ErrorNavLightCtrlIllum);
+            Assert.Equal(1500.0, control.NavLightCtrl.VisibilityAvg);
+        }
+
+        [Fact]
+        public void PowerManagementGroupSetAndPlants()
+        {
+            var set = new ConsumeSetGroupInfo { ProcessAddr = 10, ParamGroupPowerMgmt = new ParamGroupPowerMgmt { PMax = 800.0, HystPRel = 0.05 } };
+            var plants = new ConsumeGetGroupPlant { ProcessAddr = 10 };
+
+            Assert.Equal(Bytes((byte)10, (byte)172, 800.0, 0.05), Request(set));
+            Request(plants);
+            plants.SetResponse(Bytes((byte)10, (byte)173, (byte)4, (byte)5, (byte)6));
+            Assert.Equal(new byte[] { 4, 5, 6 }, plants.IdsPlant);
+        }
+    }
+}
