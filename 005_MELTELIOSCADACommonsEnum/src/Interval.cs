@@ -16,6 +16,10 @@ namespace MELTELIO.SCADA.Commons.Enum
         Second = 6,
         Hour = 7,
         Quarter = 8,
+        /// <summary>
+        /// 15 minutes (Quarter is the quarter of a year).
+        /// </summary>
+        Minute15 = 9,
         Undef = 0xFF
     }
 }

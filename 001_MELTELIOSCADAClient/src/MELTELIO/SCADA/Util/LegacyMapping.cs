@@ -15,7 +15,7 @@ public static class LegacyMapping
             { Commons.Enum.Interval.Month, RemoteCom.Service.Intervals.Month },
             { Commons.Enum.Interval.Week, RemoteCom.Service.Intervals.Week },
             { Commons.Enum.Interval.Minute, RemoteCom.Service.Intervals.Minute },
-            { Commons.Enum.Interval.Minute10, RemoteCom.Service.Intervals.TenMinutes },
+            { Commons.Enum.Interval.Minutes10, RemoteCom.Service.Intervals.TenMinutes },
             { Commons.Enum.Interval.Year, RemoteCom.Service.Intervals.Year },
         };
 }

@@ -10,8 +10,8 @@ public static class Reader
 {
     static readonly HashSet<RemoteComDto.ErrorCode> ErrorCodesRetry = new HashSet<RemoteComDto.ErrorCode>()
     {
-        RemoteComDto.ErrorCode.WECP_COMM_SEND_FAILURE,
-        RemoteComDto.ErrorCode.WECP_SEND_TIMEOUT,
+        RemoteComDto.ErrorCode.Connection,
+        RemoteComDto.ErrorCode.TimeOutSend,
     };
 
     /// <summary>
