@@ -25,7 +25,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                     ActionId = 77;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._15m:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minute15:
                     ActionId = 78;
                     break;
 
@@ -118,7 +118,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                     idx++;
                 }
                 if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minutes10
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._15m
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minute15
                     || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minute
                     || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._1s)
                 {   // sampling count
@@ -154,7 +154,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                     switch (DataLogReq.bInterval)
                     {
                         case Interval.Minutes10:
-                        case Interval._15m:
+                        case Interval.Minute15:
                         case Interval.Minute:
                             wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                             idx += 2;
@@ -175,7 +175,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                     switch (DataLogReq.bInterval)
                     {
                         case Interval.Minutes10:
-                        case Interval._15m:
+                        case Interval.Minute15:
                         case Interval.Minute:
                         case Interval._1s:
                             bHour = payload[idx];

@@ -23,7 +23,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                     ActionId = 68;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._15m:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minute15:
                     ActionId = 69;
                     break;
 
@@ -71,7 +71,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                 switch (ReportReqCurr.bInterval)
                 {
                     case Interval.Minutes10:
-                    case Interval._15m:
+                    case Interval.Minute15:
                     case Interval.Minute:
                         wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                         idx += 2;
