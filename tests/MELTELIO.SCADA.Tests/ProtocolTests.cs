@@ -114,7 +114,7 @@ namespace MELTELIO.SCADA.Tests
             com.DataLogReq.DatPairs.Add(new DatPair { Key = 0x01020304 });
 
             Assert.Equal(Bytes((byte)9, (byte)77, (ushort)0, (ushort)0xFFFF, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5), Request(com));
-            com.SetResponse(Bytes((byte)9, (byte)77, (byte)0, (ushort)0, (ushort)1, (ushort)1, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5,
+            com.SetResponse(Bytes((byte)9, (byte)77, (ushort)0, (ushort)1, (ushort)1, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5,
                 (byte)11, 600u, (ushort)2024, (byte)3, (byte)5, (ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)0, 3.25));
 
             var dataLog = Assert.Single(com.DataLogs);
@@ -156,10 +156,10 @@ namespace MELTELIO.SCADA.Tests
                 (byte)0, (byte)1, (ushort)5, (ushort)6, (byte)0, (byte)0, (byte)1, 7.5).ToArray();
 
             Assert.Equal(Bytes((byte)2, (byte)141, (ushort)0, (ushort)0xFFFF), Request(com));
-            com.SetResponse(Bytes((byte)2, (byte)141, (byte)0, (ushort)0, (ushort)1, (ushort)2, entry));
+            com.SetResponse(Bytes((byte)2, (byte)141, (ushort)0, (ushort)1, (ushort)2, entry));
             Assert.Equal((ushort)3090, Assert.Single(com.HistEvts).wMainStatus);
             Assert.Equal(Bytes((byte)2, (byte)141, (ushort)1, (ushort)0xFFFF), Request(com));
-            com.SetResponse(Bytes((byte)2, (byte)141, (byte)0, (ushort)1, (ushort)1, (ushort)2, entry));
+            com.SetResponse(Bytes((byte)2, (byte)141, (ushort)1, (ushort)1, (ushort)2, entry));
 
             var histEvt = Assert.Single(com.HistEvts);
             Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), histEvt.DateTime);
@@ -169,7 +169,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void AnErrorCodeInTheBlockHeaderEndsTheRunWithoutData()
+        public void AnErrorReplyEndsTheRunWithoutData()
         {
             var com = new PlantEventList { ProcessAddr = 2 };
             var results = 0;
