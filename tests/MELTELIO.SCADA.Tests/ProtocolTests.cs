@@ -186,7 +186,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void NavLightManualTestAndControlValues()
+        public void NavLightManualTestAndOnlineValues()
         {
             var test = new HazardManualMode { ProcessAddr = 8 };
             test.NavLightManTest.bCntCycles = 3;
@@ -194,13 +194,17 @@ namespace MELTELIO.SCADA.Tests
             test.NavLightManTest.BitMaskNavLightCtrlVisibility = 0x80;
             test.NavLightManTest.IlluminationAvg = 50.0;
             test.NavLightManTest.VisibilityAvg = 2000.0;
-            var control = new HazardGetControl { ProcessAddr = 8 };
+            var online = new HazardGetOnline { ProcessAddr = 8 };
 
             Assert.Equal(Bytes((byte)8, (byte)185, (byte)3, (byte)0x40, (byte)0x80, 50.0, 2000.0), Request(test));
-            Request(control);
-            control.SetResponse(Bytes((byte)8, (byte)171, (byte)0x40, (byte)0, 12.0, 1500.0));
-            Assert.Equal(ErrorNavLightCtrl.MeasuredValAcq, control.NavLightCtrl.ErrorNavLightCtrlIllum);
-            Assert.Equal(1500.0, control.NavLightCtrl.VisibilityAvg);
+            Assert.Equal(Bytes((byte)8, (byte)170, (ushort)0, (ushort)0xFFFF), Request(online));
+            // The entry count of the block follows the block count.
+            online.SetResponse(Bytes((byte)8, (byte)170, (ushort)0, (ushort)1, (ushort)1, (byte)4, (byte)1, (byte)0, (byte)0, (byte)0x40, (byte)0,
+                (byte)0, (byte)0, (byte)0, (byte)0, new byte[6], 12.0, 1500.0, 900.0));
+            var navLight = Assert.Single(online.NavLights);
+            Assert.Equal(4, navLight.PlantId);
+            Assert.Equal(ErrorNavLightCtrl.MeasuredValAcq, navLight.NavLightCtrl.ErrorNavLightCtrlIllum);
+            Assert.Equal(900.0, navLight.VisibilityValue);
         }
 
         [Fact]
