@@ -20,6 +20,8 @@ namespace MELTELIO.SCADA.Commons.Enum
         /// 15 minutes (Quarter is the quarter of a year).
         /// </summary>
         Minute15 = 9,
+        _50ms = 10,
+        _1s = 11,
         Undef = 0xFF
     }
 }

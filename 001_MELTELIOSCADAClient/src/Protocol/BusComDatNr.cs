@@ -9,7 +9,7 @@ namespace MELTELIO.SCADA.Client.Protocol
     {
         public BusComDatNr() : base("BUSKOM", 1)
         {
-            SugEntryCntPerBlock = new object(); 
+            SugEntryCntPerBlock = new ushort(); 
             BusIts = new List<BusItem>();
         }
         protected override List<byte> GetPayload()

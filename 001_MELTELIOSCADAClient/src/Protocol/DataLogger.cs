@@ -21,19 +21,19 @@ namespace MELTELIO.SCADA.Client.Protocol
             List<byte> payload = new List<byte>();
             switch (DataLogReq.bInterval)
             {
-                case MELTELIO.SCADA.Commons.Enum.Interval._10m:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minutes10:
                     ActionId = 77;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._15m:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minute15:
                     ActionId = 78;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._OneMinute:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Minute:
                     ActionId = 79;
                     break;
 
-                case MELTELIO.SCADA.Commons.Enum.Interval._OneSecond:
+                case MELTELIO.SCADA.Commons.Enum.Interval.Second:
                     ActionId = 61;
                     break;
 
@@ -50,7 +50,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             {
                 payload.AddRange(BitConverter.GetBytes(item.Key));
             }
-            if (DataLogReq.bView == MELTELIO.SCADA.Commons.Enum.View.Plants)
+            if (DataLogReq.bView == View.Plants)
             {
                 payload.AddRange(BitConverter.GetBytes((ushort)DataLogReq.DateTime.Value.Year));
                 payload.Add((byte)DataLogReq.DateTime.Value.Month);
@@ -87,7 +87,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             bHour = 0;
             bMin = 0;
             bSec = 0;
-            if (DataLogReq.bView == MELTELIO.SCADA.Commons.Enum.View.Plants)
+            if (DataLogReq.bView == View.Plants)
             {
                 wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                 idx += 2;
@@ -106,20 +106,20 @@ namespace MELTELIO.SCADA.Client.Protocol
             for (UInt16 e = 0; e < lNegEntryCntPerBlock; e++)
             {
                 DataLog dl = new DataLog();
-                if (DataLogReq.bView == MELTELIO.SCADA.Commons.Enum.View.Plants)
+                if (DataLogReq.bView == View.Plants)
                 {
                     dl.bPlantId = payload[idx];
                     idx++;
                 }
                 if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._50ms
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._OneSecond)
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Second)
                 {
                     dl.bErrCnt = payload[idx];
                     idx++;
                 }
-                if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._10m
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._15m
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._OneMinute
+                if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minutes10
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minute15
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Minute
                     || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._1s)
                 {   // sampling count
                     dl.lCntSamples = BitConverter.ToUInt32(payload.ToArray(), idx);
@@ -132,7 +132,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                 bDay = payload[idx];
                 idx++;
                 if (DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._50ms
-                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval._OneSecond)
+                    || DataLogReq.bInterval == MELTELIO.SCADA.Commons.Enum.Interval.Second)
                 {
                     bHour = payload[idx];
                     idx++;
@@ -153,9 +153,9 @@ namespace MELTELIO.SCADA.Client.Protocol
                     DataLogSample dls = new DataLogSample();
                     switch (DataLogReq.bInterval)
                     {
-                        case Interval._10m:
-                        case Interval._15m:
-                        case Interval._OneMinute:
+                        case Interval.Minutes10:
+                        case Interval.Minute15:
+                        case Interval.Minute:
                             wYear = BitConverter.ToUInt16(payload.ToArray(), idx);
                             idx += 2;
                             bMonth = payload[idx];
@@ -174,9 +174,9 @@ namespace MELTELIO.SCADA.Client.Protocol
                     }
                     switch (DataLogReq.bInterval)
                     {
-                        case Interval._10m:
-                        case Interval._15m:
-                        case Interval._OneMinute:
+                        case Interval.Minutes10:
+                        case Interval.Minute15:
+                        case Interval.Minute:
                         case Interval._1s:
                             bHour = payload[idx];
                             idx++;
