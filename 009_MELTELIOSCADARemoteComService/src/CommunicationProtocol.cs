@@ -206,7 +206,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
         /// <summary>
         /// Logs in: user name (field of 21 bytes), password (field of 11 bytes) and the user level
-        /// asked for (0xFF: none). The reply carries the user level granted.
+        /// asked for (0xFF: none). The reply carries 0 and the user level granted.
         /// </summary>
         public async Task<UserLevel?> AuthenticateAsync(NetworkCredential credential, UserLevel? userLevel)
         {
@@ -217,7 +217,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             var response = (await AcquireResponsesAsync(CreateRequest(data, IdActionLogin, REMOTE_COM_INI))).First();
             CheckErrorCode(response);
-            var userLevelGranted = (UserLevel)response[0];
+            var userLevelGranted = (UserLevel)response[1];
             return userLevelGranted == UserLevel.Undefined ? null : userLevelGranted;
         }
 

@@ -114,9 +114,10 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 var index = 0;
                 CheckErrorCode(response, index);
-                // UpdateRange reads the block header and moves index past it, so entries are read
-                // from where it stops.
+                // UpdateRange reads the block header and moves index past it; the count of entries
+                // behind it, which UpdateRange only peeks at, is skipped, so entries follow.
                 UpdateRange(range, response, ref index, true, false, true);
+                index += 2;
 
                 // Assumes each response holds exactly CntEntriesPerBlockResponse entries as
                 // reported by UpdateRange. No per-entry length is checked.

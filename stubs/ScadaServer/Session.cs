@@ -1,0 +1,557 @@
+// Stand-in of a SCADA server (not the product's server): one client connection. Each request
+// is answered by the handler of its process class and action, from the site's state, in the
+// layouts that 009's parsers read; an unknown request gets an error code.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.RemoteCom.Dto;
+using MELTELIO.SCADA.RemoteCom.Service;
+
+namespace StandIn.Scada
+{
+    /// <summary>
+    /// Session of one client: frames, key table, user and the handlers of the requests.
+    /// </summary>
+    public class Session
+    {
+        private readonly Site site;
+        private readonly TcpClient client;
+        private readonly Frame frame = new Frame();
+        private readonly Dictionary<(string Class, byte Action), Func<byte[], Bytes>> handlers;
+        private byte[] keyTableSession;
+        private bool isKeyTableAccepted;
+        private string userName;
+        private UserLevel? userLevel;
+        private (string Path, ushort CntBytesBlock, uint CntBytesFile, List<byte> Data) upload;
+
+        public Session(Site site, TcpClient client, byte[] keyTable)
+        {
+            this.site = site;
+            this.client = client;
+            this.frame.Cryptography.SetKeyTable(keyTable);
+            this.handlers = new Dictionary<(string, byte), Func<byte[], Bytes>>
+            {
+                [("REMOTE_COM_INI", 1)] = this.KeyTable,
+                [("REMOTE_COM_INI", 2)] = this.AcceptKeyTable,
+                [("REMOTE_COM_INI", 3)] = this.Login,
+                [("REMOTE_COM_INI", 4)] = p => new Bytes().U8(2, 45).U32(4711).U8((byte)'L', 5, 10),
+                [("REMOTE_COM_INI", 5)] = p => new Bytes().U8(1, 70),
+                [("REMOTE_COM_INI", 6)] = this.IdsProcess,
+                [("REMOTE_COM_INI", 7)] = p => new Bytes().Bool(false).Bool(false).Bool(false),
+                [("REMOTE_COM_INI", 8)] = p => new Bytes().U8(0),
+                [("REMOTE_COM_INI", 13)] = p => new Bytes().Date(this.site.Now).Bool(this.site.Now.IsDaylightSavingTime()),
+                [("REMOTE_COM_INI", 116)] = p => new Bytes().Bool(false).Bool(false),
+                [("REMOTE_COM", 27)] = p => new Bytes().U32(this.site.Id),
+                [("REMOTE_COM", 63)] = p => new Bytes().Text(this.site.Name),
+                [("REMOTE_COM", 28)] = p => new Bytes().U8(0),
+                [("REMOTE_COM", 88)] = p => new Bytes().U8(1, 4, 0, 2),
+                [("REMOTE_COM", 14)] = this.SetClock,
+                [("REMOTE_COM", 57)] = p => this.StartUpload(p, true),
+                [("REMOTE_COM", 87)] = p => this.StartUpload(p, false),
+                [("LOAD", 56)] = this.UploadBlock,
+                [("PLANTCFG", 120)] = this.CfgsPlant,
+                [("PLANTPAR", 0x8C)] = p => new Bytes().U8(0, (byte)this.site.ParameterSets.Keys.Aggregate(0, (mask, type) => mask | (1 << type))),
+                [("PLANTPAR", 0x8E)] = this.VersionParameterSet,
+                [("PLANTPAR", 132)] = this.CfgsParameter,
+                [("PLANTPAR", 139)] = this.ValueParameter,
+                [("PLANTPAR", 136)] = this.WriteParameter,
+                [("IFACEL", 0x82)] = this.MeasurementsWec,
+                [("IFACEL", 131)] = this.MeasurementsCSBCSa,
+                [("PLANTEVENT", 0x89)] = this.EventRt,
+                [("PLANTEVENT", 0x8D)] = this.Events,
+                [("FAULTMSG", 159)] = this.EventsScada,
+                [("SCADA", 131)] = this.ControlLog,
+                [("AVAIL", 0xB2)] = this.Availabilities,
+                [("DATLOG", 0x0B)] = this.AggregationsHist,
+                [("CONSUME", 180)] = this.TimeSlots
+            };
+        }
+
+        /// <summary>
+        /// Reads requests and writes their replies until the client or the server ends the connection.
+        /// </summary>
+        public async Task RunAsync(CancellationToken cancellationToken)
+        {
+            var stream = this.client.GetStream();
+            try
+            {
+                while (!cancellationToken.IsCancellationRequested)
+                {
+                    foreach (var request in await this.frame.ReadPayloadsAsync(stream, cancellationToken))
+                    {
+                        var reply = this.Answer(request[0], request[1], request.Skip(2).ToArray());
+                        if (this.isKeyTableAccepted)
+                        {
+                            // The reply to the acceptance is the first frame under the session's table.
+                            this.frame.Cryptography.SetKeyTable(this.keyTableSession);
+                            this.isKeyTableAccepted = false;
+                        }
+
+                        var frameReply = this.frame.BuildFrame(reply, request[0], request[1]);
+                        await stream.WriteAsync(frameReply.ToArray(), cancellationToken);
+                    }
+                }
+            }
+            catch (Exception exception) when (exception is IOException || exception is ObjectDisposedException || exception is OperationCanceledException || exception is InvalidOperationException)
+            {
+            }
+            finally
+            {
+                this.client.Dispose();
+            }
+        }
+
+        public void Close() => this.client.Dispose();
+
+        /// <summary>
+        /// Answers a request by the handler of its process class and action; process 0 serves
+        /// REMOTE_COM too until the client knows the process ids.
+        /// </summary>
+        private Bytes Answer(byte idProcess, byte idAction, byte[] payload)
+        {
+            var namesClass = this.site.Processes.Where(process => process.Id == idProcess).Select(process => process.Class).ToList();
+            if (idProcess == 0)
+            {
+                namesClass.Add("REMOTE_COM");
+            }
+
+            foreach (var nameClass in namesClass)
+            {
+                if (this.handlers.TryGetValue((nameClass, idAction), out var handler))
+                {
+                    lock (this.site)
+                    {
+                        return handler(payload);
+                    }
+                }
+            }
+
+            return Error(ErrorCode.ReqInvalid);
+        }
+
+        private static Bytes Error(ErrorCode errorCode, params byte[] echo) => new Bytes().U8(echo).U8((byte)errorCode);
+
+        /// <summary>
+        /// Takes the entries of a block: its index and the count asked for; gives the count of blocks.
+        /// </summary>
+        private static List<T> Block<T>(IList<T> items, int idxBlock, int cntEntries, out int cntBlocks)
+        {
+            cntEntries = Math.Max(1, cntEntries);
+            cntBlocks = Math.Max(1, (items.Count + cntEntries - 1) / cntEntries);
+            return items.Skip(idxBlock * cntEntries).Take(cntEntries).ToList();
+        }
+
+        #region Session start
+
+        private Bytes KeyTable(byte[] payload)
+        {
+            this.keyTableSession = new byte[Cryptography.CntByteKeyTable];
+            Random.Shared.NextBytes(this.keyTableSession);
+            this.keyTableSession[0] |= 1;
+            return new Bytes().U8(this.keyTableSession);
+        }
+
+        private Bytes AcceptKeyTable(byte[] payload)
+        {
+            if (this.keyTableSession == null)
+            {
+                return Error(ErrorCode.ReqInvalid);
+            }
+
+            this.isKeyTableAccepted = true;
+            return new Bytes().U8(0);
+        }
+
+        /// <summary>
+        /// Login: user name (21 bytes), password (11 bytes), level asked for (0xFF: none). The level
+        /// granted is the one asked for, at most the user's own (a lower value is the higher level).
+        /// </summary>
+        private Bytes Login(byte[] payload)
+        {
+            var idx = 0;
+            var name = payload.ToString(ref idx, StringLength.VarChat20);
+            var password = payload.ToString(ref idx, 11);
+            var levelAsked = (UserLevel)payload.ToByte(ref idx);
+            if (!this.site.Users.TryGetValue(name, out var user) || user.Password != password)
+            {
+                return Error(ErrorCode.NoAccess);
+            }
+
+            this.userName = name;
+            this.userLevel = levelAsked == UserLevel.Undefined || levelAsked < user.Level ? user.Level : levelAsked;
+            return new Bytes().U8(0, (byte)this.userLevel);
+        }
+
+        private Bytes IdsProcess(byte[] payload)
+        {
+            var reply = new Bytes().U16(this.site.Processes.Count);
+            foreach (var process in this.site.Processes)
+            {
+                reply.Text(process.Class).Text(process.Instance).U8(process.Id);
+            }
+
+            return reply;
+        }
+
+        private Bytes SetClock(byte[] payload)
+        {
+            var idx = 0;
+            var dateTime = CommunicationProtocol.ToDateTime(payload, ref idx);
+            if (dateTime == null)
+            {
+                return Error(ErrorCode.DataInvalid);
+            }
+
+            this.site.OffsetClock = dateTime.Value - DateTime.Now;
+            return new Bytes().U8(0);
+        }
+
+        private Bytes CfgsPlant(byte[] payload)
+        {
+            var idx = 1;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var plants = Block(this.site.Plants.Where(plant => plant.Address >= payload[0]).ToList(), idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var reply = new Bytes().U16(idxBlock).U16(plants.Count).U16(cntBlocks);
+            foreach (var plant in plants)
+            {
+                reply.U8(plant.Id, plant.Address, (byte)plant.Code, plant.BusSystem).U32(plant.SerialNumber).Text(plant.Alias, StringLength.VarChat20)
+                    .U16(plant.PowerActiveNominal).U8(plant.IdSpecial).F64(plant.DiameterRotor).Text(plant.IpAddress, 16);
+            }
+
+            return reply;
+        }
+
+        #endregion
+
+        #region Parameters
+
+        private Bytes VersionParameterSet(byte[] payload)
+        {
+            return this.site.ParameterSets.TryGetValue((byte)(payload[0] - 1), out var set)
+                ? new Bytes().U8((byte)set.Version.Major, (byte)set.Version.Minor)
+                : Error(ErrorCode.CtrlTypeInvalid);
+        }
+
+        private Bytes CfgsParameter(byte[] payload)
+        {
+            if (!this.site.ParameterSets.TryGetValue(payload[0], out var set))
+            {
+                return Error(ErrorCode.CtrlTypeInvalid, payload[0]);
+            }
+
+            var idx = 1;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var cfgs = Block(set.Cfgs, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var reply = new Bytes().U8(payload[0]).U16(idxBlock).U16(cfgs.Count).U16(set.Cfgs.Count);
+            foreach (var cfg in cfgs)
+            {
+                reply.U16(cfg.Key).U8(cfg.DataType, (byte)cfg.Presentation).Bool(cfg.IsWrite).U8((byte)cfg.UserLevelRead, (byte)cfg.UserLevelWrite).Bool(cfg.IsDiscontinued)
+                    .U32(0).U16(cfg.IdGroup).U16(cfg.VisibleKey).F64(cfg.Scale).F64(cfg.Offset)
+                    .Text(cfg.NameShort, 21).Text(cfg.Description, 71).Text(cfg.Unit, 11).U8(0);
+            }
+
+            return reply;
+        }
+
+        private Bytes ValueParameter(byte[] payload)
+        {
+            var key = BitConverter.ToUInt16(payload, 1);
+            return this.site.ParameterValues.TryGetValue((payload[0], key), out var value)
+                ? new Bytes().U8(payload[0]).U16(key).U8(new byte[40]).F64(value)
+                : Error(ErrorCode.DataKeyInvalid, payload[0]).U16(key);
+        }
+
+        /// <summary>
+        /// Writes a parameter of a plant: only a writable one, by a user of its write level or
+        /// higher; the write goes into the control log.
+        /// </summary>
+        private Bytes WriteParameter(byte[] payload)
+        {
+            var idx = 1;
+            var key = payload.ToUInt16(ref idx);
+            var value = payload.ToDouble(ref idx);
+            var cfg = this.site.ParameterSetOfPlant.TryGetValue(payload[0], out var type) ? this.site.ParameterSets[type].Cfgs.FirstOrDefault(item => item.Key == key) : null;
+            if (cfg == null)
+            {
+                return Error(ErrorCode.DataKeyInvalid, payload[0]);
+            }
+
+            if (!cfg.IsWrite || this.userLevel == null || this.userLevel > cfg.UserLevelWrite)
+            {
+                return Error(ErrorCode.NoAuthorization, payload[0]);
+            }
+
+            this.site.ParameterValues[(payload[0], key)] = value;
+            this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantSource = payload[0], IdPlantCtrl = payload[0], IdInterface = 1, IdSetpoint = (byte)key, UserName = this.userName, SetPoint = value });
+            return new Bytes().U8(payload[0], 0);
+        }
+
+        #endregion
+
+        #region Measurements and events
+
+        private Bytes MeasurementsWec(byte[] payload)
+        {
+            if (!this.site.MeasurementsWec.TryGetValue(payload[0], out var values))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var reply = new Bytes().U8(payload[0], 0).Date(this.site.Now, true).U8((byte)values.Count);
+            foreach (var value in values)
+            {
+                reply.Text(value.Key).F64(value.Value);
+            }
+
+            return reply;
+        }
+
+        private Bytes MeasurementsCSBCSa(byte[] payload)
+        {
+            if (!this.site.MeasurementsCSBCSa.TryGetValue(payload[0], out var values))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var reply = new Bytes().U8(payload[0], 0).Date(this.site.Now, true);
+            values.ToList().ForEach(value => reply.F64(value));
+            return reply;
+        }
+
+        private Bytes EventRt(byte[] payload)
+        {
+            if (!this.site.EventsRt.TryGetValue(payload[0], out var e))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            return new Bytes().U8(payload[0], 0).U16(e.StatusMain ?? 0).U16(e.StatusAdditional ?? 0).Bool(e.IsErrorMsg).U16(e.InfoMain ?? 0).U16(e.InfoAdditional ?? 0)
+                .Bool(e.IsWarnMsg).Bool(e.IsService).U16(e.IdUser ?? 0).U8(0).U16(0);
+        }
+
+        /// <summary>
+        /// Status history of a plant, in blocks; the last block holds fewer entries than asked for.
+        /// </summary>
+        private Bytes Events(byte[] payload)
+        {
+            if (!this.site.Events.TryGetValue(payload[0], out var events))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var idx = 1;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(events, idxBlock, payload.ToUInt16(ref idx), out _);
+            var reply = new Bytes().U8(payload[0]).U16(idxBlock).U16(block.Count);
+            foreach (var e in block)
+            {
+                reply.Date(e.DateTime).U16(e.IdUser ?? 0).U16(e.StatusMain ?? 0).U16(e.StatusAdditional ?? 0).Bool(e.IsService).Bool(e.IsErrorMsg)
+                    .U16(e.InfoMain ?? 0).U16(e.InfoAdditional ?? 0).Bool(e.IsWarnMsg).Bool(e.IsAdditionalInformation).Bool(e.IsTrigLogEvent).F64(e.MeasurementValue);
+            }
+
+            return reply;
+        }
+
+        private Bytes EventsScada(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(this.site.EventsScada, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var reply = new Bytes().U16(idxBlock).U16(block.Count).U16(cntBlocks);
+            foreach (var e in block)
+            {
+                reply.U32(e.Index).Date(e.DateTime).U16(e.StatusMain ?? 0).U16(e.StatusAdditional ?? 0).U16(e.InfoMain ?? 0).U16(e.InfoAdditional ?? 0)
+                    .Bool(e.IsErrorMsg).Bool(e.IsWarnMsg).Bool(e.IsActive);
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Control log in blocks of 16 entries: block index, count of blocks, count of entries, entries.
+        /// </summary>
+        private Bytes ControlLog(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(this.site.ControlLog, idxBlock, 16, out var cntBlocks);
+            var reply = new Bytes().U16(idxBlock).U16(cntBlocks).U16(block.Count);
+            foreach (var item in block)
+            {
+                var dateTime = item.DateTime ?? default;
+                reply.U8((byte)dateTime.Month, (byte)dateTime.Day, (byte)dateTime.Hour, (byte)dateTime.Minute, (byte)dateTime.Second)
+                    .U8(item.IdPlantSource ?? 0xFF, item.IdPlantCtrl ?? 0xFF, (byte)(item.ControlTypePlantSource ?? (ControlType)0xFF), (byte)(item.ControlTypePlantCtrl ?? (ControlType)0xFF), item.IdInterface)
+                    .U16(0).U8(item.IdProcessSource ?? 0xFF, item.IdProcessCtrl ?? 0xFF, (byte)item.ControlTypeSetpoint, item.IdSetpoint, (byte)(item.ErrorCode ?? 0))
+                    .Text(item.UserName, 21).U16(0).U16(dateTime.Year).U16(dateTime.Millisecond).U16(item.ServiceCode ?? 0xFFFF).U16(item.IdGroup ?? 0xFFFF).F64(item.SetPoint);
+            }
+
+            return reply;
+        }
+
+        #endregion
+
+        #region Availabilities and aggregations
+
+        /// <summary>
+        /// Daily availabilities of a device (0: all) from the date asked for (or all), in blocks.
+        /// </summary>
+        private Bytes Availabilities(byte[] payload)
+        {
+            var idx = 2;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var cntEntries = payload.ToUInt16(ref idx);
+            var dateFrom = idx < payload.Length ? new DateTime(payload.ToUInt16(ref idx), payload[idx++], payload[idx++]) : DateTime.MinValue;
+            var block = Block(this.site.Availabilities.Where(item => (payload[0] == 0 || item.IdDevice == payload[0]) && item.DateTime >= dateFrom).ToList(), idxBlock, cntEntries, out var cntBlocks);
+            var reply = new Bytes().U8(payload[0], payload[1]).U16(idxBlock).U16(block.Count).U16(cntBlocks).U8(payload.Skip(6).ToArray());
+            foreach (var availability in block)
+            {
+                var date = availability.DateTime.Value;
+                reply.U8(availability.IdDevice).U16(date.Year).U8((byte)date.Month, (byte)date.Day);
+                availability.SecondsTTime.ForEach(seconds => reply.U32(seconds));
+                reply.U8(0);
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Historic aggregations of a device (0: all) from the date asked for; without a date the
+        /// average of each device. Request: interval, device, date flag, date, count and ids of
+        /// devices, count and ids of signals, block index, entries per block.
+        /// </summary>
+        private Bytes AggregationsHist(byte[] payload)
+        {
+            var idx = 3;
+            var dateFrom = CommunicationProtocol.ToDateTime(payload, ref idx);
+            idx += 1 + payload[idx];
+            var idsSignal = Enumerable.Range(0, payload.ToByte(ref idx)).Select(i => payload.ToUInt32(ref idx).ToString()).ToList();
+            var idxBlock = payload.ToUInt16(ref idx);
+            var aggregations = this.site.Aggregations.Where(item => payload[1] == 0 || item.IdDevice == payload[1]).ToList();
+            if (payload[2] == 1)
+            {
+                aggregations = aggregations.Where(item => item.DateTime >= dateFrom).ToList();
+            }
+            else
+            {
+                aggregations = aggregations.GroupBy(item => item.IdDevice).Select(group =>
+                {
+                    var average = new Aggregation { IdDevice = group.Key, CntError = (byte)group.Sum(item => item.CntError ?? 0), CntSamples = (uint)group.Sum(item => item.CntSamples ?? 0), DateTime = group.First().DateTime };
+                    average.Signals.AddRange(group.SelectMany(item => item.Signals).GroupBy(signal => signal.Name).Select(signals => new Signal { Name = signals.Key, Value = signals.Average(signal => (double)signal.Value) }));
+                    return average;
+                }).ToList();
+            }
+
+            var block = Block(aggregations, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var reply = new Bytes().U16(idxBlock).U16(block.Count).U16(cntBlocks);
+            foreach (var aggregation in block)
+            {
+                reply.U8(aggregation.IdDevice ?? 0, aggregation.CntError ?? 0).U32(aggregation.CntSamples ?? 0).Date(aggregation.DateTime);
+                idsSignal.ForEach(id => reply.F64(aggregation.Signals.FirstOrDefault(signal => signal.Name == id)?.Value is double value ? value : double.NaN));
+            }
+
+            return reply;
+        }
+
+        #endregion
+
+        #region Files and time slots
+
+        /// <summary>
+        /// Starts an upload: block size (even, at most the one asked for), file size, directory and
+        /// file name. Without overwrite an existing file is refused.
+        /// </summary>
+        private Bytes StartUpload(byte[] payload, bool isOverwrite)
+        {
+            var idx = 1;
+            var cntBytesBlock = payload.ToUInt16(ref idx);
+            var cntBytesFile = payload.ToUInt32(ref idx);
+            idx += 4;
+            var path = payload.ToString(ref idx).TrimEnd('/') + "/" + payload.ToString(ref idx);
+            if (!isOverwrite && this.site.Files.ContainsKey(path))
+            {
+                return Error(ErrorCode.FileExists);
+            }
+
+            this.upload = (path, (ushort)Math.Min(cntBytesBlock, (ushort)4096), cntBytesFile, new List<byte>());
+            var idLoad = this.site.Processes.First(process => process.Class == "LOAD").Id;
+            return new Bytes().U8(idLoad, 0).U16(this.upload.CntBytesBlock).U32(cntBytesFile).U16(0).U16(0).Text(path);
+        }
+
+        private Bytes UploadBlock(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt32(ref idx);
+            if (this.upload.Data == null || idxBlock * this.upload.CntBytesBlock != this.upload.Data.Count)
+            {
+                return Error(ErrorCode.BlockIdInvalid);
+            }
+
+            this.upload.Data.AddRange(payload.Skip(5));
+            if (this.upload.Data.Count >= this.upload.CntBytesFile)
+            {
+                this.site.Files[this.upload.Path] = this.upload.Data.ToArray();
+                this.upload = default;
+            }
+
+            return new Bytes().U32(idxBlock);
+        }
+
+        /// <summary>
+        /// Power management time slots of a group: read (group id alone) or create, change or
+        /// delete one (group, index, delete flag, start, end, weekday, active power).
+        /// </summary>
+        private Bytes TimeSlots(byte[] payload)
+        {
+            if (!this.site.TimeSlots.TryGetValue(payload[0], out var slots))
+            {
+                return Error(ErrorCode.DataInvalid);
+            }
+
+            if (payload.Length == 1)
+            {
+                var reply = new Bytes().U8(payload[0], 0, (byte)slots.Count);
+                foreach (var slot in slots)
+                {
+                    reply.U8(ToBytes(slot.TimeStart)).U8(ToBytes(slot.TimeEnd)).U8((byte)slot.Weekday, 0).U16(slot.SetpointPowerActive).Text(slot.UserName, StringLength.VarChat20).U8(0);
+                }
+
+                return reply;
+            }
+
+            int idx = 1, idxSlot = payload.ToByte(ref idx);
+            if (payload.ToBool(ref idx))
+            {
+                if (idxSlot >= slots.Count)
+                {
+                    return Error(ErrorCode.WrongIndex);
+                }
+
+                slots.RemoveAt(idxSlot);
+                return new Bytes().U8(0);
+            }
+
+            var timeSlot = new PowerMgmtTimeSlot { IdGroup = payload[0], TimeStart = ToTime(payload, ref idx), TimeEnd = ToTime(payload, ref idx), Weekday = (Weekday)payload.ToByte(ref idx), SetpointPowerActive = payload.ToUInt16(ref idx), UserName = this.userName };
+            if (idxSlot < slots.Count)
+            {
+                slots[idxSlot] = timeSlot;
+            }
+            else
+            {
+                slots.Add(timeSlot);
+            }
+
+            return new Bytes().U8(0);
+        }
+
+        private static Time ToTime(byte[] bytes, ref int idx) => new Time { Year = bytes.ToUInt16(ref idx), Month = bytes.ToByte(ref idx), Day = bytes.ToByte(ref idx), Hour = bytes.ToByte(ref idx), Minute = bytes.ToByte(ref idx) };
+
+        private static byte[] ToBytes(Time time) => new Bytes().U16(time.Year ?? 0xFFFF).U8(time.Month ?? 0xFF, time.Day ?? 0xFF, time.Hour ?? 0xFF, time.Minute ?? 0xFF).ToArray();
+
+        #endregion
+    }
+}

@@ -1,0 +1,140 @@
+// Stand-in of a SCADA server (not the product's server): the in-memory state of one small site
+// that its replies are read from and its set requests change.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.RemoteCom.Dto;
+
+namespace StandIn.Scada
+{
+    /// <summary>
+    /// A site of two wind turbines and one battery station.
+    /// </summary>
+    public class Site
+    {
+        public uint Id { get; set; } = 42;
+
+        public string Name { get; set; } = "Stand-in site";
+
+        /// <summary>
+        /// Users: name → password and highest user level.
+        /// </summary>
+        public Dictionary<string, (string Password, UserLevel Level)> Users { get; } = new Dictionary<string, (string, UserLevel)>
+        {
+            ["service"] = ("secret", UserLevel.Service1),
+            ["customer"] = ("guest", UserLevel.Customer1)
+        };
+
+        /// <summary>
+        /// Process class, instance and id; REMOTE_COM_INI is 0.
+        /// </summary>
+        public List<(string Class, string Instance, byte Id)> Processes { get; } = new List<(string, string, byte)>
+        {
+            ("REMOTE_COM_INI", "REMOTE_COM_INI", 0), ("REMOTE_COM", "REMOTE_COM", 1), ("PLANTPAR", "PLANTPAR", 2),
+            ("PLANTCFG", "PLANTCFG", 3), ("IFACEL", "IFACEL", 4), ("PLANTEVENT", "PLANTEVENT", 5), ("FAULTMSG", "FAULTMSG", 6),
+            ("SCADA", "SCADA", 7), ("AVAIL", "AVAIL", 8), ("DATLOG", "WECSTD", 9), ("CONSUME", "CONSUME", 10),
+            ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12)
+        };
+
+        /// <summary>
+        /// Offset of the site clock to the clock of this machine.
+        /// </summary>
+        public TimeSpan OffsetClock { get; set; }
+
+        public DateTime Now => DateTime.Now + this.OffsetClock;
+
+        public List<CfgPlant> Plants { get; } = new List<CfgPlant>
+        {
+            new CfgPlant { Id = 1, Address = 1, Code = ControlType.CS82, BusSystem = 1, SerialNumber = 820001, Alias = "WEC 1", PowerActiveNominal = 2000, DiameterRotor = 82, IpAddress = "127.0.0.1" },
+            new CfgPlant { Id = 2, Address = 2, Code = ControlType.CS82, BusSystem = 1, SerialNumber = 820002, Alias = "WEC 2", PowerActiveNominal = 2000, DiameterRotor = 82, IpAddress = "127.0.0.1" },
+            new CfgPlant { Id = 3, Address = 3, Code = ControlType.CS30, BusSystem = 2, SerialNumber = 300001, Alias = "Battery 1", PowerActiveNominal = 1000, IpAddress = "127.0.0.1" }
+        };
+
+        /// <summary>
+        /// Parameter sets by control type (0 to 7, as the servers tell them in a bit mask): version and configurations.
+        /// </summary>
+        public Dictionary<byte, (Version Version, List<CfgParameter> Cfgs)> ParameterSets { get; } = new Dictionary<byte, (Version, List<CfgParameter>)>
+        {
+            [1] = (new Version(3, 2), new List<CfgParameter>
+            {
+                new CfgParameter { Key = 10, DataType = 4, IsWrite = true, UserLevelRead = UserLevel.Customer3, UserLevelWrite = UserLevel.Service2, Scale = 1, NameShort = "Pmax", Description = "Active power limit", Unit = "kW" },
+                new CfgParameter { Key = 11, DataType = 4, IsWrite = false, UserLevelRead = UserLevel.Customer3, UserLevelWrite = UserLevel.Service2, Scale = 0.1, NameShort = "Vcut", Description = "Cut-out wind speed", Unit = "m/s" }
+            })
+        };
+
+        /// <summary>
+        /// Parameter set of each plant.
+        /// </summary>
+        public Dictionary<byte, byte> ParameterSetOfPlant { get; } = new Dictionary<byte, byte> { [1] = 1, [2] = 1 };
+
+        public Dictionary<(byte IdPlant, ushort Key), double> ParameterValues { get; } = new Dictionary<(byte, ushort), double>
+        {
+            [(1, 10)] = 2000, [(1, 11)] = 250, [(2, 10)] = 1800, [(2, 11)] = 250
+        };
+
+        /// <summary>
+        /// Real-time measurements of the WECs by signal name.
+        /// </summary>
+        public Dictionary<byte, Dictionary<string, double>> MeasurementsWec { get; } = new Dictionary<byte, Dictionary<string, double>>
+        {
+            [1] = new Dictionary<string, double> { ["PowerActive"] = 1234.5, ["WindSpeed"] = 9.8, ["RotorSpeed"] = 14.2 },
+            [2] = new Dictionary<string, double> { ["PowerActive"] = 987.6, ["WindSpeed"] = 8.1, ["RotorSpeed"] = 12.9 }
+        };
+
+        /// <summary>
+        /// Real-time measurements of the battery stations: the 35 Doubles of their reply.
+        /// </summary>
+        public Dictionary<byte, double[]> MeasurementsCSBCSa { get; } = new Dictionary<byte, double[]>
+        {
+            [3] = Enumerable.Range(0, 35).Select(i => i switch { 0 => 500.0, 1 => -20.0, 16 => 81.5, 34 => 50.0, _ => i }).ToArray()
+        };
+
+        /// <summary>
+        /// Current status of each plant.
+        /// </summary>
+        public Dictionary<byte, Event> EventsRt { get; } = new Dictionary<byte, Event>
+        {
+            [1] = new Event { StatusMain = 2, StatusAdditional = 0, InfoMain = 0, InfoAdditional = 0, IsService = false, IdUser = 0 },
+            [2] = new Event { StatusMain = 8, StatusAdditional = 1, InfoMain = 0, InfoAdditional = 0, IsErrorMsg = true, IsService = false, IdUser = 0 }
+        };
+
+        /// <summary>
+        /// Status history of each plant.
+        /// </summary>
+        public Dictionary<byte, List<Event>> Events { get; } = new Dictionary<byte, List<Event>>
+        {
+            [1] = Enumerable.Range(0, 5).Select(i => new Event { DateTime = new DateTime(2026, 11, 1).AddHours(i), IdUser = 0, StatusMain = (ushort)(i % 2 == 0 ? 2 : 8), StatusAdditional = (ushort)i, IsErrorMsg = i % 2 == 1, MeasurementValue = i * 1.5 }).ToList()
+        };
+
+        public List<EventScada> EventsScada { get; } = new List<EventScada>
+        {
+            new EventScada { Index = 1, DateTime = new DateTime(2026, 11, 2, 8, 0, 0), StatusMain = 100, StatusAdditional = 1, IsErrorMsg = true, IsActive = true },
+            new EventScada { Index = 2, DateTime = new DateTime(2026, 11, 2, 9, 30, 0), StatusMain = 101, StatusAdditional = 0, IsWarnMsg = true }
+        };
+
+        public List<ControlLogItem> ControlLog { get; } = new List<ControlLogItem>();
+
+        /// <summary>
+        /// Availabilities per day: device, date and the seconds of the 6 time classes.
+        /// </summary>
+        public List<Availability> Availabilities { get; } = Enumerable.Range(0, 3).SelectMany(day => new byte[] { 1, 2 }.Select(idDevice =>
+            new Availability { IdDevice = idDevice, DateTime = new DateTime(2026, 11, 1).AddDays(day), SecondsTTime = new List<uint> { 80000u + (uint)day, 6400, 0, 0, 0, 0 } })).ToList();
+
+        /// <summary>
+        /// Ten-minute aggregations of the WECs (data logger WECSTD), values by signal id.
+        /// </summary>
+        public List<Aggregation> Aggregations { get; } = Enumerable.Range(0, 3).SelectMany(i => new byte[] { 1, 2 }.Select(idDevice =>
+            new Aggregation { IdDevice = idDevice, CntError = 0, CntSamples = 600, DateTime = new DateTime(2026, 11, 1).AddMinutes(10 * i), Signals = { new Signal { Name = "1", Value = 100.0 * idDevice + i }, new Signal { Name = "2", Value = 5.0 + i } } })).ToList();
+
+        /// <summary>
+        /// Files uploaded: path → content.
+        /// </summary>
+        public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>();
+
+        /// <summary>
+        /// Power management time slots by application group.
+        /// </summary>
+        public Dictionary<byte, List<PowerMgmtTimeSlot>> TimeSlots { get; } = new Dictionary<byte, List<PowerMgmtTimeSlot>> { [1] = new List<PowerMgmtTimeSlot>() };
+    }
+}

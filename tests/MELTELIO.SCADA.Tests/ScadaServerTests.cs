@@ -1,0 +1,204 @@
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.RemoteCom.Dto;
+using MELTELIO.SCADA.RemoteCom.Service;
+using StandIn.Scada;
+using Xunit;
+using DateTime = System.DateTime;
+using Range = MELTELIO.SCADA.RemoteCom.Service.Range;
+using Version = System.Version;
+
+namespace MELTELIO.SCADA.Tests
+{
+    /// <summary>
+    /// 009's session and job requests against the SCADA server stand-in on loopback, in the calls the program makes.
+    /// </summary>
+    public class ScadaServerTests : System.IDisposable
+    {
+        private static readonly byte[] KeyTableStart = Enumerable.Range(0, 256).Select(i => (byte)(i * 37 + 11)).ToArray();
+
+        private readonly ScadaServer server = new ScadaServer(KeyTableStart).Start();
+
+        public void Dispose() => this.server.Dispose();
+
+        [Fact]
+        public async Task ConnectGivesUserLevelServerProcessesAndPlants()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            Assert.Equal(UserLevel.Service1, session.UserLevel);
+            Assert.Equal(new Version(2, 45), session.Server.VersionServer.Version);
+            Assert.Equal(new Version(1, 70), session.VersionProtocol);
+            Assert.Equal(42u, await session.AcquireIdAsync());
+            Assert.Equal("Stand-in site", await session.AcquireNameAsync());
+            Assert.Equal(new Version(1, 4, 0, 2), await session.AcquireVersionBusComAsync());
+            Assert.NotNull((await session.AcquireCfgDateTimeAsync()).DateTime);
+            var plants = await session.AcquireCfgsPlantAsync(new Range(10, ushort.MaxValue), session.VersionProtocol, 1);
+            Assert.Equal(new[] { "WEC 1", "WEC 2", "Battery 1" }, plants.Select(plant => plant.Alias));
+            await session.KeepAliveAsync();
+
+            var exception = await Assert.ThrowsAsync<ServiceException>(() => this.ConnectAsync("service", "wrong"));
+            Assert.Equal(ErrorCode.NoAccess, exception.ErrorCode);
+        }
+
+        [Fact]
+        public async Task ParameterIsReadWrittenAndReadBack()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            var versions = await session.AcquireVersionsPlantParameterAsync();
+            var controlType = Assert.Single(versions.Keys);
+            Assert.Equal(new Version(3, 2), versions[controlType]);
+            var cfgs = await session.AcquireCfgsParameterAsync(new Range(10, 16), controlType);
+            Assert.Equal(new[] { "Pmax", "Vcut" }, cfgs.Select(cfg => cfg.NameShort));
+            Assert.Equal(new[] { 2000.0 }, await session.AcquireValuesParameterAsync(new byte[] { 1 }, 10));
+
+            await session.UpdateValueParameterAsync(1, 10, 1500);
+
+            Assert.Equal(new[] { 1500.0 }, await session.AcquireValuesParameterAsync(new byte[] { 1 }, 10));
+        }
+
+        [Fact]
+        public async Task LiveValuesOfWecAndBatteryStation()
+        {
+            var session = await this.ConnectAsync("customer", "guest");
+
+            var measurementWec = await session.LegacyAcquireMeasurementsRtWecAsync(1);
+            var measurementCSBCSa = await session.AcquireMeasurementsCSBCSaAsync(3);
+
+            Assert.Equal(1234.5, measurementWec.Signals.Single(signal => signal.Name == "PowerActive").Value);
+            Assert.Equal(500, measurementCSBCSa.PowerActive);
+            Assert.Equal(81.5, measurementCSBCSa.Soc);
+            Assert.Equal(50f, measurementCSBCSa.Frequency);
+        }
+
+        [Fact]
+        public async Task EventsScadaEventsAndControlLog()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+            var range = new Range(10, 2);
+            var events = new System.Collections.Generic.List<Event>();
+
+            var eventRt = await session.AcquireEventRtAsync(2);
+            while (range.HasMoreBlocks())
+            {
+                events.AddRange(await session.AcquireEventsAsync(range, 1));
+            }
+
+            var eventsScada = await session.AcquireEventsScadaAsync(new Range());
+            await session.UpdateValueParameterAsync(2, 10, 1700);
+            var controlLog = await session.ReadControlLogAsync(new Range());
+
+            Assert.Equal((ushort)8, eventRt.StatusMain);
+            Assert.Equal(new ushort?[] { 0, 1, 2, 3, 4 }, events.Select(item => item.StatusAdditional));
+            Assert.Equal(new DateTime(2026, 11, 1, 4, 0, 0), events.Last().DateTime);
+            Assert.Equal(new uint[] { 1, 2 }, eventsScada.Select(item => item.Index));
+            var item = Assert.Single(controlLog);
+            Assert.Equal(("service", 1700.0, (byte?)2), (item.UserName, item.SetPoint, item.IdPlantSource));
+            Assert.Equal(this.server.Site.ControlLog[0].DateTime.Value.Date, item.DateTime.Value.Date);
+        }
+
+        [Fact]
+        public async Task AvailabilitiesAndAggregationsOverSeveralBlocks()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+            var rangeAvailabilities = new Range(10, 3);
+            var rangeAggregations = new Range(10, 4);
+            var availabilities = new System.Collections.Generic.List<Availability>();
+            var aggregations = new System.Collections.Generic.List<Aggregation>();
+
+            while (rangeAvailabilities.HasMoreBlocks())
+            {
+                availabilities.AddRange(await session.AcquireAvailabilitiesAsync(rangeAvailabilities, 0, Interval.Day, 0, new DateTime(2026, 11, 2)));
+            }
+
+            while (rangeAggregations.HasMoreBlocks())
+            {
+                aggregations.AddRange(await session.AcquireAggregationsHistAsync(rangeAggregations, 0, Intervals.TenMinutes, new uint[] { 1, 2 }, "WECSTD", new DateTime(2026, 11, 1)));
+            }
+
+            Assert.Equal(4, availabilities.Count);
+            Assert.Equal((new DateTime(2026, 11, 3), (byte)2, 80002u), (availabilities[3].DateTime.Value, availabilities[3].IdDevice, availabilities[3].SecondsTTime[0]));
+            Assert.Equal(6, aggregations.Count);
+            Assert.Equal((byte?)2, aggregations[5].IdDevice);
+            Assert.Equal(new object[] { 202.0, 7.0 }, aggregations[5].Signals.Select(signal => signal.Value));
+        }
+
+        [Fact]
+        public async Task FileIsUploadedInBlocks()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+            var content = Enumerable.Range(1, 10).Select(i => (byte)i).ToArray();
+
+            await session.UpdloadFileAsync(new MemoryStream(content), (uint)content.Length, "cfg.txt", "\\data\\", 4);
+
+            Assert.Equal(content, this.server.Site.Files["/data/cfg.txt"]);
+        }
+
+        [Fact]
+        public async Task PowerMgmtTimeSlotIsCreatedAndReadBack()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+            var timeSlot = new PowerMgmtTimeSlot { IdGroup = 1, Idx = 0, TimeStart = new Time { Hour = 22, Minute = 0 }, TimeEnd = new Time { Hour = 6, Minute = 30 }, Weekday = Weekday.Monday, SetpointPowerActive = 500 };
+
+            Assert.Empty(await session.AcquirePowerMgmtTimeSlotsAsync(1));
+            await session.CreatePowerMgmtTimeSlotsAsync(timeSlot);
+
+            var slot = Assert.Single(await session.AcquirePowerMgmtTimeSlotsAsync(1));
+            Assert.Equal((Weekday.Monday, (ushort)500, "service", (byte?)22, (byte?)30), (slot.Weekday, slot.SetpointPowerActive, slot.UserName, slot.TimeStart.Hour, slot.TimeEnd.Minute));
+        }
+
+        [Fact]
+        public async Task ErrorByteGivesServiceExceptionAndDroppedConnectionIOException()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            var exception = await Assert.ThrowsAsync<ServiceException>(() => session.UpdateValueParameterAsync(1, 11, 300));
+            Assert.Equal(ErrorCode.NoAuthorization, exception.ErrorCode);
+
+            this.server.DropConnections();
+            await Assert.ThrowsAnyAsync<IOException>(() => session.KeepAliveAsync());
+        }
+
+        /// <summary>
+        /// Session start in the program's order: key table, acceptance, login, server, protocol
+        /// version, client description, process ids (plus REMOTE_COM_INI).
+        /// </summary>
+        private async Task<Session> ConnectAsync(string userName, string password)
+        {
+            var session = new Session(this.server.Port);
+            session.Start();
+            session.SetKeyTable(await session.AcquireKeyTableAsync());
+            await session.AcceptKeyTableAsync();
+            session.UserLevel = await session.AuthenticateAsync(new NetworkCredential(userName, password), null);
+            session.Server = await session.AcquireServerAsync();
+            session.VersionProtocol = await session.AcquireVersionProtocolAsync();
+            await session.ProvideClientDescriptionAsync(new ClientDescription(IdClient.Remote3, new Version(3, 0, 0, 0)));
+            session.IdsProcess = await session.AcquireIdsProcessAsync();
+            session.IdsProcess["REMOTE_COM_INI"] = new System.Collections.Generic.Dictionary<string, byte> { ["REMOTE_COM_INI"] = 0 };
+            return session;
+        }
+
+        /// <summary>
+        /// Session on a plain loopback connection with the start key table, as 001's Communication sets it up.
+        /// </summary>
+        private class Session : CommunicationSuper
+        {
+            public Session(int port) : base(0, null, new Configuration())
+            {
+                var client = new TcpClient();
+                client.Connect(IPAddress.Loopback, port);
+                this.stream = client.GetStream();
+                frame.Cryptography.SetKeyTable(KeyTableStart);
+            }
+
+            public UserLevel? UserLevel { get; set; }
+
+            public void SetKeyTable(byte[] keyTable) => frame.KeyTableChange = keyTable;
+        }
+    }
+}
