@@ -68,7 +68,11 @@ namespace StandIn.Scada
                 [("SCADA", 131)] = this.ControlLog,
                 [("AVAIL", 0xB2)] = this.Availabilities,
                 [("DATLOG", 0x0B)] = this.AggregationsHist,
-                [("CONSUME", 180)] = this.TimeSlots
+                [("CONSUME", 180)] = this.TimeSlots,
+                [("CTRPARA", 0x38)] = this.EditScheduleSetpoints,
+                [("CTRPARA", 0x39)] = this.SchedulesSetpoint,
+                [("HAZARD", 170)] = this.NavigationLights,
+                [("HAZARD", 171)] = p => new Bytes().U8(this.site.NavigationLightCtrl.BitMaskNavLightCtrlIllum, this.site.NavigationLightCtrl.BitMaskNavLightCtrlVisibility).F64(this.site.NavigationLightCtrl.IlluminationAvg).F64(this.site.NavigationLightCtrl.VisibilityAvg)
             };
         }
 
@@ -459,7 +463,7 @@ namespace StandIn.Scada
 
         #endregion
 
-        #region Files and time slots
+        #region Files, time slots, schedules and obstruction lights
 
         /// <summary>
         /// Starts an upload: block size (even, at most the one asked for), file size, directory and
@@ -546,6 +550,85 @@ namespace StandIn.Scada
             }
 
             return new Bytes().U8(0);
+        }
+
+        /// <summary>
+        /// Scheduled setpoints: create one (plant, the 7 setpoints as Doubles, date and time) or
+        /// delete one by index (plant, index; 0xFF: all).
+        /// </summary>
+        private Bytes EditScheduleSetpoints(byte[] payload)
+        {
+            if (!this.site.SchedulesSetpoint.TryGetValue(payload[0], out var schedule))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            if (payload.Length == 2)
+            {
+                if (payload[1] == 0xFF)
+                {
+                    schedule.Clear();
+                }
+                else if (payload[1] < schedule.Count)
+                {
+                    schedule.RemoveAt(payload[1]);
+                }
+                else
+                {
+                    return Error(ErrorCode.WrongIndex, payload[0]);
+                }
+
+                return new Bytes().U8(payload[0], 0);
+            }
+
+            var idx = 1;
+            var values = Enumerable.Range(0, 7).Select(i => payload.ToDouble(ref idx)).ToArray();
+            var dateTime = CommunicationProtocol.ToDateTime(payload, ref idx);
+            if (dateTime == null)
+            {
+                return Error(ErrorCode.DataInvalid, payload[0]);
+            }
+
+            schedule.Add(new ScheduleSetpoint { IdPlant = payload[0], DateTime = dateTime, UserName = this.userName, PowerActiveRel = values[0], PowerReactiveRel = values[1], PowerReactive_PowerActive = values[2], Voltage = values[3], FrequencyPower = values[4], ModePowerActive = values[5], ModeReactivePower = values[6] });
+            schedule.Sort((a, b) => Nullable.Compare(a.DateTime, b.DateTime));
+            return new Bytes().U8(payload[0], 0);
+        }
+
+        private Bytes SchedulesSetpoint(byte[] payload)
+        {
+            if (!this.site.SchedulesSetpoint.TryGetValue(payload[0], out var schedule))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var reply = new Bytes().U8(payload[0], 0, (byte)schedule.Count);
+            foreach (var item in schedule)
+            {
+                reply.Date(item.DateTime).U8(0).Text(item.UserName, 21).U8(0, 0, 0);
+                new[] { item.PowerActiveRel, item.PowerReactiveRel, item.PowerReactive_PowerActive, item.Voltage, item.FrequencyPower, item.ModePowerActive, item.ModeReactivePower }.ToList().ForEach(value => reply.F64(value ?? double.NaN));
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Obstruction lights in blocks: block index, count of blocks, count of entries, entries.
+        /// </summary>
+        private Bytes NavigationLights(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(this.site.NavigationLights, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var reply = new Bytes().U16(idxBlock).U16(cntBlocks).U16(block.Count);
+            var ctrl = this.site.NavigationLightCtrl;
+            foreach (var light in block)
+            {
+                reply.U8(light.IdDevice).Bool(light.IsValueInit).U8(light.IlluminationInst, light.IlluminationQual, ctrl.BitMaskNavLightCtrlIllum, light.IlluminationErrorCnt)
+                    .U8(light.VisibilityInst, light.VisibilityQual, ctrl.BitMaskNavLightCtrlVisibility, light.VisibilitySampleCnt).U8(new byte[6])
+                    .F64(ctrl.IlluminationAvg).F64(ctrl.VisibilityAvg).F64(light.VisibilityValue);
+            }
+
+            return reply;
         }
 
         private static Time ToTime(byte[] bytes, ref int idx) => new Time { Year = bytes.ToUInt16(ref idx), Month = bytes.ToByte(ref idx), Day = bytes.ToByte(ref idx), Hour = bytes.ToByte(ref idx), Minute = bytes.ToByte(ref idx) };

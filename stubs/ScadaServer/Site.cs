@@ -34,7 +34,7 @@ namespace StandIn.Scada
             ("REMOTE_COM_INI", "REMOTE_COM_INI", 0), ("REMOTE_COM", "REMOTE_COM", 1), ("PLANTPAR", "PLANTPAR", 2),
             ("PLANTCFG", "PLANTCFG", 3), ("IFACEL", "IFACEL", 4), ("PLANTEVENT", "PLANTEVENT", 5), ("FAULTMSG", "FAULTMSG", 6),
             ("SCADA", "SCADA", 7), ("AVAIL", "AVAIL", 8), ("DATLOG", "WECSTD", 9), ("CONSUME", "CONSUME", 10),
-            ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12)
+            ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12), ("CTRPARA", "CTRPARA", 13), ("HAZARD", "HAZARD", 14)
         };
 
         /// <summary>
@@ -131,6 +131,22 @@ namespace StandIn.Scada
         /// Files uploaded: path → content.
         /// </summary>
         public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>();
+
+        /// <summary>
+        /// Scheduled setpoints by plant.
+        /// </summary>
+        public Dictionary<byte, List<ScheduleSetpoint>> SchedulesSetpoint { get; } = new Dictionary<byte, List<ScheduleSetpoint>> { [1] = new List<ScheduleSetpoint>(), [2] = new List<ScheduleSetpoint>() };
+
+        /// <summary>
+        /// Obstruction lights of the WECs and their control: masks of illumination and visibility, averages.
+        /// </summary>
+        public List<NavigationLight> NavigationLights { get; } = new List<NavigationLight>
+        {
+            new NavigationLight { IdDevice = 1, IsValueInit = true, IlluminationInst = 40, IlluminationQual = 1, VisibilityInst = 30, VisibilityQual = 1, VisibilitySampleCnt = 10, VisibilityValue = 4500 },
+            new NavigationLight { IdDevice = 2, IsValueInit = true, IlluminationInst = 35, IlluminationQual = 1, VisibilityInst = 25, VisibilityQual = 1, VisibilitySampleCnt = 10, VisibilityValue = 3900 }
+        };
+
+        public NavigationLightCtrl NavigationLightCtrl { get; } = new NavigationLightCtrl { BitMaskNavLightCtrlIllum = 1, BitMaskNavLightCtrlVisibility = 1, IlluminationAvg = 37.5, VisibilityAvg = 4200 };
 
         /// <summary>
         /// Power management time slots by application group.

@@ -140,16 +140,34 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public async Task PowerMgmtTimeSlotIsCreatedAndReadBack()
+        public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBack()
         {
             var session = await this.ConnectAsync("service", "secret");
+            var setpoint = new ScheduleSetpoint { IdPlant = 1, PowerActiveRel = 60, DateTime = new DateTime(2026, 12, 24, 18, 0, 0) };
             var timeSlot = new PowerMgmtTimeSlot { IdGroup = 1, Idx = 0, TimeStart = new Time { Hour = 22, Minute = 0 }, TimeEnd = new Time { Hour = 6, Minute = 30 }, Weekday = Weekday.Monday, SetpointPowerActive = 500 };
 
+            Assert.Empty(await session.AcquireScheduleSetpointsAsync(1));
             Assert.Empty(await session.AcquirePowerMgmtTimeSlotsAsync(1));
+            await session.CreateScheduleSetpointsAsync(setpoint);
             await session.CreatePowerMgmtTimeSlotsAsync(timeSlot);
 
+            var scheduled = Assert.Single(await session.AcquireScheduleSetpointsAsync(1));
+            Assert.Equal((setpoint.DateTime, (double?)60, (double?)null, "service"), (scheduled.DateTime, scheduled.PowerActiveRel, scheduled.Voltage, scheduled.UserName));
             var slot = Assert.Single(await session.AcquirePowerMgmtTimeSlotsAsync(1));
             Assert.Equal((Weekday.Monday, (ushort)500, "service", (byte?)22, (byte?)30), (slot.Weekday, slot.SetpointPowerActive, slot.UserName, slot.TimeStart.Hour, slot.TimeEnd.Minute));
+        }
+
+        [Fact]
+        public async Task NavigationLightsAndTheirControl()
+        {
+            var session = await this.ConnectAsync("customer", "guest");
+
+            var lights = (await session.AcquireNavigationLights(new Range())).ToList();
+            var ctrl = await session.AcquireNavigationLightCtrl();
+
+            Assert.Equal(new byte[] { 1, 2 }, lights.Select(light => light.IdDevice));
+            Assert.Equal((3900.0, 4200.0), (lights[1].VisibilityValue, lights[1].NavLightCtrl.VisibilityAvg));
+            Assert.Equal(37.5, ctrl.IlluminationAvg);
         }
 
         [Fact]
