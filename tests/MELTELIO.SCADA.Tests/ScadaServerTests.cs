@@ -42,7 +42,7 @@ namespace MELTELIO.SCADA.Tests
             await session.KeepAliveAsync();
 
             var exception = await Assert.ThrowsAsync<ServiceException>(() => this.ConnectAsync("service", "wrong"));
-            Assert.Equal(ErrorCode.NoAccess, exception.ErrorCode);
+            Assert.Equal((ErrorCode.NoAccess, "No access"), (exception.ErrorCode, exception.Message));
         }
 
         [Fact]
