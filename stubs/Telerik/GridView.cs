@@ -213,10 +213,10 @@ namespace Telerik.Windows.Controls
     /// <summary>Columns of a <see cref="RadGridView"/>.</summary>
     public class GridViewColumnCollection : ObservableCollection<GridViewColumn>
     {
-        /// <summary>Column whose member path is the unique name.</summary>
+        /// <summary>Column of the unique name, else the column whose member path is that name.</summary>
         public GridViewColumn this[string uniqueName]
         {
-            get { return this.FirstOrDefault(column => (column as GridViewBoundColumnBase)?.DataMemberBinding?.Path?.Path == uniqueName); }
+            get { return this.FirstOrDefault(column => column.UniqueName == uniqueName) ?? this.FirstOrDefault(column => (column as GridViewBoundColumnBase)?.DataMemberBinding?.Path?.Path == uniqueName); }
         }
 
         public void AddRange(IEnumerable<GridViewColumn> columns)
@@ -242,6 +242,8 @@ namespace Telerik.Windows.Controls
         }
 
         public TextAlignment TextAlignment { get; set; }
+
+        public string UniqueName { get; set; }
 
         public bool IsSortable
         {
