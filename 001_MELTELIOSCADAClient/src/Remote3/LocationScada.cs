@@ -8,6 +8,9 @@ using MELTELIO.SCADA.Util;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
+using CfgBatProt = MELTELIO.SCADA.Client.Remote3.ViewModel.CfgBatProt;
+using CfgOpc = MELTELIO.SCADA.Client.Remote3.ViewModel.CfgOpc;
+using SetpointSetCtrlDevice = MELTELIO.SCADA.Client.Remote3.ViewModel.SetpointSetCtrlDevice;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

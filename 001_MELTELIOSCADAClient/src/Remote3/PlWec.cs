@@ -13,6 +13,8 @@ using System.Linq;
 using Application = System.Windows.Application;
 using Measurement = MELTELIO.SCADA.Client.Remote3.ViewModel.Measurement;
 using OperatingSystem = MELTELIO.SCADA.RemoteCom.Dto.OperatingSystem;
+using RangeCfg = MELTELIO.SCADA.Client.Remote3.Data.RangeCfg;
+using TimeBased = MELTELIO.SCADA.RemoteCom.Dto.TimeBased;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

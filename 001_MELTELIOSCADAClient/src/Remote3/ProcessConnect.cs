@@ -28,6 +28,7 @@ using MELTELIO.SCADA.ViewModel;
 using Telerik.Windows.Controls.Map;
 using static MELTELIO.SCADA.Client.Remote3.Data.Calculator;
 using static MELTELIO.SCADA.Remote3.Site.Site;
+using Range = MELTELIO.SCADA.RemoteCom.Service.Range;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

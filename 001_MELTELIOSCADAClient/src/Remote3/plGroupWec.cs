@@ -15,7 +15,6 @@ namespace MELTELIO.SCADA.Client.Remote3
     using System.Threading.Tasks;
     using System.Windows;
     using Telerik.Windows.Controls.GridView;
-    using static MELTELIO.SCADA.RemoteCom.Attribute.LegacyMemberAttribute;
 
     #endregion
     public class plGroupWec : plGroup

@@ -4,6 +4,7 @@ using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.Util;
 using static MELTELIO.SCADA.Util.Reader;
+using Measurement1CSEVSEa = MELTELIO.SCADA.Client.Remote3.ViewModel.Measurement1CSEVSEa;
 
 namespace MELTELIO.SCADA.Client.Remote3.Data
 {

@@ -1,0 +1,939 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using MELTELIO.SCADA.Client.Protocol;
+using MELTELIO.SCADA.Client.Remote3.Data;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.Remote3.Site;
+using MELTELIO.SCADA.RemoteCom.Service;
+using MELTELIO.SCADA.Util;
+using Dto = MELTELIO.SCADA.RemoteCom.Dto;
+using VM = MELTELIO.SCADA.Client.Remote3.ViewModel;
+using ConTcpIp = MELTELIO.SCADA.Client.Remote3.ViewModel.ConTcpIp;
+using Range = MELTELIO.SCADA.RemoteCom.Service.Range;
+
+namespace MELTELIO.SCADA.Client.Remote3
+{
+    /// <summary>
+    /// A connected SCADA server: the plant tree below it, the rights and data read at connect
+    /// (<see cref="ProcessConnect"/>), the polling reads of its tabs (each runs while its tab flag
+    /// of <see cref="dataApp"/> and the selection hold), the legacy-protocol requests and the
+    /// file transfers.
+    /// </summary>
+    public partial class LocationScada
+    {
+        public delegate void ErrorMsgEventHandler();
+
+        public delegate void IfaceEventHandler();
+
+        /// <summary>
+        /// Raised when <see cref="IsErrMsg"/> was read anew.
+        /// </summary>
+        public event ErrorMsgEventHandler ErrorMsg;
+
+        /// <summary>
+        /// Raised when <see cref="IfaceWecAggSample"/> was read anew.
+        /// </summary>
+        public event IfaceEventHandler Iface;
+
+        /// <summary>
+        /// Pause of the polling reads of the tabs.
+        /// </summary>
+        public const int MilliSecsRead = 1000;
+
+        /// <summary>
+        /// Pause of the reads of lists that change seldom (logs, schedules).
+        /// </summary>
+        public const int MilliSecsReadList = 5000;
+
+        private readonly LockRead lockReadOverviewScada = new LockRead();
+        private readonly LockRead lockReadAvailabilities = new LockRead();
+        private readonly LockRead lockReadEventsScada = new LockRead();
+        private readonly LockRead lockReadProgramLogs = new LockRead();
+        private readonly LockRead lockReadMessages = new LockRead();
+        private readonly LockRead lockReadUps = new LockRead();
+        private readonly LockRead lockReadGps = new LockRead();
+        private readonly LockRead lockReadNavigationLightCtrl = new LockRead();
+        private readonly LockRead lockReadNavigationLights = new LockRead();
+        private readonly LockRead lockReadBnkStates = new LockRead();
+        private readonly LockRead lockReadUserAdministration = new LockRead();
+        private readonly LockRead lockReadScheduleWecCtrl = new LockRead();
+        private readonly LockRead lockReadScheduleSetpoint = new LockRead();
+        private readonly LockRead lockReadControlLog = new LockRead();
+        private readonly LockRead lockReadDeviceParameterChanges = new LockRead();
+        private readonly LockRead lockReadBatProtection = new LockRead();
+
+        private readonly Queue<fileTransferIt> fileTransfersPending = new Queue<fileTransferIt>();
+        private fileTransferIt fileTransferItCurrent;
+        private Com comFileTransferCurrent;
+
+        private Dto.AggregationWec ifaceWecAggSample;
+        private Dto.UpsOperatingValue upsOperatingValue;
+        private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
+        private VM.NavigationLightCtrl navigationLightCtrl;
+        private List<byte> idsWecBatProt;
+        private bool isVisible;
+        private GeoPos geoPos;
+
+        public LocationScada(int id, ConTcpIp connection)
+            : base(id, connection)
+        {
+            PlantCfgs = new List<Dto.CfgPlant>();
+            DictPlants = new Dictionary<byte, plant>();
+            DictReportProcesses = new Dictionary<byte, List<Process>>();
+            CtrlTypeParaCfgsVersions = new Dictionary<ControlType, Version>();
+            DlInstDat = new Dictionary<Interval, List<dlInstance>>();
+            DlInstHistDat = new Dictionary<Interval, List<dlInstance>>();
+            DlInstCurrDat = new List<dlInstance>();
+            pstrFileTransferSel = new fileTransferSel();
+            PathsDirectoryUl = new List<string>();
+            FileTransferIts = new ObservableCollection<fileTransferIt>();
+
+            AvailabilitiesCurrent = new ObservCollRange<plantItem>();
+            EventsScada = new ObservCollRange<VM.EventScada>();
+            ProgramLogs = new ObservCollRange<Dto.ProgramLog>();
+            Messages = new ObservCollRange<Dto.Message>();
+            MsgTxSettings = new ObservCollRange<Dto.MsgTxSetting>();
+            BusSystems = new ObservCollRange<Dto.BusSystem>();
+            NavigationLights = new ObservCollRange<VM.NavigationLight>();
+            BnkStates = new ObservCollRange<Dto.BnkState>();
+            LoginLogs = new ObservCollRange<Dto.LoginLog>();
+            ScheduleWecCtrlItems = new ObservCollRange<VM.ScheduleWecCtrlItem>();
+            ScheduleSetpoints = new ObservCollRange<Dto.ScheduleSetpoint>();
+            ControlLogItems = new ObservCollRange<VM.ControlLogItem>();
+            DeviceParameterChanges = new ObservCollRange<VM.DeviceParameterChange>();
+            CfgsDeviceEventCtrl = new ObservCollRange<VM.CfgDeviceEventCtrl>();
+            CfgItemsBatProt = new ObservCollRange<VM.CfgItemBatProt>();
+            DeviceUpdates = new ObservCollRange<VM.DeviceUpdate>();
+
+            // Legacy requests that poll while their tab is shown: each one queues itself again
+            // once it is ready (ComReady).
+            RtuCtrGetValue = new RtuCtrGetValue();
+            RtuCtrGetParam = new RtuCtrGetParam();
+            CtrParaGetConf = new CtrParaGetConf();
+            ConsumeGetGroupArray = new ConsumeGetGroupArray();
+            CtrFarmGetValue = new CtrFarmGetValue();
+            CtrFarmGetSate = new CtrFarmGetSate();
+            CtrFarmGetPara = new CtrFarmGetPara();
+            CtrFarmSetPara = new CtrFarmSetPara();
+            CtrFarmSetPara2 = new CtrFarmSetPara2();
+            foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate })
+            {
+                com.Ready += ComReady;
+            }
+
+            CmdUploadFile = new RelayCommand(async param => await UploadFileAsync(), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
+            CmdUploadUserLstGet = new RelayCommand(param => UploadUserLstGet());
+            CmdUploadUserLstExe = new RelayCommand(async param => await UploadFileAsync(), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
+            CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
+            CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
+            CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
+            CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => IsSetPowerConsumptionMgmt && ParamGroupPowerMgmt != null);
+        }
+
+        #region PROPERTIES connect
+
+        /// <summary>
+        /// The plant configurations read at connect.
+        /// </summary>
+        public List<Dto.CfgPlant> PlantCfgs { get; }
+
+        /// <summary>
+        /// The plants of the tree by plant id.
+        /// </summary>
+        public Dictionary<byte, plant> DictPlants { get; }
+
+        public List<plant> Plants => DictPlants.Values.ToList();
+
+        /// <summary>
+        /// The plants with a map position.
+        /// </summary>
+        public List<plant> PlantsGeoPos => DictPlants.Values.Where(item => item.pstrGeoPos != null).ToList();
+
+        /// <summary>
+        /// Data-log processes of the reports by plant group or control type.
+        /// </summary>
+        public Dictionary<byte, List<Process>> DictReportProcesses { get; }
+
+        /// <summary>
+        /// Versions of the parameter configurations of the control types on the server.
+        /// </summary>
+        public Dictionary<ControlType, Version> CtrlTypeParaCfgsVersions { get; }
+
+        public Version TrigLogVersion { get; set; }
+
+        public bool IsUploadUser { get; set; }
+
+        public bool IsStartStop { get; set; }
+
+        public bool IsResetSoftware { get; set; }
+
+        public bool IsSetParameter { get; set; }
+
+        public bool IsSetParameterPower { get; set; }
+
+        public bool IsSetPowerConsumptionMgmt { get; set; }
+
+        public bool IsStopGradientDefault { get; set; }
+
+        public bool IsSetValuePresettings { get; set; }
+
+        public Dto.PlantDevCtrlAuthority PlantDevCtrlAuthority { get; set; }
+
+        /// <summary>
+        /// Name of the farm control process shown in the control tab.
+        /// </summary>
+        public string LocCtrlName { get; set; }
+
+        /// <summary>
+        /// True when the farm control's parameters can be edited.
+        /// </summary>
+        public bool IsEditable { get; set; }
+
+        /// <summary>
+        /// True when the server has an interface process for the aggregate (<see cref="NameIface"/>).
+        /// </summary>
+        public bool HasIface { get; set; }
+
+        public string NameIface { get; set; }
+
+        public Dto.Notification Notification
+        {
+            get { return notification; }
+            set
+            {
+                notification = value;
+                OnPropertyChanged(nameof(Notification));
+            }
+        }
+
+        public bool IsShowNotificaten { get; set; }
+
+        /// <summary>
+        /// The server has the notification (remote communication process).
+        /// </summary>
+        public bool CanAcquireNotification => SessionCtrl.IdsProcess.ContainsKey("REMOTE_COM");
+
+        /// <summary>
+        /// Directories of the server that take uploads.
+        /// </summary>
+        public List<string> PathsDirectoryUl { get; }
+
+        /// <summary>
+        /// A password is asked before remote display keys are sent; nothing asks one here.
+        /// </summary>
+        public bool IsPwdCheckRequired { get; set; }
+
+        #endregion PROPERTIES connect
+
+        #region PROPERTIES access
+
+        public bool IsAccessRtuCtrlIf => SessionCtrl.IdsProcess.ContainsKey("RTU");
+
+        public bool IsAccessRtuType => SessionCtrl.IdsProcess.ContainsKey("RTU");
+
+        public bool IsAccessDataRecord => SessionCtrl.IdsProcess.ContainsKey("RTU") && UserLevel <= AccessRightsLevel.Service;
+
+        public bool IsAccessPowerMgmt => SessionCtrl.IdsProcess.ContainsKey("CONSUME");
+
+        public bool IsAccessDeviceSoftwareChangesLatest => SessionCtrl.IdsProcess.ContainsKey("PLANTVERS");
+
+        #endregion PROPERTIES access
+
+        #region PROPERTIES map
+
+        /// <summary>
+        /// Map position of the location: the centre of its plants' positions.
+        /// </summary>
+        public GeoPos pstrGeoPos
+        {
+            get { return geoPos; }
+            set
+            {
+                geoPos = value;
+                OnPropertyChanged(nameof(pstrGeoPos));
+            }
+        }
+
+        /// <summary>
+        /// True while the location lies in the visible part of the map.
+        /// </summary>
+        public bool oIsVisible
+        {
+            get { return isVisible; }
+            set
+            {
+                isVisible = value;
+                OnPropertyChanged(nameof(oIsVisible));
+            }
+        }
+
+        /// <summary>
+        /// Aggregate of the WECs read from the interface process.
+        /// </summary>
+        public Dto.AggregationWec IfaceWecAggSample
+        {
+            get { return ifaceWecAggSample; }
+            private set
+            {
+                ifaceWecAggSample = value;
+                OnPropertyChanged(nameof(IfaceWecAggSample));
+            }
+        }
+
+        /// <summary>
+        /// Null: not yet known; true: a plant of the location reports an error message.
+        /// </summary>
+        public bool? IsErrMsg
+        {
+            get { return oIsErrMsg; }
+            private set
+            {
+                oIsErrMsg = value;
+                OnPropertyChanged(nameof(IsErrMsg));
+            }
+        }
+
+        #endregion PROPERTIES map
+
+        #region PROPERTIES tabs
+
+        public Dto.Raid Raid
+        {
+            get { return raid; }
+            private set { raid = value; OnPropertyChanged(nameof(Raid)); }
+        }
+
+        public Dto.Allocation Allocation
+        {
+            get { return allocation; }
+            private set { allocation = value; OnPropertyChanged(nameof(Allocation)); }
+        }
+
+        /// <summary>
+        /// Current availabilities of the plants (objData: <see cref="AvailabilityCurrent"/>).
+        /// </summary>
+        public ObservCollRange<plantItem> AvailabilitiesCurrent { get; }
+
+        public ObservCollRange<VM.EventScada> EventsScada { get; }
+
+        public VM.CfgOpc CfgOpc
+        {
+            get { return cfgOpc; }
+            private set { cfgOpc = value; OnPropertyChanged(nameof(CfgOpc)); }
+        }
+
+        public IEnumerable<Dto.CfgIec61400> CfgsIec61400
+        {
+            get { return cfgsIec61400; }
+            private set { cfgsIec61400 = value; OnPropertyChanged(nameof(CfgsIec61400)); }
+        }
+
+        public ObservCollRange<Dto.ProgramLog> ProgramLogs { get; }
+
+        public ObservCollRange<Dto.Message> Messages { get; }
+
+        public ObservCollRange<Dto.MsgTxSetting> MsgTxSettings { get; }
+
+        public ObservCollRange<Dto.BusSystem> BusSystems { get; }
+
+        public Dto.UpsOperatingValue Ups
+        {
+            get { return upsOperatingValue; }
+            private set { upsOperatingValue = value; OnPropertyChanged(nameof(Ups)); }
+        }
+
+        public Dto.UpsVendor UpsVendor
+        {
+            get { return upsVendor; }
+            private set { upsVendor = value; OnPropertyChanged(nameof(UpsVendor)); }
+        }
+
+        public Dto.Gps Gps
+        {
+            get { return gps; }
+            private set { gps = value; OnPropertyChanged(nameof(Gps)); }
+        }
+
+        public VM.NavigationLightCtrl NavigationLightCtrl
+        {
+            get { return navigationLightCtrl; }
+            private set { navigationLightCtrl = value; OnPropertyChanged(nameof(NavigationLightCtrl)); }
+        }
+
+        public ObservCollRange<VM.NavigationLight> NavigationLights { get; }
+
+        public ObservCollRange<Dto.BnkState> BnkStates { get; }
+
+        public ObservCollRange<Dto.LoginLog> LoginLogs { get; }
+
+        public Dto.LoginLog LoginLogSel
+        {
+            get { return loginLogSel; }
+            set { loginLogSel = value; OnPropertyChanged(nameof(LoginLogSel)); }
+        }
+
+        public DateTime? DateTimeUsersLastUpdate
+        {
+            get { return dateTimeUsersLastUpdate; }
+            private set { dateTimeUsersLastUpdate = value; OnPropertyChanged(nameof(DateTimeUsersLastUpdate)); }
+        }
+
+        /// <summary>
+        /// WEC whose schedule is shown; null: none.
+        /// </summary>
+        public byte? IdWecScheduleWecCtrl
+        {
+            get { return idWecScheduleWecCtrl; }
+            set { idWecScheduleWecCtrl = value; OnPropertyChanged(nameof(IdWecScheduleWecCtrl)); }
+        }
+
+        public ObservCollRange<VM.ScheduleWecCtrlItem> ScheduleWecCtrlItems { get; }
+
+        /// <summary>
+        /// Plant whose scheduled setpoints are shown; null: none.
+        /// </summary>
+        public byte? IdPlantScheduleSetpoint
+        {
+            get { return idPlantScheduleSetpoint; }
+            set { idPlantScheduleSetpoint = value; OnPropertyChanged(nameof(IdPlantScheduleSetpoint)); }
+        }
+
+        public ObservCollRange<Dto.ScheduleSetpoint> ScheduleSetpoints { get; }
+
+        public ObservCollRange<VM.ControlLogItem> ControlLogItems { get; }
+
+        public ObservCollRange<VM.DeviceParameterChange> DeviceParameterChanges { get; }
+
+        public ObservCollRange<VM.CfgDeviceEventCtrl> CfgsDeviceEventCtrl { get; }
+
+        /// <summary>
+        /// WECs with a battery protection.
+        /// </summary>
+        public List<byte> IdsWecBatProt
+        {
+            get { return idsWecBatProt; }
+            private set { idsWecBatProt = value; OnPropertyChanged(nameof(IdsWecBatProt)); }
+        }
+
+        public byte IdWecBatProtectionSel
+        {
+            get { return idWecBatProtectionSel; }
+            set { idWecBatProtectionSel = value; OnPropertyChanged(nameof(IdWecBatProtectionSel)); }
+        }
+
+        public VM.CfgBatProt CfgBatProt
+        {
+            get { return cfgBatProt; }
+            private set { cfgBatProt = value; OnPropertyChanged(nameof(CfgBatProt)); }
+        }
+
+        public ObservCollRange<VM.CfgItemBatProt> CfgItemsBatProt { get; }
+
+        public ObservCollRange<VM.DeviceUpdate> DeviceUpdates { get; }
+
+        public DateTime? DateTimeRecord
+        {
+            get { return dateTimeRecord; }
+            set { dateTimeRecord = value; OnPropertyChanged(nameof(DateTimeRecord)); }
+        }
+
+        public VM.SetpointSetCtrlDevice SetpointSetSelected
+        {
+            get { return setpointSetSelected; }
+            set { setpointSetSelected = value; OnPropertyChanged(nameof(SetpointSetSelected)); }
+        }
+
+        public VM.SetpointSetCtrlDevice SetpointSetEdit { get; private set; }
+
+        public ParamGroupPowerMgmt ParamGroupPowerMgmt
+        {
+            get { return paramGroupPowerMgmt; }
+            set { paramGroupPowerMgmt = value; OnPropertyChanged(nameof(ParamGroupPowerMgmt)); }
+        }
+
+        public bool IsOverwrite
+        {
+            get { return oIsOverwrite; }
+            set { oIsOverwrite = value; OnPropertyChanged(nameof(IsOverwrite)); }
+        }
+
+        #endregion PROPERTIES tabs
+
+        #region PROPERTIES legacy protocol
+
+        public RtuCtrGetValue RtuCtrGetValue { get; }
+
+        public RtuCtrGetParam RtuCtrGetParam { get; }
+
+        public CtrParaGetConf CtrParaGetConf { get; }
+
+        public ConsumeGetGroupArray ConsumeGetGroupArray { get; }
+
+        public CtrFarmGetValue CtrFarmGetValue { get; }
+
+        public CtrFarmGetSate CtrFarmGetSate { get; }
+
+        public CtrFarmGetPara CtrFarmGetPara { get; }
+
+        #endregion PROPERTIES legacy protocol
+
+        #region PROPERTIES file transfer
+
+        /// <summary>
+        /// Instances of the data files by interval.
+        /// </summary>
+        public Dictionary<Interval, List<dlInstance>> DlInstDat { get; }
+
+        /// <summary>
+        /// Instances of the historical files by interval.
+        /// </summary>
+        public Dictionary<Interval, List<dlInstance>> DlInstHistDat { get; }
+
+        /// <summary>
+        /// Instances of the current data files.
+        /// </summary>
+        public List<dlInstance> DlInstCurrDat { get; }
+
+        public fileTransferSel pstrFileTransferSel { get; }
+
+        /// <summary>
+        /// The queued, running and ended file transfers.
+        /// </summary>
+        public ObservableCollection<fileTransferIt> FileTransferIts { get; }
+
+        /// <summary>
+        /// The file of the running download; closed by the session when the connection drops.
+        /// </summary>
+        public FileStream FStream { get; set; }
+
+        #endregion PROPERTIES file transfer
+
+        #region COMMANDS
+
+        public RelayCommand CmdUploadFile { get; }
+
+        public RelayCommand CmdUploadUserLstGet { get; }
+
+        public RelayCommand CmdUploadUserLstExe { get; }
+
+        public RelayCommand CmdExecuteDeviceUpdate { get; }
+
+        public RelayCommand CmdEditSetpointSetCtrlDeviceGet { get; }
+
+        public RelayCommand CmdEditSetpointSetCtrlDeviceExe { get; }
+
+        public RelayCommand CmdEditGetParamPlantPowerMgmt { get; }
+
+        #endregion COMMANDS
+
+        #region FUNCTIONS legacy protocol
+
+        /// <summary>
+        /// Ready handler of the polling legacy requests: queues the request again after
+        /// <see cref="MilliSecsRead"/> while it is runnable.
+        /// </summary>
+        public async void ComReady(Com sender)
+        {
+            if (sender.IsRunnable)
+            {
+                await Task.Delay(MilliSecsRead);
+
+                if (sender.IsRunnable && sender.StateCom == Com.State.bReady)
+                {
+                    SessionCtrl.EnqueueComInstance(sender);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs a legacy control request once (see <see cref="Location.ExecuteAction{T}"/>).
+        /// </summary>
+        public async Task ExecuteAction(Com com)
+        {
+            await SessionCtrl.RunActionAsync(() => ExecuteAction(() => SessionCtrl.RequestComAsync(com), com.ProcessClassName, com.ActionId, com.PlantIds));
+        }
+
+        /// <summary>
+        /// Bytes per block asked for file transfers: unlimited over TCP/IP.
+        /// </summary>
+        public ushort GetReqByteCntPerBlock() => ushort.MaxValue;
+
+        #endregion FUNCTIONS legacy protocol
+
+        #region FUNCTIONS reads
+
+        private Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead, bool isShowError = false) =>
+            SessionCtrl.RunActionAsync(() => Reader.ReadLoopingAsync(read, isRequested, millisecondsDelay, lockRead), isShowError);
+
+        private Task ReadOnceAsync(Func<Task> read, Func<bool> isRequested) =>
+            isRequested() ? SessionCtrl.RunActionAsync(read) : Task.CompletedTask;
+
+        private static void Replace<T>(ObservCollRange<T> items, IEnumerable<T> itemsNew)
+        {
+            items.Replace(itemsNew);
+            items.OnCollectionChangedExpl();
+        }
+
+        /// <summary>
+        /// Overview map: the WEC aggregate of the interface process.
+        /// </summary>
+        public Task ReadAggregationWecAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(HasIface ? NameIface : null);
+                Iface?.Invoke();
+            }, isRequested, MilliSecsRead, lockReadAggregationWec);
+
+        /// <summary>
+        /// Overview tab: RAID state and allocation of the server.
+        /// </summary>
+        public Task ReadOverViewScadaAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                Raid = await SessionCtrl.AcquireRaidAsync();
+                Allocation = await SessionCtrl.AcquireAllocationAsync();
+            }, isRequested, MilliSecsRead, lockReadOverviewScada);
+
+        /// <summary>
+        /// Overview tab: current availabilities of the plants.
+        /// </summary>
+        public Task ReadAvailabilitiesAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                var plants = Plants;
+                var availabilities = await SessionCtrl.AcquireAvailabilitiesCurrent(plants.Select(item => (byte)item.iId));
+                Replace(AvailabilitiesCurrent, plants.Zip(availabilities, (pl, avail) => new plantItem((byte)pl.iId, pl.Txt, avail)));
+            }, isRequested, MilliSecsReadList, lockReadAvailabilities);
+
+        public Task ReadEventsScadaAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+                Replace(EventsScada, (await SessionCtrl.AcquireEventsScadaAsync(new Range())).Select(item => new VM.EventScada(item))),
+                isRequested, MilliSecsReadList, lockReadEventsScada);
+
+        public Task ReadCfgOpcAsync(Func<bool> isRequested) =>
+            ReadOnceAsync(async () => CfgOpc = new VM.CfgOpc(await SessionCtrl.AcquireCfgOpcAsync()), isRequested);
+
+        public Task ReadCfgIec61400Async(Func<bool> isRequested) =>
+            ReadOnceAsync(async () => CfgsIec61400 = (await SessionCtrl.AcquireCfgsIec61400Async()).ToList(), isRequested);
+
+        public Task ReadProgramLogsAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Replace(ProgramLogs, await SessionCtrl.AcquireProgramLogs(new Range())),
+                isRequested, MilliSecsReadList, lockReadProgramLogs);
+
+        public Task ReadMessagesAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                Replace(Messages, await SessionCtrl.AcquireMessagesAsync(new Range()));
+                Replace(MsgTxSettings, await SessionCtrl.AcquireMsgTxSettingsAsync());
+            }, isRequested, MilliSecsReadList, lockReadMessages);
+
+        /// <summary>
+        /// Upload tab: preselects the first upload directory of the server.
+        /// </summary>
+        public Task ReadUploadFileAsync(Func<bool> isRequested)
+        {
+            if (isRequested() && pstrFileTransferSel.UlDirectoryPath == null)
+            {
+                pstrFileTransferSel.UlDirectoryPath = PathsDirectoryUl.FirstOrDefault();
+            }
+            return Task.CompletedTask;
+        }
+
+        public Task ReadBusAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Replace(BusSystems, await SessionCtrl.AcquireBusSystemsAsync(VersionProtocol)),
+                isRequested, MilliSecsRead, lockReadBus);
+
+        public Task ReadUpsAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                UpsVendor ??= await SessionCtrl.AcquireUpsVendorAsync();
+                Ups = await SessionCtrl.AcquireUpsOperatingValueAsync();
+            }, isRequested, MilliSecsRead, lockReadUps);
+
+        public Task ReadGpsAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Gps = await SessionCtrl.AcquireGpsAsync(), isRequested, MilliSecsRead, lockReadGps);
+
+        public Task ReadNavigationLightCtrlAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => NavigationLightCtrl = new VM.NavigationLightCtrl(await SessionCtrl.AcquireNavigationLightCtrl()),
+                isRequested, MilliSecsRead, lockReadNavigationLightCtrl);
+
+        public Task ReadNavigationLightsAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Replace(NavigationLights, (await SessionCtrl.AcquireNavigationLights(new Range())).Select(item => new VM.NavigationLight(item))),
+                isRequested, MilliSecsRead, lockReadNavigationLights);
+
+        public Task ReadBnkStatesAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Replace(BnkStates, await SessionCtrl.AcquireBnkStatesAsync(new Range())),
+                isRequested, MilliSecsReadList, lockReadBnkStates);
+
+        /// <summary>
+        /// User tab: the login log and the time of the last change of the users.
+        /// </summary>
+        public Task ReadUserAdministrationAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                Replace(LoginLogs, await SessionCtrl.ReadLoginLogAsync());
+                DateTimeUsersLastUpdate = await SessionCtrl.AcquireDateTimeUsersLastUpdate();
+            }, isRequested, MilliSecsReadList, lockReadUserAdministration);
+
+        /// <summary>
+        /// Schedule of the selected WEC (<see cref="IdWecScheduleWecCtrl"/>).
+        /// </summary>
+        public Task ReadScheduleWecCtrlAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                if (IdWecScheduleWecCtrl is byte idWec)
+                {
+                    var isAccessService = UserLevel <= AccessRightsLevel.Service;
+                    Replace(ScheduleWecCtrlItems, (await SessionCtrl.GetScheduleWecCtrlAsync(new Range(), idWec)).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
+                }
+            }, isRequested, MilliSecsReadList, lockReadScheduleWecCtrl);
+
+        /// <summary>
+        /// Scheduled setpoints of the selected plant (<see cref="IdPlantScheduleSetpoint"/>).
+        /// </summary>
+        public Task ReadScheduleSetpointAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                if (IdPlantScheduleSetpoint is byte idPlant)
+                {
+                    Replace(ScheduleSetpoints, await SessionCtrl.AcquireScheduleSetpointsAsync(idPlant));
+                }
+            }, isRequested, MilliSecsReadList, lockReadScheduleSetpoint);
+
+        public Task ReadControlLogAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Replace(ControlLogItems, (await SessionCtrl.ReadControlLogAsync(new Range())).Select(item => new VM.ControlLogItem(item))),
+                isRequested, MilliSecsReadList, lockReadControlLog);
+
+        public Task ReadDeviceParameterChangesAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () => Replace(DeviceParameterChanges, (await SessionCtrl.AcquireParameterPlantChangeAsync(new Range())).Select(item => new VM.DeviceParameterChange(item))),
+                isRequested, MilliSecsReadList, lockReadDeviceParameterChanges);
+
+        public Task ReadCfgDeviceEventCtrlAsync(Func<bool> isRequested) =>
+            ReadOnceAsync(async () => Replace(CfgsDeviceEventCtrl, (await SessionCtrl.AcquireCfgsDeviceEventCtrlAsync(new Range())).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
+
+        /// <summary>
+        /// Battery protection tab: the WECs that have one, configuration and records of the
+        /// selected WEC (<see cref="IdWecBatProtectionSel"/>).
+        /// </summary>
+        public Task ReadBatProtectionAsync(Func<bool> isRequested) =>
+            ReadLoopingAsync(async () =>
+            {
+                IdsWecBatProt = await SessionCtrl.AcquireIdsWecBatProtAsync();
+                if (IdsWecBatProt.Contains(IdWecBatProtectionSel))
+                {
+                    CfgBatProt = (await SessionCtrl.BatProtAsync(new List<byte> { IdWecBatProtectionSel })).Select(item => new VM.CfgBatProt(item)).FirstOrDefault();
+                    Replace(CfgItemsBatProt, (await SessionCtrl.BatProtRecordAsync(new Range(), IdWecBatProtectionSel, VersionProtocol)).Select(item => new VM.CfgItemBatProt(item)));
+                }
+            }, isRequested, MilliSecsReadList, lockReadBatProtection);
+
+        public Task ReadDeviceUpdateAsync() =>
+            SessionCtrl.RunActionAsync(async () => Replace(DeviceUpdates, (await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this))));
+
+        /// <summary>
+        /// Keeps the session alive by reading the real-time events of the WECs: each new event goes
+        /// to the top of its plant's <see cref="plant.DeviceEvents"/>; <see cref="IsErrMsg"/> tells
+        /// whether any WEC reports an error message. Ends when the connection drops.
+        /// </summary>
+        public async Task ReadEventsRt()
+        {
+            var isConnected = true;
+
+            while (isConnected)
+            {
+                isConnected = false;
+                await SessionCtrl.RunActionAsync(async () =>
+                {
+                    var plantsWec = DictPlants.Values.Where(item => item is PlWec).ToList();
+                    if (plantsWec.Count > 0)
+                    {
+                        var events = await SessionCtrl.AcquireEventsRtAsync(plantsWec.Select(item => (byte)item.iId));
+                        for (int i = 0; i < events.Count && i < plantsWec.Count; i++)
+                        {
+                            var deviceEvents = plantsWec[i].DeviceEvents;
+                            var eventLast = deviceEvents.FirstOrDefault()?.Event;
+                            if (eventLast == null || eventLast.DateTime != events[i].DateTime || eventLast.StatusMain != events[i].StatusMain || eventLast.StatusAdditional != events[i].StatusAdditional)
+                            {
+                                deviceEvents.Insert(0, new VM.DeviceEvent(events[i]));
+                            }
+                        }
+                        IsErrMsg = events.Any(item => item.IsErrorMsg);
+                    }
+                    else
+                    {
+                        await SessionCtrl.KeepAliveAsync();
+                    }
+                    isConnected = true;
+                }, false);
+
+                if (isConnected)
+                {
+                    ErrorMsg?.Invoke();
+                    await Task.Delay(MilliSecsRead);
+                }
+            }
+        }
+
+        #endregion FUNCTIONS reads
+
+        #region FUNCTIONS commands
+
+        /// <summary>
+        /// Uploads the selected local file into the selected directory of the server.
+        /// </summary>
+        private async Task UploadFileAsync()
+        {
+            if (GetCanExecute(true))
+            {
+                await SessionCtrl.RunActionAsync(() =>
+                    ExecuteAction(() => SessionCtrl.UpdloadFileAsync(pstrFileTransferSel.UlFilePath, pstrFileTransferSel.UlDirectoryPath, isOverwrite: IsOverwrite), "REMOTE_COM", 0));
+            }
+        }
+
+        /// <summary>
+        /// Asks for the user list to upload (after a login as upload user).
+        /// </summary>
+        private void UploadUserLstGet()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            pstrFileTransferSel.UlDirectoryPath ??= PathsDirectoryUl.FirstOrDefault();
+            dataApp.Dialog.Show(dataApp.GetTransl("Upload user list"), CmdUploadUserLstExe, pstrFileTransferSel);
+        }
+
+        private async Task ExecuteDeviceUpdateAsync(Tuple<byte, Dto.UpdateType, RelayCommand> update)
+        {
+            if (GetCanExecute(true))
+            {
+                await SessionCtrl.RunActionAsync(async () =>
+                {
+                    await ExecuteAction(() => SessionCtrl.ExecuteDeviceUpdateAsync(update.Item1, update.Item2), "REMOTE_COM", 0, new List<byte> { update.Item1 });
+                    Replace(DeviceUpdates, (await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this)));
+                });
+            }
+        }
+
+        /// <summary>
+        /// Opens the selected setpoint of the control device for editing.
+        /// </summary>
+        private void EditSetpointSetCtrlDeviceGet()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            SetpointSetEdit = new VM.SetpointSetCtrlDevice(SetpointSetSelected.SetpointSetCtrlDeviceVal, SetpointSetSelected.ConfigSetCtrlDevice, true);
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditSetpointSetCtrlDeviceExe, SetpointSetEdit);
+        }
+
+        private async Task EditSetpointSetCtrlDeviceExeAsync()
+        {
+            if (GetCanExecute(true))
+            {
+                await SessionCtrl.RunActionAsync(() =>
+                    ExecuteAction(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA", 0));
+            }
+        }
+
+        /// <summary>
+        /// Opens the parameters of the selected power management group for editing.
+        /// </summary>
+        private void EditGetParamPlantPowerMgmt()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), ParamGroupPowerMgmt);
+        }
+
+        #endregion FUNCTIONS commands
+
+        #region FUNCTIONS file transfer
+
+        /// <summary>
+        /// Queues a download; the queue runs one transfer after the other.
+        /// </summary>
+        public void AddFileTransfer(fileTransferIt fileTransferIt)
+        {
+            FileTransferIts.Add(fileTransferIt);
+            fileTransfersPending.Enqueue(fileTransferIt);
+
+            if (fileTransferItCurrent == null)
+            {
+                RunFileTransfersAsync();
+            }
+        }
+
+        /// <summary>
+        /// Takes a transfer out of the queue, or stops it when it runs.
+        /// </summary>
+        public void CancelFileTransferIt(fileTransferIt fileTransferIt)
+        {
+            if (fileTransferIt == fileTransferItCurrent && comFileTransferCurrent != null)
+            {
+                comFileTransferCurrent.oIsCanceled = true;
+            }
+            else
+            {
+                var pending = fileTransfersPending.Where(item => item != fileTransferIt).ToList();
+                fileTransfersPending.Clear();
+                pending.ForEach(fileTransfersPending.Enqueue);
+            }
+        }
+
+        private async void RunFileTransfersAsync()
+        {
+            while (fileTransfersPending.Count > 0)
+            {
+                fileTransferItCurrent = fileTransfersPending.Dequeue();
+                await SessionCtrl.RunActionAsync(() => DownloadAsync(fileTransferItCurrent));
+                comFileTransferCurrent = null;
+            }
+            fileTransferItCurrent = null;
+        }
+
+        /// <summary>
+        /// Downloads one file: the process negotiates the transfer (file name, block size), then
+        /// the blocks are written to the download directory of the location.
+        /// </summary>
+        private async Task DownloadAsync(fileTransferIt fileTransferIt)
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            var fileTransfer = fileTransferIt.pstrFileTransfer;
+            fileTransfer.ReqByteCntPerBlock = GetReqByteCntPerBlock();
+
+            var fileTransferProc = new FileTransferProc(fileTransferIt.process.ClassName) { ProcessInstName = fileTransferIt.process.InstanceName };
+            fileTransferProc.SetFileTransfer(fileTransfer);
+            comFileTransferCurrent = fileTransferProc;
+            await SessionCtrl.RequestComAsync(fileTransferProc);
+
+            if (fileTransferProc.ProcessErrCode != null || fileTransferProc.oIsCanceled)
+            {
+                fileTransferIt.ProcessErrCode = fileTransferProc.ProcessErrCode;
+                return;
+            }
+
+            var pathDirectory = dataApp.Settings.DlDestFileDir + dataApp.GetDownloadPathLocation(iId);
+            Directory.CreateDirectory(pathDirectory);
+            var isAppend = dataApp.CfgScada.DlFileAppend.TryGetValue(fileTransferIt.process.InstanceName, out var files) && files.ContainsKey(fileTransfer.File);
+
+            using (FStream = new FileStream(Path.Combine(pathDirectory, fileTransferProc.FileTransfer.FileName), isAppend ? FileMode.OpenOrCreate : FileMode.Create))
+            {
+                fileTransferProc.FileTransfer.FStream = FStream;
+                var fileTransferFile = new FileTransferFile();
+                fileTransferFile.SetFileTransfer(fileTransferProc.FileTransfer);
+                fileTransferFile.ReportCntBytesTransf += cntBytes =>
+                {
+                    fileTransferIt.CntBytesTranf = cntBytes;
+                    if (fileTransferProc.FileTransfer.FileByteCnt is uint cntBytesFile && cntBytesFile > 0)
+                    {
+                        fileTransferIt.Progress = 100.0 * cntBytes / cntBytesFile;
+                    }
+                };
+                comFileTransferCurrent = fileTransferFile;
+                await SessionCtrl.RequestComAsync(fileTransferFile);
+                fileTransferIt.ProcessErrCode = fileTransferFile.ProcessErrCode;
+            }
+            FStream = null;
+        }
+
+        #endregion FUNCTIONS file transfer
+    }
+}

@@ -1,0 +1,201 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using MELTELIO.SCADA.Client.Protocol;
+using MELTELIO.SCADA.Client.Remote3.ViewModel;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.Remote3.Site;
+using MELTELIO.SCADA.Util;
+using CfgPlant = MELTELIO.SCADA.RemoteCom.Dto.CfgPlant;
+using RangeCfg = MELTELIO.SCADA.Client.Remote3.Data.RangeCfg;
+using Communication = MELTELIO.SCADA.Remote3.Communication;
+
+namespace MELTELIO.SCADA.Client.Remote3
+{
+    /// <summary>
+    /// A plant (device) of a location: leaf of the tree below its <see cref="plType"/>. Holds the
+    /// plant configuration read at connect, the master data of the site database and the live
+    /// samples of the charts. Base of the plant classes of each control type.
+    /// </summary>
+    public class plant : hierarchicalItem
+    {
+        /// <summary>
+        /// Time window of the live charts; older samples are dropped.
+        /// </summary>
+        public static readonly TimeSpan TimeSpanSamples = TimeSpan.FromSeconds(60);
+
+        private double? avail;
+        private Config config;
+
+        public plant(plType plType, int id, CfgPlant plantCfg)
+            : base(plType, id)
+        {
+            PlantCfg = plantCfg;
+            ControlType = plantCfg.Code;
+            Alias = plantCfg.Alias;
+            Desc = plantCfg.Alias;
+            RangeCfgPowerAct = new RangeCfg();
+            RangeCfgRePw = new RangeCfg();
+            Samples = new ObservCollRange<RtSample>();
+            BusComDatNrLvChls = new BusComDatNr();
+            BusComDatNrLvChls.PlantIds.Add((byte)id);
+            DeviceEvents = new ObservCollRange<DeviceEvent>();
+            DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
+        }
+
+        #region PROPERTIES
+
+        /// <summary>
+        /// Location at the root of the tree (plant - type - group - location).
+        /// </summary>
+        public LocationScada Location => Parent?.Parent?.Parent as LocationScada;
+
+        public Communication SessionCtrl => Location?.SessionCtrl;
+
+        public CfgPlant PlantCfg { get; }
+
+        public ControlType ControlType { get; }
+
+        /// <summary>
+        /// Text of the tree node: the alias, else the plant id.
+        /// </summary>
+        public string Txt => string.IsNullOrEmpty(Alias) ? iId.ToString() : Alias;
+
+        /// <summary>
+        /// Type designation from the site database.
+        /// </summary>
+        public string Type { get; set; }
+
+        public string Alias { get; set; }
+
+        /// <summary>
+        /// Date of commissioning from the site database.
+        /// </summary>
+        public DateTime? DateTimeCom { get; set; }
+
+        /// <summary>
+        /// Map position from the site database; null when it has none.
+        /// </summary>
+        public GeoPos pstrGeoPos { get; set; }
+
+        /// <summary>
+        /// Availability of the period selected for the group (day, week, month or year).
+        /// </summary>
+        public double? Avail
+        {
+            get { return avail; }
+            set
+            {
+                avail = value;
+                OnPropertyChanged(nameof(Avail));
+            }
+        }
+
+        /// <summary>
+        /// Configuration bits read with PlantCfgActOnl; null until read.
+        /// </summary>
+        public Config Config
+        {
+            get { return config; }
+            set
+            {
+                config = value;
+                OnPropertyChanged(nameof(Config));
+            }
+        }
+
+        public int PowerActiveMax { get; protected set; }
+
+        public RangeCfg RangeCfgPowerAct { get; }
+
+        public RangeCfg RangeCfgRePw { get; }
+
+        /// <summary>
+        /// Live samples of the plant's chart (bus values in BusIts order).
+        /// </summary>
+        public ObservCollRange<RtSample> Samples { get; }
+
+        /// <summary>
+        /// Bus request of the live channels tab; runs while that tab is visible.
+        /// </summary>
+        public BusComDatNr BusComDatNrLvChls { get; }
+
+        /// <summary>
+        /// Real-time events of the plant, newest first (filled by the location's event loop).
+        /// </summary>
+        public ObservCollRange<DeviceEvent> DeviceEvents { get; }
+
+        /// <summary>
+        /// Previous events of the plant, as last read by <see cref="ReadEventsPrevAsync"/>.
+        /// </summary>
+        public ObservCollRange<DeviceEvent> DeviceEventsPrev { get; }
+
+        #endregion PROPERTIES
+
+        #region FUNCTIONS
+
+        /// <summary>
+        /// Sets the chart ranges of active and reactive power: 0 (or -max for plants that can
+        /// consume power) to max, the reactive power symmetric at half of it; lines per
+        /// <see cref="Data.dataApp.lCNT_LINES"/>, the step rounded to a multiple of stepMin.
+        /// </summary>
+        public void SetRangeCfgs(double max, bool canConsumePower, double stepMin = 1.0)
+        {
+            RangeCfgPowerAct.Minimum = canConsumePower ? -max : 0;
+            RangeCfgPowerAct.Maximum = max;
+            RangeCfgPowerAct.Step = GetStep(RangeCfgPowerAct.Maximum - RangeCfgPowerAct.Minimum, stepMin);
+            RangeCfgRePw.Minimum = -max / 2;
+            RangeCfgRePw.Maximum = max / 2;
+            RangeCfgRePw.Step = GetStep(max, stepMin);
+        }
+
+        private static double GetStep(double span, double stepMin)
+        {
+            var step = span / Data.dataApp.lCNT_LINES;
+            return stepMin > 0 ? Math.Max(stepMin, Math.Round(step / stepMin) * stepMin) : step;
+        }
+
+        /// <summary>
+        /// Adds a sample (stamped now when it has no time) and drops the ones older than
+        /// <see cref="TimeSpanSamples"/>; the caller announces the change.
+        /// </summary>
+        public void AddSample(RtSample sample)
+        {
+            sample.DateTime ??= DateTime.Now;
+            Samples.Add(sample);
+            foreach (var old in Samples.Where(item => item.DateTime < sample.DateTime - TimeSpanSamples).ToList())
+            {
+                Samples.Remove(old);
+            }
+        }
+
+        /// <summary>
+        /// Adds a measurement to a chart's samples, drops the ones older than
+        /// <see cref="TimeSpanSamples"/> and announces the change.
+        /// </summary>
+        public void AddSample(RemoteCom.Dto.TimeBased sample, ObservCollRange<RemoteCom.Dto.TimeBased> samples)
+        {
+            sample.DateTime ??= DateTime.Now;
+            var dateTimeMin = sample.DateTime - TimeSpanSamples;
+            var samplesKept = samples.Where(item => item.DateTime >= dateTimeMin).ToList();
+            samplesKept.Add(sample);
+            samples.Replace(samplesKept);
+            samples.OnCollectionChangedExpl();
+        }
+
+        /// <summary>
+        /// Reads the stored events of the plant from the server.
+        /// </summary>
+        public async Task ReadEventsPrevAsync()
+        {
+            await SessionCtrl.RunActionAsync(async () =>
+            {
+                var events = await SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)iId);
+                DeviceEventsPrev.Replace(events.Select(item => new DeviceEvent(item)));
+                DeviceEventsPrev.OnCollectionChangedExpl();
+            });
+        }
+
+        #endregion FUNCTIONS
+    }
+}
