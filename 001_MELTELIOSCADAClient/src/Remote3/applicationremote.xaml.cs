@@ -61,7 +61,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       Palette.ReadOnlyBackgroundColor = Colors.White;
       Palette.ReadOnlyBorderColor = (Color) this.Resources[(object) "ColorMediumGrey"];
       this.Resources[(object) "FontFamilyMonoSpace"] = (object) new FontFamily(new Uri("pack://application:,,,/resource/"), "./#Lucida Console");
-      Logger.LogWriter.Log(LogLevel.Info, "Font is set");
+      Logger.LogWriter.Log(LogLevel.INFO, "Font is set");
     }
 
     public AggregationWec IfaceWecAggSample
@@ -194,11 +194,11 @@ namespace MELTELIO.SCADA.Client.Remote3
       }
       IMgmtHardlock mgmtHardlock = (IMgmtHardlock) new MgmtHardlockDevice(1U, new Action<IHardlock>(this.UpdateHardlock), localCbManager);
       this.DataApp = new dataApp(mgmtHardlock);
-      Logger.LogWriter.Log(LogLevel.Info, "DataApp initialized");
+      Logger.LogWriter.Log(LogLevel.INFO, "DataApp initialized");
       this.DataApp.Init();
-      Logger.LogWriter.Log(LogLevel.Info, "Init triggered");
+      Logger.LogWriter.Log(LogLevel.INFO, "Init triggered");
       this.DataApp.ChartMgmt = new chartMgmt();
-      Logger.LogWriter.Log(LogLevel.Info, "ChartMgmt initialized");
+      Logger.LogWriter.Log(LogLevel.INFO, "ChartMgmt initialized");
       if (this.DataApp.MgmtCfgLiveCh.CmdLoad.CanExecute((object) null))
         this.DataApp.MgmtCfgLiveCh.CmdLoad.Execute((object) null);
       // Guarantees at least one live chart configuration, named "default", when none was loaded.
@@ -209,13 +209,13 @@ namespace MELTELIO.SCADA.Client.Remote3
         }));
       // Set before the main window is built so its texts are translated.
       LocalizationManager.Manager = (LocalizationManager) new LocalManager(this.DataApp);
-      Logger.LogWriter.Log(LogLevel.Info, "LocalManager initialized");
+      Logger.LogWriter.Log(LogLevel.INFO, "LocalManager initialized");
       WindowMainApp windowMainApp = new WindowMainApp();
-      Logger.LogWriter.Log(LogLevel.Info, "Main window const");
+      Logger.LogWriter.Log(LogLevel.INFO, "Main window const");
       windowMainApp.DataContext = (object) this.DataApp;
-      Logger.LogWriter.Log(LogLevel.Info, "Data context set");
+      Logger.LogWriter.Log(LogLevel.INFO, "Data context set");
       windowMainApp.Show();
-      Logger.LogWriter.Log(LogLevel.Info, "Main window showed");
+      Logger.LogWriter.Log(LogLevel.INFO, "Main window showed");
       this.DataApp.HideDocking();
       try
       {
@@ -241,7 +241,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     {
       this.DataApp.CmdLocationAction.Execute((object) LocationAction.Remove);
       this.DataApp.SerializeSettingsUi();
-      Logger.LogWriter.Log(LogLevel.Error, "Application exit");
+      Logger.LogWriter.Log(LogLevel.ERROR, "Application exit");
     }
 
     /// <summary>

@@ -27,6 +27,7 @@ using MELTELIO.SCADA.ViewModel;
 using MELTELIO.SCADA.Client.Remote3;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using ConTcpIp = MELTELIO.SCADA.Client.Remote3.ViewModel.ConTcpIp;
+using SessionSsh = MELTELIO.SCADA.Remote3.Ssh.SessionSsh;
 
 namespace MELTELIO.SCADA.Client.Remote3.Data
 {

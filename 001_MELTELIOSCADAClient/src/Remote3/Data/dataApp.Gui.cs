@@ -176,7 +176,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 {
                     // A layout that cannot be loaded is logged and replaced by the default pane
                     // visibility, so startup continues without a restored layout.
-                    LogWriter.Log(Commons.LogWrapper.LogLevel.Error, ex.ToString());
+                    LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.ToString());
                     ShowDocking(login);
                 }
             }
@@ -229,7 +229,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception e)
             {
-                LogWriter.Log(Commons.LogWrapper.LogLevel.Error, e.ToString());
+                LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, e.ToString());
             }
 
             try
@@ -244,7 +244,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception e)
             {
-                LogWriter.Log(Commons.LogWrapper.LogLevel.Error, e.ToString());
+                LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, e.ToString());
             }
         }
         /// <summary>

@@ -85,7 +85,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             // Update checks run only for users at Admin level or above; for all other users this
             // method does nothing.
-            if (Login.Level >= UserLevel.Admin)
+            if (Login.Level <= UserLevel.Administrator)
             {
                 this.isUpdateCheckManual = (bool)isUpdateCheckManual;
                 bool canCheck = this.isUpdateCheckManual;
@@ -249,7 +249,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 {
                     // After a successful change the authentication result is marked as successful,
                     // so the caller can go on with the login without asking again.
-                    resultAuth.AuthStatusPasswdAuthChall = AuthStatus.AuthSuccess;
+                    resultAuth.AuthStatusPasswdAuthChall = AuthStatus.NoError;
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Util.Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Error, ex.ToString());
+                Util.Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.ToString());
             }
         }
         #endregion
@@ -398,7 +398,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -409,7 +409,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -419,7 +419,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -430,7 +430,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -441,7 +441,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -468,7 +468,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             #region read local data
@@ -495,7 +495,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -508,7 +508,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
             // A missing, unreadable, or incomplete UI state (no chart keys) is replaced by
             // defaults, so later code can rely on a non-null PersistenceUi.
@@ -527,7 +527,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
             if (PlantParameterFavourites == null)
             {
@@ -548,7 +548,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -561,7 +561,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
             // The parameter configurations always end up non-null, so the dialog in AppCfgsParam
             // and later lookups work even without a saved file.
@@ -580,7 +580,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -593,7 +593,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -606,7 +606,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
             try
             {
@@ -619,7 +619,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
 
             try
@@ -635,7 +635,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             catch (Exception ex)
             {
-                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.Exception, ex.Message);
+                Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
             #endregion
 
