@@ -176,7 +176,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             CmdLocGroupCon = new RelayCommand(async param => await LocGroupCon(param), param => Login != null && param != null);
             CmdLocGroupAddGet = new RelayCommand(param => LocGroupAddGet(), param => Login != null && Locations != null);
             CmdLocGroupEditGet = new RelayCommand(param => LocGroupEditGet(), param => Login != null);
-            CmdOpenScadaGui = new RelayCommand(param => OpenScadaGui(), param => Login != null && Login.IsAccessOpenGui && SiteScadaGuiOpen?.ConnectionsTcpIp.Count > 0);
+            CmdOpenScadaGui = new RelayCommand(
+                param => { SiteScadaGuiOpen = param as Site; OpenScadaGui(); },
+                param => Login != null && Login.IsAccessOpenGui && (param as Site)?.ConnectionsTcpIp.Count > 0);
             CmdAppEditSettingsGet = new RelayCommand(param => AppEditSettingsGet());
             CmdAppEditSettingsExe = new RelayCommand(async param => await AppEditSettingsExe());
             CmdAppCfgsParam = new RelayCommand(param => AppCfgsParam(), param => Login != null && Login.IsAccessParamCfg);
@@ -419,6 +421,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
 
             login.IsAccessViewForecast = Locations?.Count > 0;
+            SitesScadaGui = Locations?.Where(loc => loc.Value.ConnectionsTcpIp.Count > 0).ToDictionary(loc => loc.Key, loc => loc.Value);
             Login = login;
             SessionUser = new SessionUser(new reportMgmt(this));
             MgmtSMDB = new MgmtSMDB(this, login);

@@ -36,9 +36,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
         public WindowMainApp() : base()
         {
-            LogWriter.Log(Commons.LogWrapper.LogLevel.Debug, "Main window InitializeComponent start");
+            LogWriter.Log(Commons.LogWrapper.LogLevel.VERBOSE, "Main window InitializeComponent start");
             InitializeComponent();
-            LogWriter.Log(Commons.LogWrapper.LogLevel.Debug, "Main window InitializeComponent end");
+            LogWriter.Log(Commons.LogWrapper.LogLevel.VERBOSE, "Main window InitializeComponent end");
         }
 
         #endregion Constructor
@@ -73,6 +73,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
         private void PreviewShowCompass(object sender, PreviewShowCompassEventArgs evtArgs)
         {
             evtArgs.Compass.IsCenterIndicatorVisible = false;
+        }
+
+        /// <summary>
+        /// The window closes only when the user confirms the exit (if the settings ask for it).
+        /// </summary>
+        private void ClosingWindowMain(object sender, System.ComponentModel.CancelEventArgs evtArgs)
+        {
+            evtArgs.Cancel = !(DataContext as dataApp).GetIsExitApp();
         }
 
         /// <summary>
