@@ -4,8 +4,6 @@ using Telerik.Windows.Data;
 using System;
 using System.ComponentModel;
 using MELTELIO;
-using MELTELIO.RemoteCom;
-using MELTELIO.RemoteCom.BusCom;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

@@ -1,23 +1,14 @@
-using MELTELIO.RemoteCom.Enum;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using MELTELIO;
 using MELTELIO.SCADA.Client.Remote3;
-using MELTELIO.SCADA.Client.Remote3.DbHandle;
 using MELTELIO.SCADA.Client.Remote3.Ui;
-using MELTELIO.SCADA.Client.Remote3.Ui.WecDevice;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Client.Remote3.Ui.Cmn;
 using Telerik.Windows.Controls;
 using System.Xml.XPath;
 using System.Windows.Markup;
-using MELTELIO.RemoteCom;
-using MELTELIO.RemoteCom.Data;
-using MELTELIO.RemoteCom.BusCom;
-using MELTELIO.RemoteCom.DataWrapper;
-using MELTELIO.RemoteCom.WecDevices;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

@@ -2,11 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using MELTELIO.RemoteCom;
-using MELTELIO.RemoteCom.Enum;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
-using MELTELIO.SCADA.Client.Remote3.Ui.Cmn;
 using MELTELIO.SCADA.Commons.Enum;
 
 namespace MELTELIO.SCADA.Client.Remote3

@@ -2,7 +2,6 @@ using MELTELIO.SCADA.Client.Protocol;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Cr = MELTELIO.Configuration;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui
 {

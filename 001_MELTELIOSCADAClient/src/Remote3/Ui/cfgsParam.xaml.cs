@@ -1,4 +1,3 @@
-using MELTELIO.Stream;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using System.Windows.Controls;
 

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Input;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
-using MELTELIO.SCADA.Client.Remote3.Core;
 using System.Windows;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui;

@@ -1,4 +1,3 @@
-using MELTELIO.SCADA.Util.Extensions;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,12 +1,9 @@
-using MELTELIO.SCADA.Assemblies;
 using MELTELIO.SCADA.Client.Remote3.Data;
-using MELTELIO.SCADA.Util.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
 using Telerik.Windows.Controls.GridView;
 using Protocol = MELTELIO.SCADA.Client.Protocol;
-using MELTELIO.Cryptography;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui
 {

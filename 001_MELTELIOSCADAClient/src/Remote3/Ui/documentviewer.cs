@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Runtime.CompilerServices;
 using MELTELIO.SCADA.Client.Remote3.Data;
-using MELTELIO.SCADA.Util.Extensions;
 using System.Windows.Xps.Serialization;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui

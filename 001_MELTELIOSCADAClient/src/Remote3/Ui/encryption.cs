@@ -1,4 +1,3 @@
-using MELTELIO.SCADA.Util.Extensions;
 using System.Windows.Controls;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui

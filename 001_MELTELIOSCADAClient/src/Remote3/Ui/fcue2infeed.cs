@@ -1,6 +1,4 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
-using MELTELIO.SCADA.Client.Remote3.Data.Defs;
-using MELTELIO.SCADA.Util.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;

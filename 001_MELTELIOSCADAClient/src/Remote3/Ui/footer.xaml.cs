@@ -1,5 +1,3 @@
-using MELTELIO.SCADA.Data;
-using MELTELIO.SCADA.Ops.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

@@ -1,5 +1,4 @@
 using MELTELIO.SCADA.Client.Remote3.Data;
-using MELTELIO.SCADA.Util.Extensions;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 
-using MELTELIO.SCADA.Enum;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui
 {

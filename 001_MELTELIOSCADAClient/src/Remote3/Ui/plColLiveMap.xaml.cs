@@ -18,8 +18,6 @@ using Telerik.Windows.Controls.Map;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using MELTELIO.SCADA.Client.Remote3.Data;
 
-using MELTELIO.SCADA.Remote3.Common;
-using MELTELIO.SCADA.Remote3.Data;
 using MELTELIO.SCADA.Remote3.Site;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
-using Telerik.Windows.Controls.Input;
 using Telerik.Windows.Controls.GridView;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui {

@@ -2,10 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using MELTELIO.SCADA.Client.Remote3.Data;
 using Telerik.Windows.Controls.GridView;
-using Telerik.Windows.Controls.Input;
 
-using MELTELIO.SCADA.Remote3.Common;
-using MELTELIO.SCADA.Remote3.Data;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui {
 	public partial class plGroupWecLiveGridVw: Grid {

@@ -3,8 +3,6 @@ using System.Windows.Controls;
 
 using Telerik.Windows.Controls;
 
-using MELTELIO.SCADA.Remote3.Common;
-using MELTELIO.SCADA.Remote3.Data;
 
 using Cha = MELTELIO.SCADA.Client.Remote3.Data;
 namespace MELTELIO.SCADA.Client.Remote3.Ui {

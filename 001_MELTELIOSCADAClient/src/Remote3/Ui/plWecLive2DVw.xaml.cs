@@ -3,7 +3,7 @@ using System.Windows.Media;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui
 {
-    public partial class plWecLive2DVw : MELTELIO.SCADA.Client.Biogas.Ui.viewBoxDep
+    public partial class plWecLive2DVw : viewBoxDep
     {
         /// <summary>
         /// The rotor transform is driven by the pstrAnimClkRotor clock, so the rotation angle

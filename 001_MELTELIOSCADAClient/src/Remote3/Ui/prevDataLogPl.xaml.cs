@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Data;
 
-using MELTELIO.SCADA.Client.Biogas.Ui;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui
 {

@@ -7,7 +7,6 @@ using Telerik.Windows.Controls;
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Remote3.Site;
 
-using Smc = MELTELIO.SCADA.Client.Remote3.Data.StateMgmtColl;
 
 namespace MELTELIO.SCADA.Client.Remote3.Ui
 {
