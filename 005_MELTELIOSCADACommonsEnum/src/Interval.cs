@@ -22,6 +22,18 @@ namespace MELTELIO.SCADA.Commons.Enum
         Minute15 = 9,
         _50ms = 10,
         _1s = 11,
+        /// <summary>
+        /// 10 seconds (availability history).
+        /// </summary>
+        Seconds10,
+        /// <summary>
+        /// 5 minutes (availability history).
+        /// </summary>
+        Minutes5,
+        /// <summary>
+        /// Status files of a download instance; no time interval.
+        /// </summary>
+        Status,
         Undef = 0xFF
     }
 }

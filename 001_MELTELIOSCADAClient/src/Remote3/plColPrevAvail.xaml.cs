@@ -26,12 +26,12 @@ namespace MELTELIO.SCADA.Client.Remote3
         public plColPrevAvail()
         {
             pstrIntervals = new List<Interval>();
-            // Insertion order is the display order, with Min_10 listed first rather than sorted by
+            // Insertion order is the display order, with Minutes10 listed first rather than sorted by
             // length.
-            pstrIntervals.Add(Interval.Min_10);
-            pstrIntervals.Add(Interval.Sec_10);
-            pstrIntervals.Add(Interval.Min_1);
-            pstrIntervals.Add(Interval.Min_5);
+            pstrIntervals.Add(Interval.Minutes10);
+            pstrIntervals.Add(Interval.Seconds10);
+            pstrIntervals.Add(Interval.Minute);
+            pstrIntervals.Add(Interval.Minutes5);
             
             InitializeComponent();
         }

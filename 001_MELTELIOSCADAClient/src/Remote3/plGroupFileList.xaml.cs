@@ -15,7 +15,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 		{
 			// Same interval set and order as the availability panel, built before
 			// InitializeComponent so bindings see it.
-			Intervals = new List<Interval>() { Interval.Min_10, Interval.Sec_10, Interval.Min_1, Interval.Min_5 };
+			Intervals = new List<Interval>() { Interval.Minutes10, Interval.Seconds10, Interval.Minute, Interval.Minutes5 };
 			InitializeComponent();		
 			// Inserted at index 0 after InitializeComponent, so the plant column precedes the
 			// XAML-defined columns; its header is looked up through the application's translation.

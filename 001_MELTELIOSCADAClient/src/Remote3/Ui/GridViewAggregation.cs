@@ -315,7 +315,7 @@ public partial class GridViewAggregation : GridView
       {
         string txtCategory = dataApp.GetTransl(item.Key.Name);
         // spanUnit is computed here but not used.
-        string spanUnit = item.Key.Unit == null ? null : dataApp.GetSpanUnit(item.Key.Unit);
+        System.Windows.Documents.Span spanUnit = item.Key.Unit == null ? null : dataApp.GetSpanUnit(item.Key.Unit);
         foreach (var column in item.Value)
         {
           var span = column.Header as System.Windows.Documents.Span;

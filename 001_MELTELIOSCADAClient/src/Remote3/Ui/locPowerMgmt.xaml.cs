@@ -36,7 +36,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
         {
             if (sender is ContentControl leCtrlCtrl)
             {
-                if (leCtrlCtrl.DataContext is PowerMgmtTimeSlot leSlt && leSlt.PowerMgmtTimeSlotM.UserName != null)
+                if (leCtrlCtrl.DataContext is ViewModel.PowerMgmtTimeSlot leSlt && leSlt.PowerMgmtTimeSlotM.UserName != null)
                 {
                     (System.Windows.Application.Current as applicationRemote)?.DataApp.MgmtSIAM.ShowUserNameDeanonymised(leSlt.PowerMgmtTimeSlotM.UserName);
                 }

@@ -61,7 +61,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 			LocationScada locScada = DataContext as LocationScada;
 			// An interval is processed only when its checkbox is ticked and the location has
 			// instances for it; both date pickers must have a value.
-			if (CheckBox10Min.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.iMin10Dat, out var dlInsts10))
+			if (CheckBox10Min.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.Minutes10, out var dlInsts10))
 			{
 				foreach (dlInstance dlInst in GetFilteredDlInsts(dlInsts10))
 				{
@@ -69,7 +69,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 					{
 						if (DatePicker10MinTo.SelectedDate.HasValue)
 						{
-							SetFileTransfers(dlInst, DatePicker10MinFrom.SelectedDate.Value, DatePicker10MinTo.SelectedDate.Value, Interval.iMin10);
+							SetFileTransfers(dlInst, DatePicker10MinFrom.SelectedDate.Value, DatePicker10MinTo.SelectedDate.Value, Interval.Minutes10);
 						}
 					}
 				}
@@ -77,7 +77,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 				// does not queue it again.
 				CheckBox10Min.IsChecked = false;
 			}
-			if (CheckBoxDaily.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.iDaily, out var dlInstsDaily))
+			if (CheckBoxDaily.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.Day, out var dlInstsDaily))
 			{
 				foreach (dlInstance dlInst in GetFilteredDlInsts(dlInstsDaily))
 				{
@@ -89,20 +89,20 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 							{
 								if (DatePickerDailyTo.SelectedDate.Value.Month == DateTime.Now.Month)
 								{
-									SetFileTransferCurr(dlInst, Interval.iDaily);
+									SetFileTransferCurr(dlInst, Interval.Day);
 								}
 							}
 							// A daily range is queued as one transfer per month, stepping a month
 							// at a time from From while the date is not after To. If To lies in
 							// the current month, the current-data transfer above is added as well,
 							// without moving To back.
-							SetFileTransfers(dlInst, DatePickerDailyFrom.SelectedDate.Value, DatePickerDailyTo.SelectedDate.Value, Interval.iMonthly);
+							SetFileTransfers(dlInst, DatePickerDailyFrom.SelectedDate.Value, DatePickerDailyTo.SelectedDate.Value, Interval.Month);
 						}
 					}
 				}
 				CheckBoxDaily.IsChecked = false;
 			}
-			if (CheckBoxWeekly.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.iWeekly, out var dlInstsWeekly))
+			if (CheckBoxWeekly.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.Week, out var dlInstsWeekly))
 			{
 				foreach (dlInstance dlInst in GetFilteredDlInsts(dlInstsWeekly))
 				{
@@ -115,18 +115,18 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 							// both sides, so the two numbers are comparable.
 							if (gregorianCalendar.GetWeekOfYear(DatePickerWeeklyTo.SelectedDate.Value, System.Globalization.CalendarWeekRule.FirstFullWeek, DayOfWeek.Monday) == gregorianCalendar.GetWeekOfYear(DateTime.Now, System.Globalization.CalendarWeekRule.FirstFullWeek, DayOfWeek.Monday))
 							{
-								SetFileTransferCurr(dlInst, Interval.iWeekly);
+								SetFileTransferCurr(dlInst, Interval.Week);
 							}
 							// Weekly ranges are also queued one transfer per month. The week check
 							// above compares only week numbers, not years, so a To date in the
 							// same week number of another year also queues current data.
-							SetFileTransfers(dlInst, DatePickerWeeklyFrom.SelectedDate.Value, DatePickerWeeklyTo.SelectedDate.Value, Interval.iMonthly);
+							SetFileTransfers(dlInst, DatePickerWeeklyFrom.SelectedDate.Value, DatePickerWeeklyTo.SelectedDate.Value, Interval.Month);
 						}
 					}
 				}
 				CheckBoxWeekly.IsChecked = false;
 			}
-			if (CheckBoxMonthly.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.iMonthly, out var dlInstsMonthly))
+			if (CheckBoxMonthly.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.Month, out var dlInstsMonthly))
 			{
 				foreach (dlInstance dlInst in GetFilteredDlInsts(dlInstsMonthly))
 				{
@@ -139,7 +139,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 							{
 								if (dateTime.Month == DateTime.Now.Month)
 								{
-									SetFileTransferCurr(dlInst, Interval.iMonthly);
+									SetFileTransferCurr(dlInst, Interval.Month);
 									// The current month has just been queued as a current-data
 									// transfer, so the range end is moved back one month and the
 									// periodic loop stops before it. Example: To = 15 March of
@@ -150,14 +150,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 							// DATLOG instances have their monthly data queued per year, one
 							// transfer per year from From to the adjusted end; other classes get
 							// one per month.
-							Interval iInterval = (dlInst.Process.ClassName == "DATLOG") ? Interval.iYear : Interval.iMonthly;
+							Interval iInterval = (dlInst.Process.ClassName == "DATLOG") ? Interval.Year : Interval.Month;
 							SetFileTransfers(dlInst, DatePickerMonthlyFrom.SelectedDate.Value, dateTime, iInterval);
 						}
 					}
 				}
 				CheckBoxMonthly.IsChecked = false;
 			}
-			if (CheckBoxYearly.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.iYear, out var dlInstsYearly))
+			if (CheckBoxYearly.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.Year, out var dlInstsYearly))
 			{
 				foreach (dlInstance dlInst in GetFilteredDlInsts(dlInstsYearly))
 				{
@@ -168,19 +168,19 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 							var dateTime = DatePickerYearlyTo.SelectedDate.Value;
 							if (dateTime.Year == DateTime.Now.Year)
 							{
-								SetFileTransferCurr(dlInst, Interval.iYear);
+								SetFileTransferCurr(dlInst, Interval.Year);
 								// Same as the monthly case by year. To = any date in this year
 								// ends the range one year earlier, so the current year is queued
 								// only once, as current data.
 								dateTime = dateTime.AddYears(-1);
 							}
-							SetFileTransfers(dlInst, DatePickerYearlyFrom.SelectedDate.Value, dateTime, Interval.iYear);
+							SetFileTransfers(dlInst, DatePickerYearlyFrom.SelectedDate.Value, dateTime, Interval.Year);
 						}
 					}
 				}
 				CheckBoxYearly.IsChecked = false;
 			}
-			if (CheckBoxStatus.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.iStatus, out var dlInstsStatus))
+			if (CheckBoxStatus.IsChecked.GetValueOrDefault() && locScada.DlInstDat.TryGetValue(Interval.Status, out var dlInstsStatus))
 			{
 				// Status instances are not passed through the WEC filter.
 				foreach (dlInstance dlInst in dlInstsStatus)
@@ -189,7 +189,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 					{
 						if (DatePickerStatusTo.SelectedDate.HasValue)
 						{
-							SetFileTransfers(dlInst, DatePickerStatusFrom.SelectedDate.Value, DatePickerStatusTo.SelectedDate.Value, Interval.iMonthly);
+							SetFileTransfers(dlInst, DatePickerStatusFrom.SelectedDate.Value, DatePickerStatusTo.SelectedDate.Value, Interval.Month);
 						}
 					}
 				}
@@ -228,16 +228,16 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 			{
 				if (dlFiles.TryGetValue(dlInst.Process.InstanceName, out var file))
 				{
-					// The iNull entry holds the file numbers for current data, indexed by the
+					// The Undef entry holds the file numbers for current data, indexed by the
 					// interval value, so the index must stay within that array.
-					if (file.TryGetValue(Interval.iNull, out var files))
+					if (file.TryGetValue(Interval.Undef, out var files))
 					{
 						var fileTransfer = new FileTransfer()
 						{
 							IsDownload = true, File = files[(int)bInterval]
 						};
-						if (dlInst.Process.ClassName == "DATLOG") { fileTransfer.IntervalReq = Interval.iMin10; }
-						if (dlInst.Process.ClassName == "PSTCAL") { fileTransfer.IntervalReq = Interval.iMonthly; }
+						if (dlInst.Process.ClassName == "DATLOG") { fileTransfer.IntervalReq = Interval.Minutes10; }
+						if (dlInst.Process.ClassName == "PSTCAL") { fileTransfer.IntervalReq = Interval.Month; }
 						var fileTransferIt = new fileTransferIt(dlInst.Process, fileTransfer)
 						{
 							File = (Application.Current.Resources["DlInstTxtConv"] as dlInstTxtConv).Convert(dlInst, null, null, null).ToString()
@@ -254,7 +254,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 			dataApp dataApp = (Application.Current as applicationRemote).DataApp;
 			var locScada = DataContext as LocationScada;
 			// From is stepped per transfer until it passes To; if From is after To nothing is
-			// queued. An interval other than iMin10, iMonthly or iYear never advances From, so the
+			// queued. An interval other than Minutes10, Month or Year never advances From, so the
 			// loop would not end.
 			while (dateTimeFrom <= dateTimeTo)
 			{
@@ -267,10 +267,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 				fileTransfer.DateTimeFile = dateTimeFrom;
 				if (dlInst.Process.ClassName == "DATLOG")
 				{
-					fileTransfer.IntervalReq = Interval.iMin10;
+					fileTransfer.IntervalReq = Interval.Minutes10;
 					fileTransfer.ReqCompressionVersion = 1;
 				}
-				if (dlInst.Process.ClassName == "PSTCAL") { fileTransfer.IntervalReq = Interval.iMonthly; }
+				if (dlInst.Process.ClassName == "PSTCAL") { fileTransfer.IntervalReq = Interval.Month; }
 				// Files listed for appending under this instance are requested compressed,
 				// whatever the class.
 				if (dataApp.CfgScada.DlFileAppend.ContainsKey(dlInst.Process.InstanceName) && dataApp.CfgScada.DlFileAppend[dlInst.Process.InstanceName].ContainsKey(dlInst.bFile))
@@ -286,15 +286,15 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 				locScada.AddFileTransfer(fileTransferIt);
 				switch (fileTransfer.Interval)
 				{
-					case Interval.iMin10:
+					case Interval.Minutes10:
 						fileTransferIt.File = fileTransferIt.File + " " + dateTimeFrom.ToString("d");
 						dateTimeFrom = dateTimeFrom.AddDays(1.0);
 						break;
-					case Interval.iMonthly:
+					case Interval.Month:
 						fileTransferIt.File = fileTransferIt.File + " " + dateTimeFrom.ToString("Y");
 						dateTimeFrom = dateTimeFrom.AddMonths(1);
 						break;
-					case Interval.iYear:
+					case Interval.Year:
 						fileTransferIt.File = fileTransferIt.File + " " + dateTimeFrom.ToString("yyyy");
 						dateTimeFrom = dateTimeFrom.AddYears(1);
 						break;
@@ -323,11 +323,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 						switch (dlInst.Process.ClassName)
 						{
 							case "DATLOG":
-								varFileTransfer.IntervalReq = Interval.iMin10;
+								varFileTransfer.IntervalReq = Interval.Minutes10;
 								varFileTransfer.ReqCompressionVersion = 1;
 								break;
 							case "PSTCAL":
-								varFileTransfer.IntervalReq = Interval.iMonthly;
+								varFileTransfer.IntervalReq = Interval.Month;
 								break;
 							case "DATDL":
 								varFileTransfer.UseDBase4 = false;
@@ -335,7 +335,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 						}
 						if (dlInst.Process.ClassName == "TRIGLOG" && dlInst.bFile == 165)
 						{
-							varFileTransfer.Interval = Interval.iMonthly;
+							varFileTransfer.Interval = Interval.Month;
 							varFileTransfer.File = 164;
 							// For this file the date is snapped to the first of the month, so
 							// monthly steps land on month starts. Example: From = 17 May gives 1
@@ -350,23 +350,23 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 						fileTransferIt.File = (Application.Current.Resources["DlInstTxtConv"] as dlInstTxtConv).Convert(dlInst, null, null, null).ToString();
 						switch (varFileTransfer.Interval)
 						{
-							case Interval.iMin10:
+							case Interval.Minutes10:
 								fileTransferIt.File = fileTransferIt.File + " " + dateTimeFrom.ToString("d");
 								dateTimeFrom = dateTimeFrom.AddDays(1.0);
 								break;
-							case Interval.iMonthly:
+							case Interval.Month:
 								fileTransferIt.File = fileTransferIt.File + " " + dateTimeFrom.ToString("Y");
 								dateTimeFrom = dateTimeFrom.AddMonths(1);
 								break;
-							case Interval.iYear:
+							case Interval.Year:
 								fileTransferIt.File = fileTransferIt.File + " " + dateTimeFrom.ToString("yyyy");
 								dateTimeFrom = dateTimeFrom.AddYears(1);
 								break;
 						}
-						// With iNull as the chosen interval the loop is left after building one
+						// With Undef as the chosen interval the loop is left after building one
 						// transfer, and that transfer is never queued; the break also prevents an
-						// endless loop, since iNull does not advance dateTimeFrom.
-						if (fileTransferSel.DlInterval.Value.Key == Interval.iNull)
+						// endless loop, since Undef does not advance dateTimeFrom.
+						if (fileTransferSel.DlInterval.Value.Key == Interval.Undef)
 						{
 							break;
 						}
@@ -389,13 +389,13 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 				switch (dlInst.Process.ClassName)
 				{
 					case "DATLOG":
-						fileTransfer.IntervalReq = Interval.iMin10;
+						fileTransfer.IntervalReq = Interval.Minutes10;
 						break;
 					case "PSTCAL":
-						fileTransfer.IntervalReq = Interval.iMonthly;
+						fileTransfer.IntervalReq = Interval.Month;
 						break;
 					case "DATDL":
-						fileTransfer.IntervalReq = Interval.iMin10;
+						fileTransfer.IntervalReq = Interval.Minutes10;
 						// DATDL current data is requested for the current UTC time.
 						fileTransfer.DateTimeFile = DateTime.UtcNow;
 						fileTransfer.UseDBase4 = false;
@@ -435,7 +435,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 		{
 			Application app = Application.Current;
 			LocationScada locScada = DataContext as LocationScada;
-			char cSepDir = locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Windows ? '\\' : '/';
+			char cSepDir = locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Win32 ? '\\' : '/';
 			// Both separators are accepted, and empty segments are dropped, so leading, trailing
 			// or doubled separators do not create empty path parts.
 			string[] sPathInfos = sPath.Split(new char[2] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
@@ -444,9 +444,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 			if (sPathInfos.Length > 1)
 			{
 				string path = "";
-				if (locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Linux || locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OpenVMS)
+				if (locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld || locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd)
 				{
-					// On Linux and OpenVMS a leading separator makes the path absolute, except
+					// On Linux (also embedded) a leading separator makes the path absolute, except
 					// when it starts with one of these two placeholder roots.
 					if (sPathInfos[0] != "SCADADATPATH" && sPathInfos[0] != "SCADAPROGPATH")
 					{

@@ -151,8 +151,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 		}
 
 		public void SetProvider( mapProvider mapProvider ) {
-			if( mapProvider == mapProvider.offlineMap ) {
-				// The offline setting gets its own provider. Every other value leaves the map
+			if( mapProvider == mapProvider.OpenStreetMap ) {
+				// OpenStreetMap gets the tile provider. Every other value leaves the map
 				// without tiles.
 				Map.Provider = new BugWorkaroundProvider();
 			}
@@ -165,7 +165,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 			List<plant> plants = new List<plant>();
 			// Only the first content collection is scanned for sites. This is the same collection
 			// whose changes are watched in the constructor.
-			foreach( itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
+			foreach( Remote3.itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
 				if( item is LocationScada ) {
 					plants.AddRange( ( item as LocationScada ).PlantsGeoPos );
 				}
@@ -195,14 +195,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 			// aggregate sample is cleared.
 			if( Map.ZoomLevel >= 14 ) {
 				app.IfaceWecAggSample = null;
-				foreach( itemContent item in app.DataApp.MgmtContent[0].ItemsContent ) {
+				foreach( Remote3.itemContent item in app.DataApp.MgmtContent[0].ItemsContent ) {
 					if( item is LocationScada ) {
 						( item as LocationScada ).oIsVisible = false;
 					}
 				}
 			}
 			else {
-				foreach( itemContent item in app.DataApp.MgmtContent[0].ItemsContent ) {
+				foreach( Remote3.itemContent item in app.DataApp.MgmtContent[0].ItemsContent ) {
 					if( item is LocationScada ) {
 						LocationScada loc = item as LocationScada;
 						// A site with no position is treated as not visible.
@@ -302,7 +302,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 			// must match the one in UpdateIfaceLocs and in MapZoomChanged.
 			if( reqEvtArgs.MinZoom >= 14 ) {
 				List<plant> plants = new List<plant>();
-				foreach( itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
+				foreach( Remote3.itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
 					if( item is LocationScada ) {
 						foreach( plGroup plGroup in ( item as LocationScada ).Childs ) {
 							foreach( plType plType in plGroup.Childs ) {
@@ -319,7 +319,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 				return;
 			}
 
-			foreach( itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
+			foreach( Remote3.itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
 				if( item is LocationScada ) {
 					LocationScada pl = item as LocationScada;
 					if( pl.pstrGeoPos != null && rect.Contains( new Location( pl.pstrGeoPos.Latitude, pl.pstrGeoPos.Longitude ) ) ) { locations.Add( pl ); }
