@@ -1,23 +1,14 @@
-using MELTELIO.RemoteCom.Enum;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using MELTELIO;
 using MELTELIO.SCADA.Client.Remote3;
-using MELTELIO.SCADA.Client.Remote3.DbHandle;
 using MELTELIO.SCADA.Client.Remote3.Ui;
-using MELTELIO.SCADA.Client.Remote3.Ui.WecDevice;
 using MELTELIO.SCADA.Commons.Enum;
-using MELTELIO.SCADA.Client.Remote3.Ui.Cmn;
 using Telerik.Windows.Controls;
 using System.Xml.XPath;
 using System.Windows.Markup;
-using MELTELIO.RemoteCom;
-using MELTELIO.RemoteCom.Data;
-using MELTELIO.RemoteCom.BusCom;
-using MELTELIO.RemoteCom.DataWrapper;
-using MELTELIO.RemoteCom.WecDevices;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {
@@ -35,12 +26,12 @@ namespace MELTELIO.SCADA.Client.Remote3
         public plColPrevAvail()
         {
             pstrIntervals = new List<Interval>();
-            // Insertion order is the display order, with Min_10 listed first rather than sorted by
+            // Insertion order is the display order, with Minutes10 listed first rather than sorted by
             // length.
-            pstrIntervals.Add(Interval.Min_10);
-            pstrIntervals.Add(Interval.Sec_10);
-            pstrIntervals.Add(Interval.Min_1);
-            pstrIntervals.Add(Interval.Min_5);
+            pstrIntervals.Add(Interval.Minutes10);
+            pstrIntervals.Add(Interval.Seconds10);
+            pstrIntervals.Add(Interval.Minute);
+            pstrIntervals.Add(Interval.Minutes5);
             
             InitializeComponent();
         }
