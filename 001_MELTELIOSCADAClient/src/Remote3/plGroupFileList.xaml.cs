@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using MELTELIO.RemoteCom;
-using MELTELIO.RemoteCom.Enum;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
-using MELTELIO.SCADA.Client.Remote3.Ui.Cmn;
 using MELTELIO.SCADA.Commons.Enum;
 
 namespace MELTELIO.SCADA.Client.Remote3
@@ -18,7 +15,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 		{
 			// Same interval set and order as the availability panel, built before
 			// InitializeComponent so bindings see it.
-			Intervals = new List<Interval>() { Interval.Min_10, Interval.Sec_10, Interval.Min_1, Interval.Min_5 };
+			Intervals = new List<Interval>() { Interval.Minutes10, Interval.Seconds10, Interval.Minute, Interval.Minutes5 };
 			InitializeComponent();		
 			// Inserted at index 0 after InitializeComponent, so the plant column precedes the
 			// XAML-defined columns; its header is looked up through the application's translation.
