@@ -73,6 +73,11 @@ namespace MELTELIO.SCADA.Commons.Enum
         OWL4 = 0x222,
         Repower = 0x232,
         /// <summary>
+        /// WEC types that report no nacelle temperature.
+        /// </summary>
+        WecHsGT4 = 0x242,
+        WecHsSpot = 0x252,
+        /// <summary>
         /// Plant parameter sets beside the control types (plant group Other), numbered above the byte range.
         /// </summary>
         Actual = 0x304,

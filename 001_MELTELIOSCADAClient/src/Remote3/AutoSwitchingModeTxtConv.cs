@@ -21,7 +21,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             switch ((RemoteCom.Dto.AutoSwitchingMode)value)
             {
                 case RemoteCom.Dto.AutoSwitchingMode.Off: str += " " + data.GetTransl("Off"); break;
-                case RemoteCom.Dto.AutoSwitchingMode.On: str += " " + data.GetTransl("Active"); break;
+                case RemoteCom.Dto.AutoSwitchingMode.Active: str += " " + data.GetTransl("Active"); break;
             }
 
             return str;

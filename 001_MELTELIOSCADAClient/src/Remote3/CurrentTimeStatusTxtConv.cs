@@ -20,8 +20,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             switch ((RemoteCom.Dto.CurrentTimeStatus)value)
             {
-                case RemoteCom.Dto.CurrentTimeStatus.Winter: str += " " + data.GetTransl("Winter time"); break;
-                case RemoteCom.Dto.CurrentTimeStatus.Summer: str += " " + data.GetTransl("Summer time"); break;
+                case RemoteCom.Dto.CurrentTimeStatus.Wintertime: str += " " + data.GetTransl("Winter time"); break;
+                case RemoteCom.Dto.CurrentTimeStatus.Summertime: str += " " + data.GetTransl("Summer time"); break;
                 case RemoteCom.Dto.CurrentTimeStatus.Uninitialised: str += " " + data.GetTransl("Uninitialised"); break;
             }
 

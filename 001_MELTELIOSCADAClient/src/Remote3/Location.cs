@@ -211,7 +211,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     cfgDateTimeServer.DateTime,
                     false,
                     VersionProtocol);
-                if (result.Status != ClientEssp.ServiceSiam.TokenStatus.Success)
+                if (result.Status != ClientEssp.ServiceSiam.TokenStatus.NoError)
                 {
                     throw new Exception($"{dataApp.GetTransl("Reading of token from IDP failed.")} {result.Status}");
                 }

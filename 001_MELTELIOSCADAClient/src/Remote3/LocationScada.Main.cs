@@ -177,7 +177,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public bool IsSetPowerConsumptionMgmt { get; set; }
 
-        public bool IsStopGradientDefault { get; set; }
+        public bool? IsStopGradientDefault { get; set; }
 
         public bool IsSetValuePresettings { get; set; }
 
@@ -760,7 +760,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 deviceEvents.Insert(0, new VM.DeviceEvent(events[i]));
                             }
                         }
-                        IsErrMsg = events.Any(item => item.IsErrorMsg);
+                        IsErrMsg = events.Any(item => item.IsErrorMsg == true);
                     }
                     else
                     {

@@ -521,7 +521,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         if (cfgDataLog != null)
           cfgDataLog.DataLogConstraints.TryGetValue(process.InstanceName, out dataLogConstraint);
 
-        return ((dataLogConstraint != null) && dataLogConstraint.DatPairNames.ContainsKey(Interval.QH) && dataLogConstraint.DatPairNames.ContainsKey(Interval.HR) && dataLogConstraint.DatPairNames.ContainsKey(Interval.Day) && dataLogConstraint.DatPairNames.ContainsKey(Interval.Month));
+        return ((dataLogConstraint != null) && dataLogConstraint.DatPairNames.ContainsKey(Interval.Minute15) && dataLogConstraint.DatPairNames.ContainsKey(Interval.Hour) && dataLogConstraint.DatPairNames.ContainsKey(Interval.Day) && dataLogConstraint.DatPairNames.ContainsKey(Interval.Month));
       }
     }
 }

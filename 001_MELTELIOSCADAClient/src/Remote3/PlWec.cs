@@ -105,7 +105,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             // Lower UserLevel values rank above Write here, so such users pass without the
             // location flag; a PLANTCTR process is required and ConnectionInhibit always blocks.
-            get { return (Location.IsSetParameterPower || Location.UserLevel < UserLevel.Write) && SessionCtrl.IdsProcess.ContainsKey("PLANTCTR") && ControlType != ControlType.ConnectionInhibit; }
+            get { return (Location.IsSetParameterPower || Location.UserLevel < UserLevel.Customer1) && SessionCtrl.IdsProcess.ContainsKey("PLANTCTR") && ControlType != ControlType.PICS; }
         }
 
 
@@ -136,7 +136,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 // When the measurement lacks the detailed state and the link is ConnectionInhibit,
                 // the state is fetched from PICS and added as a Good signal stamped with the
                 // measurement's own time, so OpState can still show it.
-                if (!measurement.Signals.Any(item => item.Name == "WTUR1/Tur1/TurStDtl") && ControlType == ControlType.ConnectionInhibit && IsAccessOpState)
+                if (!measurement.Signals.Any(item => item.Name == "WTUR1/Tur1/TurStDtl") && ControlType == ControlType.PICS && IsAccessOpState)
                 {
                     double signalValue = await SessionCtrl.AcquirePicsOpState((byte)iId);
                     measurement.Signals.Add(new Signal
@@ -318,7 +318,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         public bool IsAccessOpState
         {
             // Operating state via PICS needs a PICS server and protocol 1.66 or newer.
-            get { return SessionCtrl.Server.OperatingSystem == OperatingSystem.Pics && Location.VersionProtocol >= new Version(1, 66); }
+            get { return SessionCtrl.Server.OperatingSystem == OperatingSystem.Dos && Location.VersionProtocol >= new Version(1, 66); }
         }
         #endregion //Communication
         private void ParamWecEditGet()
@@ -326,7 +326,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             dataApp dataApp = (Application.Current as applicationRemote).DataApp;
             // Edits a clone so the shown ParamWec stays unchanged until the turbine is read back;
             // the second argument is true for levels below Write.
-            ParamWecEdit = new paramWec(paramWec.Clone() as ParameterWec, Location.UserLevel < UserLevel.Write);
+            ParamWecEdit = new paramWec(paramWec.Clone() as ParameterWec, Location.UserLevel < UserLevel.Customer1);
             // Runs once the dialog confirms; writes the edited copy, then reads the parameters
             // back so ParamWec shows what the turbine accepted rather than what was sent.
             dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdParamWecEditExe, ParamWecEdit);

@@ -330,7 +330,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             // does not get it.
             if (new Version("2.39") < locSCADA.Server.VersionServer.Version)
             {
-                await locSCADA.SessionCtrl.ProvideClientDescriptionAsync(new ClientDescription(IdClient.MELTELIO_SCADA_CLIENT_REMOTE_3, appThis.DataApp.Version));
+                await locSCADA.SessionCtrl.ProvideClientDescriptionAsync(new ClientDescription(IdClient.Remote3, appThis.DataApp.Version));
             }
 
             locSCADA.SessionCtrl.IdsProcess = await (this.RunFunctionAsync(async () =>
@@ -368,7 +368,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             });
             Progress.Value = 65;
 
-            if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED)
+            if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd)
             {
                 // Servers newer than 2.30 report the protocol version and SIAM config. Exactly
                 // 2.29 gets a fixed protocol version of 1.1. Any other server leaves
@@ -411,7 +411,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             }
 
             // Higher levels are weaker, so `<= SERVICE` means SERVICE or a more privileged level.
-            if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("TRIGLOG") && locSCADA.UserLevel <= UserLevel.SERVICE)
+            if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("TRIGLOG") && locSCADA.UserLevel <= UserLevel.Service2)
             {
                 locSCADA.TrigLogVersion = await this.RunFunctionAsync(async () =>
                 {
@@ -423,7 +423,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             // `>= CUSTOMER` selects CUSTOMER or a weaker level. These are the customer rights that
             // the server grants for each feature.
-            if (locSCADA.UserLevel >= UserLevel.CUSTOMER)
+            if (locSCADA.UserLevel >= UserLevel.Customer1)
             {
                 if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("PLANTCTR"))
                 {
@@ -432,7 +432,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         return await locSCADA.SessionCtrl.AcquireStartStopCustomerAsync();
                     });
 
-                    if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED)
+                    if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd)
                     {
                         locSCADA.IsResetSoftware = await this.RunFunctionAsync(async () =>
                         {
@@ -478,7 +478,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             // The channel management file is downloaded again only when the trigger logger version
             // is newer than the local copy, or when there is no local copy.
-            if (locSCADA.UserLevel <= UserLevel.SERVICE && locSCADA.TrigLogVersion != null && ((appThis.DataApp.ChannelMgmt == null) || (appThis.DataApp.ChannelMgmt.Version < locSCADA.TrigLogVersion)))
+            if (locSCADA.UserLevel <= UserLevel.Service2 && locSCADA.TrigLogVersion != null && ((appThis.DataApp.ChannelMgmt == null) || (appThis.DataApp.ChannelMgmt.Version < locSCADA.TrigLogVersion)))
             {
                 try
                 {
@@ -527,7 +527,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             // that null and runs anyway.
             Version infoAdditionalDataDesc = null;
 
-            if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("PLANTEVENT") && locSCADA.UserLevel <= UserLevel.MELTELIO &&
+            if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("PLANTEVENT") && locSCADA.UserLevel <= UserLevel.Developer &&
                    locSCADA.VersionProtocol != null && locSCADA.VersionProtocol >= new Version("1.60"))
             {
                 var versionStatusInfoAdditional = await this.RunFunctionAsync(async () =>
@@ -547,7 +547,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 dataApp.ShowNotificaton("Updating metadata for additional status / information data failed.");
             }
 
-            if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED)
+            if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd)
             {
                 if (locSCADA.SessionCtrl.TcpClient != null && !dataApp.Settings.IsAlwaySyncMode && new Version("2.21") < locSCADA.Server.VersionServer.Version)
                 {
@@ -646,10 +646,10 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 // IsEsdd is set on both the set and get parameter objects, and it is true only for
                 // embedded Linux.
-                locSCADA.CtrFarmSetPara.IsEsdd = locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED;
+                locSCADA.CtrFarmSetPara.IsEsdd = locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd;
 
                 var ctrFarmSetPara = locSCADA.CtrFarmGetPara;
-                ctrFarmSetPara.IsEsdd = locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED;
+                ctrFarmSetPara.IsEsdd = locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd;
 
                 // The switches only narrow down by length and by one character before matching
                 // exact names. Names not listed are ignored. When several names are present, the
@@ -822,7 +822,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             // IFACEL cannot set it back to true.
             if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("IFACE"))
             {
-                if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED)
+                if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd)
                 {
                     isLinux = true;
 
@@ -842,7 +842,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 if (!isLinux)
                 {
-                    if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX_EMBEDDED)
+                    if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld || locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esdd)
                     {
                         if (new Version("2.12") < locSCADA.Server.VersionServer.Version)
                         {
@@ -906,7 +906,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                             // Interval NONE goes to the current data list, and every other
                             // interval goes to the historical list for that interval.
-                            if (interval != Interval.NONE)
+                            if (interval != Interval.Undef)
                             {
                                 if (locSCADA.DlInstHistDat.ContainsKey(interval))
                                 {
@@ -940,7 +940,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 {
                                     // The PLANTPAR current file gets one entry for each control
                                     // type that has parameter versions.
-                                    if (classNme == "PLANTPAR" && interval == Interval.NONE)
+                                    if (classNme == "PLANTPAR" && interval == Interval.Undef)
                                     {
                                         foreach (var ctrlType in locSCADA.CtrlTypeParaCfgsVersions.Keys)
                                         {
@@ -968,7 +968,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 break;
             }
 
-            if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.OS_LINUX)
+            if (locSCADA.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Esld)
             {
                 locSCADA.PathsDirectoryUl.Add("/tmp/rearview");
             }
@@ -1049,7 +1049,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                 // Plants that are hidden for the site, that have no control type or that sit at
                 // address 0 get no tree node.
-                if ((deviceSite != null && deviceSite.IsNotDisplayed) || (plantCfg.Code == ControlType.NONE || plantCfg.Address == 0))
+                if ((deviceSite != null && deviceSite.IsNotDisplayed) || (plantCfg.Code == ControlType.Undefined || plantCfg.Address == 0))
                 {
                     continue;
                 }
@@ -1120,7 +1120,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                         switch (ctrlType)
                         {
-                            case ControlType.MED_VOL_ACQ:
+                            case ControlType.MediumVoltageControl:
                                 plant = new plMedVolAcq(plType, plantCfg.Id, plantCfg);
                                 break;
                         }
@@ -1145,21 +1145,21 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                         switch (ctrlType)
                         {
-                            case ControlType.PHOTOELEC:
+                            case ControlType.Solar:
                                 plant = new plPhotoVol(plType, plantCfg.Id, plantCfg, plantCfg.PowerActiveNominal);
                                 break;
 
-                            case ControlType.HYDROEL:
+                            case ControlType.Hydro:
                                 plant = new plHydroEl(plType, plantCfg.Id, plantCfg, plantCfg.PowerActiveNominal);
                                 break;
 
-                            case ControlType.CSB_CS:
+                            case ControlType.CS_BCSa:
                                 // The CSB_CS plant gets a fixed nominal power of 3000 instead of
                                 // the value from its config.
                                 plant = new PlCSBCSa(plType, plantCfg.Id, plantCfg, 3000);
                                 break;
 
-                            case ControlType.CS_EV_SE:
+                            case ControlType.CS_EVSEa:
                                 plant = new PlCSEVSEa(plType, plantCfg.Id, plantCfg);
                                 break;
                         }
@@ -1184,12 +1184,12 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                         switch (ctrlType)
                         {
-                            case ControlType.FCU:
+                            case ControlType.Fcu:
                                 // A null result leaves powerNominalLocation at the sum of all
                                 // plant nominal powers. A non-null result overwrites that sum, and
                                 // the new value is passed to every Control plant built later in
                                 // this loop, not just to this one.
-                                var powerNominalFromParameter = await GetPowerNominalFromParameterAsync(locSCADA, plantCfg.Id, ControlType.FCU, 1150);
+                                var powerNominalFromParameter = await GetPowerNominalFromParameterAsync(locSCADA, plantCfg.Id, ControlType.Fcu, 1150);
 
                                 if (powerNominalFromParameter != null)
                                 {
@@ -1203,8 +1203,8 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 plant = new plFcu(plType, plantCfg.Id, plantCfg, powerNominalLocation);
                                 break;
 
-                            case ControlType.RTU:
-                                powerNominalFromParameter = await GetPowerNominalFromParameterAsync(locSCADA, plantCfg.Id, ControlType.RTU, 1000);
+                            case ControlType.Rtu:
+                                powerNominalFromParameter = await GetPowerNominalFromParameterAsync(locSCADA, plantCfg.Id, ControlType.Rtu, 1000);
 
                                 if (powerNominalFromParameter != null)
                                 {
@@ -1214,8 +1214,8 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 plant = new plRtu(plType, plantCfg.Id, plantCfg, powerNominalLocation);
                                 break;
 
-                            case ControlType.FCU_E2:
-                                powerNominalFromParameter = await GetPowerNominalFromParameterAsync(locSCADA, plantCfg.Id, ControlType.FCU_E2, 1201);
+                            case ControlType.FcuE2:
+                                powerNominalFromParameter = await GetPowerNominalFromParameterAsync(locSCADA, plantCfg.Id, ControlType.FcuE2, 1201);
 
                                 if (powerNominalFromParameter != null)
                                 {
@@ -1225,19 +1225,19 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 plant = new PlFcuE2(plType, plantCfg.Id, plantCfg, powerNominalLocation);
                                 break;
 
-                            case ControlType.FCU_E3:
+                            case ControlType.FcuE3:
                                 plant = new DeviceFcuE3(plType, plantCfg.Id, plantCfg);
                                 break;
 
-                            case ControlType.FARM_CTR:
+                            case ControlType.FCtrl:
                                 plant = new plFCtrl(plType, plantCfg.Id, plantCfg, powerNominalLocation);
                                 break;
 
-                            case ControlType.SUB_STAT_1:
+                            case ControlType.SubsStat1:
                                 plant = new plSubStat1(plType, plantCfg.Id, plantCfg, powerNominalLocation);
                                 break;
 
-                            case ControlType.SUB_STAT_2:
+                            case ControlType.SubsStat2:
                                 plant = new plSubStat2(plType, plantCfg.Id, plantCfg, powerNominalLocation);
                                 break;
                         }
@@ -1262,11 +1262,11 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                         switch (ctrlType)
                         {
-                            case ControlType.WEATHER1:
+                            case ControlType.Meteo1:
                                 plant = new plWeath1(plType, plantCfg.Id, plantCfg);
                                 break;
 
-                            case ControlType.WEATHER2:
+                            case ControlType.Meteo2:
                                 plant = new plWeath2(plType, plantCfg.Id, plantCfg);
                                 break;
                         }

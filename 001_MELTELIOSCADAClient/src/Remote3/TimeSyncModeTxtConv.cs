@@ -20,8 +20,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             switch ((RemoteCom.Dto.TimeSyncMode)value)
             {
-                case RemoteCom.Dto.TimeSyncMode.TimeSyncScada: str += " SCADA"; break;
-                case RemoteCom.Dto.TimeSyncMode.TimeSyncExtern: str += " " + data.GetTransl("Extern"); break;
+                case RemoteCom.Dto.TimeSyncMode.Scada: str += " SCADA"; break;
+                case RemoteCom.Dto.TimeSyncMode.Extern: str += " " + data.GetTransl("Extern"); break;
             }
 
             return str;

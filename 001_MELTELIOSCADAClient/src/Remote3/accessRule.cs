@@ -8,7 +8,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     /// <summary>
     /// Any rule that never sets a level requires at least WECUser.
     /// </summary>
-    public accessRule() => this.eMinUserLevel = UserLevel.WECUser;
+    public accessRule() => this.eMinUserLevel = UserLevel.Customer3;
 
     public UserLevel eMinUserLevel { get; set; }
 

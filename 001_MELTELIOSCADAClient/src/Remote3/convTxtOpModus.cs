@@ -24,7 +24,7 @@ public class convTxtOpModus : IValueConverter
     // value must be a boxed operatingModus, or the cast throws.
     switch((protPEwec.operatingModus)value)
     {
-      case protPEwec.operatingModus.DpDtOffAcAdd:
+      case protPEwec.operatingModus.DpDtOff:
         txtModus += dataApp.GetTransl("Off");
         break;
       case protPEwec.operatingModus.DpDtOn:

@@ -707,25 +707,25 @@ namespace MELTELIO.SCADA.Client.Remote3
             // Presentations not listed here give null.
             switch ((Presentation)value)
             {
-                case Presentation.Dec:
+                case Presentation.Decimal:
                     txt = dataApp.GetTransl("Decimal");
                     break;
-                case Presentation.Hex:
+                case Presentation.Hexadecimal:
                     txt = dataApp.GetTransl("Hexadecimal");
                     break;
-                case Presentation.Bin:
+                case Presentation.Binary:
                     txt = dataApp.GetTransl("Binary");
                     break;
                 case Presentation.Enum:
                     txt = dataApp.GetTransl("Enumerator");
                     break;
-                case Presentation.Linear:
+                case Presentation.CharCurve:
                     txt = dataApp.GetTransl("Character curve");
                     break;
-                case Presentation.MinutesOfDay:
+                case Presentation.MinuteOfDay:
                     txt = dataApp.GetTransl("Minute of day");
                     break;
-                case Presentation.MinutesOfWeek:
+                case Presentation.MinuteOfWeek:
                     txt = dataApp.GetTransl("Minute of week");
                     break;
                 case Presentation.Date:

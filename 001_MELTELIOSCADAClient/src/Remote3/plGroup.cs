@@ -35,7 +35,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             // The interval is set before the date so that the date setter sees it when deciding
             // whether to snap to Sunday.
-            ReqAvailsHistInterval = Interval.MonthAvg;
+            ReqAvailsHistInterval = Interval.Month;
             ReqAvailsHistDateTime = DateTime.Now.AddMonths(-1);
 
             // ReadItemsAvailabilities is created only after both setters above have run, so any
@@ -163,7 +163,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// <summary>
         /// Gets a value indicating whether IsAccessAvailability
         /// </summary>
-        public bool IsAccessAvailability => Location.UserLevel <= UserLevel.Meltelio && Location.SessionCtrl.IdsProcess.ContainsKey("AVAIL");
+        public bool IsAccessAvailability => Location.UserLevel <= UserLevel.Developer && Location.SessionCtrl.IdsProcess.ContainsKey("AVAIL");
 
         /// <summary>
         /// Gets or sets the ReqAvailsHistInterval
@@ -197,7 +197,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     // Wednesday (3) and 0 for a Sunday (0). The interval is checked at the moment
                     // the date is set, so changing the interval later does not re-snap a stored
                     // date.
-                    if (reqAvailsHistInterval == Interval.WeekAvg)
+                    if (reqAvailsHistInterval == Interval.Week)
                     {
                         // Um zu erreichen, dass bei einer Auswertung basierend auf Woche, die vorgegebene Uhrzeit immer auf dem "letzten Sonntag" liegt.
                         value = value.Value.AddDays((7 - (int)value.Value.DayOfWeek) % 7);

@@ -32,7 +32,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             #region Ac/current
 
             ReadItemsAggregationsCurrent = new ReadItems<RemoteCom.Dto.Aggregation, ViewModel.Aggregation>(location.SessionCtrl,
-                async () => await ((CommunicationBase)SessionCtrl).AcquireAggregationsCurrentAsync(
+                async () => await ((CommunicationExtended)SessionCtrl).AcquireAggregationsCurrentAsync(
                     Plants.Select(item => (byte)item.iId),
                     Util.LegacyMapping.Intervals[(Interval)IntervalDataCurrSel],
                     idsSignalsCurrent,
@@ -48,7 +48,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             // ReadItems.
             var rangeAggregationsDevices = new MELTELIO.SCADA.RemoteCom.Service.Range(10, 65535);
             ReadItemsAggregationsDevices = new ReadItems<RemoteCom.Dto.Aggregation, ViewModel.Aggregation>(location.SessionCtrl,
-                async () => await ((CommunicationBase)SessionCtrl).AcquireAggregationsHistAsync(
+                async () => await ((CommunicationExtended)SessionCtrl).AcquireAggregationsHistAsync(
                     rangeAggregationsDevices,
                     0,
                     Util.LegacyMapping.Intervals[(Interval)IntervalReportHistPlSel],
@@ -67,7 +67,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             var rangeAggregationsAvg = new RemoteCom.Service.Range(10, 65535);
             ReadItemsAggregationsAvg = new ReadItems<RemoteCom.Dto.Aggregation, ViewModel.Aggregation>(location.SessionCtrl,
-                async () => await ((CommunicationBase)SessionCtrl).AcquireAggregationsHistAsync(
+                async () => await ((CommunicationExtended)SessionCtrl).AcquireAggregationsHistAsync(
                     rangeAggregationsAvg,
                     0,
                     Util.LegacyMapping.Intervals[(Interval)IntervalReportHistAvgSel],
@@ -84,8 +84,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             // Selecting I10Min below triggers a read attempt, which does nothing until the group
             // is selected.
-            IntervalsDataCurr = new() { Interval.I10Min, Interval.I1Hour, Interval.R1, Interval.R1Day };
-            IntervalDataCurrSel = Interval.I10Min;
+            IntervalsDataCurr = new() { Interval.Minutes10, Interval.Hour, Interval.Day, Interval.Month };
+            IntervalDataCurrSel = Interval.Minutes10;
 
             objCmdCtrlActionStart = new RelayCommand(
                 param => RunPlantControlSet(CtrlVal.Start, false),
@@ -241,10 +241,10 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                         switch ((MELTELIO.SCADA.Commons.Enum.Interval)IntervalDataCurrSel)
                         {
-                            case MELTELIO.SCADA.Commons.Enum.Interval.I10Min: item.Availability = avl.Day; break;
-                            case MELTELIO.SCADA.Commons.Enum.Interval.I1Hour: item.Availability = avl.Week; break;
-                            case MELTELIO.SCADA.Commons.Enum.Interval.R1: item.Availability = avl.Month; break;
-                            case MELTELIO.SCADA.Commons.Enum.Interval.R1Day: item.Availability = avl.Year; break;
+                            case MELTELIO.SCADA.Commons.Enum.Interval.Minutes10: item.Availability = avl.Day; break;
+                            case MELTELIO.SCADA.Commons.Enum.Interval.Hour: item.Availability = avl.Week; break;
+                            case MELTELIO.SCADA.Commons.Enum.Interval.Day: item.Availability = avl.Month; break;
+                            case MELTELIO.SCADA.Commons.Enum.Interval.Month: item.Availability = avl.Year; break;
                         }
                     }
                 }
@@ -307,10 +307,10 @@ namespace MELTELIO.SCADA.Client.Remote3
                     IntervalReportHistPlSel = null;
 
                     IntervalsReportHistPl.Clear();
-                    IntervalsReportHistPl.Add(Interval.I10Min);
-                    IntervalsReportHistPl.Add(Interval.I1Hour);
-                    IntervalsReportHistPl.Add(Interval.R1);
-                    IntervalsReportHistPl.Add(Interval.R1Day);
+                    IntervalsReportHistPl.Add(Interval.Minutes10);
+                    IntervalsReportHistPl.Add(Interval.Hour);
+                    IntervalsReportHistPl.Add(Interval.Day);
+                    IntervalsReportHistPl.Add(Interval.Month);
                     IntervalsReportHistPl.OnCollectionChangedExpl();
 
                     // Selecting the first interval also resets the date, and that triggers the
@@ -420,13 +420,13 @@ namespace MELTELIO.SCADA.Client.Remote3
                     IntervalReportHistAvgSel = null;
 
                     IntervalsReportHistAvg.Clear();
-                    IntervalsReportHistAvg.Add(Interval.I10Min);
-                    IntervalsReportHistAvg.Add(Interval.I1Hour);
-                    IntervalsReportHistAvg.Add(Interval.R1);
-                    IntervalsReportHistAvg.Add(Interval.R1Day);
+                    IntervalsReportHistAvg.Add(Interval.Minutes10);
+                    IntervalsReportHistAvg.Add(Interval.Hour);
+                    IntervalsReportHistAvg.Add(Interval.Day);
+                    IntervalsReportHistAvg.Add(Interval.Month);
                     // The average report offers R1I1Day in addition to the four intervals of the
                     // devices report.
-                    IntervalsReportHistAvg.Add(Interval.R1I1Day);
+                    IntervalsReportHistAvg.Add(Interval.Year);
                     IntervalsReportHistAvg.OnCollectionChangedExpl();
 
                     IntervalReportHistAvgSel = IntervalsReportHistAvg[0];
@@ -505,7 +505,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     try
                     {
                         var measurement =
-                            new ViewModel.Measurement(await ((CommunicationBase)SessionCtrl).LegacyAcquireMeasurementsRtWecAsync((byte)plant.iId), null);
+                            new ViewModel.Measurement(await ((CommunicationExtended)SessionCtrl).LegacyAcquireMeasurementsRtWecAsync((byte)plant.iId), null);
 
                         ((PlWec)plant).Measurement = measurement;
                         ((contPlGroupWec)Application.Current.Resources["ContPlGroupWec"]).WA_PlGroupWecLiveGridVw.GdVw.CalculateAggregates();
@@ -570,10 +570,10 @@ namespace MELTELIO.SCADA.Client.Remote3
                     {
                         // Plants[i] is paired with responses[i] by position, which assumes the
                         // responses come back in the order of plantIds.
-                        case MELTELIO.SCADA.Commons.Enum.Interval.R1Day: Plants[i].Avail = responses[i].Year; break;
-                        case MELTELIO.SCADA.Commons.Enum.Interval.R1: Plants[i].Avail = responses[i].Month; break;
-                        case MELTELIO.SCADA.Commons.Enum.Interval.I1Hour: Plants[i].Avail = responses[i].Week; break;
-                        case MELTELIO.SCADA.Commons.Enum.Interval.I10Min: Plants[i].Avail = responses[i].Day; break;
+                        case MELTELIO.SCADA.Commons.Enum.Interval.Month: Plants[i].Avail = responses[i].Year; break;
+                        case MELTELIO.SCADA.Commons.Enum.Interval.Day: Plants[i].Avail = responses[i].Month; break;
+                        case MELTELIO.SCADA.Commons.Enum.Interval.Hour: Plants[i].Avail = responses[i].Week; break;
+                        case MELTELIO.SCADA.Commons.Enum.Interval.Minutes10: Plants[i].Avail = responses[i].Day; break;
                     }
                 }
 
@@ -665,7 +665,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// Parameter access needs a user level of Service or lower and a PLANTCTR process on the
         /// session.
         /// </summary>
-        public bool IsAccessParameterLegacy => (Location.UserLevel <= UserLevel.Service) && SessionCtrl.IdsProcess.ContainsKey("PLANTCTR");
+        public bool IsAccessParameterLegacy => (Location.UserLevel <= UserLevel.Service2) && SessionCtrl.IdsProcess.ContainsKey("PLANTCTR");
 
         private void ParamWecEditGet()
         {

@@ -367,10 +367,10 @@ namespace MELTELIO.SCADA.Client.Remote3 {
                 IntervalReportCurrSel = null;
 
                 IntervalsReportCurr.Clear();
-                IntervalsReportCurr.Add(Interval.Since20060101);
-                IntervalsReportCurr.Add(Interval.OEM_HH);
-                IntervalsReportCurr.Add(Interval.OEM_SS);
-                IntervalsReportCurr.Add(Interval.PerMinute);
+                IntervalsReportCurr.Add(Interval.Year);
+                IntervalsReportCurr.Add(Interval.Hour);
+                IntervalsReportCurr.Add(Interval.Minutes10);
+                IntervalsReportCurr.Add(Interval.Minute);
                 IntervalsReportCurr.OnCollectionChangedExpl();
 
                 // The list always holds four entries, so index 0 exists. Assigning it starts a

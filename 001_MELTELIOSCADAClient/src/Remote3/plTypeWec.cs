@@ -28,7 +28,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             // then mr82A3 to mr82A5. Reordering these calls reorders the rows.
             switch (ControlType)
             {
-                case ControlType.Temp1:
+                case ControlType.CS82:
                     for (int i = 0; i < 3; i++)
                         AddBusItTmps(string.Format("mr82A{0}", i));
                     AddBusItTmps("mr82A166");
@@ -55,27 +55,27 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 40; i < 166; i++)
                         AddBusItTmps(string.Format("mr82A{0}", i));
                     break;
-                case ControlType.Temp2:
+                case ControlType.CS31a:
                     for (int i = 0; i < 26; i++)
                         AddBusItTmps(string.Format("mr31A{0}", i));
                     break;
-                case ControlType.Temp3:
+                case ControlType.CS30:
                     for (int i = 0; i < 20; i++)
                         AddBusItTmps(string.Format("mr30A{0}", i));
                     break;
-                case ControlType.Temp4:
+                case ControlType.CS40:
                     for (int i = 0; i < 22; i++)
                         AddBusItTmps(string.Format("mr40A{0}", i));
                     break;
-                case ControlType.Temp5:
+                case ControlType.CS66:
                     for (int i = 0; i < 46; i++)
                         AddBusItTmps(string.Format("mr66A{0}", i));
                     break;
-                case ControlType.Temp6:
+                case ControlType.CS44a:
                     for (int i = 0; i < 33; i++)
                         AddBusItTmps(string.Format("mr44A{0}", i));
                     break;
-                case ControlType.Temp7:
+                case ControlType.EP4_CS01:
                     // Indices 74 and 75 are not in this list. The second loop continues at 76 and
                     // stops at 299.
                     for (int i = 0; i < 74; i++)
@@ -83,7 +83,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 76; i < 300; i++)
                         AddBusItTmps(string.Format("mrEP4A{0}", i));
                     break;
-                case ControlType.Temp8:
+                case ControlType.EP3_CS02:
                     // Index 30 is not in this list. Indices 264 to 268 are placed among the lower
                     // ranges instead of after 263.
                     for (int i = 0; i < 30; i++)
@@ -106,15 +106,15 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 220; i < 264; i++)
                         AddBusItTmps(string.Format("mrEP3A{0}", i));
                     break;
-                case ControlType.Temp9:
+                case ControlType.CS58a:
                     for (int i = 0; i < 44; i++)
                         AddBusItTmps(string.Format("mr58A{0}", i));
                     break;
-                case ControlType.Temp10:
+                case ControlType.CS70a:
                     for (int i = 0; i < 50; i++)
                         AddBusItTmps(string.Format("mr70A{0}", i));
                     break;
-                case ControlType.Temp11:
+                case ControlType.CS126:
                     // The indices from 287 to 392 are spread through the lower ranges to fix the
                     // row order. Each index appears once, so no point is requested twice.
                     for (int i = 0; i < 7; i++)
@@ -181,15 +181,15 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 361; i < 379; i++)
                         AddBusItTmps(string.Format("mr112A{0}", i));
                     break;
-                case ControlType.Temp12:
+                case ControlType.CS44b:
                     for (int i = 0; i < 37; i++)
                         AddBusItTmps(string.Format("mr44bA{0}", i));
                     break;
-                case ControlType.Temp13:
+                case ControlType.CS58b:
                     for (int i = 0; i < 52; i++)
                         AddBusItTmps(string.Format("mr58bA{0}", i));
                     break;
-                case ControlType.Temp14:
+                case ControlType.CS70b:
                     for (int i = 0; i < 50; i++)
                         AddBusItTmps(string.Format("mr70bA{0}", i));
                     for (int i = 53; i < 61; i++)
@@ -199,7 +199,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 61; i < 71; i++)
                         AddBusItTmps(string.Format("mr70bA{0}", i));
                     break;
-                case ControlType.Temp15:
+                case ControlType.CS48:
                     // Indices 65 to 82 are placed between the lower runs to fix row order. For
                     // example, 65 to 67 come right after 0 to 5.
                     for (int i = 0; i < 6; i++)
@@ -224,7 +224,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 70; i < 79; i++)
                         AddBusItTmps(string.Format("mr48A{0}", i));
                     break;
-                case ControlType.Temp16:
+                case ControlType.CS101:
                     // Indices 193 to 225 are placed between the lower runs to fix row order,
                     // ending with 217 to 225 after the run up to 192.
                     for (int i = 0; i < 5; i++)
@@ -259,15 +259,15 @@ namespace MELTELIO.SCADA.Client.Remote3
                     for (int i = 217; i < 226; i++)
                         AddBusItTmps(string.Format("mr101A{0}", i));
                     break;
-                case ControlType.Temp17:
+                case ControlType.EP5_CS03:
                     for (int i = 0; i < 140; i++)
                         AddBusItTmps(string.Format("mrEP5A{0}", i));
                     break;
-				case ControlType.Temp18:
+				case ControlType.LP2_CS01:
                     for (int i = 0; i < 95; i++)
                         AddBusItTmps(string.Format("mrLP2A{0}", i));
                     break;
-                case ControlType.Temp19:
+                case ControlType.PICS:
                     // This loop includes its upper bound, so it requests 74 points, mrPICSA0 to
                     // mrPICSA73.
                     for (int i = 0; i <= 73; i++)

@@ -39,7 +39,7 @@ namespace MELTELIO.SCADA.Client.Remote3
           if (lValue.HasValue)
             sum += lValue;
         }
-        return Converter.GetTxtTimeSpan((object) sum, new Interval?(Interval.H));
+        return Converter.GetTxtTimeSpan((object) sum, new Interval?(Interval.Hour));
       }
     }
   }

@@ -21,16 +21,16 @@ namespace MELTELIO.SCADA.Client.Remote3
                 { 
 // DEFINITION
                     evtType? eventType = null;
-                    // A ReqEvtStats type is folded onto evtType: Undefined and Status read as
-                    // Status, Overview and Error read as Info.
+                    // A ReqEvtStats type is folded onto evtType: the status statistics read as
+                    // Status, the info statistics as Info.
                     if (values[0] is type evtStat)
                     switch (evtStat)
                     {
-                        case type.Undefined:
-                        case type.Status: eventType = evtType.Status;
+                        case type.StatusMonth:
+                        case type.StatusYear: eventType = evtType.Status;
                             break;
-                        case type.Overview:
-                        case type.Error: eventType = evtType.Info;
+                        case type.InfoMonth:
+                        case type.InfoYear: eventType = evtType.Info;
                             break;
                     }
                     else eventType = (evtType)values[0];

@@ -24,12 +24,12 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                 // Exactly one comparison can match, so the result is a single label.
                 if (_value == Interval.Minute) txt += data.GetTransl("Minute");
-                if (_value == Interval.CtMinute) txt += data.GetTransl("10 minutes");
+                if (_value == Interval.Minute) txt += data.GetTransl("10 minutes");
                 if (_value == Interval.Day) txt += data.GetTransl("Day");
                 if (_value == Interval.Week) txt += data.GetTransl("Week");
                 if (_value == Interval.Month) txt += data.GetTransl("Month");
                 if (_value == Interval.Year) txt += data.GetTransl("Year");
-                if (_value == Interval.Undefined) txt += data.GetTransl("Undefined");
+                if (_value == Interval.Undef) txt += data.GetTransl("Undefined");
             }
             return txt;
         }

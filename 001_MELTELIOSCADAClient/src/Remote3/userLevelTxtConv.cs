@@ -20,17 +20,17 @@ namespace MELTELIO.SCADA.Client.Remote3
             // The value must be a UserLevel. Unlisted levels return null.
             switch ((UserLevel)value)
             {
-                case UserLevel.SupervisorL1: str += data.GetTransl("Supervisor") + " 1"; break;
-                case UserLevel.SupervisorL2: str += data.GetTransl("Supervisor") + " 2"; break;
+                case UserLevel.Supervisor1: str += data.GetTransl("Supervisor") + " 1"; break;
+                case UserLevel.Supervisor2: str += data.GetTransl("Supervisor") + " 2"; break;
                 case UserLevel.Developer: str += data.GetTransl("Developer"); break;
                 // Service level numbering starts at 0, unlike the other roles.
-                case UserLevel.ServiceL0: str += data.GetTransl("Service") + " 0"; break;
+                case UserLevel.Service0: str += data.GetTransl("Service") + " 0"; break;
 
-                case UserLevel.ServiceL1: str += data.GetTransl("Service") + " 1"; break;
-                case UserLevel.ServiceL2: str += data.GetTransl("Service") + " 2"; break;
-                case UserLevel.CustomerL1: str += data.GetTransl("Customer") + " 1"; break;
-                case UserLevel.CustomerL2: str += data.GetTransl("Customer") + " 2"; break;
-                case UserLevel.CustomerL3: str += data.GetTransl("Customer") + " 3"; break;
+                case UserLevel.Service1: str += data.GetTransl("Service") + " 1"; break;
+                case UserLevel.Service2: str += data.GetTransl("Service") + " 2"; break;
+                case UserLevel.Customer1: str += data.GetTransl("Customer") + " 1"; break;
+                case UserLevel.Customer2: str += data.GetTransl("Customer") + " 2"; break;
+                case UserLevel.Customer3: str += data.GetTransl("Customer") + " 3"; break;
             }
 
             return str;

@@ -84,7 +84,7 @@ namespace MELTELIO.SCADA.Remote3
             {
                 // Non-short-circuit & evaluates both sides; the result matches && here because
                 // both operands are plain bools.
-                if (x.ErrorCode != Enum.ErrorCode.AccessDenied & isShowError)            // not show message for "Access denied"
+                if (x.ErrorCode != RemoteCom.Dto.ErrorCode.NoAccess & isShowError)            // not show message for "Access denied"
                 {
                     // The error code is shown as its byte value in brackets, e.g. "(5)".
                     desc.AddRange(new[] { x.Message, string.Format("({0})", (byte)x.ErrorCode) });
