@@ -119,8 +119,9 @@ namespace MELTELIO.SCADA.Client.Remote3
             CtrFarmGetSate = new CtrFarmGetSate();
             CtrFarmGetPara = new CtrFarmGetPara();
             CtrFarmSetPara = new CtrFarmSetPara();
+            CtrFarmGetPara2 = new CtrFarmGetPara2();
             CtrFarmSetPara2 = new CtrFarmSetPara2();
-            foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate })
+            foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
                 com.Ready += ComReady;
             }
@@ -478,6 +479,8 @@ namespace MELTELIO.SCADA.Client.Remote3
         public CtrFarmGetSate CtrFarmGetSate { get; }
 
         public CtrFarmGetPara CtrFarmGetPara { get; }
+
+        public CtrFarmGetPara2 CtrFarmGetPara2 { get; }
 
         #endregion PROPERTIES legacy protocol
 

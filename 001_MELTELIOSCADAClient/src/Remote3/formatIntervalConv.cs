@@ -21,7 +21,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 switch ((Interval)value)
                 {
                     case Interval.Minute:
-                    case Interval.Minute: str += "g"; break;
+                    case Interval.Minutes10: str += "g"; break;
                     case Interval.Day:
                     case Interval.Week: str += "d"; break;
                     case Interval.Month: str += "MMM yyyy"; break;

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows;
+using Range = MELTELIO.SCADA.RemoteCom.Service.Range;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

@@ -41,6 +41,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             BusComDatNrLvChls.PlantIds.Add((byte)id);
             DeviceEvents = new ObservCollRange<DeviceEvent>();
             DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
+            DeviceParameterChanges = new ObservCollRange<DeviceParameterChange>();
+            CmdParamEditExe = new RelayCommand(async param => await ParamEditExeAsync());
         }
 
         #region PROPERTIES
@@ -130,6 +132,23 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// </summary>
         public ObservCollRange<DeviceEvent> DeviceEventsPrev { get; }
 
+        /// <summary>
+        /// Parameters of the plant, as last read by <see cref="ReadParametersAsync"/>.
+        /// </summary>
+        public ObservCollRange<DeviceParameterChange> DeviceParameterChanges { get; }
+
+        /// <summary>
+        /// Parameter selected for editing.
+        /// </summary>
+        public DeviceParameterChange DeviceParameterChangeSel { get; set; }
+
+        /// <summary>
+        /// Copy of the selected parameter that the edit dialog changes.
+        /// </summary>
+        public DeviceParameterChange DeviceParameterChangeEdit { get; private set; }
+
+        public RelayCommand CmdParamEditExe { get; }
+
         #endregion PROPERTIES
 
         #region FUNCTIONS
@@ -194,6 +213,55 @@ namespace MELTELIO.SCADA.Client.Remote3
                 DeviceEventsPrev.Replace(events.Select(item => new DeviceEvent(item)));
                 DeviceEventsPrev.OnCollectionChangedExpl();
             });
+        }
+
+        /// <summary>
+        /// Reads the parameters of the plant from the server.
+        /// </summary>
+        public async Task ReadParametersAsync()
+        {
+            await SessionCtrl.RunActionAsync(async () =>
+            {
+                var parameters = await SessionCtrl.AcquireParameterPlantAsync(new RemoteCom.Service.Range(), (byte)iId);
+                DeviceParameterChanges.Replace(parameters.Select(item => new DeviceParameterChange(item)));
+                DeviceParameterChanges.OnCollectionChangedExpl();
+            });
+        }
+
+        /// <summary>
+        /// Opens the selected parameter for editing, if the user may set parameters.
+        /// </summary>
+        public void RunParamEditGet()
+        {
+            var location = Location;
+            if (DeviceParameterChangeSel != null && (location.IsSetParameter || location.UserLevel <= AccessRightsLevel.PlantAdmin))
+            {
+                var parameter = DeviceParameterChangeSel.DeviceParameterChangeM;
+                DeviceParameterChangeEdit = new DeviceParameterChange(new RemoteCom.Dto.ParameterPlant
+                {
+                    IdDevice = parameter.IdDevice,
+                    ControlType = parameter.ControlType,
+                    Key = parameter.Key,
+                    Value = parameter.Value,
+                    IsValueSet = parameter.IsValueSet
+                });
+                var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+                dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdParamEditExe, DeviceParameterChangeEdit);
+            }
+        }
+
+        /// <summary>
+        /// Writes the edited parameter value and reads the parameters back.
+        /// </summary>
+        private async Task ParamEditExeAsync()
+        {
+            if (Location.GetCanExecute(true))
+            {
+                var parameter = DeviceParameterChangeEdit.DeviceParameterChangeM;
+                await SessionCtrl.RunActionAsync(() =>
+                    Location.ExecuteAction(() => SessionCtrl.UpdateValueParameterAsync((byte)iId, parameter.Key, parameter.Value), "PLANTPAR", 0, new System.Collections.Generic.List<byte> { (byte)iId }));
+                await ReadParametersAsync();
+            }
         }
 
         #endregion FUNCTIONS

@@ -24,7 +24,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                 // Exactly one comparison can match, so the result is a single label.
                 if (_value == Interval.Minute) txt += data.GetTransl("Minute");
-                if (_value == Interval.Minute) txt += data.GetTransl("10 minutes");
+                if (_value == Interval.Minutes10) txt += data.GetTransl("10 minutes");
                 if (_value == Interval.Day) txt += data.GetTransl("Day");
                 if (_value == Interval.Week) txt += data.GetTransl("Week");
                 if (_value == Interval.Month) txt += data.GetTransl("Month");

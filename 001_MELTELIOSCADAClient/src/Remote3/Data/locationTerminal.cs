@@ -1,6 +1,7 @@
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using MELTELIO.SCADA.Remote3.Ssh;
 using MELTELIO.SCADA.Util;
+using SessionSsh = MELTELIO.SCADA.Remote3.Ssh.SessionSsh;
 using System;
 using System.Threading.Tasks;
 using System.Windows;
