@@ -1,0 +1,95 @@
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.Util;
+using QuareLor.CBIOS;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace MELTELIO.SCADA.Hardlock
+{
+    /// <summary>
+    /// The dongles (crypto boxes) plugged into this machine, read through the local box manager.
+    /// A box counts only when it opens for the application id and passes its box check. Without a
+    /// manager (its service not running) the list stays empty.
+    /// </summary>
+    public class MgmtHardlockDevice : IMgmtHardlock
+    {
+        /// <summary>
+        /// One dongle: its box name is the serial, its label the name. The box holds no user
+        /// level; that comes from the login.
+        /// </summary>
+        private class hardlockDevice : IHardlock
+        {
+            public hardlockDevice(int serial, string name)
+            {
+                Serial = serial;
+                Name = name;
+            }
+
+            public int Serial { get; }
+
+            public string Name { get; }
+
+            public UserLevel? Level => null;
+        }
+
+        private readonly int idApp;
+        private readonly Action<IHardlock> hardlockChanged;
+        private readonly ILocalCBManager localCBManager;
+
+        /// <summary>
+        /// hardlockChanged is called after each change reported by the manager with the first
+        /// dongle then present, or null when none is left.
+        /// </summary>
+        public MgmtHardlockDevice(uint idApp, Action<IHardlock> hardlockChanged, ILocalCBManager localCBManager)
+        {
+            this.idApp = (int)idApp;
+            this.hardlockChanged = hardlockChanged;
+            this.localCBManager = localCBManager;
+            Hardlocks = new ObservCollRange<IHardlock>();
+            if (localCBManager != null)
+            {
+                localCBManager.CryptoboxEvent += CryptoboxEvent;
+                Scan();
+            }
+        }
+
+        public ObservCollRange<IHardlock> Hardlocks { get; }
+
+        private void CryptoboxEvent(object sender, CryptoboxEventInfo evtInfo)
+        {
+            Scan();
+            hardlockChanged?.Invoke(Hardlocks.FirstOrDefault());
+        }
+
+        /// <summary>
+        /// Replaces the list by the boxes found now.
+        /// </summary>
+        private void Scan()
+        {
+            var hardlocks = new List<IHardlock>();
+            foreach (IBoxHandle boxHandle in localCBManager.ScanBoxes() ?? new IBoxHandle[0])
+            {
+                try
+                {
+                    using (ICryptobox cryptobox = boxHandle.Open(idApp))
+                    {
+                        cryptobox.CheckBox();
+                        hardlocks.Add(new hardlockDevice(cryptobox.BoxName, GetName(cryptobox.Label)));
+                    }
+                }
+                catch (Exception)
+                {
+                    // A box that does not open for this application or fails its check is no
+                    // dongle of it.
+                }
+            }
+            Hardlocks.Clear();
+            Hardlocks.AddRange(hardlocks);
+            Hardlocks.OnCollectionChangedExpl();
+        }
+
+        private static string GetName(byte[] label) => label == null ? null : Encoding.ASCII.GetString(label).TrimEnd('\0', ' ');
+    }
+}
