@@ -27,6 +27,7 @@ using MELTELIO.SCADA.ViewModel;
 using MELTELIO.SCADA.Client.Remote3;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using ConTcpIp = MELTELIO.SCADA.Client.Remote3.ViewModel.ConTcpIp;
+using SessionSsh = MELTELIO.SCADA.Remote3.Ssh.SessionSsh;
 
 namespace MELTELIO.SCADA.Client.Remote3.Data
 {
@@ -108,7 +109,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         private void ExecuteLocationActionAll(LocationAction locationAction)
         {
-            if (locationAction == LocationAction.Off)
+            if (locationAction == LocationAction.Disconnect)
             {
                 var locsBlack = MgmtContent[0].ItemsContent.Where(item => item is conLoc).ToList();
                 if (locsBlack.Any())
