@@ -28,5 +28,14 @@ namespace MELTELIO.SCADA.Commons.File
         /// (Auch eine manuelle ändertung der DBF Datei per HexEditor wird dadurch erlaubt.)
         /// </summary>
         IgnoreColumnNameCaseSensivity = (1 << 1),
+        /// <summary>
+        /// Mittlere Toleranz: Datenbytes hinter dem EOF Byte werden ignoriert.
+        /// </summary>
+        Medium = IgnoreBytesAfterEof,
+        /// <summary>
+        /// Toleranz für Dateien von xBase Programmen: Datenbytes hinter dem EOF Byte und die
+        /// Groß-Klein Schreibung der Spaltennamen werden ignoriert.
+        /// </summary>
+        Xbase = IgnoreBytesAfterEof | IgnoreColumnNameCaseSensivity,
     }
 }

@@ -257,16 +257,16 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             string downloadFilename = null;
             switch( interval)
             {
-                case Interval.quarterHour:
+                case Interval.Minute15:
                     // Quarter-hour data is named by its full day, e.g. 2023-03-15 gives 20230315.
                     downloadFilename += dateTime.ToString("yyyyMMdd");
                     break;
-                case Interval.month:
+                case Interval.Month:
                     // Month files keep the eight-digit form with the day set to 00, e.g. March
                     // 2023 gives 20230300.
                     downloadFilename += dateTime.ToString("yyyyMM00");
                     break;
-                case Interval.year:
+                case Interval.Year:
                     // Year files set both month and day to 00, e.g. 2023 gives 20230000.
                     downloadFilename += dateTime.ToString("yyyy0000");
                     break;

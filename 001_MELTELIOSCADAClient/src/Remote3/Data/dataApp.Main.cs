@@ -18,6 +18,7 @@ using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Commons.ScadaPki;
 using MELTELIO.SCADA.Hardlock;
 using MELTELIO.SCADA.Model;
+using MELTELIO.SCADA.Remote3;
 using MELTELIO.SCADA.Remote3.Site;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.Util;
@@ -335,6 +336,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             {
                 Logger.LogWriter.Log(Commons.LogWrapper.LogLevel.ERROR, ex.Message);
             }
+            // Without a language of its own the program takes the language of the system.
+            Settings.Language ??= System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
             SetLanguage(Settings.Language);
 
             dispTimerLoginEnabled = new DispatcherTimer() { Interval = TimeSpan.FromSeconds(1) };
@@ -382,7 +385,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
             SessionSiam session = new SessionSiam(
                 new Credential(login.UserName, login.Password.ToSecureString()),
-                SessionBase<ClientEssp.ServiceSiam.ProxyScadaRemoteClient, ClientEssp.ServiceSiam.IProxyScadaRemote>.GetEndpointAdressesFromAppSettings("EndpointAddressSIAM", 2),
+                SessionSiam.GetEndpointAdressesFromAppSettings("EndpointAddressSIAM", 2),
                 (ulong)login.Hardlock.Serial,
                 new CustomCertificateValidator());
             IResultAuth result = await RunLastingFunctionAync("User login", () => session.AuthenticateAsync());

@@ -180,7 +180,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     }),
                     GetTransl("Yes"),
                     GetTransl("No"),
-                    new ViewModel.cfmExitApp(Settings));
+                    new ViewModel.cfmExitApp(new ViewModel.AppSetting(Settings)));
                 if (Settings.IsCfmExitApp != isChanged)
                     SerializeAppSettingAsync();
             }
@@ -201,7 +201,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 {
                     // The current password is checked against the policy as well, so the user
                     // learns that it no longer fits the policy even before it expires.
-                    explPasswdPolicy = Policy.IsPasswordValid(login.Password) != PolicyViolation.Valid ?
+                    explPasswdPolicy = Policy.IsPasswordValid(login.Password) != PolicyViolation.NoViolation ?
                         GetTransl("The password does not correspond with the policy.") + "\n" : "";
                     Dialog.Show(
                     GetTransl("Password"),
@@ -249,7 +249,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 {
                     // After a successful change the authentication result is marked as successful,
                     // so the caller can go on with the login without asking again.
-                    resultAuth.AuthStatusPasswdAuthChall = AuthStatus.NoError;
+                    resultAuth.AuthStatusPasswdAuthChall = ClientEssp.ServiceSiam.AuthStatus.NoError;
                 }
             }
         }
@@ -290,7 +290,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 if (pwdEdit.sNew == pwdEdit.sConfirm)
                 {
                     PolicyViolation policyViolation = Policy.IsPasswordValid(pwdEdit.sNew);
-                    if (policyViolation == PolicyViolation.Valid)
+                    if (policyViolation == PolicyViolation.NoViolation)
                     {
                         isValid = true;
                     }
@@ -315,7 +315,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 () => { return MgmtSIAM.Session.Client.ChangePasswdAsync(new ChangePasswdParameter() { HardLockSerial = login.Hardlock.Serial, OldPassword = login.Password, NewPassword = PasswordEdit.sNew }); });
             if (!resultFunc.GetIsError())
             {
-                if (resultFunc.Object.Status == ChangePasswdStatus.Succeed)
+                if (resultFunc.Object.Status == ChangePasswdStatus.Success)
                 {
                     // The site data is read again with the login that still holds the old
                     // password; the new password is set on the login and the session credential
