@@ -97,11 +97,11 @@ namespace MELTELIO.SCADA.Client.Remote3
     /// </summary>
     public LocationRect GetLocRect(List<GeoPos> geoPositions)
     {
-      Location northEast = Location.Empty;
-      Location southWest = Location.Empty;
+      Telerik.Windows.Controls.Map.Location northEast = Telerik.Windows.Controls.Map.Location.Empty;
+      Telerik.Windows.Controls.Map.Location southWest = Telerik.Windows.Controls.Map.Location.Empty;
       foreach (GeoPos geoPosition in geoPositions)
       {
-        Location location = new Location(geoPosition.Latitude, geoPosition.Longitude);
+        Telerik.Windows.Controls.Map.Location location = new Telerik.Windows.Controls.Map.Location(geoPosition.Latitude, geoPosition.Longitude);
         if (northEast.IsEmpty)
         {
           northEast = location;
