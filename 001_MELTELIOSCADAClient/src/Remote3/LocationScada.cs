@@ -11,6 +11,7 @@ using System.Collections.Immutable;
 using CfgBatProt = MELTELIO.SCADA.Client.Remote3.ViewModel.CfgBatProt;
 using CfgOpc = MELTELIO.SCADA.Client.Remote3.ViewModel.CfgOpc;
 using SetpointSetCtrlDevice = MELTELIO.SCADA.Client.Remote3.ViewModel.SetpointSetCtrlDevice;
+using PowerMgmtTimeSlot = MELTELIO.SCADA.Client.Remote3.ViewModel.PowerMgmtTimeSlot;
 
 namespace MELTELIO.SCADA.Client.Remote3
 {

@@ -119,7 +119,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             }
         }
         private ParameterWec paramWec;
-        private ViewModel.paramWec ParamWecEdit { get; set; }
+        private paramWec ParamWecEdit { get; set; }
         public RelayCommand CmdParamWecEditGet { get; }
         public RelayCommand CmdParamWecEditExe { get; }
         #endregion //Properties
@@ -326,7 +326,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             dataApp dataApp = (Application.Current as applicationRemote).DataApp;
             // Edits a clone so the shown ParamWec stays unchanged until the turbine is read back;
             // the second argument is true for levels below Customer1 (service and above).
-            ParamWecEdit = new ViewModel.paramWec(paramWec.Clone() as ParameterWec, Location.UserLevel < UserLevel.Customer1);
+            ParamWecEdit = new paramWec(paramWec.Clone() as ParameterWec, Location.UserLevel < UserLevel.Customer1);
             // Runs once the dialog confirms; writes the edited copy, then reads the parameters
             // back so ParamWec shows what the turbine accepted rather than what was sent.
             dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdParamWecEditExe, ParamWecEdit);

@@ -39,6 +39,11 @@ namespace MELTELIO.SCADA.Client.Remote3
             Samples = new ObservCollRange<RtSample>();
             BusComDatNrLvChls = new BusComDatNr();
             BusComDatNrLvChls.PlantIds.Add((byte)id);
+            // The remote display polls while its window is open: once started, the request queues
+            // itself again when ready.
+            RemoteCtrDatNr = new RemoteCtrDatNr();
+            RemoteCtrDatNr.PlantIds.Add((byte)id);
+            RemoteCtrDatNr.Ready += Location.ComReady;
             DeviceEvents = new ObservCollRange<DeviceEvent>();
             DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
             DeviceParameterChanges = new ObservCollRange<DeviceParameterChange>();
@@ -121,6 +126,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// Bus request of the live channels tab; runs while that tab is visible.
         /// </summary>
         public BusComDatNr BusComDatNrLvChls { get; }
+
+        /// <summary>
+        /// Request of the remote display (display rows and keys) of the plant.
+        /// </summary>
+        public RemoteCtrDatNr RemoteCtrDatNr { get; }
 
         /// <summary>
         /// Real-time events of the plant, newest first (filled by the location's event loop).
