@@ -162,10 +162,15 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             if (isExecutingAction && isShowMsg)
             {
-                var dataApp = (System.Windows.Application.Current as applicationRemote)?.DataApp;
-                dataApp?.ShowNotificaton(dataApp.GetTransl("Another action is being executed."));
+                ShowMsgExecuting();
             }
             return !isExecutingAction;
+        }
+
+        private static void ShowMsgExecuting()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote)?.DataApp;
+            dataApp?.ShowNotificaton(dataApp.GetTransl("Another action is being executed."));
         }
 
         /// <summary>
@@ -178,7 +183,10 @@ namespace MELTELIO.SCADA.Client.Remote3
             isExecutingAction = true;
             try
             {
-                await UpdateTokenAsync(processClassName, actionId, ids);
+                if (CfgSiam != null && CfgSiam.IsTokenRequired)
+                {
+                    await UpdateTokenAsync(processClassName, actionId, ids);
+                }
                 return await action();
             }
             finally
@@ -195,28 +203,25 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         private async Task UpdateTokenAsync(string processClassName, byte actionId, List<byte> ids)
         {
-            if (CfgSiam != null && CfgSiam.IsTokenRequired)
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            var cfgDateTimeServer = await SessionCtrl.AcquireCfgDateTimeAsync();
+            var payload = new List<byte> { actionId };
+            if (ids != null)
             {
-                var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
-                var cfgDateTimeServer = await SessionCtrl.AcquireCfgDateTimeAsync();
-                var payload = new List<byte> { actionId };
-                if (ids != null)
-                {
-                    payload.AddRange(ids);
-                }
-                var result = await dataApp.MgmtSIAM.GetTokenAsync(
-                    (uint)iId,
-                    payload.ToArray(),
-                    CommunicationProtocol.GetIdProcess(SessionCtrl.IdsProcess, processClassName, null),
-                    cfgDateTimeServer.DateTime,
-                    false,
-                    VersionProtocol);
-                if (result.Status != ClientEssp.ServiceSiam.TokenStatus.NoError)
-                {
-                    throw new Exception($"{dataApp.GetTransl("Reading of token from IDP failed.")} {result.Status}");
-                }
-                await SessionCtrl.UpdateToken(result.SignedTokenData);
+                payload.AddRange(ids);
             }
+            var result = await dataApp.MgmtSIAM.GetTokenAsync(
+                (uint)iId,
+                payload.ToArray(),
+                CommunicationProtocol.GetIdProcess(SessionCtrl.IdsProcess, processClassName, null),
+                cfgDateTimeServer.DateTime,
+                false,
+                VersionProtocol);
+            if (result.Status != ClientEssp.ServiceSiam.TokenStatus.NoError)
+            {
+                throw new Exception($"{dataApp.GetTransl("Reading of token from IDP failed.")} {result.Status}");
+            }
+            await SessionCtrl.UpdateToken(result.SignedTokenData);
         }
 
         /// <summary>

@@ -1,0 +1,40 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using MELTELIO.SCADA.Client.Remote3;
+using StandIn.Scada;
+using Xunit;
+
+namespace MELTELIO.SCADA.Tests
+{
+    /// <summary>
+    /// 001's location (tree root) with its session against the SCADA server stand-in, as far as it runs without WPF.
+    /// </summary>
+    public class ClientTreeTests : System.IDisposable
+    {
+        // All zero: no encryption until the key table exchange, as the session's frame starts.
+        private readonly ScadaServer server = new ScadaServer(new byte[256]).Start();
+
+        public void Dispose() => this.server.Dispose();
+
+        [Fact]
+        public async Task ActionOfLocationRunsItsCallAndBlocksAnotherMeanwhile()
+        {
+            var location = new LocationScada(42, null);
+            var client = new TcpClient();
+            client.Connect(IPAddress.Loopback, this.server.Port);
+            location.SessionCtrl.TcpClient = client;
+            location.SessionCtrl.Stream = client.GetStream();
+            location.SessionCtrl.Start();
+            location.SessionCtrl.SetKeyTable(await location.SessionCtrl.AcquireKeyTableAsync());
+            await location.SessionCtrl.AcceptKeyTableAsync();
+            await location.SessionCtrl.AuthenticateAsync(new NetworkCredential("service", "secret"), null);
+
+            var action = location.ExecuteAction(() => location.SessionCtrl.AcquireNameAsync(), "REMOTE_COM", 63);
+
+            Assert.False(location.GetCanExecute(false));
+            Assert.Equal("Stand-in site", await action);
+            Assert.True(location.GetCanExecute(false));
+        }
+    }
+}
