@@ -3,19 +3,21 @@ using MELTELIO.SCADA.RemoteCom.Dto;
 namespace MELTELIO.SCADA.Client.Remote3
 {
     /// <summary>
-    /// Dialog model for editing the parameters of one wind energy converter; read-only for users
-    /// who may not write.
+    /// Dialog model for editing the parameters of one wind energy converter; with isEditAll (user
+    /// level above Customer1) every parameter may be changed, else the dialog is read-only.
     /// </summary>
     public class paramWec
     {
-        public paramWec(ParameterWec parameterWec, bool isReadOnly)
+        public paramWec(ParameterWec parameterWec, bool isEditAll)
         {
             ParameterWec = parameterWec;
-            IsReadOnly = isReadOnly;
+            IsEditAll = isEditAll;
         }
 
         public ParameterWec ParameterWec { get; }
 
-        public bool IsReadOnly { get; }
+        public bool IsEditAll { get; }
+
+        public bool IsReadOnly => !IsEditAll;
     }
 }

@@ -113,7 +113,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     conTcpIp.Ports[TypeService.Scada] = (int) port.Value;
                   port = scadaRemoteLocation.LocationConnectionData.Ip1ScadaShPort;
                   if (port.HasValue)
-                    conTcpIp.Ports[TypeService.Ssh] = (int) port.Value;
+                    conTcpIp.Ports[TypeService.Terminal] = (int) port.Value;
                   site.ConnectionsTcpIp.Add(conTcpIp);
                 }
                 if (!string.IsNullOrEmpty(scadaRemoteLocation.LocationConnectionData.Ip2))
@@ -127,7 +127,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     conTcpIp.Ports[TypeService.Scada] = (int) port.Value;
                   port = scadaRemoteLocation.LocationConnectionData.Ip2ScadaShPort;
                   if (port.HasValue)
-                    conTcpIp.Ports[TypeService.Ssh] = (int) port.Value;
+                    conTcpIp.Ports[TypeService.Terminal] = (int) port.Value;
                   site.ConnectionsTcpIp.Add(conTcpIp);
                 }
               }

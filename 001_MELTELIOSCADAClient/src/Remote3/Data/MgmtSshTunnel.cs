@@ -40,7 +40,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 		public RelayCommand CmdSshTunnelCreateExe { get; }
 		public RelayCommand CmdSshTunnelManage { get; }
 
-		private int GetPort(MELTELIO.SCADA.Remote3.Site.OperatingSystem operatingSystem, IEnumerable<ConTcpIp> connections)
+		private int GetPort(MELTELIO.SCADA.Remote3.Site.OperatingSystem operatingSystem, IEnumerable<MELTELIO.SCADA.Remote3.Site.ConTcpIp> connections)
 		{
 			switch (operatingSystem)
 			{
@@ -166,7 +166,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 			dataApp.BusyIndication.IsBusy = true;
 			await sshTunnelOperation.ExeSshTunnelConnectAsync();
 			dataApp.BusyIndication.IsBusy = false;
-			if (sshTunnelOperation.SshTunnel.SshTunnelStatus == SshTunnelStatus.Connected)
+			if (sshTunnelOperation.SshTunnel.SshTunnelStatus == SshTunnelProvider.SshTunnelStatus.Connected)
 			{
 				// Only connected tunnels are kept, and an application starts only when the
 				// operation names an executable.

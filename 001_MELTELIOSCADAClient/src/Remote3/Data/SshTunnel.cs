@@ -28,7 +28,7 @@ public class SshTunnel : Notify, ISshTunnel
     private readonly MELTELIO.SCADA.Remote3.Site.OperatingSystem operatingSystem;
     private readonly Action<string, int> reportProgress;
     private uint forwardedPort;
-    private SshTunnelStatus sshTunnelStatus;
+    private SshTunnelProvider.SshTunnelStatus sshTunnelStatus;
     private readonly ISshTunnelClient sshTunnelClient;
 
     public SshTunnel
@@ -98,7 +98,7 @@ public class SshTunnel : Notify, ISshTunnel
 
     public uint IdSite { get; }
 
-    public SshTunnelStatus SshTunnelStatus
+    public SshTunnelProvider.SshTunnelStatus SshTunnelStatus
     {
         get => sshTunnelStatus;
         set
@@ -137,7 +137,7 @@ public class SshTunnel : Notify, ISshTunnel
 
         try
         {
-            SshTunnelStatus = SshTunnelStatus.Connecting;
+            SshTunnelStatus = SshTunnelProvider.SshTunnelStatus.Connecting;
 
             string? passwordSsh = null;
 
@@ -213,11 +213,11 @@ public class SshTunnel : Notify, ISshTunnel
                 );
 
             reportProgress("SSH tunnel created", 90);
-            SshTunnelStatus = SshTunnelStatus.Connected;
+            SshTunnelStatus = SshTunnelProvider.SshTunnelStatus.Connected;
         }
         catch (Exception)
         {
-            SshTunnelStatus = SshTunnelStatus.Disconnected;
+            SshTunnelStatus = SshTunnelProvider.SshTunnelStatus.Disconnected;
             throw;
         }
         finally
@@ -231,6 +231,6 @@ public class SshTunnel : Notify, ISshTunnel
     public async Task DisconnectAsync()
     {
         await sshTunnelClient.DisconnectAsync();
-        SshTunnelStatus = SshTunnelStatus.Disconnected;
+        SshTunnelStatus = SshTunnelProvider.SshTunnelStatus.Disconnected;
     }
 }

@@ -134,7 +134,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             ExceptionEventArgs eventArgs )
         {
             // Any SSH error marks the tunnel disconnected; no reconnect is attempted here.
-            sshTunnel.SshTunnelStatus = SshTunnelStatus.Disconnected;
+            sshTunnel.SshTunnelStatus = SshTunnelProvider.SshTunnelStatus.Disconnected;
         }
 
         /// <summary>
