@@ -206,7 +206,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 					if( item is LocationScada ) {
 						LocationScada loc = item as LocationScada;
 						// A site with no position is treated as not visible.
-						loc.oIsVisible = ( loc.pstrGeoPos == null ? false : Map.IsVisible( new Location( loc.pstrGeoPos.Latitude, loc.pstrGeoPos.Longitude ) ) );
+						loc.oIsVisible = ( loc.pstrGeoPos == null ? false : Map.IsVisible( new Telerik.Windows.Controls.Map.Location( loc.pstrGeoPos.Latitude, loc.pstrGeoPos.Longitude ) ) );
 					}
 				}
 				// This runs after the visibility flags are set, so the calculation sees the sites
@@ -309,7 +309,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 								foreach( plant pl in plType.Childs ) {
 									// Plants without a position are skipped, because a Location
 									// cannot be built from a null position.
-									if( pl.pstrGeoPos != null && rect.Contains( new Location( pl.pstrGeoPos.Latitude, pl.pstrGeoPos.Longitude ) ) ) { plants.Add( pl ); }
+									if( pl.pstrGeoPos != null && rect.Contains( new Telerik.Windows.Controls.Map.Location( pl.pstrGeoPos.Latitude, pl.pstrGeoPos.Longitude ) ) ) { plants.Add( pl ); }
 								}
 							}
 						}
@@ -322,7 +322,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 			foreach( Remote3.itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
 				if( item is LocationScada ) {
 					LocationScada pl = item as LocationScada;
-					if( pl.pstrGeoPos != null && rect.Contains( new Location( pl.pstrGeoPos.Latitude, pl.pstrGeoPos.Longitude ) ) ) { locations.Add( pl ); }
+					if( pl.pstrGeoPos != null && rect.Contains( new Telerik.Windows.Controls.Map.Location( pl.pstrGeoPos.Latitude, pl.pstrGeoPos.Longitude ) ) ) { locations.Add( pl ); }
 				}
 			}
 
@@ -349,8 +349,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 							// The aggregate sits at the centre of the box spanned by the two
 							// positions. For an aggregate that is the centre of its members, not
 							// their mean. Example: 50.0/8.0 and 50.2/8.4 give 50.1/8.2.
-							LocationRect locRect = new LocationRect( new Location( loc1.Latitude, loc1.Longitude ), new Location( loc2.Latitude, loc2.Longitude ) );
-							Location coords = locRect.Center;
+							LocationRect locRect = new LocationRect( new Telerik.Windows.Controls.Map.Location( loc1.Latitude, loc1.Longitude ), new Telerik.Windows.Controls.Map.Location( loc2.Latitude, loc2.Longitude ) );
+							Telerik.Windows.Controls.Map.Location coords = locRect.Center;
 							locsAggregate plsAgg = new locsAggregate();
 							plsAgg.GeoPos.Latitude = coords.Latitude;
 							plsAgg.GeoPos.Longitude = coords.Longitude;
