@@ -121,6 +121,9 @@ namespace MELTELIO.SCADA.Client.Remote3
             CtrFarmSetPara = new CtrFarmSetPara();
             CtrFarmGetPara2 = new CtrFarmGetPara2();
             CtrFarmSetPara2 = new CtrFarmSetPara2();
+            // Each poll of the groups reads the selected group: its values and parameters, its
+            // plants and its time slots.
+            ConsumeGetGroupArray.Ready += ConsumeGetGroupArrayReady;
             foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
                 com.Ready += ComReady;
@@ -132,7 +135,11 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
             CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
-            CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => IsSetPowerConsumptionMgmt && ParamGroupPowerMgmt != null);
+            CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
+            CmdEditExeParamPlantPowerMgmt = new RelayCommand(param => EditExeParamPlantPowerMgmt());
+            IdsGroupPowerMgmt = new ObservCollRange<byte>();
+            ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
+            PowerMgmtTimeSlots = new ObservCollRange<VM.PowerMgmtTimeSlot>();
         }
 
         #region PROPERTIES connect
@@ -456,6 +463,34 @@ namespace MELTELIO.SCADA.Client.Remote3
             set { paramGroupPowerMgmt = value; OnPropertyChanged(nameof(ParamGroupPowerMgmt)); }
         }
 
+        /// <summary>
+        /// Groups of the power management.
+        /// </summary>
+        public ObservCollRange<byte> IdsGroupPowerMgmt { get; }
+
+        public byte? IdGroupPowerMgmtSel
+        {
+            get { return idGroupPowerMgmtSel; }
+            set { idGroupPowerMgmtSel = value; OnPropertyChanged(nameof(IdGroupPowerMgmtSel)); }
+        }
+
+        public OpValsGroupPowerMgmt OpValsGroupPowerMgmt
+        {
+            get { return opValsGroupPowerMgmt; }
+            private set { opValsGroupPowerMgmt = value; OnPropertyChanged(nameof(OpValsGroupPowerMgmt)); }
+        }
+
+        /// <summary>
+        /// Plants of the selected group (objData: <see cref="PlantPowerMgmt"/>).
+        /// </summary>
+        public ObservCollRange<plantItem> ParamsPlantPowerMgmt { get; }
+
+        public plantItem PlantPowerMgmtSel { get; set; }
+
+        public ParamPlantPowerMgmt ParamPlantPowerMgmtEdit { get; private set; }
+
+        public ObservCollRange<VM.PowerMgmtTimeSlot> PowerMgmtTimeSlots { get; }
+
         public bool IsOverwrite
         {
             get { return oIsOverwrite; }
@@ -530,6 +565,8 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RelayCommand CmdEditSetpointSetCtrlDeviceExe { get; }
 
         public RelayCommand CmdEditGetParamPlantPowerMgmt { get; }
+
+        public RelayCommand CmdEditExeParamPlantPowerMgmt { get; }
 
         #endregion COMMANDS
 
@@ -838,12 +875,79 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Opens the parameters of the selected power management group for editing.
+        /// Opens mode and manual power of the selected plant of the power management for editing.
         /// </summary>
         private void EditGetParamPlantPowerMgmt()
         {
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
-            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), ParamGroupPowerMgmt);
+            var plantPowerMgmt = PlantPowerMgmtSel.objData as PlantPowerMgmt;
+            ParamPlantPowerMgmtEdit = new ParamPlantPowerMgmt { Mode = (byte)plantPowerMgmt.ModeOp, PowerManual = plantPowerMgmt.PowerWish };
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeParamPlantPowerMgmt, ParamPlantPowerMgmtEdit);
+        }
+
+        private void EditExeParamPlantPowerMgmt()
+        {
+            if (GetCanExecute(true))
+            {
+                var consumeSetPlantMode = new ConsumeSetPlantMode { ParamPlantPowerMgmt = ParamPlantPowerMgmtEdit };
+                consumeSetPlantMode.PlantIds.Add(PlantPowerMgmtSel.bId);
+                ExecuteAction(consumeSetPlantMode);
+            }
+        }
+
+        private void ConsumeGetGroupArrayReady(Com sender)
+        {
+            if (sender.ProcessErrCode == null)
+            {
+                IdsGroupPowerMgmt.Replace(ConsumeGetGroupArray.IdsGroup);
+                IdsGroupPowerMgmt.OnCollectionChangedExpl();
+                if (IdGroupPowerMgmtSel == null || !IdsGroupPowerMgmt.Contains(IdGroupPowerMgmtSel.Value))
+                {
+                    IdGroupPowerMgmtSel = IdsGroupPowerMgmt.Cast<byte?>().FirstOrDefault();
+                }
+                if (IdGroupPowerMgmtSel is byte idGroup)
+                {
+                    _ = SessionCtrl.RunActionAsync(() => ReadGroupPowerMgmtAsync(idGroup), false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads values and parameters, plants and time slots of a power management group.
+        /// </summary>
+        private async Task ReadGroupPowerMgmtAsync(byte idGroup)
+        {
+            var consumeGetGroupInfo = new ConsumeGetGroupInfo();
+            consumeGetGroupInfo.PlantIds.Add(idGroup);
+            await SessionCtrl.RequestComAsync(consumeGetGroupInfo);
+            if (consumeGetGroupInfo.ProcessErrCode == null)
+            {
+                OpValsGroupPowerMgmt = consumeGetGroupInfo.OpValsGroupPowerMgmt;
+                ParamGroupPowerMgmt = consumeGetGroupInfo.ParamGroupPowerMgmt;
+            }
+
+            var consumeGetGroupPlant = new ConsumeGetGroupPlant();
+            consumeGetGroupPlant.PlantIds.Add(idGroup);
+            await SessionCtrl.RequestComAsync(consumeGetGroupPlant);
+            if (consumeGetGroupPlant.ProcessErrCode == null && consumeGetGroupPlant.IdsPlant.Count > 0)
+            {
+                // Each plant's reply is taken as it comes in (one request per plant).
+                var plantsPowerMgmt = new List<plantItem>();
+                var consumeGetPlant = new ConsumeGetPlant();
+                consumeGetPlant.PlantIds.AddRange(consumeGetGroupPlant.IdsPlant);
+                consumeGetPlant.ReportResult += sender =>
+                {
+                    if (sender.ProcessErrCode == null && DictPlants.TryGetValue(sender.CfmPlantId, out var pl))
+                    {
+                        plantsPowerMgmt.Add(new plantItem(sender.CfmPlantId, pl.Txt, consumeGetPlant.PlantPowerMgmt));
+                    }
+                };
+                await SessionCtrl.RequestComAsync(consumeGetPlant);
+                ParamsPlantPowerMgmt.Replace(plantsPowerMgmt);
+                ParamsPlantPowerMgmt.OnCollectionChangedExpl();
+            }
+
+            Replace(PowerMgmtTimeSlots, (await SessionCtrl.GetRemoteComPowerMgmtTimeSlotsAsync(new[] { idGroup })).Select(item => new VM.PowerMgmtTimeSlot(item)));
         }
 
         #endregion FUNCTIONS commands
