@@ -84,6 +84,10 @@ namespace MELTELIO.SCADA.Commons.Enum
         Production = 0x314,
         Consumption = 0x324,
         /// <summary>
+        /// A control removed from the plant; like Undefined it has no plant group.
+        /// </summary>
+        Deinstalled = 0xFE,
+        /// <summary>
         /// 0xFF has low nibble 0xF, so GetPlantGroup throws for Undefined.
         /// </summary>
         Undefined = 0xFF

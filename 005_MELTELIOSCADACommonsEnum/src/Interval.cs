@@ -34,6 +34,13 @@ namespace MELTELIO.SCADA.Commons.Enum
         /// Status files of a download instance; no time interval.
         /// </summary>
         Status,
+        /// <summary>
+        /// The last 10, 30, 60 or 120 minutes up to now.
+        /// </summary>
+        Last10m,
+        Last30m,
+        Last60m,
+        Last120m,
         Undef = 0xFF
     }
 }

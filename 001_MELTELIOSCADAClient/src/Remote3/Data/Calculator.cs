@@ -17,8 +17,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             var bCtrlTypeRed = (byte)((byte)controlType & 0x0F);
 
             //Reduce OD to 4 bits
-            if (bCtrlTypeRed == (byte)Enum.ControlType.WECOperatingData)
-                bCtrlTypeRed = (byte)Enum.ControlType.MR;
+            if (bCtrlTypeRed == (byte)PlantGroup.WecExtended)
+                bCtrlTypeRed = (byte)PlantGroup.Wec;
 
             //Get 8 bit plant group
             var bPlantGroup = (byte)plantGroup;

@@ -29,7 +29,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             {
                 switch (interval)
                 {
-                    case Interval.bS5:
+                    case Interval.Second:
                         // Values out of TimeSpan range are skipped, so the result is null, not an
                         // exception.
                         if (dValue.Value > TimeSpan.MinValue.TotalSeconds && dValue.Value < TimeSpan.MaxValue.TotalSeconds)
@@ -38,14 +38,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                         }
                         break;
 
-                    case Interval.bMin1:
+                    case Interval.Minute:
                         if (dValue.Value > TimeSpan.MinValue.TotalMinutes && dValue.Value < TimeSpan.MaxValue.TotalMinutes)
                         {
                             timeSpan = TimeSpan.FromMinutes(dValue.Value);
                         }
                         break;
 
-                    case Interval.bH1:
+                    case Interval.Hour:
                         if (dValue.Value > TimeSpan.MinValue.TotalHours && dValue.Value < TimeSpan.MaxValue.TotalHours)
                         {
                             timeSpan = TimeSpan.FromHours(dValue.Value);

@@ -89,7 +89,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
               site.ServiceArea = scadaRemoteLocation.ServiceArea;
               site.DateTimeDismantling = scadaRemoteLocation.TurnOffDate;
               site.MinutesOffsetUtc = scadaRemoteLocation.UtcOffsetActual;
-              site.OperatingSystem = scadaRemoteLocation.ScadaServerType;
+              site.OperatingSystem = (MELTELIO.SCADA.Remote3.Site.OperatingSystem)scadaRemoteLocation.ScadaServerType;
               site.ValidateSshHostKeyFingerprint = scadaRemoteLocation.VerifyScadaHostKey;
               site.SshHostKeyFingerPrint = scadaRemoteLocation.ScadaHostKey;
               uint idCountry;
@@ -323,14 +323,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
           }
           // The English texts go to the "evten" file and the German texts to the "evtde" file;
           // both are kept in step for every key.
-          this.RemoveEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.error], txtsStatus.Main, txtsStatus.Add);
-          this.RemoveEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.error], txtsStatus.Main, txtsStatus.Add);
+          this.RemoveEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add);
+          this.RemoveEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add);
         }
         foreach (ChangedInfoText txtsInfo in txtsInfoRem.Where<ChangedInfoText>((Func<ChangedInfoText, bool>) (txtsInfo => txtsInfo.PlantCode == (int) bCtrlType)))
         {
           updateSave = true;
-          this.RemoveEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.info], txtsInfo.Main, txtsInfo.Add);
-          this.RemoveEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.info], txtsInfo.Main, txtsInfo.Add);
+          this.RemoveEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Info], txtsInfo.Main, txtsInfo.Add);
+          this.RemoveEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Info], txtsInfo.Main, txtsInfo.Add);
         }
         foreach (ChangedStatusText txtsStatus in txtsStatusUp.Where<ChangedStatusText>((Func<ChangedStatusText, bool>) (txtsStatus => txtsStatus.PlantCode == (int) bCtrlType)))
         {
@@ -342,14 +342,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             timeKeysStatus[txtsStatus.Main] = timeKeys;
           }
           timeKeys[txtsStatus.Add] = txtsStatus.TimeKey;
-          this.UpdateEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.error], txtsStatus.Main, txtsStatus.Add, txtsStatus.MainTextGb, txtsStatus.AddTextGb);
-          this.UpdateEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.error], txtsStatus.Main, txtsStatus.Add, txtsStatus.MainTextDe, txtsStatus.AddTextDe);
+          this.UpdateEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add, txtsStatus.MainTextGb, txtsStatus.AddTextGb);
+          this.UpdateEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add, txtsStatus.MainTextDe, txtsStatus.AddTextDe);
         }
         foreach (ChangedInfoText TxtsInfo in txtsInfoUp.Where<ChangedInfoText>((Func<ChangedInfoText, bool>) (TxtsInfo => TxtsInfo.PlantCode == (int) bCtrlType)))
         {
           updateSave = true;
-          this.UpdateEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.info], TxtsInfo.Main, TxtsInfo.Add, TxtsInfo.MainTextGb, TxtsInfo.AddTextGb);
-          this.UpdateEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.info], TxtsInfo.Main, TxtsInfo.Add, TxtsInfo.MainTextDe, TxtsInfo.AddTextDe);
+          this.UpdateEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Info], TxtsInfo.Main, TxtsInfo.Add, TxtsInfo.MainTextGb, TxtsInfo.AddTextGb);
+          this.UpdateEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Info], TxtsInfo.Main, TxtsInfo.Add, TxtsInfo.MainTextDe, TxtsInfo.AddTextDe);
         }
         if (updateSave)
         {
@@ -411,8 +411,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       else
       {
         evtTxts = new Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>();
-        evtTxts[SCADA.Client.Protocol.evtType.error] = new Dictionary<ushort, Dictionary<ushort, string>>();
-        evtTxts[SCADA.Client.Protocol.evtType.info] = new Dictionary<ushort, Dictionary<ushort, string>>();
+        evtTxts[SCADA.Client.Protocol.evtType.Status] = new Dictionary<ushort, Dictionary<ushort, string>>();
+        evtTxts[SCADA.Client.Protocol.evtType.Info] = new Dictionary<ushort, Dictionary<ushort, string>>();
       }
       return evtTxts;
     }

@@ -74,7 +74,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 			catch (Exception exc)
 			{
 				dataApp.ShowError(exc.Message);
-				Logger.LogWriter.Log(LogLevel.Error, exc.Message);
+				Logger.LogWriter.Log(LogLevel.ERROR, exc.Message);
 			}
 			// ToDictionary throws when two configurations share a control type, so each control
 			// type may appear only once in the file.
@@ -108,7 +108,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 						SshTunnelExitTargets = cfgsByControlType[device.Value.ControlType].SshTunnelExitTargets.Select(item => new SshTunnelExitTarget()
 						{
 							Description = item.Description,
-							NameHost = GetHostname(device.Value, item, device.Value.ControlType == ControlType.meltelio_fc3_connect && sshServers[site.Key].NameHost.StartsWith("10.")),
+							NameHost = GetHostname(device.Value, item, device.Value.ControlType == ControlType.FcuE3 && sshServers[site.Key].NameHost.StartsWith("10.")),
 							SshTunnelApplications = item.SshTunnelApplications
 						})
 					})),

@@ -118,7 +118,7 @@ public class SshTunnel : Notify, ISshTunnel
         int sshPortSca = operatingSystem == MELTELIO.SCADA.Remote3.Site.OperatingSystem.Esld ? sshServerPort : 4001;
 
         ClientDescription clientDescription =
-            new(IdClient.ScadaScreen, ((Application.Current as applicationRemote).DataApp).Version);
+            new(IdClient.Remote3, ((Application.Current as applicationRemote).DataApp).Version);
 
         ServiceScada serviceScada =
             new
@@ -178,7 +178,7 @@ public class SshTunnel : Notify, ISshTunnel
                             false,
                             serviceScada.VersionProtocol
                         );
-                        if (objGettokenResult1.Status != ClientEssp.ServiceSiam.TokenStatus.Success)
+                        if (objGettokenResult1.Status != ClientEssp.ServiceSiam.TokenStatus.NoError)
                         {
                             throw new Exception($"Reading of token from IDP failed. Status: {objGettokenResult1.Status}");
                         }

@@ -11,14 +11,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         /// </summary>
         public static HashSet<ControlType> CanConsumePower = new HashSet<ControlType>
         {
-            ControlType.Hermes,
-            ControlType.SwingU1,
-            ControlType.SwingBc3b300,
-            ControlType.Smd,
-            ControlType.ESyncAs20_2130x700,
-            ControlType.ESyncAs24_2130x1200,
-            ControlType.ESyncAs20_2710x1200,
-            ControlType.ESyncAs24_2130x900
+            ControlType.CS82,
+            ControlType.EP4_CS01,
+            ControlType.EP3_CS02,
+            ControlType.CS126,
+            ControlType.CS48,
+            ControlType.CS101,
+            ControlType.EP5_CS03,
+            ControlType.LP2_CS01
         };
 
         /// <summary>
@@ -28,26 +28,26 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         /// </summary>
         public static Dictionary<ControlType, double> WecSpeedRotorRotationMax = new Dictionary<ControlType, double>
         {
-            { ControlType.Hermes, 25 },
-            { ControlType.SwingU1, 20 },
-            { ControlType.Panther12_1, 70 },
-            { ControlType.SwingBc3b300, 20 },
-            { ControlType.Panther22_11, 60 },
-            { ControlType.SwingBc392Q11, 20 },
-            { ControlType.Panther22_1, 50 },
-            { ControlType.Panther16_1, 60 },
-            { ControlType.Panther16_2, 30 },
-            { ControlType.Panther22_2, 60 },
-            { ControlType.Panther12_2, 35 },
-            { ControlType.Panther16_4, 30 },
-            { ControlType.Smd, 15 },
-            { ControlType.Panther16_3, 60 },
-            { ControlType.Panther16_3_5M, 35 },
-            { ControlType.Panther12_3, 30 },
-            { ControlType.ESyncAs20_2130x700, 40 },
-            { ControlType.ESyncAs24_2130x900, 20 },
-            { ControlType.ESyncAs24_2130x1200, 20 },
-            { ControlType.ESyncAs20_2710x1200, 20 },
+            { ControlType.CS82, 25 },
+            { ControlType.EP4_CS01, 20 },
+            { ControlType.CS31a, 70 },
+            { ControlType.EP3_CS02, 20 },
+            { ControlType.CS30, 60 },
+            { ControlType.PICS, 20 },
+            { ControlType.CS32, 50 },
+            { ControlType.CS40, 60 },
+            { ControlType.CS66, 30 },
+            { ControlType.CS44a, 60 },
+            { ControlType.CS58a, 35 },
+            { ControlType.CS70a, 30 },
+            { ControlType.CS126, 15 },
+            { ControlType.CS44b, 60 },
+            { ControlType.CS58b, 35 },
+            { ControlType.CS70b, 30 },
+            { ControlType.CS48, 40 },
+            { ControlType.LP2_CS01, 20 },
+            { ControlType.CS101, 20 },
+            { ControlType.EP5_CS03, 20 },
         };
     }
 }

@@ -65,15 +65,15 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         /// <summary>
         /// A null Level makes every comparison false, so no access is granted before login.
         /// </summary>
-        public bool IsAccessParamCfg => this.Level <= UserLevel.Administrator;
+        public bool IsAccessParamCfg => this.Level <= UserLevel.Developer;
 
         /// <summary>
         /// Update access also goes to three specific levels that lie outside the Administrator
         /// range.
         /// </summary>
-        public bool IsAccessUpdate => this.Level <= UserLevel.Administrator || this.Level == UserLevel.Support || this.Level == UserLevel.Manufacturer || this.Level == UserLevel.Installer;
+        public bool IsAccessUpdate => this.Level <= UserLevel.Developer || this.Level == UserLevel.Service0 || this.Level == UserLevel.Service1 || this.Level == UserLevel.Service2;
 
-        public bool IsAccessSynchronisation => this.Level <= UserLevel.Management;
+        public bool IsAccessSynchronisation => this.Level <= UserLevel.Customer1;
 
         private bool isAccessViewForecast;
 
@@ -90,26 +90,26 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
         }
 
-        public bool IsAccessUserRole => this.Level <= UserLevel.Management;
+        public bool IsAccessUserRole => this.Level <= UserLevel.Customer1;
 
-        public bool IsAccessUserTokenRequest => this.Level <= UserLevel.Management;
+        public bool IsAccessUserTokenRequest => this.Level <= UserLevel.Customer1;
 
-        public bool IsAccessTerminal => this.Level <= UserLevel.Administrator;
+        public bool IsAccessTerminal => this.Level <= UserLevel.Developer;
 
-        public bool IsAccessOpenGui => this.Level <= UserLevel.Management;
+        public bool IsAccessOpenGui => this.Level <= UserLevel.Customer1;
 
-        public bool IsAccessSshTunnel => this.Level <= UserLevel.ServiceNow;
+        public bool IsAccessSshTunnel => this.Level <= UserLevel.Service2;
 
-        public bool IsAccessLocSummary => this.Level <= UserLevel.Account;
+        public bool IsAccessLocSummary => this.Level <= UserLevel.Customer3;
 
-        public bool IsAccessSettingLocSync => this.Level <= UserLevel.Management;
+        public bool IsAccessSettingLocSync => this.Level <= UserLevel.Customer1;
 
-        public bool IsAccessSettingSyncMode => this.Level <= UserLevel.Management;
+        public bool IsAccessSettingSyncMode => this.Level <= UserLevel.Customer1;
 
-        public bool IsAccessSettingCountryCode => this.Level <= UserLevel.Management;
+        public bool IsAccessSettingCountryCode => this.Level <= UserLevel.Customer1;
 
-        public bool IsAccessSettingClient => this.Level <= UserLevel.Administrator;
+        public bool IsAccessSettingClient => this.Level <= UserLevel.Developer;
 
-        public bool IsAccessUploadUser => this.Level <= UserLevel.Administrator;
+        public bool IsAccessUploadUser => this.Level <= UserLevel.Developer;
     }
 }

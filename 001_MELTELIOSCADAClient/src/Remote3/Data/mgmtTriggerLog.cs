@@ -126,7 +126,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
 		public void UpdateAxisX()
 		{
-			chartCfgTrigLog chartCfgTrigLog = (Application.Current as applicationRemote).DataApp.MgmtCfgTriggerLog.ChartCfgTrigLogSel;
+			ViewModel.chartCfgTrigLog chartCfgTrigLog = (Application.Current as applicationRemote).DataApp.MgmtCfgTriggerLog.ChartCfgTrigLogSel;
 
 			// With no samples or no chart selected, the previous axis range stays as it is.
 			if (TriggerLogSamples.Count > 0 && chartCfgTrigLog != null)

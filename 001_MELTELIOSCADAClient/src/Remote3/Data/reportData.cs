@@ -3,6 +3,7 @@ using MELTELIO.SCADA.Client.Remote3.Ui;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Commons.File;
 using MELTELIO.SCADA.Model;
+using MELTELIO.SCADA.Remote3.Site;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

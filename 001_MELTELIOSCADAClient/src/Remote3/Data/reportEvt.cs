@@ -63,7 +63,7 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
         }
         #endregion
 
-        List<string> lsPaths = GetFilePaths(reportEvtGet, Interval._monthly, sMax);
+        List<string> lsPaths = GetFilePaths(reportEvtGet, Interval.Month, sMax);
 
         List<reportEvtItem> unsortedItems = new List<reportEvtItem>();
 

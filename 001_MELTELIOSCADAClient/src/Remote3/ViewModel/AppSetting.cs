@@ -15,6 +15,19 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
         public MELTELIO.SCADA.Client.Remote3.Data.AppSetting Settings { get; private set; }
 
+        public bool IsCfmExitApp
+        {
+            get
+            {
+                return Settings.IsCfmExitApp;
+            }
+            set
+            {
+                Settings.IsCfmExitApp = value;
+                OnPropertyChanged("IsCfmExitApp");
+            }
+        }
+
         public double AvailLimitValueColorDisplay
         {
             get

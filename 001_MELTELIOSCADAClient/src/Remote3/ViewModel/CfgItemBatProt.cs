@@ -52,7 +52,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                 // Outside the TimeSpan indication, or when TimeStart is missing, the calculated
                 // start time is shown instead, and null when that is missing too.
-                if (CfgItemBatProtM.TimeIndication == TimeIndication.TimeSpan && CfgItemBatProtM.TimeStart.HasValue)
+                if (CfgItemBatProtM.TimeIndication == TimeIndication.Absolute_Absolute && CfgItemBatProtM.TimeStart.HasValue)
                     strRet = CfgItemBatProtM.TimeStart.Value.ToString("hh\\:mm");
                 else
                     strRet = CfgItemBatProtM.TimeCalcStart.HasValue ? CfgItemBatProtM.TimeCalcStart.Value.ToString("hh\\:mm") : null;
@@ -69,7 +69,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                 // Same fallback as the start text: TimeEnd only for the TimeSpan indication,
                 // otherwise the calculated end time or null.
-                if (CfgItemBatProtM.TimeIndication == TimeIndication.TimeSpan && CfgItemBatProtM.TimeEnd.HasValue)
+                if (CfgItemBatProtM.TimeIndication == TimeIndication.Absolute_Absolute && CfgItemBatProtM.TimeEnd.HasValue)
                     strRet = CfgItemBatProtM.TimeEnd.Value.ToString("hh\\:mm");
                 else
                     strRet = CfgItemBatProtM.TimeCalcEnd.HasValue ? CfgItemBatProtM.TimeCalcEnd.Value.ToString("hh\\:mm") : null;
@@ -121,9 +121,9 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 // listed here yield null.
                 switch (CfgItemBatProtM.TimeIndication)
                 {
-                    case TimeIndication.SunriseEndPos:
-                    case TimeIndication.SunsetPosSunrisePos:
-                    case TimeIndication.SunsetNegSunrisePos:
+                    case TimeIndication.Absolute_RelativePlusOffset:
+                    case TimeIndication.RelativePlusOffset_RelativePlusOffset:
+                    case TimeIndication.RelativeMinusOffset_RelativePlusOffset:
                         // A zero offset gets no sign, so it shows as "00:00" rather than "+00:00".
                         // A null TimeEnd also skips the sign, but the next line then throws.
                         if (CfgItemBatProtM.TimeEnd != new TimeSpan(0))
@@ -133,9 +133,9 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                         result += CfgItemBatProtM.TimeEnd.Value.ToString("hh\\:mm");
                         break;
 
-                    case TimeIndication.SunriseEndNeg:
-                    case TimeIndication.SunsetPosSunriseNeg:
-                    case TimeIndication.SunsetNegSunriseNeg:
+                    case TimeIndication.Absolute_RelativeMinusOffset:
+                    case TimeIndication.RelativePlusOffset_RelativeMinusOffset:
+                    case TimeIndication.RelativeMinusOffset_RelativeMinusOffset:
                         if (CfgItemBatProtM.TimeEnd != new TimeSpan(0))
                             result = "-";
                         result += CfgItemBatProtM.TimeEnd.Value.ToString("hh\\:mm");
@@ -158,9 +158,9 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 // the sunrise property.
                 switch (CfgItemBatProtM.TimeIndication)
                 {
-                    case TimeIndication.SunsetStartPos:
-                    case TimeIndication.SunsetPosSunrisePos:
-                    case TimeIndication.SunsetPosSunriseNeg:
+                    case TimeIndication.RelativePlusOffset_Absolute:
+                    case TimeIndication.RelativePlusOffset_RelativePlusOffset:
+                    case TimeIndication.RelativePlusOffset_RelativeMinusOffset:
                         // Same sign rule as the sunrise offset: no "+" or "-" for exactly zero,
                         // and a null TimeStart throws on the next line.
                         if (CfgItemBatProtM.TimeStart != new TimeSpan(0))
@@ -168,9 +168,9 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                         result = result + CfgItemBatProtM.TimeStart.Value.ToString("hh\\:mm");
                         break;
 
-                    case TimeIndication.SunsetStartNeg:
-                    case TimeIndication.SunsetNegSunrisePos:
-                    case TimeIndication.SunsetNegSunriseNeg:
+                    case TimeIndication.RelativeMinusOffset_Absolute:
+                    case TimeIndication.RelativeMinusOffset_RelativePlusOffset:
+                    case TimeIndication.RelativeMinusOffset_RelativeMinusOffset:
                         if (CfgItemBatProtM.TimeStart != new TimeSpan(0))
                             result = "-";
                         result += CfgItemBatProtM.TimeStart.Value.ToString("hh\\:mm");
@@ -190,7 +190,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
             {
                 // The relative intervals only apply to sun-based indications, so the cell stays
                 // empty for TimeSpan.
-                if (CfgItemBatProtM.TimeIndication == TimeIndication.TimeSpan)
+                if (CfgItemBatProtM.TimeIndication == TimeIndication.Absolute_Absolute)
                     return null;
 
                 // "N2" gives two decimals with culture-specific group and decimal separators, for
@@ -206,7 +206,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         {
             get
             {
-                if (CfgItemBatProtM.TimeIndication == TimeIndication.TimeSpan)
+                if (CfgItemBatProtM.TimeIndication == TimeIndication.Absolute_Absolute)
                     return null;
 
                 return CfgItemBatProtM.IntervalRelTimeEnd.ToString("N2");
@@ -226,8 +226,8 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 // indications yield null.
                 switch (CfgItemBatProtM.TimeIndication)
                 {
-                    case TimeIndication.SunriseEndPos:
-                    case TimeIndication.SunriseEndNeg:
+                    case TimeIndication.Absolute_RelativePlusOffset:
+                    case TimeIndication.Absolute_RelativeMinusOffset:
                         result = result + CfgItemBatProtM.TimeStart.Value.ToString("hh\\:mm");
                         break;
 
@@ -252,8 +252,8 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 // indications yield null.
                 switch (CfgItemBatProtM.TimeIndication)
                 {
-                    case TimeIndication.SunsetStartPos:
-                    case TimeIndication.SunsetStartNeg:
+                    case TimeIndication.RelativePlusOffset_Absolute:
+                    case TimeIndication.RelativeMinusOffset_Absolute:
                         result = result + CfgItemBatProtM.TimeEnd.Value.ToString("hh\\:mm");
                         break;
 

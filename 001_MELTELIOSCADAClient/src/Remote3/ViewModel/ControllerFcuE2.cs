@@ -27,19 +27,19 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// Each flag property tests one bit of the InfoController word; HasFlag is true only when
         /// every bit of the named member is set.
         /// </summary>
-        public bool IsControllerActive => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsActive);
+        public bool IsControllerActive => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.ControllerActive);
 
-        public bool IsControllerAutostartActive => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsAutostartActive);
+        public bool IsControllerAutostartActive => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.ControllerAutostartActive);
 
-        public bool IsControllerFaulty => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsFaulty);
+        public bool IsControllerFaulty => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.ControllerFaulty);
 
-        public bool IsMeasurement1Avail => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsM1Available);
+        public bool IsMeasurement1Avail => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.Measurement1Avail);
 
-        public bool IsMeasurement2Avail => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsM2Available);
+        public bool IsMeasurement2Avail => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.Measurement2Avail);
 
-        public bool IsMeasurement1Active => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsM1Active);
+        public bool IsMeasurement1Active => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.Measurement1Active);
 
-        public bool IsMeasurement2Active => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.EsmlCf14IsM2Active);
+        public bool IsMeasurement2Active => ControllerFcuE2M.InfoController.HasFlag(InfoControllerFcuE2.Measurement2Active);
 
         #endregion InfoController ControllerStatus
 
@@ -48,11 +48,11 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// <summary>
         /// These flags read the InfoWec word, a separate status word from InfoController.
         /// </summary>
-        public bool IsWecFarmStop => ControllerFcuE2M.InfoWec.HasFlag(InfoWecFcuE2.EsmlWecIsFarmStop);
+        public bool IsWecFarmStop => ControllerFcuE2M.InfoWec.HasFlag(InfoWecFcuE2.WecFarmStop);
 
-        public bool IsWecRapidDownward => ControllerFcuE2M.InfoWec.HasFlag(InfoWecFcuE2.EsmlWecIsRapidDownWard);
+        public bool IsWecRapidDownward => ControllerFcuE2M.InfoWec.HasFlag(InfoWecFcuE2.WecRapidDownward);
 
-        public bool IsWecFarmStartBlockActive => ControllerFcuE2M.InfoWec.HasFlag(InfoWecFcuE2.EsmlWecIsFarmStartBlockActive);
+        public bool IsWecFarmStartBlockActive => ControllerFcuE2M.InfoWec.HasFlag(InfoWecFcuE2.WecFarmStartBlockActive);
 
         #endregion InfoWec WecStatus
 
@@ -61,25 +61,25 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// <summary>
         /// Each property reports whether one interface in the InfoInterface1 word is marked faulty.
         /// </summary>
-        public bool IsPModeFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfacePModeIsFaulty);
+        public bool IsPModeFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.PModeFaulty);
 
-        public bool IsP1Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceP1IsFaulty);
+        public bool IsP1Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.P1Faulty);
 
-        public bool IsP2Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceP2IsFaulty);
+        public bool IsP2Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.P2Faulty);
 
-        public bool IsP3Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceP3IsFaulty);
+        public bool IsP3Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.P3Faulty);
 
-        public bool IsP4Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceP4IsFaulty);
+        public bool IsP4Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.P4Faulty);
 
-        public bool IsP_F_Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceP_F_IsFaulty);
+        public bool IsP_F_Faulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.P_F_Faulty);
 
-        public bool IsQModeFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceQModeIsFaulty);
+        public bool IsQModeFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.QModeFaulty);
 
-        public bool IsCosPhiFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceCosPhiIsFaulty);
+        public bool IsCosPhiFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.QDynamicFaulty);
 
-        public bool IsQFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceQIsFaulty);
+        public bool IsQFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.QFaulty);
 
-        public bool IsUFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.EsmlInf1InterfaceUIsFaulty);
+        public bool IsUFaulty => ControllerFcuE2M.InfoInterface1.HasFlag(InfoInterface1FcuE2.UFaulty);
 
         #endregion InfoInterface1 HealthInterface
 
@@ -89,25 +89,25 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// InfoInterface2 records which protocol interfaces are enabled; it does not show whether
         /// they work.
         /// </summary>
-        public bool IsHWInterfaceSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsHwInterfaceEnabled);
+        public bool IsHWInterfaceSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.HWInterfaceSelected);
 
-        public bool IsModbusTcpSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsModbusTcpEnabled);
+        public bool IsModbusTcpSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.ModbusTcpSelected);
 
-        public bool IsModbusRtuSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsModbusRtuEnabled);
+        public bool IsModbusRtuSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.ModbusRtuSelected);
 
-        public bool IsIEC_60870_5_101Selected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsIec101Enabled);
+        public bool IsIEC_60870_5_101Selected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.IEC_60870_5_101Selected);
 
-        public bool IsIEC_60870_5_104Selected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsIec104Enabled);
+        public bool IsIEC_60870_5_104Selected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.IEC_60870_5_104Selected);
 
-        public bool IsDNP3SerialSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsDnp3SerialEnabled);
+        public bool IsDNP3SerialSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.DNP3SerialSelected);
 
-        public bool IsOpcUaSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsOpcuaEnabled);
+        public bool IsOpcUaSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.OpcUaSelected);
 
         /// <summary>
         /// The OPC XML property reads the member named for OPC DA; keep this pairing if either name
         /// changes.
         /// </summary>
-        public bool IsOpcXmlSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.EsmlInf2IsOpcdaEnabled);
+        public bool IsOpcXmlSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.OpcXmlSelected);
 
         #endregion InfoInterface2 HealthInterfaceEnabled
 
@@ -117,25 +117,25 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// InfoInterface3 holds the fault bits for the same interfaces whose enable bits are in
         /// InfoInterface2; read a fault together with its enable flag.
         /// </summary>
-        public bool IsHWInterfaceFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsHwInterfaceFaulty);
+        public bool IsHWInterfaceFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.HWInterfaceFaulty);
 
-        public bool IsModbusTcpFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsModbusTcpFaulty);
+        public bool IsModbusTcpFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.ModbusTcpFaulty);
 
-        public bool IsModbusRtuFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsModbusRtuFaulty);
+        public bool IsModbusRtuFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.ModbusRtuFaulty);
 
-        public bool IsIEC_60870_5_101Faulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsIec101Faulty);
+        public bool IsIEC_60870_5_101Faulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.IEC_60870_5_101Faulty);
 
-        public bool IsIEC_60870_5_104Faulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsIec104Faulty);
+        public bool IsIEC_60870_5_104Faulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.IEC_60870_5_104Faulty);
 
-        public bool IsDNP3SerialFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsDnp3SerialFaulty);
+        public bool IsDNP3SerialFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.DNP3SerialFaulty);
 
-        public bool IsOpcUaFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsOpcuaFaulty);
+        public bool IsOpcUaFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.OpcUaFaulty);
 
         /// <summary>
         /// The OPC XML fault property reads the member named for OPC DA, as the enable flag above
         /// does.
         /// </summary>
-        public bool IsOpcXmlFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.EsmlInf3IsOpcdaFaulty);
+        public bool IsOpcXmlFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.OpcXmlFaulty);
 
         #endregion InfoInterface3 HealthInterfaceFaulty
 

@@ -53,13 +53,13 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                         out var cfgParamater))
                     switch (cfgParamater.Presentation)
                     {
-                        case Presentation.Hex:
+                        case Presentation.Hexadecimal:
                             // The value is cast to uint before formatting, so a negative value
                             // shows as its 32-bit two's complement in hex.
                             strValue += $"0x{(uint)DeviceParameterChangeM.Value:X}";
                             break;
 
-                        case Presentation.Dual:
+                        case Presentation.Binary:
                             // Casting through uint and then long keeps the binary string to at
                             // most 32 digits and free of a sign.
                             strValue += Convert.ToString((long)(uint)DeviceParameterChangeM.Value, 2);
@@ -88,13 +88,13 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                             break;
 
-                        case Presentation.HourAndMinute:
+                        case Presentation.MinuteOfDay:
                             // Minutes from 0 upward. The format shows only hours and minutes of
                             // the day, so 1500 minutes displays as "01:00".
                             strValue = TimeSpan.FromMinutes(DeviceParameterChangeM.Value).ToString("hh\\:mm");
                             break;
 
-                        case Presentation.WeekdayAndTime:
+                        case Presentation.MinuteOfWeek:
                             // The base date is a Monday, so the value counts minutes from Monday
                             // 00:00. For example, 1500 shows as the abbreviated Tuesday name
                             // followed by 01:00.
@@ -103,7 +103,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                                 .ToString("ddd HH:mm");
                             break;
 
-                        case Presentation.CalcTime:
+                        case Presentation.Date:
                             // Splits the value into two two-digit fields, so 1230 displays as
                             // "12.30.".
                             strValue +=

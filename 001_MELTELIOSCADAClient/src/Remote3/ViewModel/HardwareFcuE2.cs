@@ -23,25 +23,25 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// <summary>
         /// Each property tests one fault bit of HardwareStatus1 with HasFlag.
         /// </summary>
-        public bool IsFaultyIpcTerminalDI1 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcDi1Faulty);
+        public bool IsFaultyIpcTerminalDI1 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcTerminalDI1);
 
-        public bool IsFaultyIpcTerminalDI2 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcDi2Faulty);
+        public bool IsFaultyIpcTerminalDI2 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcTerminalDI2);
 
-        public bool IsFaultyIpcTerminalDO1 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcDo1Faulty);
+        public bool IsFaultyIpcTerminalDO1 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcTerminalDO1);
 
-        public bool IsFaultyIpcTerminalDO2 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcDo2Faulty);
+        public bool IsFaultyIpcTerminalDO2 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcTerminalDO2);
 
-        public bool IsFaultyIpcTerminalPt100 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcPt100Faulty);
+        public bool IsFaultyIpcTerminalPt100 => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcTerminalPt100);
 
-        public bool IsFaultyIpcTerminalLicense => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcLicenceFaulty);
+        public bool IsFaultyIpcTerminalLicense => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcTerminalLicense);
 
-        public bool IsFaultyIpcEtherCatCoupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsIpcEtherCatCouplerFaulty);
+        public bool IsFaultyIpcEtherCatCoupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyIpcEtherCatCoupler);
 
-        public bool IsFaultyComIntCoupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsComIntTerminalFaulty);
+        public bool IsFaultyComIntCoupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyComIntCoupler);
 
-        public bool IsFaultyComTerminalWfBus => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsComTerminalWfBusFaulty);
+        public bool IsFaultyComTerminalWfBus => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyComTerminalWfBus);
 
-        public bool IsFaultyComTerminalScadaBus => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsComTerminalScadaBusFaulty);
+        public bool IsFaultyComTerminalScadaBus => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyComTerminalScadaBus);
 
         #endregion HardwareSTatus1
 
@@ -50,80 +50,80 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// <summary>
         /// The fault bits for the external fieldbus couplers and terminals are in HardwareStatus2.
         /// </summary>
-        public bool IsFaultyComExtCouplerIec101 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsComExtCouplerIec101Faulty);
+        public bool IsFaultyComExtCouplerIec101 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyComExtCouplerIec101);
 
-        public bool IsFaultyComTerminalFieldBusIec101 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsComTerminalFieldBusIec101Faulty);
+        public bool IsFaultyComTerminalFieldBusIec101 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyComTerminalFieldBusIec101);
 
-        public bool IsFaultyComExtCouplerModbus => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsComExtCouplerModbusFaulty);
+        public bool IsFaultyComExtCouplerModbus => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyComExtCouplerModbus);
 
-        public bool IsFaultyComTerminalFieldBusModbus => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsComTerminalFieldBsModbusFaulty);
+        public bool IsFaultyComTerminalFieldBusModbus => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyComTerminalFieldBusModbus);
 
-        public bool IsFaultyComExtCouplerDnp3 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsComExtCouplerDps3Faulty);
+        public bool IsFaultyComExtCouplerDnp3 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyComExtCouplerDnp3);
 
-        public bool IsFaultyComTerminalFieldBusDnp3 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsComTerminalFieldBusDps3Faulty);
+        public bool IsFaultyComTerminalFieldBusDnp3 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyComTerminalFieldBusDnp3);
 
         /// <summary>
         /// These four measurement properties read HardwareStatus1 even though they sit in the
         /// HardwareStatus2 region; the enum type must match the word being read.
         /// </summary>
-        public bool IsFaultyMeasurement1Coupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsMeasurement1CouplerFaulty);
+        public bool IsFaultyMeasurement1Coupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyMeasurement1Coupler);
 
-        public bool IsFaultyMeasurement1Terminal => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsMeasurement1TerminalFaulty);
+        public bool IsFaultyMeasurement1Terminal => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyMeasurement1Terminal);
 
-        public bool IsFaultyMeasurement2Coupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsMeasurement2CouplerFaulty);
+        public bool IsFaultyMeasurement2Coupler => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyMeasurement2Coupler);
 
-        public bool IsFaultyMeasurement2Terminal => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.IsMeasurement2TerminalFaulty);
+        public bool IsFaultyMeasurement2Terminal => HardwareFcuE2M.HardwareStatus1.HasFlag(HardwareStatus1FcuE2.FaultyMeasurement2Terminal);
 
-        public bool IsFaultyDigitalCouplerDIO1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalCouplerDio1Faulty);
+        public bool IsFaultyDigitalCouplerDIO1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalCouplerDIO1);
 
-        public bool IsFaultyDigitalTerminalDI1_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDi1_1Faulty);
+        public bool IsFaultyDigitalTerminalDI1_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDI1_1);
 
-        public bool IsFaultyDigitalTerminalDI1_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDi1_2Faulty);
+        public bool IsFaultyDigitalTerminalDI1_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDI1_2);
 
-        public bool IsFaultyDigitalTerminalDO1_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDo1_1Faulty);
+        public bool IsFaultyDigitalTerminalDO1_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDO1_1);
 
-        public bool IsFaultyDigitalTerminalDO1_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDo1_2Faulty);
+        public bool IsFaultyDigitalTerminalDO1_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDO1_2);
 
-        public bool IsFaultyDigitalCouplerDIO2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalCouplerDio2Faulty);
+        public bool IsFaultyDigitalCouplerDIO2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalCouplerDIO2);
 
-        public bool IsFaultyDigitalTerminalDI2_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDi2_1Faulty);
+        public bool IsFaultyDigitalTerminalDI2_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDI2_1);
 
-        public bool IsFaultyDigitalTerminalDI2_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDi2_2Faulty);
+        public bool IsFaultyDigitalTerminalDI2_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDI2_2);
 
-        public bool IsFaultyDigitalTerminalDO2_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDo2_1Faulty);
+        public bool IsFaultyDigitalTerminalDO2_1 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDO2_1);
 
-        public bool IsFaultyDigitalTerminalDO2_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.IsDigitalTerminalDo2_2Faulty);
+        public bool IsFaultyDigitalTerminalDO2_2 => HardwareFcuE2M.HardwareStatus2.HasFlag(HardwareStatus2FcuE2.FaultyDigitalTerminalDO2_2);
 
         #endregion HardwareStatus2
 
         #region HardwareStatus3
 
-        public bool IsFaultyAnalogCouplerAIO => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogCouplerAioFaulty);
+        public bool IsFaultyAnalogCouplerAIO => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogCouplerAIO);
 
-        public bool IsFaultyAnalogTerminalAI1 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogTerminalAi1Faulty);
+        public bool IsFaultyAnalogTerminalAI1 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAI1);
 
-        public bool IsFaultyAnalogTerminalAI2 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogTerminalAi2Faulty);
+        public bool IsFaultyAnalogTerminalAI2 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAI2);
 
-        public bool IsFaultyAnalogTerminalAI3 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogTerminalAi3Faulty);
+        public bool IsFaultyAnalogTerminalAI3 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAI3);
 
-        public bool IsFaultyAnalogTerminalAO1 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogTerminalAo1Faulty);
+        public bool IsFaultyAnalogTerminalAO1 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAO1);
 
-        public bool IsFaultyAnalogTerminalAO2 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogTerminalAo2Faulty);
+        public bool IsFaultyAnalogTerminalAO2 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAO2);
 
-        public bool IsFaultyAnalogTerminalAO3 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.IsAnalogTerminalAo3Faulty);
+        public bool IsFaultyAnalogTerminalAO3 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAO3);
 
         /// <summary>
         /// The names of these three developer-interface enum members start with the enum type name;
         /// do not shorten them when you bind the properties.
         /// </summary>
         public bool IsFaultyDeveloperInterfaceCouplerDeviceInterface =>
-            HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.HardwareStatus3FcuE2IsDeveloperInterfaceCouplerDeviceInterfaceFaulty);
+            HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyDeveloperInterfaceCouplerDeviceInterface);
 
         public bool IsFaultyDeveloperInterfaceDigitalOutputTerminal =>
-            HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.HardwareStatus3FcuE2IsDeveloperInterfaceDigitalOutputTerminalFaulty);
+            HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyDeveloperInterfaceDigitalOutputTerminal);
 
         public bool IsFaultyDeveloperInterfaceCANDeviceInterface =>
-            HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.HardwareStatus3FcuE2IsDeveloperInterfaceCanOutputCouplerDeviceInterface);
+            HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyDeveloperInterfaceCANDeviceInterface);
 
         #endregion HardwareStatus3
 

@@ -7,16 +7,16 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
             Measurement1CSEVSEaM = measurement1CSEVSEa;
 
             if (Measurement1CSEVSEaM.StatusSmokeDetector1 != null)
-                StatusSmokeDetector1 = new StatusSmokeDetector((byte)Measurement1CSEVSEaM.StatusSmokeDetector1!);
+                StatusSmokeDetector1 = new StatusSmokeDetector((RemoteCom.Dto.StatusSmokeDetector)Measurement1CSEVSEaM.StatusSmokeDetector1!);
 
             if (Measurement1CSEVSEaM.StatusSmokeDetector2 != null)
-                StatusSmokeDetector2 = new StatusSmokeDetector((byte)Measurement1CSEVSEaM.StatusSmokeDetector2!);
+                StatusSmokeDetector2 = new StatusSmokeDetector((RemoteCom.Dto.StatusSmokeDetector)Measurement1CSEVSEaM.StatusSmokeDetector2!);
 
             if (Measurement1CSEVSEaM.StatusInverter1 != null)
-                StatusInverter1 = new StatusInverter((byte)Measurement1CSEVSEaM.StatusInverter1!);
+                StatusInverter1 = new StatusInverter((RemoteCom.Dto.StatusInverter)Measurement1CSEVSEaM.StatusInverter1!);
 
             if (Measurement1CSEVSEaM.StatusInverter2 != null)
-                StatusInverter2 = new StatusInverter((byte)Measurement1CSEVSEaM.StatusInverter2!);
+                StatusInverter2 = new StatusInverter((RemoteCom.Dto.StatusInverter)Measurement1CSEVSEaM.StatusInverter2!);
         }
 
         public RemoteCom.Dto.Measurement1CSEVSEa Measurement1CSEVSEaM { get; private set; }

@@ -44,7 +44,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                     {
                         string txtError = null;
 
-                        if (Util.TextEnum.TxtsErrorNavLightCtrl.TryGetValue(error, out txtError))
+                        if (Util.TextEnum.TxtsErrorNavLightCtrl.TryGetValue((RemoteCom.Dto.ErrorNavLightCtrl)error, out txtError))
                         {
                             if(!string.IsNullOrEmpty(txtStatus))
                             {

@@ -79,7 +79,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 			get
 			{
 				return Enum.GetValues(typeof(CtrlValue)).Cast<CtrlValue>()
-							.Where(item => item != CtrlValue.Reset
+							.Where(item => item != CtrlValue.QuickStart
 											|| IsAccessScheduleWecCtrlService)
 							.Select(item => new Tuple<CtrlValue, string>(item,
 								((applicationRemote)Application.Current).DataApp.BuildValueText(
@@ -213,7 +213,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 				}
 				else
 				{
-					IsEnabledStop90Degree = ScheduleWecCtrlItemM.CtrlAction.StopExtern == RemoteCom.Dto.StopExtern.StandbyPitch;
+					IsEnabledStop90Degree = ScheduleWecCtrlItemM.CtrlAction.StopExtern == RemoteCom.Dto.StopExtern.Stop;
 					IsEnabledStopGradient = false;
 					IsEnabledStopForce = false;
 

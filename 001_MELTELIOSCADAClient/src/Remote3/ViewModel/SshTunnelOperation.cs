@@ -75,7 +75,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
             }
             catch (ServiceException e)
             {
-                if (e.ErrorCode == ErrorCode.TryNewSshTunnelAfter)
+                if (e.ErrorCode == ErrorCode.ActionIsAlreadyExecuted)
                 {
                     dataApp.ShowError("Connecting SSH tunnel failed", "For security reasons, a new SSH tunnel can only be created after one minute.");
                 }

@@ -44,7 +44,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                 if (objPlant != null)
                 {
-                    Int16 iIdFarm = objPlant.Parent!.Parent!.Parent!.iId;
+                    int iIdFarm = objPlant.Parent!.Parent!.Parent!.iId;
 
                     Process.Start(
                         TriggerLoggerApp.Executable,

@@ -20,9 +20,9 @@ public static class TextEnum
     public static Dictionary<ControlType, string> TxtsControlType = new Dictionary<ControlType, string>
     {
         { CS82, "CS82" },
-        { EP4CS01, "EP4-CS-01" },
+        { EP4_CS01, "EP4-CS-01" },
         { CS31a, "CS31a" },
-        { EP3CS02, "EP3-CS-02" },
+        { EP3_CS02, "EP3-CS-02" },
         { CS30, "CS30" },
         { CS32, "CS32" },
         { CS40, "CS40" },
@@ -36,40 +36,40 @@ public static class TextEnum
         { CS70b, "CS70b" },
         { CS48, "CS48" },
         { CS101, "CS101" },
-        { EP5CS03, "EP5-CS-03" },
-        { LP2CS01, "LP2-CS-01" },
+        { EP5_CS03, "EP5-CS-03" },
+        { LP2_CS01, "LP2-CS-01" },
 
         // PI6
         { PICS, "PI-CS" },
 
         // BCU
         { TransformerMonitor, "Transformer monitor" },
-        { MediumVoltageAcquisition, "Medium voltage acquisition" },
+        { MediumVoltageControl, "Medium voltage acquisition" },
 
         // FC
-        { DesalinationController, "Desalination controller" },
-        { DesalinationBlock, "Desalination block" },
-        { Photovoltaics, "Photovoltaics" },
-        { HydroElectricPower, "Hydro-electric power" },
+        { DesalinationControl, "Desalination controller" },
+        { DesalinationUnit, "Desalination block" },
+        { Solar, "Photovoltaics" },
+        { Hydro, "Hydro-electric power" },
         { CS_BCSa, "CS-BCSa" },
         { CS_EVSEa, "CS-EVSEa" },
 
         // WVSM
-        { FarmControl, "Farm control" },
-        { SubstationController1, "Substation controller 1" },
-        { SubstationController2, "Substation controller 2" },
-        { FCU, "FCU" },
-        { RTU, "RTU" },
-        { FCU_E2, "FCU E2" },
-        { FCU_E3, "FCU E3" },
+        { FCtrl, "Farm control" },
+        { SubsStat1, "Substation controller 1" },
+        { SubsStat2, "Substation controller 2" },
+        { Fcu, "FCU" },
+        { Rtu, "RTU" },
+        { FcuE2, "FCU E2" },
+        { FcuE3, "FCU E3" },
 
         // SAI
-        { WindMeasurement, "Wind measurement" },
-        { WeatherMeasurement, "Weather measurement" },
-        { WeatherMeasurementBoom, "Weather measurement" },
+        { WindMeasuring, "Wind measurement" },
+        { Meteo1, "Weather measurement" },
+        { Meteo2, "Weather measurement" },
         { Interface, "Interface" },
-        { SAI, "SAI" },
-        { DeinstalledControl, "Deinstalled" }
+        { Sai, "SAI" },
+        { Deinstalled, "Deinstalled" }
     };
 
     /// <summary>
@@ -77,16 +77,16 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<UserLevel, string> TxtsUserLevel = new Dictionary<UserLevel, string>
     {
-        { UserLevel.CUSTOMER1, "Customer 1" },
-        { UserLevel.CUSTOMER2, "Customer 2" },
-        { UserLevel.CUSTOMER3, "Customer 3" },
-        { UserLevel.DEVELOPER, "Developer" },
-        { UserLevel.SERVICE0, "Service 0" },
-        { UserLevel.SERVICE1, "Service 1" },
-        { UserLevel.SERVICE2, "Service 2" },
-        { UserLevel.SUPERVISOR1, "Supervisor 1" },
-        { UserLevel.SUPERVISOR2, "Supervisor 2" },
-        { UserLevel.UNDEFINED, "Undefined" }
+        { UserLevel.Customer1, "Customer 1" },
+        { UserLevel.Customer2, "Customer 2" },
+        { UserLevel.Customer3, "Customer 3" },
+        { UserLevel.Developer, "Developer" },
+        { UserLevel.Service0, "Service 0" },
+        { UserLevel.Service1, "Service 1" },
+        { UserLevel.Service2, "Service 2" },
+        { UserLevel.Supervisor1, "Supervisor 1" },
+        { UserLevel.Supervisor2, "Supervisor 2" },
+        { UserLevel.Undefined, "Undefined" }
     };
 
     /// <summary>
@@ -94,15 +94,26 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<Interval, string> TxtsInterval = new Dictionary<Interval, string>
     {
-        { Interval.DAY, "Day" },
-        { Interval.WEEK, "Week" },
-        { Interval.MONTH, "Month" },
-        { Interval.YEAR, "Year" },
-        { Interval.MINUTE, "Minute" },
-        { Interval.TEN_MINUTES, "10 minutes" },
-        { Interval.SECOND, "Second" },
-        { Interval.HOUR, "Hour" },
-        { Interval.UNDEFINED, "Undefined" }
+        { Interval.Day, "Day" },
+        { Interval.Week, "Week" },
+        { Interval.Month, "Month" },
+        { Interval.Year, "Year" },
+        { Interval.Minute, "Minute" },
+        { Interval.Minutes10, "10 minutes" },
+        { Interval.Second, "Second" },
+        { Interval.Hour, "Hour" },
+        { Interval.Quarter, "Quarter" },
+        { Interval.Minute15, "15 minutes" },
+        { Interval._50ms, "50 ms" },
+        { Interval._1s, "1 s" },
+        { Interval.Seconds10, "10 seconds" },
+        { Interval.Minutes5, "5 minutes" },
+        { Interval.Status, "Status" },
+        { Interval.Last10m, "Last 10 minutes" },
+        { Interval.Last30m, "Last 30 minutes" },
+        { Interval.Last60m, "Last 60 minutes" },
+        { Interval.Last120m, "Last 120 minutes" },
+        { Interval.Undef, "Undefined" }
     };
 
     /// <summary>
@@ -178,12 +189,12 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<PlantGroup, string> TxtsPlantGroup = new Dictionary<PlantGroup, string>
     {
-        { PlantGroup.MainWindTurbine, "Wind energy converter" },
-        { PlantGroup.SubWindTurbine, "Wind energy converter" },
+        { PlantGroup.Wec, "Wind energy converter" },
+        { PlantGroup.WecExtended, "Wind energy converter" },
         { PlantGroup.Sensor, "Sensor" },
-        { PlantGroup.OtherConverter, "Other converter" },
-        { PlantGroup.Regeleinrichtung, "Control" },
-        { PlantGroup.MeteoMessung, "Meteorological measurement" },
+        { PlantGroup.Other, "Other converter" },
+        { PlantGroup.Controller, "Control" },
+        { PlantGroup.Meteo, "Meteorological measurement" },
         { PlantGroup.Actuator, "Actuator" }
     };
 
@@ -193,8 +204,8 @@ public static class TextEnum
     public static Dictionary<ErrorNavLightCtrl, string> TxtsErrorNavLightCtrl =
         new Dictionary<ErrorNavLightCtrl, string>
         {
-            { ErrorNavLightCtrl.ERR_NAVLIGHTCTRL_SERIAL_COMMUNICATION, "Error communication" },
-            { ErrorNavLightCtrl.ERR_NAVLIGHTCTRL_SERIAL_MEASURE, "Error measured value acquisition" },
+            { ErrorNavLightCtrl.Communication, "Error communication" },
+            { ErrorNavLightCtrl.MeasuredValAcq, "Error measured value acquisition" },
         };
 
     /// <summary>
@@ -203,20 +214,20 @@ public static class TextEnum
     public static Dictionary<SensorSourceBatProtection, string> TxtsSensorSourceBatProtection =
         new Dictionary<SensorSourceBatProtection, string>
         {
-            { SensorSourceBatProtection.WITHOUT, "Without" },
-            { SensorSourceBatProtection.WIND_SPEED, "Wind speed" },
-            { SensorSourceBatProtection.NACELLE_POSITION, "Nacelle position" },
-            { SensorSourceBatProtection.RAIN, "Rain" },
-            { SensorSourceBatProtection.VISIBILITY, "Visibility" },
-            { SensorSourceBatProtection.ILLUMINATION, "Illumination" },
-            { SensorSourceBatProtection.TEMPERATURE_NACELLE, "Temperature nacelle" },
-            { SensorSourceBatProtection.TEMPERATURE_GROUND, "Temperature ground" },
-            { SensorSourceBatProtection.METEO_WIND_SPEED, "Meteo wind speed" },
-            { SensorSourceBatProtection.METEO_WIND_DIRECTION, "Meteo wind direction" },
-            { SensorSourceBatProtection.METEO_TEMPERATURE, "Meteo temperature" },
-            { SensorSourceBatProtection.METEO_AIR_HUMIDITY, "Meteo air humidity" },
-            { SensorSourceBatProtection.METEO_RAIN, "Meteo rain" },
-            { SensorSourceBatProtection.METEO_SOLAR_IRRADIATION, "Meteo solar irradiation" },
+            { SensorSourceBatProtection.Without, "Without" },
+            { SensorSourceBatProtection.WindSpeed, "Wind speed" },
+            { SensorSourceBatProtection.NacellePosition, "Nacelle position" },
+            { SensorSourceBatProtection.Rain, "Rain" },
+            { SensorSourceBatProtection.Visibility, "Visibility" },
+            { SensorSourceBatProtection.Illumination, "Illumination" },
+            { SensorSourceBatProtection.TemperatureNacelle, "Temperature nacelle" },
+            { SensorSourceBatProtection.TemperatureGround, "Temperature ground" },
+            { SensorSourceBatProtection.MeteoWindSpeed, "Meteo wind speed" },
+            { SensorSourceBatProtection.MeteoWindDirection, "Meteo wind direction" },
+            { SensorSourceBatProtection.MeteoTemperature, "Meteo temperature" },
+            { SensorSourceBatProtection.MeteoAirHumidity, "Meteo air humidity" },
+            { SensorSourceBatProtection.MeteoRain, "Meteo rain" },
+            { SensorSourceBatProtection.MeteoSolarIrrad, "Meteo solar irradiation" },
         };
 
     /// <summary>
@@ -225,12 +236,12 @@ public static class TextEnum
     public static Dictionary<CompareOperatorBatProtection, string> TxtsCompareOperatorBatProtection =
         new Dictionary<CompareOperatorBatProtection, string>
         {
-            { CompareOperatorBatProtection.LESS, "<" },
-            { CompareOperatorBatProtection.LESSEQUAL, "<=" },
-            { CompareOperatorBatProtection.GREATER, ">" },
-            { CompareOperatorBatProtection.GREATEREQUAL, ">=" },
-            { CompareOperatorBatProtection.EQUAL, "==" },
-            { CompareOperatorBatProtection.NOTEQUAL, "!=" },
+            { CompareOperatorBatProtection.LessThan, "<" },
+            { CompareOperatorBatProtection.LessThanOrEqual, "<=" },
+            { CompareOperatorBatProtection.GreaterThan, ">" },
+            { CompareOperatorBatProtection.GreaterThanOrEqual, ">=" },
+            { CompareOperatorBatProtection.Equality, "==" },
+            { CompareOperatorBatProtection.Inequality, "!=" },
         };
 
     /// <summary>
@@ -239,13 +250,13 @@ public static class TextEnum
     public static Dictionary<CtrlModeBatProtection, string> TxtsCtrlModeBatProtection =
         new Dictionary<CtrlModeBatProtection, string>
         {
-            { CtrlModeBatProtection.START, "Start" },
-            { CtrlModeBatProtection.STOP60, "Stop 60°" },
-            { CtrlModeBatProtection.STOP90, "Stop 90°" },
-            { CtrlModeBatProtection.STOP60_SPEED, "Stop 60° gradient" },
-            { CtrlModeBatProtection.STOP90_SPEED, "Stop 90° gradient" },
-            { CtrlModeBatProtection.STOP60_ANIMAL, "Stop 60° animal protection" },
-            { CtrlModeBatProtection.STOP90_ANIMAL, "Stop 90° animal protection" },
+            { CtrlModeBatProtection.Start, "Start" },
+            { CtrlModeBatProtection.Stop60Degree, "Stop 60°" },
+            { CtrlModeBatProtection.Stop90Degree, "Stop 90°" },
+            { CtrlModeBatProtection.Stop60DegreeGradient, "Stop 60° gradient" },
+            { CtrlModeBatProtection.Stop90DegreeGradient, "Stop 90° gradient" },
+            { CtrlModeBatProtection.Stop60DegreeAnimalProtection, "Stop 60° animal protection" },
+            { CtrlModeBatProtection.Stop90DegreeAnimalProtection, "Stop 90° animal protection" },
         };
 
     /// <summary>
@@ -321,18 +332,18 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<ModusP?, string> TxtsFcuE2ModusP = new Dictionary<ModusP?, string>
     {
-        { ModusP.MODUS_P_100PROZENT, "P = 100 %" },
-        { ModusP.MODUS_P_CTRL, "P control" },
-        { ModusP.MODUS_FCTRL_TYPE1, "P(f) control type 1" },
-        { ModusP.MODUS_FCTRL_TYPE2, "P(f) control type 2" },
-        { ModusP.MODUS_FCTRL_TYPE3a, "P(f) control type 3" },
-        { ModusP.MODUS_FCTRL_TYPE3b, "P(f) control type 3b" },
-        { ModusP.MODUS_FCTRL_TYPE4a, "P(f) control type 4" },
-        { ModusP.MODUS_FCTRL_TYPE4b_OL, "P(f) control type 4 OL" },
-        { ModusP.MODUS_FCTRL_TYPE5, "P(f) control type 5" },
-        { ModusP.MODUS_DEV_P_CTRL1, "Dev. P control 1" },
-        { ModusP.MODUS_DEV_P_CTRL2, "Dev. P control 2" },
-        { ModusP.MODUS_P_OL, "P OLC" }
+        { ModusP.PEqual100Percent, "P = 100 %" },
+        { ModusP.PCtrl, "P control" },
+        { ModusP.P_F_CtrlType1, "P(f) control type 1" },
+        { ModusP.P_F_CtrlType2, "P(f) control type 2" },
+        { ModusP.P_F_CtrlType3, "P(f) control type 3" },
+        { ModusP.P_F_CtrlType3b, "P(f) control type 3b" },
+        { ModusP.P_F_CtrlType4, "P(f) control type 4" },
+        { ModusP.P_F_CtrlType4_OL, "P(f) control type 4 OL" },
+        { ModusP.P_F_CtrlType5, "P(f) control type 5" },
+        { ModusP.DevPCtrl1, "Dev. P control 1" },
+        { ModusP.DevPCtrl2, "Dev. P control 2" },
+        { ModusP.P_OLC, "P OLC" }
     };
 
     /// <summary>
@@ -347,11 +358,11 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<LimitCauseP?, string> TxtsFcuE2LimitCauseP = new Dictionary<LimitCauseP?, string>
     {
-        { LimitCauseP.LIMIT_CAUSE_P_NO, "No limit" },
-        { LimitCauseP.LIMIT_CAUSE_P_PMAX_S, "P max (S)" },
-        { LimitCauseP.LIMIT_CAUSE_P_PMAX_U, "P max (U)" },
-        { LimitCauseP.LIMIT_CAUSE_P_PMAX_PAR, "P max (Parameter)" },
-        { LimitCauseP.LIMIT_CAUSE_P_PMAX_VLT_STOP, "P max WF stop" }
+        { LimitCauseP.NoLimit, "No limit" },
+        { LimitCauseP.PMax_S_, "P max (S)" },
+        { LimitCauseP.PMax_U_, "P max (U)" },
+        { LimitCauseP.PMax_Parameter_, "P max (Parameter)" },
+        { LimitCauseP.PMaxWfStop, "P max WF stop" }
     };
 
     /// <summary>
@@ -366,26 +377,26 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<ModusQ?, string> TxtsFcuE2ModusQ = new Dictionary<ModusQ?, string>
     {
-        { ModusQ.MODUS_VOLTAGE_CTRL, "Voltage control" },
-        { ModusQ.MODUS_VOLTAGE_WITH_LDC, "VC with LDC" },
-        { ModusQ.MODUS_VDROOP_CTRL1_FROM_U, "V. droop control 1 (U)" },
-        { ModusQ.MODUS_VC_ADD_Q, "VC additional Q" },
-        { ModusQ.MODUS_Q_CTRL, "Q control" },
-        { ModusQ.MODUS_PHI_CTRL, "Phi control" },
-        { ModusQ.MODUS_VDROOP_CTRL2_FROM_Q, "V. droop control 2 (Q)" },
-        { ModusQ.MODUS_VDROOP_CTRL3_FROM_U, "V. droop control 3 (U)" },
-        { ModusQ.MODUS_VC_AUTO_Q, "VC automatic Q" },
-        { ModusQ.MODUS_VCTRL_SUBMODE1, "Voltage sub mode 1" },
-        { ModusQ.MODUS_VCTRL_LEVELM, "Voltage level M." },
-        { ModusQ.MODUS_Q_P_CURVE_CTRL, "Q(P) curve control" },
-        { ModusQ.MODUS_PHI_OL, "Phi OL" },
-        { ModusQ.MODUS_Q_OL, "Q OLC" },
-        { ModusQ.MODUS_COSPHIP_CURVE_CTRL, "CosPhi(P) curve control" },
-        { ModusQ.MODUS_COSPHIU_CURVE_CTRL, "CosPhi(U) curve control" },
-        { ModusQ.MODUS_Q_U_CURVE_CTRL, "Q(U) curve control" },
-        { ModusQ.MODUS_Q_CTRL_QU_SLOPE, "Q control + Q(U) slope" },
-        { ModusQ.MODUS_DEV_Q_CTRL1, "Dev. Q control 1" },
-        { ModusQ.MODUS_DEV_Q_CTRL2, "Dev. Q control 2" }
+        { ModusQ.VoltageCtrl, "Voltage control" },
+        { ModusQ.VCWithLDC, "VC with LDC" },
+        { ModusQ.VDroopControl1_FromU, "V. droop control 1 (U)" },
+        { ModusQ.VCAdditionalQ, "VC additional Q" },
+        { ModusQ.QCtrl, "Q control" },
+        { ModusQ.PhiCtrl, "Phi control" },
+        { ModusQ.VDroopControl2_FromQ, "V. droop control 2 (Q)" },
+        { ModusQ.VDroopControl3_FromU, "V. droop control 3 (U)" },
+        { ModusQ.VCAutomaticQ, "VC automatic Q" },
+        { ModusQ.VoltageSubMode1, "Voltage sub mode 1" },
+        { ModusQ.VoltageLevelM, "Voltage level M." },
+        { ModusQ.Q_FromP_CurveCtrl, "Q(P) curve control" },
+        { ModusQ.PhiCtrl_OL, "Phi OL" },
+        { ModusQ.Q_OLC, "Q OLC" },
+        { ModusQ.CosPhi_FromP_CurveCtrl, "CosPhi(P) curve control" },
+        { ModusQ.CosPhi_FromU_CurveCtrl, "CosPhi(U) curve control" },
+        { ModusQ.Q_FromU_CurveCtrl, "Q(U) curve control" },
+        { ModusQ.Q_CtrlAnd_Q_FromU_Slope, "Q control + Q(U) slope" },
+        { ModusQ.DevQCtrl1, "Dev. Q control 1" },
+        { ModusQ.DevQCtrl2, "Dev. Q control 2" }
     };
 
     /// <summary>
@@ -400,15 +411,15 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<LimitCauseQ?, string> TxtsFcuE2LimitCauseQ = new Dictionary<LimitCauseQ?, string>
     {
-        { LimitCauseQ.LIMIT_CAUSE_Q_NO, "No limit" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MIN_S, "Q min (S)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MAX_S, "Q max (S)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MIN_U, "Q min (U)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MAX_U, "Q max (U)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MIN_P, "Q min (P)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MAX_P, "Q max (P)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MIN_PAR, "Q min (Parameter)" },
-        { LimitCauseQ.LIMIT_CAUSE_Q_MAX_PAR, "Q max (Parameter)" }
+        { LimitCauseQ.NoLimit, "No limit" },
+        { LimitCauseQ.QMin_S_, "Q min (S)" },
+        { LimitCauseQ.QMax_S_, "Q max (S)" },
+        { LimitCauseQ.QMin_U_, "Q min (U)" },
+        { LimitCauseQ.QMax_U_, "Q max (U)" },
+        { LimitCauseQ.QMin_P_, "Q min (P)" },
+        { LimitCauseQ.QMax_P_, "Q max (P)" },
+        { LimitCauseQ.QMin_Parameter_, "Q min (Parameter)" },
+        { LimitCauseQ.QMax_Parameter_, "Q max (Parameter)" }
     };
 
     /// <summary>
@@ -417,8 +428,8 @@ public static class TextEnum
     public static Dictionary<NotificationType, string> TxtsNotificationType =
         new Dictionary<NotificationType, string>
         {
-            { NotificationType.NOTIFICATION_TYPE_INFO, "Information" },
-            { NotificationType.NOTIFICATION_TYPE_WARNING, "Warning" }
+            { NotificationType.Information, "Information" },
+            { NotificationType.Warning, "Warning" }
         };
 
     /// <summary>
@@ -426,8 +437,8 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<ModusOperating, string> TxtsModusOperating = new Dictionary<ModusOperating, string>
     {
-        { ModusOperating.OFF, "dP/dt off" },
-        { ModusOperating.ON, "dP/dt on" }
+        { ModusOperating.DpDtOff, "dP/dt off" },
+        { ModusOperating.DpDtOn, "dP/dt on" }
     };
 
     /// <summary>
@@ -435,15 +446,15 @@ public static class TextEnum
     /// </summary>
     public static Dictionary<Weekday, string> TxtsWeekday = new Dictionary<Weekday, string>
     {
-        { Weekday.MONDAY, "Monday" },
-        { Weekday.TUESDAY, "Tuesday" },
-        { Weekday.WEDNESDAY, "Wednesday" },
-        { Weekday.THURSDAY, "Thursday" },
-        { Weekday.FRIDAY, "Friday" },
-        { Weekday.SATURDAY, "Saturday" },
-        { Weekday.SUNDAY, "Sunday" },
-        { Weekday.MONDAY_FRIDAY, "Monday - Friday" },
-        { Weekday.SATURDAY_SUNDAY, "Saturday - Sunday" },
-        { Weekday.ALL, "All days" },
+        { Weekday.Monday, "Monday" },
+        { Weekday.Tuesday, "Tuesday" },
+        { Weekday.Wednesday, "Wednesday" },
+        { Weekday.Thursday, "Thursday" },
+        { Weekday.Friday, "Friday" },
+        { Weekday.Saturday, "Saturday" },
+        { Weekday.Sunday, "Sunday" },
+        { Weekday.MondayUntilFriday, "Monday - Friday" },
+        { Weekday.SaturdayUntilSunday, "Saturday - Sunday" },
+        { Weekday.AllDays, "All days" },
     };
 }
