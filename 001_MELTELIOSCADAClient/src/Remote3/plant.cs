@@ -39,6 +39,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             Samples = new ObservCollRange<RtSample>();
             BusComDatNrLvChls = new BusComDatNr();
             BusComDatNrLvChls.PlantIds.Add((byte)id);
+            BusComDatNrLvChls.Ready += BusComDatNrLvChlsReady;
+            BusComDatNrLvChls.Ready += Location.ComReady;
             // The remote display polls while its window is open: once started, the request queues
             // itself again when ready.
             RemoteCtrDatNr = new RemoteCtrDatNr();
@@ -210,6 +212,43 @@ namespace MELTELIO.SCADA.Client.Remote3
             samplesKept.Add(sample);
             samples.Replace(samplesKept);
             samples.OnCollectionChangedExpl();
+        }
+
+        /// <summary>
+        /// Live channels: the values of the keys asked go to the channels of the selected chart
+        /// configuration and, as one sample, to the live chart; the next request asks the keys the
+        /// configuration has then.
+        /// </summary>
+        private void BusComDatNrLvChlsReady(Com sender)
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            var liveChs = dataApp.MgmtCfgLiveCh.CfgChartLiveChSel?.LiveChs;
+            var busIts = BusComDatNrLvChls.BusIts;
+
+            if (liveChs != null && sender.ProcessErrCode == null && busIts.Count > 0)
+            {
+                var values = liveChs.Select(liveCh => busIts.FirstOrDefault(busIt => liveCh.wKey != null && busIt.Key == liveCh.wKey.Value)).Select((busIt, idx) =>
+                {
+                    liveChs[idx].oIsKeySetAtPlant = busIt != null;
+                    liveChs[idx].Value = busIt?.dValue;
+                    return busIt?.dValue;
+                }).ToList();
+
+                var samples = dataApp.MgmtLiveCh.Samples;
+                var dateTimeNow = DateTime.Now;
+                samples.Add(new Sample(dateTimeNow, values));
+                foreach (var sample in samples.Where(item => item.DateTime < dateTimeNow - TimeSpanSamples).ToList())
+                {
+                    samples.Remove(sample);
+                }
+                samples.OnCollectionChangedExpl();
+            }
+
+            busIts.Clear();
+            if (liveChs != null)
+            {
+                busIts.AddRange(liveChs.Where(liveCh => liveCh.wKey != null).Select(liveCh => new BusItem { Key = liveCh.wKey.Value }));
+            }
         }
 
         /// <summary>
