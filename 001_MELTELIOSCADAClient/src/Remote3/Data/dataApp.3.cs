@@ -4,6 +4,7 @@ using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Remote3.Site;
 using MELTELIO.SCADA.RemoteCom.Service;
 using MELTELIO.SCADA.ViewModel;
+using ConTcpIp = MELTELIO.SCADA.Client.Remote3.ViewModel.ConTcpIp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

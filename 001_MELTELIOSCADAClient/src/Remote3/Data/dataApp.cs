@@ -85,7 +85,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             // Update checks run only for users at Admin level or above; for all other users this
             // method does nothing.
-            if (Login.Level <= UserLevel.Administrator)
+            if (Login.Level <= UserLevel.Developer)
             {
                 this.isUpdateCheckManual = (bool)isUpdateCheckManual;
                 bool canCheck = this.isUpdateCheckManual;
@@ -312,7 +312,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             bool isChanged = false;
             ResultFunc<ChangePasswdResult> resultFunc = await MgmtSIAM.Session.CallServiceFuncAsync(
-                () => { return MgmtSIAM.Session.Client.ChangePasswdAsync(new ChangePasswdParameter() { HardLockSerial = login.Hardlock.Serial, OldPassword = login.Password, NewPassword = PasswordEdit.sNew }); });
+                () => { return MgmtSIAM.Session.Client.ChangePasswdAsync(new ChangePasswdParameter() { HardLockSerial = (ulong)login.Hardlock.Serial, OldPassword = login.Password, NewPassword = PasswordEdit.sNew }); });
             if (!resultFunc.GetIsError())
             {
                 if (resultFunc.Object.Status == ChangePasswdStatus.Success)
