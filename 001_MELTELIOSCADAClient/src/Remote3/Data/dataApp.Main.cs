@@ -406,13 +406,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
 
             // The level chosen in the dialog lies at or below the dongle's; the server's level of
-            // the user limits it further.
-            UserLevel level = args.UserLevelDowngrade ?? args.Hardlock.Level ?? UserLevel.Undefined;
-            if (Enum.IsDefined(typeof(UserLevel), (uint)resultAuth.UserLevel) && (UserLevel)resultAuth.UserLevel > level)
+            // the user limits it further, and stands alone for a dongle without a level.
+            UserLevel? level = args.UserLevelDowngrade ?? args.Hardlock.Level;
+            UserLevel? levelServer = Enum.IsDefined(typeof(UserLevel), (uint)resultAuth.UserLevel) ? (UserLevel)resultAuth.UserLevel : null;
+            if (level == null || levelServer > level)
             {
-                level = (UserLevel)resultAuth.UserLevel;
+                level = levelServer;
             }
-            login.Level = level;
+            login.Level = level ?? UserLevel.Undefined;
 
             try
             {
