@@ -17,7 +17,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             var bCtrlTypeRed = (byte)((byte)controlType & 0x0F);
 
             //Reduce OD to 4 bits
-            if (bCtrlTypeRed == (byte)PlantGroup.WecExtended)
+            if (bCtrlTypeRed == (byte)PlantGroup.Wec2)
                 bCtrlTypeRed = (byte)PlantGroup.Wec;
 
             //Get 8 bit plant group

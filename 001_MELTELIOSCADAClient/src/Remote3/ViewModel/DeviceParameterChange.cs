@@ -119,6 +119,27 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                 return strValue;
             }
+            // Takes an edited value back: "0x.." as hexadecimal, digits with a "b" suffix as
+            // binary, else a number; text that parses as none of them leaves the value as it was.
+            set
+            {
+                string text = value?.Trim() ?? "";
+                try
+                {
+                    if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+                        DeviceParameterChangeM.Value = Convert.ToUInt32(text.Substring(2), 16);
+                    else if (text.EndsWith("b", StringComparison.OrdinalIgnoreCase))
+                        DeviceParameterChangeM.Value = Convert.ToUInt32(text.Substring(0, text.Length - 1), 2);
+                    else if (double.TryParse(text, out double number))
+                        DeviceParameterChangeM.Value = number;
+                    else
+                        return;
+                    DeviceParameterChangeM.IsValueSet = true;
+                }
+                catch (Exception exc) when (exc is FormatException || exc is OverflowException)
+                {
+                }
+            }
         }
 
         public string Unit =>

@@ -13,6 +13,16 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         private KeyCode keyCode;
         private bool isShownWindow;
 
+        public remoteDisplay()
+        {
+            CmdSetDirectServiceCode = new RelayCommand(param => SetDirectServiceCode(param as string));
+        }
+
+        /// <summary>
+        /// Sends the service code typed in (a number) to the plant's display; anything else is ignored.
+        /// </summary>
+        public RelayCommand CmdSetDirectServiceCode { get; }
+
         /// <summary>
         /// The plant whose display is shown; its RemoteCtrDatNr request reads the display rows and
         /// sends the keys.
@@ -38,6 +48,16 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         public DateTime? DateTimeKeyCode { get; set; }
 
         public DateTime? DateTimeSessionExtended { get; set; }
+
+        private void SetDirectServiceCode(string code)
+        {
+            if (Plant?.Parent?.Parent?.Parent is LocationScada location && uint.TryParse(code, out uint value))
+            {
+                Plant.RemoteCtrDirecNr.IsIdMenu = false;
+                Plant.RemoteCtrDirecNr.Value = value;
+                location.ExecuteAction(Plant.RemoteCtrDirecNr);
+            }
+        }
 
         /// <summary>
         /// Resumes reading the display when its window is open and its plant belongs to the given

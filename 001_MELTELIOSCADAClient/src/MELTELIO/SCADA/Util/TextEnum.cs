@@ -190,11 +190,11 @@ public static class TextEnum
     public static Dictionary<PlantGroup, string> TxtsPlantGroup = new Dictionary<PlantGroup, string>
     {
         { PlantGroup.Wec, "Wind energy converter" },
-        { PlantGroup.WecExtended, "Wind energy converter" },
+        { PlantGroup.Wec2, "Wind energy converter" },
         { PlantGroup.Sensor, "Sensor" },
-        { PlantGroup.Other, "Other converter" },
-        { PlantGroup.Controller, "Control" },
-        { PlantGroup.Meteo, "Meteorological measurement" },
+        { PlantGroup.OtherConv, "Other converter" },
+        { PlantGroup.Control, "Control" },
+        { PlantGroup.MeteoMeasu, "Meteorological measurement" },
         { PlantGroup.Actuator, "Actuator" }
     };
 
