@@ -6,11 +6,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.Packaging;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 
 namespace MELTELIO.SCADA.Client.Remote3.Data
@@ -171,8 +169,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         }
 
         /// <summary>
-        /// Writes the pages to sName.xps in the report directory (a free name is taken) and shows
-        /// them as the report's document.
+        /// Writes the pages to sName.xps in the report directory (a free name is taken; the PDF
+        /// export converts that file) and shows them as the report's document.
         /// </summary>
         protected void GenerateXpsFromReportPage(List<reportPageTmpl> reportPageTmpls, reportGet reportGet)
         {
@@ -198,10 +196,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             {
                 XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write(fixedDocument);
             }
-            using (var xpsDocument = new XpsDocument(path, FileAccess.Read))
-            {
-                FixedDocSeq = xpsDocument.GetFixedDocumentSequence();
-            }
+            var documentReference = new DocumentReference();
+            documentReference.SetDocument(fixedDocument);
+            var fixedDocumentSequence = new FixedDocumentSequence();
+            fixedDocumentSequence.References.Add(documentReference);
+            FixedDocSeq = fixedDocumentSequence;
         }
     }
 }
