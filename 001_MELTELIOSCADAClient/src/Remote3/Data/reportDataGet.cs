@@ -14,11 +14,17 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public reportDataGet()
         {
             Presentations = new List<presentation> { presentation.TabularGroupedByPlant, presentation.TabularGroupedByTime, presentation.Csv };
+            Intervals = new List<Interval> { Interval.Hour, Interval.Day, Interval.Week, Interval.Month, Interval.Quarter, Interval.Year };
         }
 
         public string SelType { get; set; }
 
         public Interval? SelInterval { get; set; }
+
+        /// <summary>
+        /// The periods a row of the report can sum up.
+        /// </summary>
+        public List<Interval> Intervals { get; }
 
         /// <summary>
         /// The data logger instances the configuration names.
