@@ -1,7 +1,10 @@
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using MELTELIO.SCADA.Client.Remote3;
+using MELTELIO.SCADA.RemoteCom.Service;
 using StandIn.Scada;
 using Xunit;
 
@@ -12,8 +15,9 @@ namespace MELTELIO.SCADA.Tests
     /// </summary>
     public class ClientTreeTests : System.IDisposable
     {
-        // All zero: no encryption until the key table exchange, as the session's frame starts.
-        private readonly ScadaServer server = new ScadaServer(new byte[256]).Start();
+        private static readonly byte[] KeyTableStart = Enumerable.Range(0, 256).Select(i => (byte)(i * 37 + 11)).ToArray();
+
+        private readonly ScadaServer server = new ScadaServer(KeyTableStart).Start();
 
         public void Dispose() => this.server.Dispose();
 
@@ -25,6 +29,9 @@ namespace MELTELIO.SCADA.Tests
             client.Connect(IPAddress.Loopback, this.server.Port);
             location.SessionCtrl.TcpClient = client;
             location.SessionCtrl.Stream = client.GetStream();
+            // The start key table of the frame is hidden in the program: the test sets its own.
+            var frame = (Frame)typeof(CommunicationProtocol).GetField("frame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(location.SessionCtrl);
+            frame.Cryptography.SetKeyTable(KeyTableStart);
             location.SessionCtrl.Start();
             location.SessionCtrl.SetKeyTable(await location.SessionCtrl.AcquireKeyTableAsync());
             await location.SessionCtrl.AcceptKeyTableAsync();
