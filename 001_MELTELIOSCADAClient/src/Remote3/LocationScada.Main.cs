@@ -788,22 +788,30 @@ namespace MELTELIO.SCADA.Client.Remote3
                 await SessionCtrl.RunActionAsync(async () =>
                 {
                     var plantsWec = DictPlants.Values.Where(item => item is PlWec).ToList();
-                    if (plantsWec.Count > 0)
+                    try
                     {
-                        var events = await SessionCtrl.AcquireEventsRtAsync(plantsWec.Select(item => (byte)item.iId));
-                        for (int i = 0; i < events.Count && i < plantsWec.Count; i++)
+                        if (plantsWec.Count == 0)
                         {
-                            var deviceEvents = plantsWec[i].DeviceEvents;
-                            var eventLast = deviceEvents.FirstOrDefault()?.Event;
-                            if (eventLast == null || eventLast.DateTime != events[i].DateTime || eventLast.StatusMain != events[i].StatusMain || eventLast.StatusAdditional != events[i].StatusAdditional)
-                            {
-                                deviceEvents.Insert(0, new VM.DeviceEvent(events[i]));
-                            }
+                            await SessionCtrl.KeepAliveAsync();
                         }
-                        IsErrMsg = events.Any(item => item.IsErrorMsg == true);
+                        else
+                        {
+                            var events = await SessionCtrl.AcquireEventsRtAsync(plantsWec.Select(item => (byte)item.iId));
+                            for (int i = 0; i < events.Count && i < plantsWec.Count; i++)
+                            {
+                                var deviceEvents = plantsWec[i].DeviceEvents;
+                                var eventLast = deviceEvents.FirstOrDefault()?.Event;
+                                if (eventLast == null || eventLast.DateTime != events[i].DateTime || eventLast.StatusMain != events[i].StatusMain || eventLast.StatusAdditional != events[i].StatusAdditional)
+                                {
+                                    deviceEvents.Insert(0, plantsWec[i].ToDeviceEvent(events[i]));
+                                }
+                            }
+                            IsErrMsg = events.Any(item => item.IsErrorMsg == true);
+                        }
                     }
-                    else
+                    catch (ServiceException)
                     {
+                        // The events could not be read: the session is kept alive all the same.
                         await SessionCtrl.KeepAliveAsync();
                     }
                     isConnected = true;

@@ -252,6 +252,28 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
+        /// Event of the plant with its status and information as numbers and texts of the plant's
+        /// control type.
+        /// </summary>
+        public DeviceEvent ToDeviceEvent(RemoteCom.Dto.Event @event)
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            var deviceEvent = new DeviceEvent(@event);
+            if (@event.StatusMain is ushort statusMain)
+            {
+                deviceEvent.Status = $"{statusMain}/{@event.StatusAdditional}";
+                deviceEvent.StatusText = dataApp.ReadEventText(ControlType, evtType.Status, statusMain, @event.StatusAdditional);
+                deviceEvent.StatusTimeKey = dataApp.ReadStatusTimeKey(ControlType, statusMain, @event.StatusAdditional ?? 0);
+            }
+            if (@event.InfoMain is ushort infoMain)
+            {
+                deviceEvent.Information = $"{infoMain}/{@event.InfoAdditional}";
+                deviceEvent.InformationText = dataApp.ReadEventText(ControlType, evtType.Info, infoMain, @event.InfoAdditional);
+            }
+            return deviceEvent;
+        }
+
+        /// <summary>
         /// Reads the stored events of the plant from the server.
         /// </summary>
         public async Task ReadEventsPrevAsync()
@@ -259,7 +281,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             await SessionCtrl.RunActionAsync(async () =>
             {
                 var events = await SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)iId);
-                DeviceEventsPrev.Replace(events.Select(item => new DeviceEvent(item)));
+                DeviceEventsPrev.Replace(events.Select(ToDeviceEvent));
                 DeviceEventsPrev.OnCollectionChangedExpl();
             });
         }
