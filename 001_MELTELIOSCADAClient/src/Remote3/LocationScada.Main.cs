@@ -629,11 +629,12 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsRead, lockReadAggregationWec);
 
         /// <summary>
-        /// Overview tab: RAID state and allocation of the server.
+        /// Overview tab: the WEC aggregate, RAID state and allocation of the server.
         /// </summary>
         public Task ReadOverViewScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
+                IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(HasIface ? NameIface : null);
                 Raid = await SessionCtrl.AcquireRaidAsync();
                 Allocation = await SessionCtrl.AcquireAllocationAsync();
             }, isRequested, MilliSecsRead, lockReadOverviewScada);
@@ -658,7 +659,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             ReadOnceAsync(async () => CfgOpc = new VM.CfgOpc(await SessionCtrl.AcquireCfgOpcAsync()), isRequested);
 
         public Task ReadCfgIec61400Async(Func<bool> isRequested) =>
-            ReadOnceAsync(async () => CfgsIec61400 = (await SessionCtrl.AcquireCfgsIec61400Async()).ToList(), isRequested);
+            ReadOnceAsync(async () => CfgsIec61400 = (await SessionCtrl.ReadCfgIec61400Async()).ToList(), isRequested);
 
         public Task ReadProgramLogsAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () => Replace(ProgramLogs, await SessionCtrl.AcquireProgramLogs(new Range())),

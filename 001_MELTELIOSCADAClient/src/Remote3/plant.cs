@@ -46,6 +46,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             RemoteCtrDatNr = new RemoteCtrDatNr();
             RemoteCtrDatNr.PlantIds.Add((byte)id);
             RemoteCtrDatNr.Ready += Location.ComReady;
+            RemoteCtrDirecNr = new RemoteCtrDirecNr();
+            RemoteCtrDirecNr.PlantIds.Add((byte)id);
             DeviceEvents = new ObservCollRange<DeviceEvent>();
             DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
             DeviceParameterChanges = new ObservCollRange<DeviceParameterChange>();
@@ -133,6 +135,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// Request of the remote display (display rows and keys) of the plant.
         /// </summary>
         public RemoteCtrDatNr RemoteCtrDatNr { get; }
+
+        /// <summary>
+        /// Request of a direct entry (service code, menu id) on the remote display of the plant.
+        /// </summary>
+        public RemoteCtrDirecNr RemoteCtrDirecNr { get; }
 
         /// <summary>
         /// Real-time events of the plant, newest first (filled by the location's event loop).
