@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading;
 
 namespace MELTELIO.SCADA.Hardlock
 {
@@ -37,6 +38,7 @@ namespace MELTELIO.SCADA.Hardlock
         private readonly int idApp;
         private readonly Action<IHardlock> hardlockChanged;
         private readonly ILocalCBManager localCBManager;
+        private readonly SynchronizationContext synchronizationContext;
 
         /// <summary>
         /// hardlockChanged is called after each change reported by the manager with the first
@@ -47,6 +49,7 @@ namespace MELTELIO.SCADA.Hardlock
             this.idApp = (int)idApp;
             this.hardlockChanged = hardlockChanged;
             this.localCBManager = localCBManager;
+            synchronizationContext = SynchronizationContext.Current;
             Hardlocks = new ObservCollRange<IHardlock>();
             if (localCBManager != null)
             {
@@ -57,10 +60,21 @@ namespace MELTELIO.SCADA.Hardlock
 
         public ObservCollRange<IHardlock> Hardlocks { get; }
 
+        /// <summary>
+        /// The manager reports from its own thread; the list and the callback are updated on the
+        /// thread that built this object (the UI thread at start-up), as the views bound to them need.
+        /// </summary>
         private void CryptoboxEvent(object sender, CryptoboxEventInfo evtInfo)
         {
-            Scan();
-            hardlockChanged?.Invoke(Hardlocks.FirstOrDefault());
+            SendOrPostCallback update = state =>
+            {
+                Scan();
+                hardlockChanged?.Invoke(Hardlocks.FirstOrDefault());
+            };
+            if (synchronizationContext != null)
+                synchronizationContext.Post(update, null);
+            else
+                update(null);
         }
 
         /// <summary>
