@@ -72,12 +72,13 @@ namespace MELTELIO.SCADA.Client.Remote3
     }
 
     /// <summary>
-    /// Opens a modeless remote display window with the main window as owner. Its title follows the
-    /// plant serial number.
+    /// Opens a modeless remote display window of the shown plant with the main window as owner. Its
+    /// title follows the plant serial number.
     /// </summary>
     private void ButtonRmDisplClick(System.Object sender, RoutedEventArgs eventArgs)
     {
       ViewModel.remoteDisplay modelDispale = (System.Windows.Application.Current as applicationRemote).DataApp.RemoteDisplay;
+      modelDispale.Plant = this.DataContext as plant;
       modelDispale.IsShownWindow = true;
 
       Window wdwDispl = new Window()
