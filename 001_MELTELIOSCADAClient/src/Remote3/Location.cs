@@ -92,9 +92,9 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// The TLS info is read from protocol 1.50 on.
+        /// The server has a TLS certificate to report when its SIAM configuration requires TLS.
         /// </summary>
-        public bool IsAccessCertificateTls => VersionProtocol != null && VersionProtocol >= new Version("1.50");
+        public bool IsAccessCertificateTls => CfgSiam != null && CfgSiam.IsTlsRequired;
 
         public CfgDateTime CfgDateTime => cfgDateTime;
 
