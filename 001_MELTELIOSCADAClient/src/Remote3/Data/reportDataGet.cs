@@ -14,7 +14,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public reportDataGet()
         {
             Presentations = new List<presentation> { presentation.TabularGroupedByPlant, presentation.TabularGroupedByTime, presentation.Csv };
-            Intervals = new List<Interval> { Interval.Hour, Interval.Day, Interval.Week, Interval.Month, Interval.Quarter, Interval.Year };
+            Intervals = new List<Interval> { Interval.Day, Interval.Week, Interval.Month, Interval.Year };
         }
 
         public string SelType { get; set; }
