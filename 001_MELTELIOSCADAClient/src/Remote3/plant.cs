@@ -46,6 +46,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             RemoteCtrDatNr = new RemoteCtrDatNr();
             RemoteCtrDatNr.PlantIds.Add((byte)id);
             RemoteCtrDatNr.Ready += Location.ComReady;
+            RemoteCtrDirecNr = new RemoteCtrDirecNr();
+            RemoteCtrDirecNr.PlantIds.Add((byte)id);
             DeviceEvents = new ObservCollRange<DeviceEvent>();
             DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
             DeviceParameterChanges = new ObservCollRange<DeviceParameterChange>();
@@ -133,6 +135,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// Request of the remote display (display rows and keys) of the plant.
         /// </summary>
         public RemoteCtrDatNr RemoteCtrDatNr { get; }
+
+        /// <summary>
+        /// Request of a direct entry (service code, menu id) on the remote display of the plant.
+        /// </summary>
+        public RemoteCtrDirecNr RemoteCtrDirecNr { get; }
 
         /// <summary>
         /// Real-time events of the plant, newest first (filled by the location's event loop).
@@ -252,6 +259,28 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
+        /// Event of the plant with its status and information as numbers and texts of the plant's
+        /// control type.
+        /// </summary>
+        public DeviceEvent ToDeviceEvent(RemoteCom.Dto.Event @event)
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            var deviceEvent = new DeviceEvent(@event);
+            if (@event.StatusMain is ushort statusMain)
+            {
+                deviceEvent.Status = $"{statusMain}/{@event.StatusAdditional}";
+                deviceEvent.StatusText = dataApp.ReadEventText(ControlType, evtType.Status, statusMain, @event.StatusAdditional);
+                deviceEvent.StatusTimeKey = dataApp.ReadStatusTimeKey(ControlType, statusMain, @event.StatusAdditional ?? 0);
+            }
+            if (@event.InfoMain is ushort infoMain)
+            {
+                deviceEvent.Information = $"{infoMain}/{@event.InfoAdditional}";
+                deviceEvent.InformationText = dataApp.ReadEventText(ControlType, evtType.Info, infoMain, @event.InfoAdditional);
+            }
+            return deviceEvent;
+        }
+
+        /// <summary>
         /// Reads the stored events of the plant from the server.
         /// </summary>
         public async Task ReadEventsPrevAsync()
@@ -259,7 +288,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             await SessionCtrl.RunActionAsync(async () =>
             {
                 var events = await SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)iId);
-                DeviceEventsPrev.Replace(events.Select(item => new DeviceEvent(item)));
+                DeviceEventsPrev.Replace(events.Select(ToDeviceEvent));
                 DeviceEventsPrev.OnCollectionChangedExpl();
             });
         }
