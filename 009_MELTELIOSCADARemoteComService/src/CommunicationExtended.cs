@@ -103,7 +103,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             var signal = new Signal { Name = name, DateTime = dateTime };
             if (double.IsNaN(value))
             {
-                signal.Quality.Validity = Validity.NO_VALUE;
+                signal.Quality.Validity = Validity.Invalid;
             }
             else
             {

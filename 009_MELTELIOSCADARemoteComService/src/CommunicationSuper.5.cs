@@ -483,8 +483,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // The angle is computed only when both input signals are VALID. Otherwise the
                 // derived signal is marked NO_VALUE, so a bad reading is never turned into an
                 // angle.
-                if ((signalGriW.Quality.Validity == Validity.VALID)
-                    && (signalGriVAr.Quality.Validity == Validity.VALID))
+                if ((signalGriW.Quality.Validity == Validity.Good)
+                    && (signalGriVAr.Quality.Validity == Validity.Good))
                 {
                     // Atan2 takes reactive power as the y argument and active power as the x
                     // argument, so the angle keeps its quadrant and stays defined when active
@@ -509,7 +509,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 }
                 else
                 {
-                    signalGriPhsAng.Quality.Validity = Validity.NO_VALUE;
+                    signalGriPhsAng.Quality.Validity = Validity.Invalid;
                 }
 
                 // The derived angle is always appended after the listed signals, so it is the last

@@ -12,8 +12,6 @@ namespace MELTELIO.SCADA.RemoteCom.Dto
 		Good		= 0x00,
 		Invalid		= 0x01,
 		Reserved	= 0x02,
-		Questionable= 0x04,
-		VALID		= Good,
-		NO_VALUE	= Invalid
+		Questionable= 0x04
 	}
 }
