@@ -124,6 +124,14 @@ namespace MELTELIO.SCADA.Client.Remote3
             // Each poll of the groups reads the selected group: its values and parameters, its
             // plants and its time slots.
             ConsumeGetGroupArray.Ready += ConsumeGetGroupArrayReady;
+            RtuCtrGetValue.Ready += sender =>
+            {
+                if (sender.ProcessErrCode == null)
+                {
+                    RtuCtrlOpVals = new VM.RtuCtrlOpVals(RtuCtrGetValue.RtuCtrlOpVals);
+                }
+            };
+            CtrParaGetConf.Ready += CtrParaGetConfReady;
             foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
                 com.Ready += ComReady;
@@ -140,6 +148,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
             ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
             PowerMgmtTimeSlots = new ObservCollRange<VM.PowerMgmtTimeSlot>();
+            SetpointsSetCtrlDevice = new ObservCollRange<VM.SetpointSetCtrlDevice>();
         }
 
         #region PROPERTIES connect
@@ -456,6 +465,22 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         public VM.SetpointSetCtrlDevice SetpointSetEdit { get; private set; }
+
+        /// <summary>
+        /// Setpoints of the control devices with their configuration (one per configuration set).
+        /// </summary>
+        public ObservCollRange<VM.SetpointSetCtrlDevice> SetpointsSetCtrlDevice { get; }
+
+        private VM.RtuCtrlOpVals rtuCtrlOpVals;
+
+        /// <summary>
+        /// Operating values of the RTU control interface, as last read.
+        /// </summary>
+        public VM.RtuCtrlOpVals RtuCtrlOpVals
+        {
+            get { return rtuCtrlOpVals; }
+            set { rtuCtrlOpVals = value; OnPropertyChanged(nameof(RtuCtrlOpVals)); }
+        }
 
         public ParamGroupPowerMgmt ParamGroupPowerMgmt
         {
@@ -901,6 +926,24 @@ namespace MELTELIO.SCADA.Client.Remote3
                 var consumeSetPlantMode = new ConsumeSetPlantMode { ParamPlantPowerMgmt = ParamPlantPowerMgmtEdit };
                 consumeSetPlantMode.PlantIds.Add(PlantPowerMgmtSel.bId);
                 ExecuteAction(consumeSetPlantMode);
+            }
+        }
+
+        /// <summary>
+        /// With each poll of the control device configuration its setpoints are read; set and
+        /// configuration go together by their position.
+        /// </summary>
+        private void CtrParaGetConfReady(Com sender)
+        {
+            if (sender.ProcessErrCode == null)
+            {
+                _ = SessionCtrl.RunActionAsync(async () =>
+                {
+                    var setpoints = await SessionCtrl.AcquireSetpointsSetCtrlDeviceAsync();
+                    var idPlantSel = SetpointSetSelected?.SetpointSetCtrlDeviceVal.IdPlant;
+                    Replace(SetpointsSetCtrlDevice, setpoints.Zip(CtrParaGetConf.ConfigSetsCtrlDevice, (setpoint, config) => new VM.SetpointSetCtrlDevice(setpoint, config)));
+                    SetpointSetSelected = SetpointsSetCtrlDevice.FirstOrDefault(item => item.SetpointSetCtrlDeviceVal.IdPlant == idPlantSel);
+                }, false);
             }
         }
 
