@@ -1069,11 +1069,18 @@ namespace MELTELIO.SCADA.Client.Remote3
                 return;
             }
 
-            var pathDirectory = dataApp.Settings.DlDestFileDir + dataApp.GetDownloadPathLocation(iId);
+            // The file keeps the name it has on the server (else the name of its period), below
+            // the location's and the period's directories.
+            var pathDirectory = dataApp.Settings.DlDestFileDir + dataApp.GetDownloadPathLocation(iId) + dataApp.GetDownloadPathDate(fileTransfer.Interval, fileTransfer.DateTimeFile);
+            var fileName = Path.GetFileName(fileTransfer.Path?.Replace('/', Path.DirectorySeparatorChar));
+            if (string.IsNullOrEmpty(fileName))
+            {
+                fileName = dataApp.GetDownloadFileName(fileTransfer.Interval, fileTransfer.DateTimeFile) ?? fileTransfer.File.ToString();
+            }
             Directory.CreateDirectory(pathDirectory);
             var isAppend = dataApp.CfgScada.DlFileAppend.TryGetValue(fileTransferIt.process.InstanceName, out var files) && files.ContainsKey(fileTransfer.File);
 
-            using (FStream = new FileStream(Path.Combine(pathDirectory, fileTransferProc.FileTransfer.FileName), isAppend ? FileMode.OpenOrCreate : FileMode.Create))
+            using (FStream = new FileStream(Path.Combine(pathDirectory, fileName), isAppend ? FileMode.OpenOrCreate : FileMode.Create))
             {
                 fileTransferProc.FileTransfer.FStream = FStream;
                 var fileTransferFile = new FileTransferFile();
