@@ -17,6 +17,17 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
         }
         #endregion
         #region private methods
+        /// <summary>
+        /// Reads the plant's parameters when the view becomes visible, or shows another plant while
+        /// visible.
+        /// </summary>
+        private void PlantIsVisibleChanged(object sender, DependencyPropertyChangedEventArgs evtArgs)
+        {
+            if (IsVisible && DataContext is plant oPlant)
+            {
+                _ = oPlant.ReadParametersAsync();
+            }
+        }
         private void OnMouseDoubleClickValue(object sender, MouseButtonEventArgs evtArgs)
         {
             // Assumes the grid view's data context is a plant; any other context throws here.
