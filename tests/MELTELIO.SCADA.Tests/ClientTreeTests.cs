@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -15,9 +14,7 @@ namespace MELTELIO.SCADA.Tests
     /// </summary>
     public class ClientTreeTests : System.IDisposable
     {
-        private static readonly byte[] KeyTableStart = Enumerable.Range(0, 256).Select(i => (byte)(i * 37 + 11)).ToArray();
-
-        private readonly ScadaServer server = new ScadaServer(KeyTableStart).Start();
+        private readonly ScadaServer server = new ScadaServer(ScadaServerTests.KeyTableStart).Start();
 
         public void Dispose() => this.server.Dispose();
 
@@ -31,7 +28,7 @@ namespace MELTELIO.SCADA.Tests
             location.SessionCtrl.Stream = client.GetStream();
             // The start key table of the frame is hidden in the program: the test sets its own.
             var frame = (Frame)typeof(CommunicationProtocol).GetField("frame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(location.SessionCtrl);
-            frame.Cryptography.SetKeyTable(KeyTableStart);
+            frame.Cryptography.SetKeyTable(ScadaServerTests.KeyTableStart);
             location.SessionCtrl.Start();
             location.SessionCtrl.SetKeyTable(await location.SessionCtrl.AcquireKeyTableAsync());
             await location.SessionCtrl.AcceptKeyTableAsync();

@@ -41,7 +41,7 @@ namespace MELTELIO.SCADA.Tests
                 com.StateCom = Com.State.bReqPending;
             }
             var frame = new Frame();
-            frame.Cryptography.SetKeyTable(Enumerable.Range(0, 256).Select(i => (byte)(i % 2 == 0 ? 4 - (i & 0x3F) : 4 + (i & 0x3F))).ToArray());
+            frame.Cryptography.SetKeyTable(RemoteComTests.KeyTablePlain());
             return frame.ReadPayloadsAsync(new MemoryStream(com.GetReq().ToArray()), CancellationToken.None).Result.Single();
         }
 

@@ -14,7 +14,7 @@ namespace MELTELIO.SCADA.Tests
         /// <summary>
         /// Key table whose derived keys are all 4 (operator 0): the wire is plain text.
         /// </summary>
-        private static byte[] KeyTablePlain() => Enumerable.Range(0, 256).Select(i => (byte)(i % 2 == 0 ? 4 - (i & 0x3F) : 4 + (i & 0x3F))).ToArray();
+        internal static byte[] KeyTablePlain() => Enumerable.Range(0, 256).Select(i => (byte)(i % 2 == 0 ? 4 - (i & 0x3F) : 4 + (i & 0x3F))).ToArray();
 
         [Fact]
         public async Task FrameStuffsDleAndReadsThePayloadBack()

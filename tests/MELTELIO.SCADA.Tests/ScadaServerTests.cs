@@ -19,7 +19,7 @@ namespace MELTELIO.SCADA.Tests
     /// </summary>
     public class ScadaServerTests : System.IDisposable
     {
-        private static readonly byte[] KeyTableStart = Enumerable.Range(0, 256).Select(i => (byte)(i * 37 + 11)).ToArray();
+        internal static readonly byte[] KeyTableStart = Enumerable.Range(0, 256).Select(i => (byte)(i * 37 + 11)).ToArray();
 
         private readonly ScadaServer server = new ScadaServer(KeyTableStart).Start();
 
