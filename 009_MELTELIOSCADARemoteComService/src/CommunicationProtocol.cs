@@ -540,7 +540,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             var date = bytes.ToUInt16(ref idx);
             var time = bytes.ToUInt16(ref idx);
-            return date == 0 ? null : ToDateTimeValid(((date & 0xFE00) >> 9) + 1980, (date & 0x01E0) >> 5, date & 0x001F, (time & 0xF800) >> 11, (time & 0x07E0) >> 5, (time & 0x001F) * 2, 0);
+            return ToDateTimeDos(date, time);
         }
 
         /// <summary>
@@ -559,8 +559,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public static DateTime? ToDate2(byte[] bytes, ref int idx)
         {
-            var date = bytes.ToUInt16(ref idx);
-            return date == 0 ? null : ToDateTimeValid(((date & 0xFE00) >> 9) + 1980, (date & 0x01E0) >> 5, date & 0x001F, 0, 0, 0, 0);
+            return ToDateTimeDos(bytes.ToUInt16(ref idx), 0);
         }
 
         /// <summary>
@@ -684,6 +683,14 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             var build = bytes.ToByte(ref idx);
             var revision = bytes.ToByte(ref idx);
             return new Version(major, minor, build, revision);
+        }
+
+        /// <summary>
+        /// Gets a DOS date (year - 1980, month, day) and time (hour, minute, second / 2); a date of 0 gives null.
+        /// </summary>
+        private static DateTime? ToDateTimeDos(ushort date, ushort time)
+        {
+            return date == 0 ? null : ToDateTimeValid(((date & 0xFE00) >> 9) + 1980, (date & 0x01E0) >> 5, date & 0x001F, (time & 0xF800) >> 11, (time & 0x07E0) >> 5, (time & 0x001F) * 2, 0);
         }
 
         private static DateTime? ToDateTimeValid(int year, int month, int day, int hour, int minute, int second, int millisecond)
