@@ -99,9 +99,7 @@ namespace MELTELIO.SCADA.Hardlock
                     // dongle of it.
                 }
             }
-            Hardlocks.Clear();
-            Hardlocks.AddRange(hardlocks);
-            Hardlocks.OnCollectionChangedExpl();
+            Hardlocks.Replace(hardlocks);
         }
 
         private static string GetName(byte[] label) => label == null ? null : Encoding.ASCII.GetString(label).TrimEnd('\0', ' ');
