@@ -66,21 +66,15 @@ public class ReadItems<TDto, TVm> : Notify
 
                 await sessionCtrl.RunActionAsync(async () =>
                 {
-                    if (range == null)
+                    // A reset range always has a first block, so both cases read at least once.
+                    range?.Reset();
+
+                    do
                     {
                         Items.AddRange((await read()).Select(toViewModel));
                         Items.OnCollectionChangedExpl();
                     }
-                    else
-                    {
-                        range.Reset();
-
-                        while (range.HasMoreBlocks())
-                        {
-                            Items.AddRange((await read()).Select(toViewModel));
-                            Items.OnCollectionChangedExpl();
-                        }
-                    }
+                    while (range != null && range.HasMoreBlocks());
                 }, isShowError, "", new[] { Name });
             }
             finally
