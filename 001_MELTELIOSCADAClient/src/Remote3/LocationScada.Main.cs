@@ -951,8 +951,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             if (sender.ProcessErrCode == null)
             {
-                IdsGroupPowerMgmt.Replace(ConsumeGetGroupArray.IdsGroup);
-                IdsGroupPowerMgmt.OnCollectionChangedExpl();
+                Replace(IdsGroupPowerMgmt, ConsumeGetGroupArray.IdsGroup);
                 if (IdGroupPowerMgmtSel == null || !IdsGroupPowerMgmt.Contains(IdGroupPowerMgmtSel.Value))
                 {
                     IdGroupPowerMgmtSel = IdsGroupPowerMgmt.Cast<byte?>().FirstOrDefault();
@@ -995,8 +994,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     }
                 };
                 await SessionCtrl.RequestComAsync(consumeGetPlant);
-                ParamsPlantPowerMgmt.Replace(plantsPowerMgmt);
-                ParamsPlantPowerMgmt.OnCollectionChangedExpl();
+                Replace(ParamsPlantPowerMgmt, plantsPowerMgmt);
             }
 
             Replace(PowerMgmtTimeSlots, (await SessionCtrl.GetRemoteComPowerMgmtTimeSlotsAsync(new[] { idGroup })).Select(item => new VM.PowerMgmtTimeSlot(item)));
