@@ -70,8 +70,6 @@ namespace MELTELIO.SCADA.Client.Remote3
         private fileTransferIt fileTransferItCurrent;
         private Com comFileTransferCurrent;
 
-        private Dto.AggregationWec ifaceWecAggSample;
-        private Dto.UpsOperatingValue upsOperatingValue;
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
         private List<byte> idsWecBatProt;
@@ -293,10 +291,10 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// </summary>
         public Dto.AggregationWec IfaceWecAggSample
         {
-            get { return ifaceWecAggSample; }
+            get { return aggregationWec; }
             private set
             {
-                ifaceWecAggSample = value;
+                aggregationWec = value;
                 OnPropertyChanged(nameof(IfaceWecAggSample));
             }
         }
@@ -359,8 +357,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public Dto.UpsOperatingValue Ups
         {
-            get { return upsOperatingValue; }
-            private set { upsOperatingValue = value; OnPropertyChanged(nameof(Ups)); }
+            get { return ups; }
+            private set { ups = value; OnPropertyChanged(nameof(Ups)); }
         }
 
         public Dto.UpsVendor UpsVendor
