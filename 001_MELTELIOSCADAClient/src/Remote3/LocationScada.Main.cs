@@ -70,8 +70,6 @@ namespace MELTELIO.SCADA.Client.Remote3
         private fileTransferIt fileTransferItCurrent;
         private Com comFileTransferCurrent;
 
-        private Dto.AggregationWec ifaceWecAggSample;
-        private Dto.UpsOperatingValue upsOperatingValue;
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
         private List<byte> idsWecBatProt;
@@ -293,10 +291,10 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// </summary>
         public Dto.AggregationWec IfaceWecAggSample
         {
-            get { return ifaceWecAggSample; }
+            get { return aggregationWec; }
             private set
             {
-                ifaceWecAggSample = value;
+                aggregationWec = value;
                 OnPropertyChanged(nameof(IfaceWecAggSample));
             }
         }
@@ -359,8 +357,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public Dto.UpsOperatingValue Ups
         {
-            get { return upsOperatingValue; }
-            private set { upsOperatingValue = value; OnPropertyChanged(nameof(Ups)); }
+            get { return ups; }
+            private set { ups = value; OnPropertyChanged(nameof(Ups)); }
         }
 
         public Dto.UpsVendor UpsVendor
@@ -951,8 +949,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             if (sender.ProcessErrCode == null)
             {
-                IdsGroupPowerMgmt.Replace(ConsumeGetGroupArray.IdsGroup);
-                IdsGroupPowerMgmt.OnCollectionChangedExpl();
+                Replace(IdsGroupPowerMgmt, ConsumeGetGroupArray.IdsGroup);
                 if (IdGroupPowerMgmtSel == null || !IdsGroupPowerMgmt.Contains(IdGroupPowerMgmtSel.Value))
                 {
                     IdGroupPowerMgmtSel = IdsGroupPowerMgmt.Cast<byte?>().FirstOrDefault();
@@ -995,8 +992,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     }
                 };
                 await SessionCtrl.RequestComAsync(consumeGetPlant);
-                ParamsPlantPowerMgmt.Replace(plantsPowerMgmt);
-                ParamsPlantPowerMgmt.OnCollectionChangedExpl();
+                Replace(ParamsPlantPowerMgmt, plantsPowerMgmt);
             }
 
             Replace(PowerMgmtTimeSlots, (await SessionCtrl.GetRemoteComPowerMgmtTimeSlotsAsync(new[] { idGroup })).Select(item => new VM.PowerMgmtTimeSlot(item)));
