@@ -635,12 +635,6 @@ namespace MELTELIO.SCADA.Client.Remote3
         private Task ReadOnceAsync(Func<Task> read, Func<bool> isRequested) =>
             isRequested() ? SessionCtrl.RunActionAsync(read) : Task.CompletedTask;
 
-        private static void Replace<T>(ObservCollRange<T> items, IEnumerable<T> itemsNew)
-        {
-            items.Replace(itemsNew);
-            items.OnCollectionChangedExpl();
-        }
-
         /// <summary>
         /// Overview map: the WEC aggregate of the interface process.
         /// </summary>
@@ -670,12 +664,12 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 var plants = Plants;
                 var availabilities = await SessionCtrl.AcquireAvailabilitiesCurrent(plants.Select(item => (byte)item.iId));
-                Replace(AvailabilitiesCurrent, plants.Zip(availabilities, (pl, avail) => new plantItem((byte)pl.iId, pl.Txt, avail)));
+                AvailabilitiesCurrent.Replace(plants.Zip(availabilities, (pl, avail) => new plantItem((byte)pl.iId, pl.Txt, avail)));
             }, isRequested, MilliSecsReadList, lockReadAvailabilities);
 
         public Task ReadEventsScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
-                Replace(EventsScada, (await SessionCtrl.AcquireEventsScadaAsync(new Range())).Select(item => new VM.EventScada(item))),
+                EventsScada.Replace((await SessionCtrl.AcquireEventsScadaAsync(new Range())).Select(item => new VM.EventScada(item))),
                 isRequested, MilliSecsReadList, lockReadEventsScada);
 
         public Task ReadCfgOpcAsync(Func<bool> isRequested) =>
@@ -685,14 +679,14 @@ namespace MELTELIO.SCADA.Client.Remote3
             ReadOnceAsync(async () => CfgsIec61400 = (await SessionCtrl.ReadCfgIec61400Async()).ToList(), isRequested);
 
         public Task ReadProgramLogsAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => Replace(ProgramLogs, await SessionCtrl.AcquireProgramLogs(new Range())),
+            ReadLoopingAsync(async () => ProgramLogs.Replace(await SessionCtrl.AcquireProgramLogs(new Range())),
                 isRequested, MilliSecsReadList, lockReadProgramLogs);
 
         public Task ReadMessagesAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                Replace(Messages, await SessionCtrl.AcquireMessagesAsync(new Range()));
-                Replace(MsgTxSettings, await SessionCtrl.AcquireMsgTxSettingsAsync());
+                Messages.Replace(await SessionCtrl.AcquireMessagesAsync(new Range()));
+                MsgTxSettings.Replace(await SessionCtrl.AcquireMsgTxSettingsAsync());
             }, isRequested, MilliSecsReadList, lockReadMessages);
 
         /// <summary>
@@ -708,7 +702,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         public Task ReadBusAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => Replace(BusSystems, await SessionCtrl.AcquireBusSystemsAsync(VersionProtocol)),
+            ReadLoopingAsync(async () => BusSystems.Replace(await SessionCtrl.AcquireBusSystemsAsync(VersionProtocol)),
                 isRequested, MilliSecsRead, lockReadBus);
 
         public Task ReadUpsAsync(Func<bool> isRequested) =>
@@ -726,11 +720,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsRead, lockReadNavigationLightCtrl);
 
         public Task ReadNavigationLightsAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => Replace(NavigationLights, (await SessionCtrl.AcquireNavigationLights(new Range())).Select(item => new VM.NavigationLight(item))),
+            ReadLoopingAsync(async () => NavigationLights.Replace((await SessionCtrl.AcquireNavigationLights(new Range())).Select(item => new VM.NavigationLight(item))),
                 isRequested, MilliSecsRead, lockReadNavigationLights);
 
         public Task ReadBnkStatesAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => Replace(BnkStates, await SessionCtrl.AcquireBnkStatesAsync(new Range())),
+            ReadLoopingAsync(async () => BnkStates.Replace(await SessionCtrl.AcquireBnkStatesAsync(new Range())),
                 isRequested, MilliSecsReadList, lockReadBnkStates);
 
         /// <summary>
@@ -739,7 +733,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         public Task ReadUserAdministrationAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                Replace(LoginLogs, await SessionCtrl.ReadLoginLogAsync());
+                LoginLogs.Replace(await SessionCtrl.ReadLoginLogAsync());
                 DateTimeUsersLastUpdate = await SessionCtrl.AcquireDateTimeUsersLastUpdate();
             }, isRequested, MilliSecsReadList, lockReadUserAdministration);
 
@@ -752,7 +746,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 if (IdWecScheduleWecCtrl is byte idWec)
                 {
                     var isAccessService = UserLevel <= AccessRightsLevel.Service;
-                    Replace(ScheduleWecCtrlItems, (await SessionCtrl.GetScheduleWecCtrlAsync(new Range(), idWec)).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
+                    ScheduleWecCtrlItems.Replace((await SessionCtrl.GetScheduleWecCtrlAsync(new Range(), idWec)).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
                 }
             }, isRequested, MilliSecsReadList, lockReadScheduleWecCtrl);
 
@@ -764,20 +758,20 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 if (IdPlantScheduleSetpoint is byte idPlant)
                 {
-                    Replace(ScheduleSetpoints, await SessionCtrl.AcquireScheduleSetpointsAsync(idPlant));
+                    ScheduleSetpoints.Replace(await SessionCtrl.AcquireScheduleSetpointsAsync(idPlant));
                 }
             }, isRequested, MilliSecsReadList, lockReadScheduleSetpoint);
 
         public Task ReadControlLogAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => Replace(ControlLogItems, (await SessionCtrl.ReadControlLogAsync(new Range())).Select(item => new VM.ControlLogItem(item))),
+            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(item => new VM.ControlLogItem(item))),
                 isRequested, MilliSecsReadList, lockReadControlLog);
 
         public Task ReadDeviceParameterChangesAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => Replace(DeviceParameterChanges, (await SessionCtrl.AcquireParameterPlantChangeAsync(new Range())).Select(item => new VM.DeviceParameterChange(item))),
+            ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await SessionCtrl.AcquireParameterPlantChangeAsync(new Range())).Select(item => new VM.DeviceParameterChange(item))),
                 isRequested, MilliSecsReadList, lockReadDeviceParameterChanges);
 
         public Task ReadCfgDeviceEventCtrlAsync(Func<bool> isRequested) =>
-            ReadOnceAsync(async () => Replace(CfgsDeviceEventCtrl, (await SessionCtrl.AcquireCfgsDeviceEventCtrlAsync(new Range())).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
+            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await SessionCtrl.AcquireCfgsDeviceEventCtrlAsync(new Range())).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
 
         /// <summary>
         /// Battery protection tab: the WECs that have one, configuration and records of the
@@ -790,12 +784,12 @@ namespace MELTELIO.SCADA.Client.Remote3
                 if (IdsWecBatProt.Contains(IdWecBatProtectionSel))
                 {
                     CfgBatProt = (await SessionCtrl.BatProtAsync(new List<byte> { IdWecBatProtectionSel })).Select(item => new VM.CfgBatProt(item)).FirstOrDefault();
-                    Replace(CfgItemsBatProt, (await SessionCtrl.BatProtRecordAsync(new Range(), IdWecBatProtectionSel, VersionProtocol)).Select(item => new VM.CfgItemBatProt(item)));
+                    CfgItemsBatProt.Replace((await SessionCtrl.BatProtRecordAsync(new Range(), IdWecBatProtectionSel, VersionProtocol)).Select(item => new VM.CfgItemBatProt(item)));
                 }
             }, isRequested, MilliSecsReadList, lockReadBatProtection);
 
         public Task ReadDeviceUpdateAsync() =>
-            SessionCtrl.RunActionAsync(async () => Replace(DeviceUpdates, (await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this))));
+            SessionCtrl.RunActionAsync(async () => DeviceUpdates.Replace((await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this))));
 
         /// <summary>
         /// Keeps the session alive by reading the real-time events of the WECs: each new event goes
@@ -882,7 +876,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 await SessionCtrl.RunActionAsync(async () =>
                 {
                     await ExecuteAction(() => SessionCtrl.ExecuteDeviceUpdateAsync(update.Item1, update.Item2), "REMOTE_COM", 0, new List<byte> { update.Item1 });
-                    Replace(DeviceUpdates, (await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this)));
+                    DeviceUpdates.Replace((await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this)));
                 });
             }
         }
@@ -939,7 +933,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 {
                     var setpoints = await SessionCtrl.AcquireSetpointsSetCtrlDeviceAsync();
                     var idPlantSel = SetpointSetSelected?.SetpointSetCtrlDeviceVal.IdPlant;
-                    Replace(SetpointsSetCtrlDevice, setpoints.Zip(CtrParaGetConf.ConfigSetsCtrlDevice, (setpoint, config) => new VM.SetpointSetCtrlDevice(setpoint, config)));
+                    SetpointsSetCtrlDevice.Replace(setpoints.Zip(CtrParaGetConf.ConfigSetsCtrlDevice, (setpoint, config) => new VM.SetpointSetCtrlDevice(setpoint, config)));
                     SetpointSetSelected = SetpointsSetCtrlDevice.FirstOrDefault(item => item.SetpointSetCtrlDeviceVal.IdPlant == idPlantSel);
                 }, false);
             }
@@ -949,7 +943,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             if (sender.ProcessErrCode == null)
             {
-                Replace(IdsGroupPowerMgmt, ConsumeGetGroupArray.IdsGroup);
+                IdsGroupPowerMgmt.Replace(ConsumeGetGroupArray.IdsGroup);
                 if (IdGroupPowerMgmtSel == null || !IdsGroupPowerMgmt.Contains(IdGroupPowerMgmtSel.Value))
                 {
                     IdGroupPowerMgmtSel = IdsGroupPowerMgmt.Cast<byte?>().FirstOrDefault();
@@ -992,10 +986,10 @@ namespace MELTELIO.SCADA.Client.Remote3
                     }
                 };
                 await SessionCtrl.RequestComAsync(consumeGetPlant);
-                Replace(ParamsPlantPowerMgmt, plantsPowerMgmt);
+                ParamsPlantPowerMgmt.Replace(plantsPowerMgmt);
             }
 
-            Replace(PowerMgmtTimeSlots, (await SessionCtrl.GetRemoteComPowerMgmtTimeSlotsAsync(new[] { idGroup })).Select(item => new VM.PowerMgmtTimeSlot(item)));
+            PowerMgmtTimeSlots.Replace((await SessionCtrl.GetRemoteComPowerMgmtTimeSlotsAsync(new[] { idGroup })).Select(item => new VM.PowerMgmtTimeSlot(item)));
         }
 
         #endregion FUNCTIONS commands

@@ -218,7 +218,6 @@ namespace MELTELIO.SCADA.Client.Remote3
             var samplesKept = samples.Where(item => item.DateTime >= dateTimeMin).ToList();
             samplesKept.Add(sample);
             samples.Replace(samplesKept);
-            samples.OnCollectionChangedExpl();
         }
 
         /// <summary>
@@ -289,7 +288,6 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 var events = await SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)iId);
                 DeviceEventsPrev.Replace(events.Select(ToDeviceEvent));
-                DeviceEventsPrev.OnCollectionChangedExpl();
             });
         }
 
@@ -302,7 +300,6 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 var parameters = await SessionCtrl.AcquireParameterPlantAsync(new RemoteCom.Service.Range(), (byte)iId);
                 DeviceParameterChanges.Replace(parameters.Select(item => new DeviceParameterChange(item)));
-                DeviceParameterChanges.OnCollectionChangedExpl();
             });
         }
 
