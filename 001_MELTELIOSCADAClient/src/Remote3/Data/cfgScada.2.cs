@@ -195,8 +195,8 @@ public partial class cfgScada
     public Dictionary<string, Dictionary<byte, bool>> DlFileAppend { get; private set; }
     public Dictionary<Interval, System.Tuple<string, Interval>> DescsFileDataLog { get; set; }
 
-    public Dictionary<ControlType, Dictionary<ushort, Dictionary<ushort, byte>>> TimeKeys { get; set; }
-    public Dictionary<ControlType, Dictionary<Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>> TxtsEvt { get; set; }
+    public Dictionary<ControlType, Dictionary<ushort, Dictionary<ushort, byte>>> TimeKeys { get; set; } = new Dictionary<ControlType, Dictionary<ushort, Dictionary<ushort, byte>>>();
+    public Dictionary<ControlType, Dictionary<Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>> TxtsEvt { get; set; } = new Dictionary<ControlType, Dictionary<Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>>();
 
     public Dictionary<ControlType, ParamCfgsVers> ParamCfgsVers { get; set; }
 

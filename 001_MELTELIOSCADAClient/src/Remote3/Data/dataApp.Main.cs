@@ -469,7 +469,6 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         /// </summary>
         public string ReadEventText(ControlType controlType, Protocol.evtType evtType, ushort evtMain, ushort? evtAdd)
         {
-            CfgScada.TxtsEvt ??= new Dictionary<ControlType, Dictionary<Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>>();
             if (!CfgScada.TxtsEvt.TryGetValue(controlType, out var txtsEvt))
             {
                 txtsEvt = ReadSerialized<Dictionary<Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>>(
@@ -490,7 +489,6 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         /// </summary>
         public byte? ReadStatusTimeKey(ControlType controlType, ushort evtMain, ushort evtAdd)
         {
-            CfgScada.TimeKeys ??= new Dictionary<ControlType, Dictionary<ushort, Dictionary<ushort, byte>>>();
             if (!CfgScada.TimeKeys.TryGetValue(controlType, out var timeKeys))
             {
                 timeKeys = ReadSerialized<Dictionary<ushort, Dictionary<ushort, byte>>>(string.Format("{0}t.ser", (int)controlType));
