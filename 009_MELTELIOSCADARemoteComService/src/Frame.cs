@@ -136,6 +136,18 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </returns>
         public List<byte> BuildFrame(IEnumerable<byte> payload, byte idProcess, byte idAction)
         {
+            var frame = BuildFramePlain(payload, idProcess, idAction);
+
+            this.Cryptography.EncReq(frame);
+
+            return frame;
+        }
+
+        /// <summary>
+        /// Builds a frame without encrypting it (the caller encrypts it when it sends it).
+        /// </summary>
+        public static List<byte> BuildFramePlain(IEnumerable<byte> payload, byte idProcess, byte idAction)
+        {
             var frame = new List<byte>();
 
             var data = new List<byte>(new[] { idProcess, idAction });
@@ -183,8 +195,6 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             frame.AddRange(data);
             frame.AddRange(crc);
             frame.AddRange(new byte[] { 0x10, 0x03 });
-
-            this.Cryptography.EncReq(frame);
 
             return frame;
         }
