@@ -222,7 +222,7 @@ namespace MELTELIO.SCADA.ClientEssp.ServiceSiam {
         
         private AuthStatus AuthStatusField;
         
-        private System.Collections.Generic.List<System.Security.Cryptography.X509Certificates.X509Certificate2> CertificatesField;
+        private System.Collections.Generic.List<X509CertificateData> CertificatesField;
         
         private byte[] NonceAuthenticatorField;
         
@@ -237,7 +237,7 @@ namespace MELTELIO.SCADA.ClientEssp.ServiceSiam {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.Generic.List<System.Security.Cryptography.X509Certificates.X509Certificate2> Certificates {
+        public System.Collections.Generic.List<X509CertificateData> Certificates {
             get {
                 return this.CertificatesField;
             }

@@ -65,12 +65,13 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                     // Two certificates are required, but only the first is used below.
                     if (resultInit.Certificates.Count() < 2)
                         throw new Exception("Authentication certificates missing");
+                    var certificate = X509CertificateLoader.LoadCertificate(resultInit.Certificates[0].RawData);
                     // Validate throws on rejection, so no password material is derived for a
                     // rejected certificate.
-                    _customCertVal.Validate(resultInit.Certificates[0]);
+                    _customCertVal.Validate(certificate);
                     // This name is mixed into both HMAC inputs, tying the proofs to this
                     // certificate.
-                    var issuerName = resultInit.Certificates[0].GetNameInfo(X509NameType.SimpleName, false);
+                    var issuerName = certificate.GetNameInfo(X509NameType.SimpleName, false);
                     // Fresh client salt for each attempt, with its size set by the server.
                     var randBytes = new byte[resultInit.AuthProperties.SaltSize];
                     using (var crypto = new System.Security.Cryptography.RNGCryptoServiceProvider()) crypto.GetBytes(randBytes);
@@ -111,10 +112,10 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                     Buffer.BlockCopy(randBytes, 0, payload, resultInit.AuthProperties.PasswdHashSize, resultInit.AuthProperties.SaltSize);
                     Buffer.BlockCopy(signature1, 0, payload, resultInit.AuthProperties.PasswdHashSize + resultInit.AuthProperties.SaltSize, resultInit.AuthProperties.HmacSha1Size);
                     var signature2 = (byte[])null;
-                    // true selects OAEP padding, so the payload must fit the key's OAEP limit; a
+                    // OAEP-SHA1 padding, so the payload must fit the key's OAEP limit; a
                     // 2048-bit key allows 214 bytes.
-                    using (var cryptoServiceProvider = (System.Security.Cryptography.RSACryptoServiceProvider)resultInit.Certificates[0].PublicKey.Key)
-                        signature2 = cryptoServiceProvider.Encrypt(payload, true);
+                    using (var rsa = certificate.GetRSAPublicKey())
+                        signature2 = rsa.Encrypt(payload, System.Security.Cryptography.RSAEncryptionPadding.OaepSHA1);
                     var resultChallenge = await Client.AuthenticateWithPasswdChallengeAsync(new AuthenticateWithPasswdChallengeParameter()
                     {
                         EncUserCredentials = signature2

@@ -6,8 +6,8 @@ using System.Linq; // SequenceEqual
 using System.Threading.Tasks;
 using System.IdentityModel.Selectors; // X509CertificateValidator
 using System.Collections.Generic;
-using System.Security.Cryptography; // RSACryptoServiceProvider, RNGCryptoServiceProvider, Rfc2898DeriveBytes, HMACSHA1
-using System.Security.Cryptography.X509Certificates; // X509NameType
+using System.Security.Cryptography; // RSA, RNGCryptoServiceProvider, Rfc2898DeriveBytes, HMACSHA1
+using System.Security.Cryptography.X509Certificates; // X509Certificate2, X509CertificateLoader, X509NameType
 using System.ServiceModel.Description; // ClientCredentials
 
 namespace MELTELIO.SCADA.SIAM.ClientEnduser
@@ -66,11 +66,13 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
                         throw new Exception("Authentication certificates missing");
                     }
 
+                    X509Certificate2 certificate = X509CertificateLoader.LoadCertificate(resultInit.Certificates[0].RawData);
+
                     // validate certificate (again manually because of bug of WPF and custom validation mode don't get called)
-                    customCertVal.Validate(resultInit.Certificates[0]);
+                    customCertVal.Validate(certificate);
                     // The certificate's simple name is mixed into both MACs, tying the exchange to
                     // this certificate.
-                    String issuerName = resultInit.Certificates[0].GetNameInfo(X509NameType.SimpleName, false);
+                    String issuerName = certificate.GetNameInfo(X509NameType.SimpleName, false);
 
                     // create a salt for the given password
                     byte[] saltClientPasswd = new byte[resultInit.AuthProperties.SaltSize];
@@ -133,13 +135,13 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
 
                     // encrypt challenge with sever public key (from server certificate
                     byte[] encryptedChallenge = null;
-                    // The cast fails for a non-RSA key, and the exception is caught below and
-                    // stored in the result.
-                    using (RSACryptoServiceProvider rsa = (RSACryptoServiceProvider)resultInit.Certificates[0].PublicKey.Key)
+                    // A certificate without an RSA key gives null here, and the exception is caught
+                    // below and stored in the result.
+                    using (RSA rsa = certificate.GetRSAPublicKey())
                     {
                         // OAEP padding, which also limits the cleartext to what the key size
                         // allows.
-                        encryptedChallenge = rsa.Encrypt(challengeClearText, true);
+                        encryptedChallenge = rsa.Encrypt(challengeClearText, RSAEncryptionPadding.OaepSHA1);
                     }
 
                     // start challenge authentication
