@@ -398,7 +398,18 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
 
             MgmtSIAM = new MgmtSIAM(this, session);
+            bool isPwdExpired = resultAuth.IsPasswordChangeExpired();
             await CheckPasswordExpiration(resultAuth, login);
+            if (isPwdExpired && resultAuth.IsAuthenticated())
+            {
+                // The server sends the user's level only with a successful challenge: after the
+                // forced change the user signs in again with the new password.
+                resultAuth = (ResultAuthSiam)await RunLastingFunctionAync("User login", () => session.AuthenticateAsync());
+                if (!resultAuth.IsAuthenticated())
+                {
+                    UserLoginFailed(GetTxtResultAuth(resultAuth) ?? GetTransl("The login failed."));
+                }
+            }
             if (!resultAuth.IsAuthenticated())
             {
                 MgmtSIAM = null;
