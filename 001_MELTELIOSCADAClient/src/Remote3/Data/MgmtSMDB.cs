@@ -392,6 +392,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       // changes again.
       using (FileStream serializationStream = new FileStream(filePathSync, FileMode.Create))
         new BinaryFormatter().Serialize((Stream) serializationStream, (object) sync);
+      // The texts and time keys cached on first use are read again from the files written above.
+      this.DataApp.CfgScada.TxtsEvt.Clear();
+      this.DataApp.CfgScada.TimeKeys.Clear();
       this.DataApp.ShowNotificaton("The status texts were updated.");
     }
 
