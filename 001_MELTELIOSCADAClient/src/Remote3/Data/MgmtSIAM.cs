@@ -48,6 +48,21 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         }
 
         /// <summary>
+        /// Requests the signed token of the application appSystem (e.g. the forecast provider) for
+        /// the signed-in user. A failed call throws with the service's error texts.
+        /// </summary>
+        public async Task<GetAppTokenResult1> GetAppTokenAsync(AppSystem appSystem)
+        {
+            ResultFunc<GetAppTokenResult1> result = await Session.CallServiceFuncAsync(
+                () => Session.Client.GetAppTokenAsync(new GetAppTokenParameter { ApplicationType = appSystem }));
+            if (result.GetIsError())
+            {
+                throw new Exception(string.Join(Environment.NewLine, result.GetTxtsError()));
+            }
+            return result.Object;
+        }
+
+        /// <summary>
         /// Shows the user name that SIAM holds for the anonymised name userName (a hash), or the
         /// error when it cannot be read.
         /// </summary>
