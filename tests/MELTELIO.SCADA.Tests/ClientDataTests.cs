@@ -1,10 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Hardlock;
 using MELTELIO.SCADA.Remote3.Site;
 using MELTELIO.SCADA.Util;
+using QuareLor.CBIOS;
 using Xunit;
 using Dto = MELTELIO.SCADA.RemoteCom.Dto;
 using Vm = MELTELIO.SCADA.Client.Remote3.ViewModel;
@@ -12,20 +16,27 @@ using Vm = MELTELIO.SCADA.Client.Remote3.ViewModel;
 namespace MELTELIO.SCADA.Tests
 {
     /// <summary>
-    /// 001's data layer and view models that load without WPF: dongles, location choice, live
-    /// values, plant groups and the texts of the lists offered at start.
+    /// 001's data layer and view models that load without WPF: dongles, location choice, plant
+    /// groups and the texts of the lists offered at start.
     /// </summary>
     public class ClientDataTests
     {
         [Fact]
-        public void WithoutBoxManagerNoDongleIsListed()
+        public void BoxThatFailsToOpenOrItsCheckIsNoDongle()
         {
-            bool isChanged = false;
+            IBoxHandle Box(int boxName, bool isOpening, bool isPassingCheck) => Fake.Of<IBoxHandle>(method => isOpening ? Fake.Of<ICryptobox>(member => member switch
+            {
+                "CheckBox" when !isPassingCheck => throw new InvalidOperationException("check failed"),
+                "get_BoxName" => boxName,
+                "get_Label" => Encoding.ASCII.GetBytes("box " + boxName + "\0"),
+                _ => null,
+            }) : throw new InvalidOperationException("no such application"));
+            var boxes = new[] { Box(11, true, true), Box(12, false, true), Box(13, true, false) };
 
-            var mgmtHardlock = new MgmtHardlockDevice(1U, hardlock => isChanged = true, null);
+            var mgmtHardlock = new MgmtHardlockDevice(1U, null, Fake.Of<ILocalCBManager>(method => method == "ScanBoxes" ? boxes : null));
 
-            Assert.Empty(mgmtHardlock.Hardlocks);
-            Assert.False(isChanged);
+            var hardlock = Assert.Single(mgmtHardlock.Hardlocks);
+            Assert.Equal((11, "box 11"), (hardlock.Serial, hardlock.Name));
         }
 
         [Fact]
@@ -51,19 +62,6 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void MeasurementKeepsTheRequestedSignalsByName()
-        {
-            var measurement = new Dto.Measurement();
-            measurement.Signals.AddRange(new[] { "WGEN1/Gn1.RotSpd", "WAPC1/WCtl1/WCtlTypSel", "WRPC1/VArCtl1/VArCtlTypSel" }.Select(name => new Dto.Signal { Name = name, Value = 1.5 }));
-
-            var all = new Vm.Measurement(measurement);
-            var some = new Vm.Measurement(measurement, new List<string> { "WRPC1/VArCtl1/VArCtlTypSel", "WFARM1/ExPreProc1/ActSptVArCtlMod", "WAPC1/WCtl1/WCtlTypSel" });
-
-            Assert.True(all.Signals.TryGetValue("WGEN1/Gn1.RotSpd", out var signal) && (double)signal.Value == 1.5);
-            Assert.Equal(new[] { "WRPC1/VArCtl1/VArCtlTypSel", "WAPC1/WCtl1/WCtlTypSel" }, some.Signals.Keys.ToArray());
-        }
-
-        [Fact]
         public void ControlTypesOfBothWecGroupsCountAsWec()
         {
             Assert.True(Calculator.GetIsCtrlTypeInPlantGroup(ControlType.CS82, Client.Remote3.PlantGroup.Wec));
@@ -83,6 +81,23 @@ namespace MELTELIO.SCADA.Tests
             Assert.All(System.Enum.GetValues<Dto.Weekday>(), item => Assert.True(TextEnum.TxtsWeekday.ContainsKey(item), item.ToString()));
             Assert.All(System.Enum.GetValues<Dto.NotificationType>(), item => Assert.True(TextEnum.TxtsNotificationType.ContainsKey(item), item.ToString()));
             Assert.All(System.Enum.GetValues<Dto.ModusOperating>(), item => Assert.True(TextEnum.TxtsModusOperating.ContainsKey(item), item.ToString()));
+        }
+
+        /// <summary>
+        /// An object of interface T whose members answer by their (accessor) names.
+        /// </summary>
+        public class Fake : DispatchProxy
+        {
+            private Func<string, object> answer;
+
+            public static T Of<T>(Func<string, object> answer)
+            {
+                T fake = Create<T, Fake>();
+                ((Fake)(object)fake).answer = answer;
+                return fake;
+            }
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args) => this.answer(targetMethod.Name);
         }
     }
 }

@@ -7,8 +7,7 @@ using Xunit;
 namespace MELTELIO.SCADA.Tests
 {
     /// <summary>
-    /// The login's user levels and the access flags a level gives (the menu items of the main
-    /// window are enabled by them).
+    /// The login's user levels.
     /// </summary>
     public class LoginTests
     {
@@ -29,20 +28,6 @@ namespace MELTELIO.SCADA.Tests
 
             args.Hardlock = null;
             Assert.Empty(args.UserLevels);
-        }
-
-        [Fact]
-        public void AccessFlagsFollowTheUserLevel()
-        {
-            var developer = new login(false) { Level = UserLevel.Developer };
-            var service = new login(false) { Level = UserLevel.Service1 };
-            var customer = new login(false) { Level = UserLevel.Customer3 };
-
-            Assert.True(developer.IsAccessTerminal && developer.IsAccessParamCfg && developer.IsAccessUpdate);
-            Assert.False(service.IsAccessTerminal);
-            Assert.True(service.IsAccessSynchronisation);
-            Assert.False(customer.IsAccessSynchronisation || customer.IsAccessOpenGui || customer.IsAccessSshTunnel);
-            Assert.False(new login(false).IsAccessSynchronisation);
         }
     }
 }

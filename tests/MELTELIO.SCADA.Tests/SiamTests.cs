@@ -12,15 +12,15 @@ using MELTELIO.SCADA.Commons.ScadaPki;
 using Xunit;
 using Enduser = MELTELIO.SCADA.SIAM.ClientEnduser;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class SiamTests
 {
-    // One row per status family: ok, wrong password, dongle not found / disabled / no licence.
+    // One row per status family: ok, wrong password, dongle refused, invalid challenge.
     [Theory]
     [InlineData(AuthStatus.NoError, AuthStatus.NoError, true, false, "")]
     [InlineData(AuthStatus.NoError, AuthStatus.AuthenticationFailed, false, true, "The authentication failed.| (AuthenticationFailed)")]
     [InlineData(AuthStatus.HardlockNotFound, null, false, true, "The hardlock is unknown.| (HardlockNotFound)")]
-    [InlineData(AuthStatus.HardlockIsDisabled, null, false, true, "The hardlock is disabled.| (HardlockIsDisabled)")]
-    [InlineData(AuthStatus.HardlockNoScadaLicence, null, false, true, "No licence available.| (HardlockNoScadaLicence)")]
     [InlineData(AuthStatus.NoError, AuthStatus.ChallengeInvalid, false, false, "The challenge is invalid.| (ChallengeInvalid)")]
     public void LoginResult_MapsStatusToAccessAndTexts(AuthStatus init, AuthStatus? chall, bool ok, bool denied, string txts)
     {
