@@ -7,6 +7,8 @@ using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SIAM.ImpersonationAuth;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class AuthenticationCredentialsTests
 {
     private static GetUserPermissionCredentialsParameter Parameter(int saltLength, int nonceLength) => new()

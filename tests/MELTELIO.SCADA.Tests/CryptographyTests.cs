@@ -3,6 +3,8 @@ using System.Text;
 using MELTELIO.SCADA.Commons.Cryptography;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class CryptographyTests
 {
     [Fact]

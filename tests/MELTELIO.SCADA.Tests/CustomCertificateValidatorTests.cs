@@ -6,6 +6,8 @@ using MELTELIO.SCADA.Commons.ScadaPki;
 using Microsoft.IdentityModel.Tokens;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class CustomCertificateValidatorTests
 {
     private static X509Certificate2 TestRoot()

@@ -4,6 +4,8 @@ using MELTELIO.SCADA.Commons.File;
 using MELTELIO.SCADA.Commons.File.DBaseColumn;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class DBaseTests
 {
     private static string WriteTable()

@@ -4,6 +4,8 @@ using System.IO;
 using MELTELIO.SCADA.Commons.LogWrapper;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class LogWriterTests
 {
     [Fact]

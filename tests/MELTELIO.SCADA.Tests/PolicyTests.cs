@@ -1,6 +1,8 @@
 using MELTELIO.SCADA.Commons.PasswordPolicy;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class PolicyTests
 {
     [Theory]

@@ -3,6 +3,8 @@ using System.IO;
 using MELTELIO.SCADA.File;
 using Xunit;
 
+namespace MELTELIO.SCADA.Tests;
+
 public class XmlSerializationTests
 {
     public class Settings
