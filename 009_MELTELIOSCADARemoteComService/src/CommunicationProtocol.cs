@@ -466,8 +466,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// <param name="isCntEntriesPerBlockUnused">The header has no count of entries; the count is the UInt16 behind the header, which the caller skips.</param>
         /// <param name="isMaxBlockIndex0">The block field holds the highest block index (from 0) instead of the count.</param>
         /// <param name="isCntBlocksTotalUsed">The header carries the block field.</param>
-        public static void UpdateRange(Range range, byte[] response, ref int idx, bool isCntEntriesPerBlockUnused = false, bool isMaxBlockIndex0 = false, bool isCntBlocksTotalUsed = false)
+        /// <param name="withIdPlant">The reply carries the plant id (byte) ahead of the header; it is stepped over.</param>
+        /// <param name="groupEntries">The entries are those of a group, whose id (byte) the reply carries ahead of the header, behind the plant id; it is stepped over.</param>
+        public static void UpdateRange(Range range, byte[] response, ref int idx, bool isCntEntriesPerBlockUnused = false, bool isMaxBlockIndex0 = false, bool isCntBlocksTotalUsed = false, bool withIdPlant = false, bool groupEntries = false)
         {
+            idx += (withIdPlant ? 1 : 0) + (groupEntries ? 1 : 0);
             var idxBlock = response.ToUInt16(ref idx);
             range.CntEntriesPerBlockResponse = isCntEntriesPerBlockUnused ? null : response.ToUInt16(ref idx);
             if (isCntBlocksTotalUsed)

@@ -37,7 +37,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 var idx = 0;
                 CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx);
+                UpdateRange(range, response, ref idx, withIdPlant: true, groupEntries: false);
 
                 for (ushort cntEntries = 0; cntEntries < range.CntEntriesPerBlockResponse; cntEntries++)
                 {
@@ -126,7 +126,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // one byte later than in the SCADA range calls.
                 var idx = 1;
                 CheckErrorCode(response, idx);
-                UpdateRange(range, response, ref idx);
+                UpdateRange(range, response, ref idx, withIdPlant: false, groupEntries: false);
                 // All changes in this response share one device-software count, read once before
                 // the entries.
                 var cntDeviceSoftware = response.ToUInt16(ref idx);
