@@ -119,8 +119,9 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                 return strValue;
             }
-            // Takes an edited value back: "0x.." as hexadecimal, digits with a "b" suffix as
-            // binary, else a number; text that parses as none of them leaves the value as it was.
+            // Takes an edited value back as the getter shows it: "0x.." as hexadecimal, the digits
+            // of a binary parameter in base 2, else a number; text that parses as none of them
+            // leaves the value as it was.
             set
             {
                 string text = value?.Trim() ?? "";
@@ -128,8 +129,11 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 {
                     if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
                         DeviceParameterChangeM.Value = Convert.ToUInt32(text.Substring(2), 16);
-                    else if (text.EndsWith("b", StringComparison.OrdinalIgnoreCase))
-                        DeviceParameterChangeM.Value = Convert.ToUInt32(text.Substring(0, text.Length - 1), 2);
+                    else if ((System.Windows.Application.Current as applicationRemote).DataApp.CfgScada.ParamCfgsVers
+                             ?.TryGetValue(DeviceParameterChangeM.ControlType, out var paramCfgsVers) == true
+                             && paramCfgsVers.CfgsParameter.TryGetValue(DeviceParameterChangeM.Key, out var cfgParamater)
+                             && cfgParamater.Presentation == Presentation.Binary)
+                        DeviceParameterChangeM.Value = Convert.ToUInt32(text, 2);
                     else if (double.TryParse(text, out double number))
                         DeviceParameterChangeM.Value = number;
                     else
