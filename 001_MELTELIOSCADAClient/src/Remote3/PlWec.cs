@@ -103,8 +103,8 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RangeCfg RangeCfgRotSp { get; protected set; }
         public bool IsAccessSetParameterPower
         {
-            // Lower UserLevel values rank above Write here, so such users pass without the
-            // location flag; a PLANTCTR process is required and ConnectionInhibit always blocks.
+            // Lower UserLevel values rank above Customer1 here, so such users pass without the
+            // location flag; a PLANTCTR process is required and the PICS control type always blocks.
             get { return (Location.IsSetParameterPower || Location.UserLevel < UserLevel.Customer1) && SessionCtrl.IdsProcess.ContainsKey("PLANTCTR") && ControlType != ControlType.PICS; }
         }
 
@@ -133,7 +133,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             await SessionCtrl.RunActionAsync(() => Reader.ReadLoopingAsync(async () =>
             {
                 MELTELIO.SCADA.RemoteCom.Dto.Measurement measurement = await SessionCtrl.LegacyAcquireMeasurementsRtWecAsync((byte)iId);
-                // When the measurement lacks the detailed state and the link is ConnectionInhibit,
+                // When the measurement lacks the detailed state and the control type is PICS,
                 // the state is fetched from PICS and added as a Good signal stamped with the
                 // measurement's own time, so OpState can still show it.
                 if (!measurement.Signals.Any(item => item.Name == "WTUR1/Tur1/TurStDtl") && ControlType == ControlType.PICS && IsAccessOpState)

@@ -410,7 +410,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
             }
 
-            // Higher levels are weaker, so `<= SERVICE` means SERVICE or a more privileged level.
+            // Higher levels are weaker, so `<= Service2` means Service2 or a more privileged level.
             if (locSCADA.SessionCtrl.IdsProcess.ContainsKey("TRIGLOG") && locSCADA.UserLevel <= UserLevel.Service2)
             {
                 locSCADA.TrigLogVersion = await this.RunFunctionAsync(async () =>
@@ -421,7 +421,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             Progress.Value = 85;
 
-            // `>= CUSTOMER` selects CUSTOMER or a weaker level. These are the customer rights that
+            // `>= Customer1` selects Customer1 or a weaker level. These are the customer rights that
             // the server grants for each feature.
             if (locSCADA.UserLevel >= UserLevel.Customer1)
             {
@@ -904,7 +904,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         {
                             List<dlInstance> dlInstances = null;
 
-                            // Interval NONE goes to the current data list, and every other
+                            // Interval Undef goes to the current data list, and every other
                             // interval goes to the historical list for that interval.
                             if (interval != Interval.Undef)
                             {
@@ -1154,7 +1154,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 break;
 
                             case ControlType.CS_BCSa:
-                                // The CSB_CS plant gets a fixed nominal power of 3000 instead of
+                                // The CS_BCSa plant gets a fixed nominal power of 3000 instead of
                                 // the value from its config.
                                 plant = new PlCSBCSa(plType, plantCfg.Id, plantCfg, 3000);
                                 break;

@@ -6,7 +6,7 @@ namespace MELTELIO.SCADA.Client.Remote3
   public class accessRule
   {
     /// <summary>
-    /// Any rule that never sets a level requires at least WECUser.
+    /// Any rule that never sets a level requires at least Customer3.
     /// </summary>
     public accessRule() => this.eMinUserLevel = UserLevel.Customer3;
 

@@ -82,7 +82,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             #endregion
 
-            // Selecting I10Min below triggers a read attempt, which does nothing until the group
+            // Selecting Minutes10 below triggers a read attempt, which does nothing until the group
             // is selected.
             IntervalsDataCurr = new() { Interval.Minutes10, Interval.Hour, Interval.Day, Interval.Month };
             IntervalDataCurrSel = Interval.Minutes10;
@@ -564,8 +564,8 @@ namespace MELTELIO.SCADA.Client.Remote3
                 for (int i = 0; i < responses.Count; ++i)
                 {
                     // The cast throws if IntervalDataCurrSel is null. The same interval-to-period
-                    // mapping is used in ReadAggregationsCurrentAsync: 10 min to day, 1 hour to
-                    // week, R1 to month, R1Day to year.
+                    // mapping is used in ReadAggregationsCurrentAsync: Minutes10 to day, Hour to
+                    // week, Day to month, Month to year.
                     switch ((MELTELIO.SCADA.Commons.Enum.Interval)IntervalDataCurrSel)
                     {
                         // Plants[i] is paired with responses[i] by position, which assumes the

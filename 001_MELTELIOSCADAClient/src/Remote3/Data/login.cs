@@ -68,7 +68,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public bool IsAccessParamCfg => this.Level <= UserLevel.Developer;
 
         /// <summary>
-        /// Update access also goes to three specific levels that lie outside the Administrator
+        /// Update access also goes to three specific levels that lie outside the Developer
         /// range.
         /// </summary>
         public bool IsAccessUpdate => this.Level <= UserLevel.Developer || this.Level == UserLevel.Service0 || this.Level == UserLevel.Service1 || this.Level == UserLevel.Service2;
