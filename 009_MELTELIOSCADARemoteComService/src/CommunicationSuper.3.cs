@@ -230,9 +230,16 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         public async Task<List<double?>> AcquireTemperaturesNacelleAsync(IEnumerable<byte> idsWec, ControlType controlType)
         {
             var temperaturesNacelle = new List<double?>();
+            var idSignal = Configuration.GetIdSignal(controlType, CategorySignal.Temperature, Aggregate.Average, "Nacelle outside");
+            // A control type without the signal has no nacelle temperature to read: its WECs get
+            // none, and their live values go on without it.
+            if (idSignal == null)
+            {
+                return idsWec.Select(item => (double?)null).ToList();
+            }
             // A single signal is requested per WEC, so each response yields exactly one
             // temperature.
-            var idSignals = new[] { Configuration.GetIdSignal(controlType, CategorySignal.Temperature, Aggregate.Average, "Nacelle outside") };
+            var idSignals = new[] { idSignal.Value };
 
             var responses = await AcquireResponsesAsync(CreateRequestsBusCom(idsWec, idSignals));
 

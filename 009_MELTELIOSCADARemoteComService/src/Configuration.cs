@@ -162,9 +162,12 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 			}
 		}
 
-		public uint GetIdSignal(ControlType controlType, CategorySignal categorySignal, Aggregate aggregate, string specifier = "")
+		/// <summary>
+		/// Id of the signal of the control type; null for a control type that the table does not name.
+		/// </summary>
+		public uint? GetIdSignal(ControlType controlType, CategorySignal categorySignal, Aggregate aggregate, string specifier = "")
 		{
-			return idsSignal[controlType][categorySignal][specifier][aggregate];
+			return idsSignal.TryGetValue(controlType, out var idsCategory) ? idsCategory[categorySignal][specifier][aggregate] : null;
 		}
 
 		public FileTypeDescription GetFileTypeDescription(string idFile)

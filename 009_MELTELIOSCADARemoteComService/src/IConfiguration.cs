@@ -15,7 +15,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
 		void Init(string fileNameFileTypeDescription);
 
-		uint GetIdSignal(ControlType controlType, CategorySignal categorySignal, Aggregate aggregate, string specifier = "");
+		uint? GetIdSignal(ControlType controlType, CategorySignal categorySignal, Aggregate aggregate, string specifier = "");
 
 		FileTypeDescription GetFileTypeDescription(string idFile);
 
