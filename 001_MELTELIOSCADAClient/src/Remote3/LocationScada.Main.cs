@@ -669,7 +669,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public Task ReadEventsScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
-                EventsScada.Replace((await SessionCtrl.AcquireEventsScadaAsync(new Range())).Select(item => new VM.EventScada(item))),
+                EventsScada.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireEventsScadaAsync)).Select(item => new VM.EventScada(item))),
                 isRequested, MilliSecsReadList, lockReadEventsScada);
 
         public Task ReadCfgOpcAsync(Func<bool> isRequested) =>
@@ -679,13 +679,13 @@ namespace MELTELIO.SCADA.Client.Remote3
             ReadOnceAsync(async () => CfgsIec61400 = (await SessionCtrl.ReadCfgIec61400Async()).ToList(), isRequested);
 
         public Task ReadProgramLogsAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => ProgramLogs.Replace(await SessionCtrl.AcquireProgramLogs(new Range())),
+            ReadLoopingAsync(async () => ProgramLogs.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireProgramLogs)),
                 isRequested, MilliSecsReadList, lockReadProgramLogs);
 
         public Task ReadMessagesAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                Messages.Replace(await SessionCtrl.AcquireMessagesAsync(new Range()));
+                Messages.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireMessagesAsync));
                 MsgTxSettings.Replace(await SessionCtrl.AcquireMsgTxSettingsAsync());
             }, isRequested, MilliSecsReadList, lockReadMessages);
 
@@ -724,7 +724,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsRead, lockReadNavigationLights);
 
         public Task ReadBnkStatesAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => BnkStates.Replace(await SessionCtrl.AcquireBnkStatesAsync(new Range())),
+            ReadLoopingAsync(async () => BnkStates.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireBnkStatesAsync)),
                 isRequested, MilliSecsReadList, lockReadBnkStates);
 
         /// <summary>
@@ -767,11 +767,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsReadList, lockReadControlLog);
 
         public Task ReadDeviceParameterChangesAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await SessionCtrl.AcquireParameterPlantChangeAsync(new Range())).Select(item => new VM.DeviceParameterChange(item))),
+            ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireParameterPlantChangeAsync)).Select(item => new VM.DeviceParameterChange(item))),
                 isRequested, MilliSecsReadList, lockReadDeviceParameterChanges);
 
         public Task ReadCfgDeviceEventCtrlAsync(Func<bool> isRequested) =>
-            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await SessionCtrl.AcquireCfgsDeviceEventCtrlAsync(new Range())).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
+            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireCfgsDeviceEventCtrlAsync)).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
 
         /// <summary>
         /// Battery protection tab: the WECs that have one, configuration and records of the

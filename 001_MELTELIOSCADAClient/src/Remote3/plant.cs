@@ -286,7 +286,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             await SessionCtrl.RunActionAsync(async () =>
             {
-                var events = await SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)iId);
+                var events = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireEventsAsync(range, (byte)iId));
                 DeviceEventsPrev.Replace(events.Select(ToDeviceEvent));
             });
         }
@@ -298,7 +298,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             await SessionCtrl.RunActionAsync(async () =>
             {
-                var parameters = await SessionCtrl.AcquireParameterPlantAsync(new RemoteCom.Service.Range(), (byte)iId);
+                var parameters = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireParameterPlantAsync(range, (byte)iId));
                 DeviceParameterChanges.Replace(parameters.Select(item => new DeviceParameterChange(item)));
             });
         }

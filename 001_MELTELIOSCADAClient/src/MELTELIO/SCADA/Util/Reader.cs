@@ -15,6 +15,21 @@ public static class Reader
     };
 
     /// <summary>
+    /// Reads a list block after block on one range until the range has no more blocks, and gives
+    /// the items of all blocks.
+    /// </summary>
+    public static async Task<List<T>> ReadBlocksAsync<T>(Func<RemoteComService.Range, Task<IEnumerable<T>>> read)
+    {
+        var range = new RemoteComService.Range();
+        var items = new List<T>();
+        while (range.HasMoreBlocks())
+        {
+            items.AddRange(await read(range));
+        }
+        return items;
+    }
+
+    /// <summary>
     /// Returns at once if reading is not requested or another loop already holds lockRead, so only
     /// one loop runs per lock.
     /// </summary>
