@@ -2,7 +2,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
+using MELTELIO.SCADA.Client.Protocol;
 using MELTELIO.SCADA.Client.Remote3;
+using MELTELIO.SCADA.Commons.Enum;
+using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.RemoteCom.Service;
 using StandIn.Scada;
 using Xunit;
@@ -39,6 +42,21 @@ namespace MELTELIO.SCADA.Tests
             Assert.False(location.GetCanExecute(false));
             Assert.Equal("Stand-in site", await action);
             Assert.True(location.GetCanExecute(false));
+        }
+
+        [Fact]
+        public void PlantJoiningItsTypeIsAskedByTheTypesRequests()
+        {
+            var location = new LocationScada(42, null);
+            var type = new plType(new plGroup(location, (int)Commons.Enum.PlantGroup.Wec), (int)ControlType.CS82);
+
+            new plant(type, 7, new CfgPlant { Code = ControlType.CS82 });
+            new plant(type, 8, new CfgPlant { Code = ControlType.CS82 });
+
+            foreach (var com in new Com[] { type.ComCmdPlantParaOlTemp.Com, type.ComCmdPlantStateCal.Com, type.PlantVersActual, type.PlantCfgActOnl })
+            {
+                Assert.Equal(new byte[] { 7, 8 }, com.PlantIds);
+            }
         }
     }
 }

@@ -30,6 +30,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         public plant(plType plType, int id, CfgPlant plantCfg)
             : base(plType, id)
         {
+            // The requests of the plant type ask each of its plants in turn.
+            plType.ComCmdPlantParaOlTemp.Com.PlantIds.Add((byte)id);
+            plType.ComCmdPlantStateCal.Com.PlantIds.Add((byte)id);
+            plType.PlantVersActual.PlantIds.Add((byte)id);
+            plType.PlantCfgActOnl.PlantIds.Add((byte)id);
             PlantCfg = plantCfg;
             ControlType = plantCfg.Code;
             Alias = plantCfg.Alias;
