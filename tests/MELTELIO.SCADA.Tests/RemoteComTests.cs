@@ -89,6 +89,14 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(new System.Version(2, 7), versionProtocol);
         }
 
+        [Fact]
+        public async Task NacelleTemperatureOfAControlTypeWithoutItsSignalIsNoneAndAsksNothing()
+        {
+            var session = new SessionOnStream(new DuplexStream(new byte[0]), KeyTablePlain());
+
+            Assert.Null(await session.AcquireTemperaturesNacelleAsync(7, MELTELIO.SCADA.Commons.Enum.ControlType.CS82));
+        }
+
         /// <summary>
         /// Session on a given stream and key table, set through the class's own members.
         /// </summary>
