@@ -66,9 +66,9 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// </summary>
         protected void BusComDatNrReady(Com sender)
         {
-            // When set, the list holds the same BusItem objects that the next poll overwrites, not
-            // a snapshot.
-            pstrBusItsVals = (BusComDatNr.ProcessErrCode == null) ? BusComDatNr.BusIts : null;
+            // A new list each reply: BusItem announces no change of its value, so the view takes
+            // the values anew with the list.
+            pstrBusItsVals = (BusComDatNr.ProcessErrCode == null) ? BusComDatNr.BusIts.ToList() : null;
             OnPropertyChanged("pstrBusItsVals");
 
             // A sample is recorded only while this plant is selected and online mode is on. A

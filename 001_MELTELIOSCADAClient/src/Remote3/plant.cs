@@ -51,6 +51,9 @@ namespace MELTELIO.SCADA.Client.Remote3
             RemoteCtrDatNr = new RemoteCtrDatNr();
             RemoteCtrDatNr.PlantIds.Add((byte)id);
             RemoteCtrDatNr.Ready += Location.ComReady;
+            // Its display rows announce no change: the request is announced after each reply, so
+            // the rows bound through it are read anew.
+            RemoteCtrDatNr.Ready += sender => OnPropertyChanged(nameof(RemoteCtrDatNr));
             RemoteCtrDirecNr = new RemoteCtrDirecNr();
             RemoteCtrDirecNr.PlantIds.Add((byte)id);
             DeviceEvents = new ObservCollRange<DeviceEvent>();
