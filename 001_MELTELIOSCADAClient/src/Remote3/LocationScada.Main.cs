@@ -258,6 +258,67 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         #endregion PROPERTIES access
 
+        #region PROPERTIES selection
+
+        /// <summary>
+        /// The locations share contLoc, whose selected tab stays selected from one location to
+        /// the next: a location that gets selected starts the reads of the tabs whose flags are
+        /// on, as the flags' setters do. Deselected, its loops end (their conditions test
+        /// isSelected) and its polling legacy requests stop.
+        /// </summary>
+        public override bool IsSelected
+        {
+            get { return isSelected; }
+            set
+            {
+                isSelected = value;
+                OnPropertyChanged(nameof(IsSelected));
+
+                var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+                RunPolling(RtuCtrGetValue, isSelected && dataApp.IsSelectedRtuCtrlIf && IsAccessRtuCtrlIf);
+                RunPolling(RtuCtrGetParam, isSelected && dataApp.IsSelectedRtuCtrlIf && IsAccessRtuCtrlIf);
+                RunPolling(CtrParaGetConf, isSelected && dataApp.IsSelectedCtrlDevice);
+                RunPolling(ConsumeGetGroupArray, isSelected && dataApp.IsSelectedPowerMgmt && IsAccessPowerMgmt);
+                if (!isSelected)
+                {
+                    return;
+                }
+
+                if (dataApp.IsSelectedRtuCtrlIf && IsAccessDataRecord)
+                {
+                    _ = SessionCtrl.RunActionAsync(async () => DateTimeRecord = await SessionCtrl.AcquireDateTimeRecordRtuAsync(), true, "", null);
+                }
+                if (dataApp.IsSelectedDeviceUpdate)
+                {
+                    _ = ReadDeviceUpdateAsync();
+                }
+                _ = ReadOverviewAsync(() => dataApp.IsSelectedLocOverv && isSelected);
+                _ = ReadOverViewScadaAsync(() => dataApp.IsSelectedLocOverv && isSelected);
+                _ = ReadAvailabilitiesAsync(() => dataApp.IsSelectedLocOverv && isSelected);
+                _ = ReadEventsScadaAsync(() => dataApp.IsSelectedEventsScada && isSelected);
+                _ = ReadCfgOpcAsync(() => dataApp.IsSelectedCfgServer && isSelected);
+                _ = ReadCfgIec61400Async(() => dataApp.IsSelectedCfgServer && isSelected);
+                _ = ReadProgramLogsAsync(() => dataApp.IsSelectedServer && isSelected);
+                _ = ReadMessagesAsync(() => dataApp.IsSelectedMessages && isSelected);
+                _ = ReadUploadFileAsync(() => dataApp.IsSelectedUploadFile && isSelected);
+                _ = ReadBusAsync(() => dataApp.IsSelectedBus && isSelected);
+                _ = ReadUpsAsync(() => dataApp.IsSelectedUps && isSelected);
+                _ = ReadGpsAsync(() => dataApp.IsSelectedGps && isSelected);
+                _ = ReadNavigationLightCtrlAsync(() => dataApp.IsSelectedNavLight && isSelected);
+                _ = ReadNavigationLightsAsync(() => dataApp.IsSelectedNavLight && isSelected);
+                _ = ReadBnkStatesAsync(() => dataApp.IsSelectedBnk && isSelected);
+                _ = ReadUserAdministrationAsync(() => dataApp.IsSelectedUserAdministration && isSelected);
+                _ = ReadScheduleWecCtrlAsync(() => dataApp.IsSelectedScheduleWecCtrl && isSelected);
+                _ = ReadScheduleSetpointAsync(() => dataApp.IsSelectedScheduleSetpoint && isSelected);
+                _ = ReadControlLogAsync(() => dataApp.IsSelectedControlLog && isSelected);
+                _ = ReadDeviceParameterChangesAsync(() => dataApp.IsSelectedDeviceParameterChanges && isSelected);
+                _ = ReadCfgDeviceEventCtrlAsync(() => dataApp.IsSelectedCfgDeviceEventCtrl && isSelected);
+                _ = ReadBatProtectionAsync(() => dataApp.IsSelectedBatProtection && isSelected);
+            }
+        }
+
+        #endregion PROPERTIES selection
+
         #region PROPERTIES map
 
         /// <summary>
@@ -594,6 +655,18 @@ namespace MELTELIO.SCADA.Client.Remote3
         #endregion COMMANDS
 
         #region FUNCTIONS legacy protocol
+
+        /// <summary>
+        /// Lets a polling legacy request run or stop; a runnable one that is idle is queued.
+        /// </summary>
+        private void RunPolling(Com com, bool isRunnable)
+        {
+            com.IsRunnable = isRunnable;
+            if (com.IsRunnable && com.StateCom == Com.State.bReady)
+            {
+                SessionCtrl.EnqueueComInstance(com);
+            }
+        }
 
         /// <summary>
         /// Ready handler of the polling legacy requests: queues the request again after
