@@ -14,6 +14,8 @@ namespace MELTELIO.SCADA.Client.Remote3
         public mgmtContent()
         {
             ItemsContent = new ObservableCollection<itemContent>();
+            // A location that connects while the list is shown joins the reads of its views.
+            ItemsContent.CollectionChanged += (sender, e) => ReadViews();
         }
 
         public ObservableCollection<itemContent> ItemsContent { get; }
@@ -25,6 +27,21 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 isSelected = value;
                 OnPropertyChanged(nameof(IsSelected));
+                ReadViews();
+            }
+        }
+
+        /// <summary>
+        /// While the list is shown, starts the reads of its views (GeoView, WecViewOverall) as
+        /// their flags' setters do; the reads test the flags and this selection themselves.
+        /// </summary>
+        private void ReadViews()
+        {
+            if (isSelected)
+            {
+                var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+                dataApp.IsSelectedGeoView = dataApp.IsSelectedGeoView;
+                dataApp.IsSelectedWecViewOverall = dataApp.IsSelectedWecViewOverall;
             }
         }
     }
