@@ -265,7 +265,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public bool IsSelectedOnline
         {
             get { return isSelectedOnline; }
-            set { isSelectedOnline = value; OnPropertyChanged(nameof(IsSelectedOnline)); }
+            set { isSelectedOnline = value; OnPropertyChanged(nameof(IsSelectedOnline)); ReadSelectedNode(value); }
         }
 
         public bool IsSelectedRmDispl
@@ -277,13 +277,25 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public bool IsSelectedDeviceSoftwareChangesLatest
         {
             get { return isSelectedDeviceSoftwareChangesLatest; }
-            set { isSelectedDeviceSoftwareChangesLatest = value; OnPropertyChanged(nameof(IsSelectedDeviceSoftwareChangesLatest)); }
+            set { isSelectedDeviceSoftwareChangesLatest = value; OnPropertyChanged(nameof(IsSelectedDeviceSoftwareChangesLatest)); ReadSelectedNode(value); }
         }
 
         public bool IsSelectedParamsPlMultiple
         {
             get { return isSelectedParamsPlMultiple; }
-            set { isSelectedParamsPlMultiple = value; OnPropertyChanged(nameof(IsSelectedParamsPlMultiple)); }
+            set { isSelectedParamsPlMultiple = value; OnPropertyChanged(nameof(IsSelectedParamsPlMultiple)); ReadSelectedNode(value); }
+        }
+
+        /// <summary>
+        /// The plants and plant types read from their own IsSelected setter, which tests the tab
+        /// flags at that moment: when one of their tabs turns on, the selected node runs it again.
+        /// </summary>
+        private void ReadSelectedNode(bool isSelectedTab)
+        {
+            if (isSelectedTab && (Application.Current?.MainWindow as Ui.WindowMainApp)?.TreeViewLocs.SelectedItem is itemContent item)
+            {
+                item.IsSelected = true;
+            }
         }
 
         #endregion Properties
