@@ -26,5 +26,13 @@ namespace MELTELIO.SCADA.Tests
             var payloads = await frame.ReadPayloadsAsync(new MemoryStream(wire.ToArray()), CancellationToken.None);
             Assert.Equal(new byte[] { 5, 28, 0x10, 0xAA }, Assert.Single(payloads));
         }
+
+        [Fact]
+        public async Task NacelleTemperatureOfAControlTypeWithoutItsSignalIsNoneAndAsksNothing()
+        {
+            var session = new CommunicationSuper(1, null, new Configuration());
+
+            Assert.Null(await session.AcquireTemperaturesNacelleAsync(7, MELTELIO.SCADA.Commons.Enum.ControlType.CS82));
+        }
     }
 }

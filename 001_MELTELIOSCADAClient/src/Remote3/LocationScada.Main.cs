@@ -258,6 +258,67 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         #endregion PROPERTIES access
 
+        #region PROPERTIES selection
+
+        /// <summary>
+        /// The locations share contLoc, whose selected tab stays selected from one location to
+        /// the next: a location that gets selected starts the reads of the tabs whose flags are
+        /// on, as the flags' setters do. Deselected, its loops end (their conditions test
+        /// isSelected) and its polling legacy requests stop.
+        /// </summary>
+        public override bool IsSelected
+        {
+            get { return isSelected; }
+            set
+            {
+                isSelected = value;
+                OnPropertyChanged(nameof(IsSelected));
+
+                var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+                RunPolling(RtuCtrGetValue, isSelected && dataApp.IsSelectedRtuCtrlIf && IsAccessRtuCtrlIf);
+                RunPolling(RtuCtrGetParam, isSelected && dataApp.IsSelectedRtuCtrlIf && IsAccessRtuCtrlIf);
+                RunPolling(CtrParaGetConf, isSelected && dataApp.IsSelectedCtrlDevice);
+                RunPolling(ConsumeGetGroupArray, isSelected && dataApp.IsSelectedPowerMgmt && IsAccessPowerMgmt);
+                if (!isSelected)
+                {
+                    return;
+                }
+
+                if (dataApp.IsSelectedRtuCtrlIf && IsAccessDataRecord)
+                {
+                    _ = SessionCtrl.RunActionAsync(async () => DateTimeRecord = await SessionCtrl.AcquireDateTimeRecordRtuAsync(), true, "", null);
+                }
+                if (dataApp.IsSelectedDeviceUpdate)
+                {
+                    _ = ReadDeviceUpdateAsync();
+                }
+                _ = ReadOverviewAsync(() => dataApp.IsSelectedLocOverv && isSelected);
+                _ = ReadOverViewScadaAsync(() => dataApp.IsSelectedLocOverv && isSelected);
+                _ = ReadAvailabilitiesAsync(() => dataApp.IsSelectedLocOverv && isSelected);
+                _ = ReadEventsScadaAsync(() => dataApp.IsSelectedEventsScada && isSelected);
+                _ = ReadCfgOpcAsync(() => dataApp.IsSelectedCfgServer && isSelected);
+                _ = ReadCfgIec61400Async(() => dataApp.IsSelectedCfgServer && isSelected);
+                _ = ReadProgramLogsAsync(() => dataApp.IsSelectedServer && isSelected);
+                _ = ReadMessagesAsync(() => dataApp.IsSelectedMessages && isSelected);
+                _ = ReadUploadFileAsync(() => dataApp.IsSelectedUploadFile && isSelected);
+                _ = ReadBusAsync(() => dataApp.IsSelectedBus && isSelected);
+                _ = ReadUpsAsync(() => dataApp.IsSelectedUps && isSelected);
+                _ = ReadGpsAsync(() => dataApp.IsSelectedGps && isSelected);
+                _ = ReadNavigationLightCtrlAsync(() => dataApp.IsSelectedNavLight && isSelected);
+                _ = ReadNavigationLightsAsync(() => dataApp.IsSelectedNavLight && isSelected);
+                _ = ReadBnkStatesAsync(() => dataApp.IsSelectedBnk && isSelected);
+                _ = ReadUserAdministrationAsync(() => dataApp.IsSelectedUserAdministration && isSelected);
+                _ = ReadScheduleWecCtrlAsync(() => dataApp.IsSelectedScheduleWecCtrl && isSelected);
+                _ = ReadScheduleSetpointAsync(() => dataApp.IsSelectedScheduleSetpoint && isSelected);
+                _ = ReadControlLogAsync(() => dataApp.IsSelectedControlLog && isSelected);
+                _ = ReadDeviceParameterChangesAsync(() => dataApp.IsSelectedDeviceParameterChanges && isSelected);
+                _ = ReadCfgDeviceEventCtrlAsync(() => dataApp.IsSelectedCfgDeviceEventCtrl && isSelected);
+                _ = ReadBatProtectionAsync(() => dataApp.IsSelectedBatProtection && isSelected);
+            }
+        }
+
+        #endregion PROPERTIES selection
+
         #region PROPERTIES map
 
         /// <summary>
@@ -596,6 +657,18 @@ namespace MELTELIO.SCADA.Client.Remote3
         #region FUNCTIONS legacy protocol
 
         /// <summary>
+        /// Lets a polling legacy request run or stop; a runnable one that is idle is queued.
+        /// </summary>
+        private void RunPolling(Com com, bool isRunnable)
+        {
+            com.IsRunnable = isRunnable;
+            if (com.IsRunnable && com.StateCom == Com.State.bReady)
+            {
+                SessionCtrl.EnqueueComInstance(com);
+            }
+        }
+
+        /// <summary>
         /// Ready handler of the polling legacy requests: queues the request again after
         /// <see cref="MilliSecsRead"/> while it is runnable.
         /// </summary>
@@ -669,7 +742,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public Task ReadEventsScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
-                EventsScada.Replace((await SessionCtrl.AcquireEventsScadaAsync(new Range())).Select(item => new VM.EventScada(item))),
+                EventsScada.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireEventsScadaAsync)).Select(item => new VM.EventScada(item))),
                 isRequested, MilliSecsReadList, lockReadEventsScada);
 
         public Task ReadCfgOpcAsync(Func<bool> isRequested) =>
@@ -679,13 +752,13 @@ namespace MELTELIO.SCADA.Client.Remote3
             ReadOnceAsync(async () => CfgsIec61400 = (await SessionCtrl.ReadCfgIec61400Async()).ToList(), isRequested);
 
         public Task ReadProgramLogsAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => ProgramLogs.Replace(await SessionCtrl.AcquireProgramLogs(new Range())),
+            ReadLoopingAsync(async () => ProgramLogs.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireProgramLogs)),
                 isRequested, MilliSecsReadList, lockReadProgramLogs);
 
         public Task ReadMessagesAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                Messages.Replace(await SessionCtrl.AcquireMessagesAsync(new Range()));
+                Messages.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireMessagesAsync));
                 MsgTxSettings.Replace(await SessionCtrl.AcquireMsgTxSettingsAsync());
             }, isRequested, MilliSecsReadList, lockReadMessages);
 
@@ -724,7 +797,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsRead, lockReadNavigationLights);
 
         public Task ReadBnkStatesAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => BnkStates.Replace(await SessionCtrl.AcquireBnkStatesAsync(new Range())),
+            ReadLoopingAsync(async () => BnkStates.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireBnkStatesAsync)),
                 isRequested, MilliSecsReadList, lockReadBnkStates);
 
         /// <summary>
@@ -767,11 +840,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsReadList, lockReadControlLog);
 
         public Task ReadDeviceParameterChangesAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await SessionCtrl.AcquireParameterPlantChangeAsync(new Range())).Select(item => new VM.DeviceParameterChange(item))),
+            ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireParameterPlantChangeAsync)).Select(item => new VM.DeviceParameterChange(item))),
                 isRequested, MilliSecsReadList, lockReadDeviceParameterChanges);
 
         public Task ReadCfgDeviceEventCtrlAsync(Func<bool> isRequested) =>
-            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await SessionCtrl.AcquireCfgsDeviceEventCtrlAsync(new Range())).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
+            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireCfgsDeviceEventCtrlAsync)).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
 
         /// <summary>
         /// Battery protection tab: the WECs that have one, configuration and records of the

@@ -30,6 +30,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         public plant(plType plType, int id, CfgPlant plantCfg)
             : base(plType, id)
         {
+            // The requests of the plant type ask each of its plants in turn.
+            plType.ComCmdPlantParaOlTemp.Com.PlantIds.Add((byte)id);
+            plType.ComCmdPlantStateCal.Com.PlantIds.Add((byte)id);
+            plType.PlantVersActual.PlantIds.Add((byte)id);
+            plType.PlantCfgActOnl.PlantIds.Add((byte)id);
             PlantCfg = plantCfg;
             ControlType = plantCfg.Code;
             Alias = plantCfg.Alias;
@@ -46,6 +51,9 @@ namespace MELTELIO.SCADA.Client.Remote3
             RemoteCtrDatNr = new RemoteCtrDatNr();
             RemoteCtrDatNr.PlantIds.Add((byte)id);
             RemoteCtrDatNr.Ready += Location.ComReady;
+            // Its display rows announce no change: the request is announced after each reply, so
+            // the rows bound through it are read anew.
+            RemoteCtrDatNr.Ready += sender => OnPropertyChanged(nameof(RemoteCtrDatNr));
             RemoteCtrDirecNr = new RemoteCtrDirecNr();
             RemoteCtrDirecNr.PlantIds.Add((byte)id);
             DeviceEvents = new ObservCollRange<DeviceEvent>();
@@ -286,7 +294,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             await SessionCtrl.RunActionAsync(async () =>
             {
-                var events = await SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)iId);
+                var events = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireEventsAsync(range, (byte)iId));
                 DeviceEventsPrev.Replace(events.Select(ToDeviceEvent));
             });
         }
@@ -298,7 +306,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             await SessionCtrl.RunActionAsync(async () =>
             {
-                var parameters = await SessionCtrl.AcquireParameterPlantAsync(new RemoteCom.Service.Range(), (byte)iId);
+                var parameters = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireParameterPlantAsync(range, (byte)iId));
                 DeviceParameterChanges.Replace(parameters.Select(item => new DeviceParameterChange(item)));
             });
         }
