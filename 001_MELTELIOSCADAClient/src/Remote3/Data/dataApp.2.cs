@@ -323,10 +323,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
-                if (typeName == typeof(List<uint>).FullName)
+                // The formatter writes the framework's types under their mscorlib names, so the
+                // name is resolved before it is compared.
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+
+                if (type == typeof(List<uint>))
                     return typeof(List<uint>);
 
-                if (typeName == typeof(uint[]).FullName)
+                if (type == typeof(uint[]))
                     return typeof(uint[]);
 
                 throw new SerializationException("Unexpected type in location group file: " + typeName);
