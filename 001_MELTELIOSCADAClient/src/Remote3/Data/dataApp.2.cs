@@ -109,7 +109,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         private void ExecuteLocationActionAll(LocationAction locationAction)
         {
-            if (locationAction == LocationAction.Disconnect)
+            if (locationAction == LocationAction.Remove)
             {
                 var locsBlack = MgmtContent[0].ItemsContent.Where(item => item is conLoc).ToList();
                 if (locsBlack.Any())
