@@ -14,4 +14,12 @@ public partial class conParam : StackPanel
     {
         InitializeComponent();
     }
+
+    /// <summary>
+    /// PasswordBox.Password cannot be bound, so the upload user's password is copied on every change.
+    /// </summary>
+    private void PasswordBoxPasswordChanged(object sender, System.Windows.RoutedEventArgs evtArgs)
+    {
+        ((sender as PasswordBox).DataContext as Data.conParam).ConArgs.UploadUserPassword = (sender as PasswordBox).Password;
+    }
 }
