@@ -1319,6 +1319,8 @@ namespace MELTELIO.SCADA.Client.Remote3
                 // The plant id is used as a byte key, so a later plant with the same id replaces
                 // the earlier one.
                 locSCADA.DictPlants[(byte)plant.iId] = plant;
+                // The tree shows Desc of every node; a group's text is its plant group's.
+                plGroup.Desc = plGroup.TxtPlantGroup;
 
                 if (deviceSite != null)
                 {

@@ -34,9 +34,6 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// <param name="id">The id<see cref="int"/></param>
         public plGroup(LocationScada parLoc, int id) : base(parLoc, id)
         {
-            // The tree shows Desc of every node; a group's text is its plant group's.
-            Desc = TxtPlantGroup;
-
             // The interval is set before the date so that the date setter sees it when deciding
             // whether to snap to Sunday.
             ReqAvailsHistInterval = Interval.Month;
