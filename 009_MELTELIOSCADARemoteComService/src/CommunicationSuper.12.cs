@@ -25,7 +25,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// Acquires the next blocks of the availabilities of a device (0: all devices) in a group
         /// (0: none) per interval, for the date given or the latest.
         /// </summary>
-        public async Task<IEnumerable<Availability>> AcquireAvailabilitiesAsync(Range range, byte group, Interval interval, byte idDevice, DateTime? dateTime)
+        public async Task<IEnumerable<Availability>> AcquireAvailabilitiesAsync(Range range, byte idDevice, Interval interval, byte group, DateTime? dateTime)
         {
             return await AvailabilityAsync(range, interval, idDevice, group, dateTime);
         }

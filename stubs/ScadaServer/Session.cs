@@ -402,7 +402,8 @@ namespace StandIn.Scada
         #region Availabilities and aggregations
 
         /// <summary>
-        /// Daily availabilities of a device (0: all) from the date asked for (or all), in blocks.
+        /// Daily availabilities of a device (0: all) in a plant group (0: any) from the date asked
+        /// for (or all), in blocks.
         /// </summary>
         private Bytes Availabilities(byte[] payload)
         {
@@ -410,7 +411,7 @@ namespace StandIn.Scada
             var idxBlock = payload.ToUInt16(ref idx);
             var cntEntries = payload.ToUInt16(ref idx);
             var dateFrom = idx < payload.Length ? new DateTime(payload.ToUInt16(ref idx), payload[idx++], payload[idx++]) : DateTime.MinValue;
-            var block = Block(this.site.Availabilities.Where(item => (payload[0] == 0 || item.IdDevice == payload[0]) && item.DateTime >= dateFrom).ToList(), idxBlock, cntEntries, out var cntBlocks);
+            var block = Block(this.site.Availabilities.Where(item => (payload[0] == 0 || item.IdDevice == payload[0]) && (payload[1] == 0 || (byte)this.site.Plants.Single(plant => plant.Id == item.IdDevice).Code.GetPlantGroup() == payload[1]) && item.DateTime >= dateFrom).ToList(), idxBlock, cntEntries, out var cntBlocks);
             var reply = new Bytes().U8(payload[0], payload[1]).U16(idxBlock).U16(block.Count).U16(cntBlocks).U8(payload.Skip(6).ToArray());
             foreach (var availability in block)
             {

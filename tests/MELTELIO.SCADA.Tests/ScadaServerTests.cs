@@ -129,6 +129,17 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task AvailabilitiesOfAPlantGroupAreAskedWithTheGroupId()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            // In the order of plGroup's call: range, device (0: all), interval, group, date.
+            var availabilities = await session.AcquireAvailabilitiesAsync(new Range(), 0, Interval.Day, (byte)PlantGroup.Wec, new DateTime(2026, 11, 3));
+
+            Assert.Equal(new byte[] { 1, 2 }, availabilities.Select(item => item.IdDevice));
+        }
+
+        [Fact]
         public async Task FileIsUploadedInBlocks()
         {
             var session = await this.ConnectAsync("service", "secret");
