@@ -26,12 +26,12 @@ namespace MELTELIO.SCADA.Client.Remote3
         public plColPrevAvail()
         {
             pstrIntervals = new List<Interval>();
-            // Insertion order is the display order, with Minutes10 listed first rather than sorted by
-            // length.
-            pstrIntervals.Add(Interval.Minutes10);
-            pstrIntervals.Add(Interval.Seconds10);
-            pstrIntervals.Add(Interval.Minute);
-            pstrIntervals.Add(Interval.Minutes5);
+            // Insertion order is the display order; these are the intervals the availability
+            // request handles.
+            pstrIntervals.Add(Interval.Day);
+            pstrIntervals.Add(Interval.Month);
+            pstrIntervals.Add(Interval.Quarter);
+            pstrIntervals.Add(Interval.Year);
             
             InitializeComponent();
         }

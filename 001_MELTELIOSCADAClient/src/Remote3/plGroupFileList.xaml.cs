@@ -13,9 +13,9 @@ namespace MELTELIO.SCADA.Client.Remote3
 		public List<Interval> Intervals { get; set; }
 		public plGroupAvailsHist()
 		{
-			// Same interval set and order as the availability panel, built before
-			// InitializeComponent so bindings see it.
-			Intervals = new List<Interval>() { Interval.Minutes10, Interval.Seconds10, Interval.Minute, Interval.Minutes5 };
+			// Same interval set and order as the availability panel (the intervals the
+			// availability request handles), built before InitializeComponent so bindings see it.
+			Intervals = new List<Interval>() { Interval.Day, Interval.Month, Interval.Quarter, Interval.Year };
 			InitializeComponent();		
 			// Inserted at index 0 after InitializeComponent, so the plant column precedes the
 			// XAML-defined columns; its header is looked up through the application's translation.
