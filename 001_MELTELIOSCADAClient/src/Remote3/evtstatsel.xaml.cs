@@ -10,8 +10,12 @@ public partial class evtStatSel : WrapPanel
   /// <summary>DependencyProperty <see cref="EvtStatTypes"/>.</summary>
   public static readonly DependencyProperty EvtStatTypesProperty = DependencyProperty.Register("EvtStatTypes", typeof(List<Protocol.ReqEvtStats.type>), typeof(evtStatSel));
 
-  /// <summary>Konstruktor.</summary>
-  public evtStatSel() => this.InitializeComponent();
+  /// <summary>Konstruktor; offers every type of <see cref="Protocol.ReqEvtStats.type"/>.</summary>
+  public evtStatSel()
+  {
+    this.InitializeComponent();
+    this.EvtStatTypes = new List<Protocol.ReqEvtStats.type>(System.Enum.GetValues<Protocol.ReqEvtStats.type>());
+  }
 
   /// <summary>Verfügbare Statusereignistypen.</summary>
   public List<Protocol.ReqEvtStats.type> EvtStatTypes

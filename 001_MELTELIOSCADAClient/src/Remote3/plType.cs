@@ -279,7 +279,8 @@ namespace MELTELIO.SCADA.Client.Remote3 {
 
         private void SetValuesPlParam() {
             ComCmdPlantParaOlTemp.Collection.Clear();
-            ComCmdPlantParaOlTemp.AddCollection(valuesPlParam.Values);
+            // One row per parameter key: the key and the values of the plants (one column each).
+            ComCmdPlantParaOlTemp.AddCollection(valuesPlParam.Cast<object>());
             ComCmdPlantParaOlTemp.Collection.OnCollectionChangedExpl();
         }
 
