@@ -18,6 +18,20 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 {
     public partial class chartMgmt
     {
+        #region Constructors
+
+        /// <summary>
+        /// Starts with no vertical axes and empty mapping sets, so titles can be set (e.g. on a
+        /// language switch) before any chart is shown.
+        /// </summary>
+        public chartMgmt()
+        {
+            VertAxesCat = new Dictionary<int, Dictionary<category, CartesianAxis>>();
+            Definition = new definition();
+        }
+
+        #endregion
+
         #region Properties
 
         /// <summary>
