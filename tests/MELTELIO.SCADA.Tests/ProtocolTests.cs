@@ -208,6 +208,39 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public void TriggerLogEventThenItsSamplesBlockByBlock()
+        {
+            var info = new TrigLogEventInfo { ProcessAddr = 15 };
+            info.ReqTrigLogEvt.PlantId = 2;
+            info.ReqTrigLogEvt.DateTime = new DateTime(2024, 3, 5, 10, 20, 30);
+            info.ReqTrigLogEvt.SugEntryCntPerBlock = 0xFFFF;
+            var dateTime = Bytes((ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)30).ToArray();
+            var keys = Enumerable.Range(1, 40).SelectMany(key => BitConverter.GetBytes((ushort)key)).ToArray();
+
+            Assert.Equal(Bytes((byte)15, (byte)162, dateTime, (byte)2, (ushort)0xFFFF), Request(info));
+            // 104 bytes: date, plant, 40 channel keys, sample rate, samples, file, channels, plant code, 2 unused, bytes per block, blocks.
+            info.SetResponse(Bytes((byte)15, (byte)162, dateTime, (byte)2, keys, (ushort)4, (ushort)3, 7u, (byte)2, (byte)1, (ushort)0, (ushort)12, (ushort)2));
+
+            var trigLogEvt = info.TrigLogEvt;
+            Assert.Equal(Enumerable.Range(1, 40).Select(key => (ushort)key), trigLogEvt.ChannelKeys);
+            Assert.Equal(((ushort)4, (ushort)3, (byte)2, (ushort)12), (trigLogEvt.wSampleRate, trigLogEvt.wSampleCnt, trigLogEvt.bChannelCnt, trigLogEvt.wNegEntryCntPerBlock));
+
+            var dat = new TrigLogEventDat { ProcessAddr = 15, TrigLogEvt = trigLogEvt };
+            var samples = new List<SampleChannel>();
+            dat.ReportResult += sender => samples.AddRange(((TrigLogEventDat)sender).Samples);
+
+            Assert.Equal(Bytes((byte)15, (byte)163, (ushort)0), Request(dat));
+            Assert.Null(dat.GetReq());
+            dat.SetResponse(Bytes((byte)15, (byte)163, (ushort)0, (ushort)2, (ushort)0, (ushort)100, (ushort)200, (ushort)1, (ushort)101, (ushort)201));
+            Assert.Equal(Bytes((byte)15, (byte)163, (ushort)1), Request(dat));
+            dat.SetResponse(Bytes((byte)15, (byte)163, (ushort)1, (ushort)2, (ushort)2, (ushort)102, (ushort)65535));
+
+            Assert.Equal(new short[] { 0, 1, 2 }, samples.Select(sample => sample.sIdx));
+            Assert.Equal(new double[] { 102, 65535 }, samples[2].ChannelVals);
+            Assert.Equal(Com.State.bActive, dat.StateCom);
+        }
+
+        [Fact]
         public void PowerManagementGroupSetAndPlants()
         {
             var set = new ConsumeSetGroupInfo { ProcessAddr = 10, ParamGroupPowerMgmt = new ParamGroupPowerMgmt { PMax = 800.0, HystPRel = 0.05 } };

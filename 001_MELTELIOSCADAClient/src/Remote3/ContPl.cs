@@ -72,6 +72,17 @@ namespace MELTELIO.SCADA.Client.Remote3
     }
 
     /// <summary>
+    /// Reads the trigger log events of the plant while the tab is shown, again for each plant shown.
+    /// </summary>
+    private async void TriggerLogIsVisibleChanged(System.Object sender, DependencyPropertyChangedEventArgs evtArgs)
+    {
+      if ((sender as FrameworkElement).IsVisible && (sender as FrameworkElement).DataContext is plant pl)
+      {
+        await (System.Windows.Application.Current as applicationRemote).DataApp.MgmtTriggerLog.ReadDeviceEventsTrigLogAsync(pl);
+      }
+    }
+
+    /// <summary>
     /// Opens a modeless remote display window of the shown plant with the main window as owner. Its
     /// title follows the plant serial number.
     /// </summary>

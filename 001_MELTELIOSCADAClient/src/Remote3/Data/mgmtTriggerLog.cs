@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using MELTELIO.SCADA.Client.Remote3.ViewModel;
 using MELTELIO.SCADA.Client.Protocol;
@@ -9,7 +11,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 {
 	/// <summary>
 	/// Holds the samples of one trigger log event together with the chart axis range and
-	/// recalculates the scaled channel values.
+	/// recalculates the scaled channel values. Reads the events of a plant that have a trigger
+	/// log and, for the one selected, its description and samples.
 	/// </summary>
 	public class mgmtTriggerLog : Notify
 	{
@@ -20,6 +23,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 			// below 98.
 			IndicatorsIsSigned = new bool[98];
 			TriggerLogSamples = new ObservCollRange<triggerLogSample>();
+			TrigLogEvt = new TrigLogEvt();
+			DeviceEventsTrigLog = new ObservCollRange<DeviceEvent>();
 		}
 
 		string sFilePathExport { get; set; }
@@ -57,7 +62,39 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 			set { wEvtAdd = value; OnPropertyChanged("EvtAdd"); }
 		}
 
-		public TrigLogEvt TrigLogEvt { get; set; }
+		TrigLogEvt trigLogEvt { get; set; }
+		/// <summary>
+		/// Description of the shown trigger log event (channels, sample rate); no channels until one is read.
+		/// </summary>
+		public TrigLogEvt TrigLogEvt
+		{
+			get { return trigLogEvt; }
+			set { trigLogEvt = value; OnPropertyChanged("TrigLogEvt"); }
+		}
+
+		/// <summary>
+		/// Plant whose trigger log events are shown.
+		/// </summary>
+		plant Plant { get; set; }
+
+		/// <summary>
+		/// Events of the plant that have a trigger log, as last read by <see cref="ReadDeviceEventsTrigLogAsync"/>.
+		/// </summary>
+		public ObservCollRange<DeviceEvent> DeviceEventsTrigLog { get; private set; }
+
+		DeviceEvent deviceEventTrigLogSel { get; set; }
+		/// <summary>
+		/// Selected trigger log event; selecting one reads its trigger log.
+		/// </summary>
+		public DeviceEvent DeviceEventTrigLogSel
+		{
+			get { return deviceEventTrigLogSel; }
+			set
+			{
+				deviceEventTrigLogSel = value; OnPropertyChanged("DeviceEventTrigLogSel");
+				if (value != null) { _ = ReadTriggerLogAsync(value); }
+			}
+		}
 
 		double progressTriggerLog { get; set; }
 		public double ProgressTriggerLog
@@ -97,6 +134,25 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 		{
 			// The command parameter must be a boxed byte; any other type makes the cast throw.
 			byte byChn = (byte)param;
+
+			foreach (triggerLogSample item in TriggerLogSamples)
+			{
+				item.ValuesChannelCalc[byChn].Value = CalcValueChannel(item.Sample, byChn);
+			}
+
+			// Clearing and re-adding every row makes the chart pick up the values that were
+			// changed in place.
+			List<triggerLogSample> rows = new List<triggerLogSample>(TriggerLogSamples);
+			TriggerLogSamples.Clear();
+			TriggerLogSamples.AddRange(rows);
+			TriggerLogSamples.OnCollectionChangedExpl();
+		}
+
+		/// <summary>
+		/// Value of a channel of a sample, scaled by its channel configuration and signed as chosen.
+		/// </summary>
+		double CalcValueChannel(SampleChannel sample, byte byChn)
+		{
 			channelMgmt chnMgmt = (Application.Current as applicationRemote).DataApp.ChannelMgmt;
 			ushort wUI = TrigLogEvt.ChannelKeys[byChn];
 			bool hasValue = IndicatorsIsSigned[byChn];
@@ -111,17 +167,67 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 				dOff = chnMgmt.ChannelCfgs[wUI].Offset;
 			}
 
-			foreach (triggerLogSample item in TriggerLogSamples)
-			{
-				item.ValuesChannelCalc[byChn].Value = (Application.Current as applicationRemote).DataApp.CalcChannelVal(item.Sample.ChannelVals[byChn], hasValue, dScale, dOff);
-			}
+			return (Application.Current as applicationRemote).DataApp.CalcChannelVal(sample.ChannelVals[byChn], hasValue, dScale, dOff);
+		}
 
-			// Clearing and re-adding every row makes the chart pick up the values that were
-			// changed in place.
-			List<triggerLogSample> rows = new List<triggerLogSample>(TriggerLogSamples);
+		/// <summary>
+		/// Reads the events of the plant and keeps those that have a trigger log.
+		/// </summary>
+		public async Task ReadDeviceEventsTrigLogAsync(plant plant)
+		{
+			Plant = plant;
+			TxtPlant = plant.Txt;
+			await plant.SessionCtrl.RunActionAsync(async () =>
+			{
+				var events = await plant.SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)plant.iId);
+				DeviceEventsTrigLog.Replace(events.Where(item => item.IsTrigLogEvent == true).Select(plant.ToDeviceEvent));
+			});
+		}
+
+		/// <summary>
+		/// Reads the trigger log of an event of the plant: its description with
+		/// <see cref="TrigLogEventInfo"/>, then its samples block by block with <see cref="TrigLogEventDat"/>.
+		/// </summary>
+		async Task ReadTriggerLogAsync(DeviceEvent deviceEvent)
+		{
+			TxtDateTime = deviceEvent.Event.DateTime?.ToString();
+			EvtMain = deviceEvent.Event.StatusMain;
+			EvtAdd = deviceEvent.Event.StatusAdditional;
 			TriggerLogSamples.Clear();
-			TriggerLogSamples.AddRange(rows);
 			TriggerLogSamples.OnCollectionChangedExpl();
+
+			TrigLogEventInfo trigLogEventInfo = new TrigLogEventInfo();
+			trigLogEventInfo.ReqTrigLogEvt.PlantId = (byte)Plant.iId;
+			trigLogEventInfo.ReqTrigLogEvt.DateTime = deviceEvent.Event.DateTime;
+			trigLogEventInfo.ReqTrigLogEvt.SugEntryCntPerBlock = ushort.MaxValue;
+			TrigLogEventDat trigLogEventDat = new TrigLogEventDat() { TrigLogEvt = trigLogEventInfo.TrigLogEvt };
+			trigLogEventDat.ReportResult += TrigLogEventDatReportResult;
+			trigLogEventDat.ReportProgress += dProgressValue => ProgressTriggerLog = dProgressValue;
+
+			await Plant.SessionCtrl.RunActionAsync(async () =>
+			{
+				await Plant.SessionCtrl.RequestComAsync(trigLogEventInfo);
+				TrigLogEvt = trigLogEventInfo.TrigLogEvt;
+				await Plant.SessionCtrl.RequestComAsync(trigLogEventDat);
+			});
+			TriggerLogSamples.OnCollectionChangedExpl();
+			UpdateAxisX();
+		}
+
+		/// <summary>
+		/// Adds the samples of a block with their calculated channel values.
+		/// </summary>
+		void TrigLogEventDatReportResult(Com sender)
+		{
+			foreach (SampleChannel sample in ((TrigLogEventDat)sender).Samples)
+			{
+				triggerLogSample item = new triggerLogSample(sample, TrigLogEvt.wSampleRate);
+				for (byte byChn = 0; byChn < sample.ChannelVals.Count; byChn++)
+				{
+					item.ValuesChannelCalc.Add(new valueChannelCalc(CalcValueChannel(sample, byChn)));
+				}
+				TriggerLogSamples.Add(item);
+			}
 		}
 
 		public void UpdateAxisX()

@@ -48,6 +48,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
             InitializeComponent();
             this.Loaded    += TriggerLogLoaded;
             this.Unloaded  += TriggerLogUnloaded;
+            (System.Windows.Application.Current as applicationRemote).DataApp.MgmtTriggerLog.PropertyChanged += MgmtTriggerLogPropertyChanged;
             ComboBoxCfgs.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
         }
 
@@ -227,7 +228,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
             }
         }
 
-        private void TriggerLogLoaded(object sender, RoutedEventArgs objRoutedEvtArgs)
+        /// <summary>
+        /// One column per channel of the shown trigger log event, behind the fixed columns.
+        /// </summary>
+        private void SetColumnsChannels()
         {
             applicationRemote objApp = System.Windows.Application.Current as applicationRemote;
 
@@ -299,6 +303,25 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                 objGdVwDatCol.HeaderCellStyle.Setters.Add(new Setter(Control.BackgroundProperty, new Binding(string.Format("DataApp.MgmtCfgTriggerLog.ChartCfgTrigLogSel.objSeries[{0}].ColorBackground", bIdx)) { Source = System.Windows.Application.Current, Converter = (System.Windows.Application.Current.Resources["SolidColorBrushConv"] as solidColorBrushConv) }));
                 GdVw.Columns.Add(objGdVwDatCol);
             }
+        }
+
+        /// <summary>
+        /// The read of another trigger log event brings other channels: columns and series follow.
+        /// </summary>
+        private void MgmtTriggerLogPropertyChanged(object sender, PropertyChangedEventArgs propChgdEvtArgs)
+        {
+            if (propChgdEvtArgs.PropertyName == nameof(mgmtTriggerLog.TrigLogEvt))
+            {
+                SetColumnsChannels();
+                SetChartCfgTrigLog();
+            }
+        }
+
+        private void TriggerLogLoaded(object sender, RoutedEventArgs objRoutedEvtArgs)
+        {
+            applicationRemote objApp = System.Windows.Application.Current as applicationRemote;
+
+            SetColumnsChannels();
 
             // The selection is captured as an index before CmdLoad runs, because loading may
             // replace the configuration objects. The same position is then selected again, or the
