@@ -109,7 +109,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         private static int GetCntDays(DateTime start, DateTime end, reportGet reportGet)
         {
             DateTime from = start > reportGet.DateTimeFrom.Value ? start : reportGet.DateTimeFrom.Value;
-            DateTime to = end < reportGet.DateTimeTo.Value ? end : reportGet.DateTimeTo.Value;
+            DateTime to = end < reportGet.DateTimeTo.Value.Date.AddDays(1) ? end : reportGet.DateTimeTo.Value.Date.AddDays(1);
             return Math.Max(1, (int)Math.Ceiling((to - from).TotalDays));
         }
 

@@ -103,11 +103,12 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             reportGet.SelLocation.Value.Key + "_" + reportGet.DateTimeFrom.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "-" + reportGet.DateTimeTo.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
 
         /// <summary>
-        /// A row counts when its plant is selected and its time lies within the period.
+        /// A row counts when its plant is selected and its time lies within the period, its last
+        /// day included (the date picker gives that day's midnight).
         /// </summary>
         protected bool IsEntryValid(reportGet reportGet, byte? idPlant, DateTime? dateTime) =>
             idPlant.HasValue && reportGet.objSelPlants.ContainsKey(idPlant.Value) &&
-            dateTime.HasValue && dateTime.Value >= reportGet.DateTimeFrom.Value && dateTime.Value <= reportGet.DateTimeTo.Value;
+            dateTime.HasValue && dateTime.Value >= reportGet.DateTimeFrom.Value && dateTime.Value < reportGet.DateTimeTo.Value.Date.AddDays(1);
 
         protected byte? GetByte(DBase dBase, string column) => (byte?)GetNumber(dBase, column);
 
