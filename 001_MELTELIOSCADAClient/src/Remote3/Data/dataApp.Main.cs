@@ -58,11 +58,12 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         /// <summary>
         /// Key and IV of the encryption of the setup file and of the user's SSH session history.
-        /// They are a hidden resource of the product that this source does not hold; the code that
-        /// needs them fails as it does without them.
+        /// The key is a hidden resource of the product that this source does not hold; installing
+        /// an update fails as it does without it. The IV is our own fixed value (the source holds
+        /// none); the SSH session history takes its key from the user's password.
         /// </summary>
         private static readonly byte[] AesKey = null;
-        private static readonly byte[] AesIV = null;
+        private static readonly byte[] AesIV = { 0x4D, 0x45, 0x4C, 0x54, 0x45, 0x4C, 0x49, 0x4F, 0x2D, 0x53, 0x53, 0x48, 0x2D, 0x48, 0x49, 0x53 };
 
         /// <summary>
         /// Names of the signals the report configuration picks by name.
