@@ -83,9 +83,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         private void UpdateCheck(object isUpdateCheckManual)
         {
-            // Update checks run only for users at Admin level or above; for all other users this
-            // method does nothing.
-            if (Login.Level <= UserLevel.Developer)
+            // Update checks run only for users with update access (the menu's rule); for all
+            // other users this method does nothing.
+            if (Login.IsAccessUpdate)
             {
                 this.isUpdateCheckManual = (bool)isUpdateCheckManual;
                 bool canCheck = this.isUpdateCheckManual;
@@ -145,9 +145,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             applicationRemote app = Application.Current as applicationRemote;
             webClient.DownloadFileCompleted += DownloadFileCompletedUpdateInstall;
             webClient.DownloadProgressChanged += DownloadProgressChanged;
-            // The setup file is given only as a file name, so it is saved relative to the process
-            // working directory, not in the local app directory.
-            webClient.DownloadFileAsync(new Uri(app.DataApp.Settings.FilePathUpdateCheck + release.FileNameSetup), release.FileNameSetup);
+            // The setup file is saved in the program's directory, where the completion handler
+            // decrypts and starts it.
+            webClient.DownloadFileAsync(new Uri(app.DataApp.Settings.FilePathUpdateCheck + release.FileNameSetup), ExecDir + "\\" + release.FileNameSetup);
             Progress = new SCADA.ViewModel.Progress() { Message = GetTransl("The installation file is downloaded.") };
             Dialog.Show(GetTransl("Update"), null, CmdUpdateDownloadCancel, Progress);
         }
