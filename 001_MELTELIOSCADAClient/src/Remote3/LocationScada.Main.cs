@@ -621,9 +621,14 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Bytes per block asked for file transfers: unlimited over TCP/IP.
+        /// Bytes per block asked for file transfers: unlimited (the server's suggestion) unless
+        /// the settings give a count of their own.
         /// </summary>
-        public ushort GetReqByteCntPerBlock() => ushort.MaxValue;
+        public ushort GetReqByteCntPerBlock()
+        {
+            AppSetting settings = (System.Windows.Application.Current as applicationRemote).DataApp.Settings;
+            return settings.UseSugByteCntPerBlock ? ushort.MaxValue : settings.ReqByteCntPerBlock;
+        }
 
         #endregion FUNCTIONS legacy protocol
 
