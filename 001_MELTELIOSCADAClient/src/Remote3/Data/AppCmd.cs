@@ -51,8 +51,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         private void ExportDataGridView(object gridView)
         {
-            // The dialog filter offers xml, while the exported content is CSV with column headers.
-            var stringPathFileSel = GetPathFileSave((gridView as GridView).PathFileExportData, new List<string> { "xml" });
+            // The exported content is CSV with column headers, and the dialog offers that extension.
+            var stringPathFileSel = GetPathFileSave((gridView as GridView).PathFileExportData, new List<string> { "csv" });
 
             // A null path means the dialog was cancelled, and nothing is written.
             if (stringPathFileSel != null)
