@@ -156,7 +156,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             CfgScada = new cfgScada();
             Settings = new AppSetting();
             Groups = new ObservCollRange<string>();
-            PathsFileDl = new List<string>();
+            // The files of the data-logger instances of cfgScada's download tables, in the server's
+            // data directory, after the entry that stands for all.
+            PathsFileDl = new List<string> { "All" };
+            PathsFileDl.AddRange(CfgScada.DlFilesDat.Values.Concat(CfgScada.DlFiles.Values).SelectMany(insts => insts.Keys).Distinct().Select(inst => "SCADADATPATH/" + inst));
             RemoteDisplay = new ViewModel.remoteDisplay();
             MgmtTriggerLoggerApp = new MgmtTriggerLoggerApp();
             MgmtTriggerLog = new mgmtTriggerLog();
@@ -207,7 +210,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public ObservCollRange<string> Groups { get; }
 
         /// <summary>
-        /// Paths of the files chosen for the download of electrical data; the first stands for all.
+        /// Paths of the files offered for download by name; the first stands for all.
         /// </summary>
         public List<string> PathsFileDl { get; }
 
