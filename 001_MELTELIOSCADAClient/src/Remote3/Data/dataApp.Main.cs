@@ -58,11 +58,12 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         /// <summary>
         /// Key and IV of the encryption of the setup file and of the user's SSH session history.
-        /// They are a hidden resource of the product that this source does not hold; the code that
-        /// needs them fails as it does without them.
+        /// The key is a hidden resource of the product that this source does not hold; installing
+        /// an update fails as it does without it. The IV is our own fixed value (the source holds
+        /// none); the SSH session history takes its key from the user's password.
         /// </summary>
         private static readonly byte[] AesKey = null;
-        private static readonly byte[] AesIV = null;
+        private static readonly byte[] AesIV = { 0x4D, 0x45, 0x4C, 0x54, 0x45, 0x4C, 0x49, 0x4F, 0x2D, 0x53, 0x53, 0x48, 0x2D, 0x48, 0x49, 0x53 };
 
         /// <summary>
         /// Names of the signals the report configuration picks by name.
@@ -155,7 +156,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             CfgScada = new cfgScada();
             Settings = new AppSetting();
             Groups = new ObservCollRange<string>();
-            PathsFileDl = new List<string>();
+            // The files of the data-logger instances of cfgScada's download tables, in the server's
+            // data directory, after the entry that stands for all.
+            PathsFileDl = new List<string> { "All" };
+            PathsFileDl.AddRange(CfgScada.DlFilesDat.Values.Concat(CfgScada.DlFiles.Values).SelectMany(insts => insts.Keys).Distinct().Select(inst => "SCADADATPATH/" + inst));
             RemoteDisplay = new ViewModel.remoteDisplay();
             MgmtTriggerLoggerApp = new MgmtTriggerLoggerApp();
             MgmtTriggerLog = new mgmtTriggerLog();
@@ -206,7 +210,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public ObservCollRange<string> Groups { get; }
 
         /// <summary>
-        /// Paths of the files chosen for the download of electrical data; the first stands for all.
+        /// Paths of the files offered for download by name; the first stands for all.
         /// </summary>
         public List<string> PathsFileDl { get; }
 
