@@ -129,6 +129,13 @@ namespace MELTELIO.SCADA.Client.Remote3
                     RtuCtrlOpVals = new VM.RtuCtrlOpVals(RtuCtrGetValue.RtuCtrlOpVals);
                 }
             };
+            RtuCtrGetParam.Ready += sender =>
+            {
+                if (sender.ProcessErrCode == null)
+                {
+                    RtuCtrlIfParam = RtuCtrGetParam.RtuCtrlIfParam;
+                }
+            };
             CtrParaGetConf.Ready += CtrParaGetConfReady;
             foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
@@ -480,6 +487,17 @@ namespace MELTELIO.SCADA.Client.Remote3
             set { rtuCtrlOpVals = value; OnPropertyChanged(nameof(RtuCtrlOpVals)); }
         }
 
+        private RtuCtrlIfParam rtuCtrlIfParam;
+
+        /// <summary>
+        /// Parameters of the RTU control interface, as last read.
+        /// </summary>
+        public RtuCtrlIfParam RtuCtrlIfParam
+        {
+            get { return rtuCtrlIfParam; }
+            set { rtuCtrlIfParam = value; OnPropertyChanged(nameof(RtuCtrlIfParam)); }
+        }
+
         public ParamGroupPowerMgmt ParamGroupPowerMgmt
         {
             get { return paramGroupPowerMgmt; }
@@ -646,12 +664,15 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsRead, lockReadAggregationWec);
 
         /// <summary>
-        /// Overview tab: the WEC aggregate, RAID state and allocation of the server.
+        /// Overview tab: the WEC aggregate (with an interface process), RAID state and allocation of the server.
         /// </summary>
         public Task ReadOverViewScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(HasIface ? NameIface : null);
+                if (HasIface)
+                {
+                    IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(NameIface);
+                }
                 Raid = await SessionCtrl.AcquireRaidAsync();
                 Allocation = await SessionCtrl.AcquireAllocationAsync();
             }, isRequested, MilliSecsRead, lockReadOverviewScada);
