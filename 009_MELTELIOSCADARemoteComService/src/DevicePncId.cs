@@ -22,9 +22,10 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 		CONSUME = 0xB4,
 
 		/// <summary>
-		/// Schedule of the WEC control (ranged).
+		/// Schedule of the WEC control (ranged; the legacy PlantControlCron, 162). 0xA0 (160) is the
+		/// immediate control command.
 		/// </summary>
-		PLANTCTR = 0xA0,
+		PLANTCTR = 0xA2,
 
 		/// <summary>
 		/// Software version of a control type (same request as <see cref="CommunicationProtocol.code_PVERSION"/>).

@@ -71,6 +71,9 @@ namespace StandIn.Scada
                 [("CONSUME", 180)] = this.TimeSlots,
                 [("CTRPARA", 0x38)] = this.EditScheduleSetpoints,
                 [("CTRPARA", 0x39)] = this.SchedulesSetpoint,
+                [("PLANTCTR", 0xA2)] = this.ScheduleWecCtrl,
+                [("CTRPARA", 0x36)] = this.SetpointsCtrlDevice,
+                [("CTRPARA", 0x37)] = this.SetSetpointCtrlDevice,
                 [("HAZARD", 170)] = this.NavigationLights,
                 [("HAZARD", 171)] = p => new Bytes().U8(this.site.NavigationLightCtrl.BitMaskNavLightCtrlIllum, this.site.NavigationLightCtrl.BitMaskNavLightCtrlVisibility).F64(this.site.NavigationLightCtrl.IlluminationAvg).F64(this.site.NavigationLightCtrl.VisibilityAvg)
             };
@@ -629,6 +632,73 @@ namespace StandIn.Scada
             }
 
             return reply;
+        }
+
+        /// <summary>
+        /// Control schedule of a WEC in blocks: error code, block index, count of entries, two
+        /// bytes; per entry date and time, plant, plant type, control value, two bytes, the stop
+        /// flags, the three external stops (off, start, stop), the user (21 bytes) and 17 bytes.
+        /// </summary>
+        private Bytes ScheduleWecCtrl(byte[] payload)
+        {
+            if (!this.site.SchedulesWecCtrl.TryGetValue(payload[0], out var schedule))
+            {
+                return Error(ErrorCode.PlantIdInvalid);
+            }
+
+            var idx = 1;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(schedule, idxBlock, payload.ToUInt16(ref idx), out _);
+            var reply = new Bytes().U8(0).U16(idxBlock).U16(block.Count).U16(0);
+            foreach (var item in block)
+            {
+                var action = item.CtrlAction;
+                reply.Date(item.DateTime).U8(action.IdPlant, action.TypePlant, (byte)action.CtrlValue).U16(0).Bool(action.Is90DegreeStop).Bool(action.IsStopGradient).Bool(action.IsStopForce)
+                    .Bool(action.StopExtern == StopExtern.Off).Bool(action.StopExtern == StopExtern.Start).Bool(action.StopExtern == StopExtern.Stop).Text(item.NameUser, StringLength.VarChat20).U8(new byte[17]);
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Setpoints of the 5 controllers: quality flag and 7 bytes, then current, loaded and
+        /// nominal values and the modes as 17 Doubles; the reply names no plant.
+        /// </summary>
+        private Bytes SetpointsCtrlDevice(byte[] payload)
+        {
+            var reply = new Bytes();
+            foreach (var s in this.site.SetpointsCtrlDevice)
+            {
+                reply.Bool(s.IsQuality).U8(new byte[7]);
+                new[] { s.SetpointCurrentPowerAct, s.SetpointLoadedPowerAct, s.NominalPowerAct, s.SetpointCurrentPowerReact, s.SetpointLoadedPowerReact, s.NominalPowerReact, s.SetpointCurrentPowerReact_PowerAct,
+                    s.SetpointLoadedPowerReact_PowerAct, s.SetpointCurrentVoltage, s.SetpointLoadedVoltage, s.NominalVoltage, s.SetpointCurrentPowerActFreq, s.SetpointLoadedPowerActFreq,
+                    s.CurrentModePowerAct, s.LoadedModePowerAct, s.CurrentModePowerReact, s.LoadedModePowerReact }.ToList().ForEach(value => reply.F64(value ?? 0));
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Sets the current setpoints of the controller of a plant: plant, then active and reactive
+        /// power, power factor, voltage, frequency power and the two modes as Doubles.
+        /// </summary>
+        private Bytes SetSetpointCtrlDevice(byte[] payload)
+        {
+            var setpoint = this.site.SetpointsCtrlDevice.FirstOrDefault(item => item.IdPlant != 0 && item.IdPlant == payload[0]);
+            if (setpoint == null)
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var idx = 1;
+            setpoint.SetpointCurrentPowerAct = payload.ToDouble(ref idx);
+            setpoint.SetpointCurrentPowerReact = payload.ToDouble(ref idx);
+            setpoint.SetpointCurrentPowerReact_PowerAct = payload.ToDouble(ref idx);
+            setpoint.SetpointCurrentVoltage = payload.ToDouble(ref idx);
+            setpoint.SetpointCurrentPowerActFreq = payload.ToDouble(ref idx);
+            setpoint.CurrentModePowerAct = (byte)payload.ToDouble(ref idx);
+            setpoint.CurrentModePowerReact = (byte)payload.ToDouble(ref idx);
+            return new Bytes().U8(payload[0], 0);
         }
 
         private static Time ToTime(byte[] bytes, ref int idx) => new Time { Year = bytes.ToUInt16(ref idx), Month = bytes.ToByte(ref idx), Day = bytes.ToByte(ref idx), Hour = bytes.ToByte(ref idx), Minute = bytes.ToByte(ref idx) };

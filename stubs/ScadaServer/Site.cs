@@ -34,7 +34,8 @@ namespace StandIn.Scada
             ("REMOTE_COM_INI", "REMOTE_COM_INI", 0), ("REMOTE_COM", "REMOTE_COM", 1), ("PLANTPAR", "PLANTPAR", 2),
             ("PLANTCFG", "PLANTCFG", 3), ("IFACEL", "IFACEL", 4), ("PLANTEVENT", "PLANTEVENT", 5), ("FAULTMSG", "FAULTMSG", 6),
             ("SCADA", "SCADA", 7), ("AVAIL", "AVAIL", 8), ("DATLOG", "WECSTD", 9), ("CONSUME", "CONSUME", 10),
-            ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12), ("CTRPARA", "CTRPARA", 13), ("HAZARD", "HAZARD", 14)
+            ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12), ("CTRPARA", "CTRPARA", 13), ("HAZARD", "HAZARD", 14),
+            ("PLANTCTR", "PLANTCTR", 17)
         };
 
         /// <summary>
@@ -136,6 +137,25 @@ namespace StandIn.Scada
         /// Scheduled setpoints by plant.
         /// </summary>
         public Dictionary<byte, List<ScheduleSetpoint>> SchedulesSetpoint { get; } = new Dictionary<byte, List<ScheduleSetpoint>> { [1] = new List<ScheduleSetpoint>(), [2] = new List<ScheduleSetpoint>() };
+
+        /// <summary>
+        /// Control schedule of each WEC.
+        /// </summary>
+        public Dictionary<byte, List<ScheduleWecCtrlItem>> SchedulesWecCtrl { get; } = new Dictionary<byte, List<ScheduleWecCtrlItem>>
+        {
+            [1] = new List<ScheduleWecCtrlItem> { new ScheduleWecCtrlItem { DateTime = new DateTime(2026, 12, 24, 18, 0, 0), NameUser = "service", CtrlAction = { IdPlant = 1, CtrlValue = CtrlValue.Stop, StopExtern = StopExtern.Stop } } },
+            [2] = new List<ScheduleWecCtrlItem>()
+        };
+
+        /// <summary>
+        /// Setpoints of the 5 controllers of the site; IdPlant is the plant each one controls (0: none).
+        /// </summary>
+        public List<SetpointSetCtrlDevice> SetpointsCtrlDevice { get; } = Enumerable.Range(0, 5).Select(i => new SetpointSetCtrlDevice
+        {
+            IdPlant = (byte)(i == 0 ? 3 : 0), IsQuality = i == 0, SetpointCurrentPowerAct = 1000, SetpointLoadedPowerAct = 1000, NominalPowerAct = 1000, SetpointCurrentPowerReact = 0, SetpointLoadedPowerReact = 0,
+            NominalPowerReact = 500, SetpointCurrentPowerReact_PowerAct = 1, SetpointLoadedPowerReact_PowerAct = 1, SetpointCurrentVoltage = 20000, SetpointLoadedVoltage = 20000, NominalVoltage = 20000,
+            SetpointCurrentPowerActFreq = 100, SetpointLoadedPowerActFreq = 100, CurrentModePowerAct = 0, LoadedModePowerAct = 0, CurrentModePowerReact = 0, LoadedModePowerReact = 0
+        }).ToList();
 
         /// <summary>
         /// Obstruction lights of the WECs and their control: masks of illumination and visibility, averages.

@@ -158,6 +158,23 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task WecControlScheduleIsReadWithItsCodeAndControllerSetpointIsSetForItsPlant()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            var item = Assert.Single(await session.GetScheduleWecCtrlAsync(new Range(), 1));
+            Assert.Equal((new DateTime(2026, 12, 24, 18, 0, 0), CtrlValue.Stop, (StopExtern?)StopExtern.Stop, "service"), (item.DateTime, item.CtrlAction.CtrlValue, item.CtrlAction.StopExtern, item.NameUser));
+
+            // The setpoints' reply names no plant: the program pairs them with the controllers' configurations.
+            var setpoints = (await session.AcquireSetpointsSetCtrlDeviceAsync()).ToList();
+            var setpoint = new Client.Remote3.ViewModel.SetpointSetCtrlDevice(setpoints[0], new Client.Protocol.ConfigSetCtrlDevice { IdPlant = 3 }).SetpointSetCtrlDeviceVal;
+            setpoint.SetpointCurrentPowerAct = 750;
+            await session.CreateSetpointSetCtrlDeviceAsync(setpoint);
+
+            Assert.Equal(750, (await session.AcquireSetpointsSetCtrlDeviceAsync()).First().SetpointCurrentPowerAct);
+        }
+
+        [Fact]
         public async Task NavigationLightsAndTheirControl()
         {
             var session = await this.ConnectAsync("customer", "guest");

@@ -14,6 +14,8 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 									 bool isEdit = false)
 		{
 			SetpointSetCtrlDeviceVal = setpointSetCtrlDeviceVal;
+			// The setpoints' reply names no plant: they are the plant's of their configuration.
+			SetpointSetCtrlDeviceVal.IdPlant = configSetCtrlDevice.IdPlant;
 			ConfigSetCtrlDevice = configSetCtrlDevice;
 			IsEdit = isEdit;
 		}
