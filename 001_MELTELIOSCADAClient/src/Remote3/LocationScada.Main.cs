@@ -148,6 +148,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
             CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
+            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd)), param => ScheduleSetpointAdd?.DateTime != null);
+            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx)), param => param is Dto.ScheduleSetpoint);
             CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
             CmdEditExeParamPlantPowerMgmt = new RelayCommand(param => EditExeParamPlantPowerMgmt());
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
@@ -421,7 +423,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         public byte? IdPlantScheduleSetpoint
         {
             get { return idPlantScheduleSetpoint; }
-            set { idPlantScheduleSetpoint = value; OnPropertyChanged(nameof(IdPlantScheduleSetpoint)); }
+            set { idPlantScheduleSetpoint = value; OnPropertyChanged(nameof(IdPlantScheduleSetpoint)); ScheduleSetpointAdd = value is byte idPlant ? new Dto.ScheduleSetpoint { IdPlant = idPlant } : null; }
+        }
+
+        /// <summary>
+        /// Scheduled setpoint to add, for the plant chosen (<see cref="IdPlantScheduleSetpoint"/>).
+        /// </summary>
+        public Dto.ScheduleSetpoint ScheduleSetpointAdd
+        {
+            get { return scheduleSetpointAdd; }
+            private set { scheduleSetpointAdd = value; OnPropertyChanged(nameof(ScheduleSetpointAdd)); }
         }
 
         public ObservCollRange<Dto.ScheduleSetpoint> ScheduleSetpoints { get; }
@@ -604,6 +615,10 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RelayCommand CmdEditSetpointSetCtrlDeviceGet { get; }
 
         public RelayCommand CmdEditSetpointSetCtrlDeviceExe { get; }
+
+        public RelayCommand CmdScheduleSetpointAdd { get; }
+
+        public RelayCommand CmdScheduleSetpointDelete { get; }
 
         public RelayCommand CmdEditGetParamPlantPowerMgmt { get; }
 
@@ -918,6 +933,18 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 await SessionCtrl.RunActionAsync(() =>
                     ExecuteAction(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA", 0));
+            }
+        }
+
+        /// <summary>
+        /// Adds or deletes a scheduled setpoint as an action of the location; the schedule's read
+        /// shows the result.
+        /// </summary>
+        private async Task ExecuteScheduleSetpointAsync(Func<Task> action)
+        {
+            if (GetCanExecute(true))
+            {
+                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, "CTRPARA", 0));
             }
         }
 
