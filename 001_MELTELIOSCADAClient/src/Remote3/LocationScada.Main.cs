@@ -799,8 +799,36 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsReadList, lockReadScheduleSetpoint);
 
         public Task ReadControlLogAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(item => new VM.ControlLogItem(item))),
+            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(ToControlLogItem)),
                 isRequested, MilliSecsReadList, lockReadControlLog);
+
+        /// <summary>
+        /// Control log entry with its texts: name, description and unit of its setpoint, its
+        /// interface and the setpoint's value (its enum text where it has one) from the control
+        /// log definitions of <see cref="cfgScada"/>, keyed by id and the setpoint's control type;
+        /// the plants' texts, the processes' names and the error's text.
+        /// </summary>
+        private VM.ControlLogItem ToControlLogItem(Dto.ControlLogItem item)
+        {
+            var cfgScada = (System.Windows.Application.Current as applicationRemote).DataApp.CfgScada;
+            var key = Calculator.ToKey(item.IdSetpoint, item.ControlTypeSetpoint);
+            var description = cfgScada.ControlLogDescriptions?.Data?.GetValueOrDefault(key);
+            string TxtPlant(byte? id) => id is byte idPlant && DictPlants.TryGetValue(idPlant, out var pl) ? pl.Txt : id?.ToString();
+            string NameProcess(byte? id) => SessionCtrl.IdsProcess.SelectMany(process => process.Value).Where(instance => instance.Value == id).Select(instance => instance.Key).FirstOrDefault();
+            return new VM.ControlLogItem(item)
+            {
+                Name = description?.Name,
+                Description = description?.Description,
+                Unit = description?.Unit,
+                Setpoint = cfgScada.ControlLogEnums?.Data?.GetValueOrDefault(key)?.GetValueOrDefault(item.SetPoint)?.Name ?? item.SetPoint.ToString(),
+                Interface = cfgScada.ControlLogInterfaces?.Data?.GetValueOrDefault(Calculator.ToKey(item.IdInterface, item.ControlTypeSetpoint))?.Name,
+                PlantSource = TxtPlant(item.IdPlantSource),
+                PlantCtrl = TxtPlant(item.IdPlantCtrl),
+                ProcessSource = NameProcess(item.IdProcessSource),
+                ProcessCtrl = NameProcess(item.IdProcessCtrl),
+                Error = Converter.GetTxtProcErr(item.ErrorCode)
+            };
+        }
 
         public Task ReadDeviceParameterChangesAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await SessionCtrl.AcquireParameterPlantChangeAsync(new Range())).Select(item => new VM.DeviceParameterChange(item))),
