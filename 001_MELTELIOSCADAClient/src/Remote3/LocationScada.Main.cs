@@ -679,7 +679,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsRead, lockReadAggregationWec);
 
         /// <summary>
-        /// Overview tab: the WEC aggregate (with an interface process), RAID state and allocation of the server.
+        /// Overview tab: the WEC aggregate (with an interface process), RAID state and allocation
+        /// of the server.
         /// </summary>
         public Task ReadOverViewScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
