@@ -129,6 +129,13 @@ namespace MELTELIO.SCADA.Client.Remote3
                     RtuCtrlOpVals = new VM.RtuCtrlOpVals(RtuCtrGetValue.RtuCtrlOpVals);
                 }
             };
+            RtuCtrGetParam.Ready += sender =>
+            {
+                if (sender.ProcessErrCode == null)
+                {
+                    RtuCtrlIfParam = RtuCtrGetParam.RtuCtrlIfParam;
+                }
+            };
             CtrParaGetConf.Ready += CtrParaGetConfReady;
             foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
@@ -141,6 +148,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
             CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
+            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd)), param => ScheduleSetpointAdd?.DateTime != null);
+            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx)), param => param is Dto.ScheduleSetpoint);
             CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
             CmdEditExeParamPlantPowerMgmt = new RelayCommand(param => EditExeParamPlantPowerMgmt());
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
@@ -475,7 +484,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         public byte? IdPlantScheduleSetpoint
         {
             get { return idPlantScheduleSetpoint; }
-            set { idPlantScheduleSetpoint = value; OnPropertyChanged(nameof(IdPlantScheduleSetpoint)); }
+            set { idPlantScheduleSetpoint = value; OnPropertyChanged(nameof(IdPlantScheduleSetpoint)); ScheduleSetpointAdd = value is byte idPlant ? new Dto.ScheduleSetpoint { IdPlant = idPlant } : null; }
+        }
+
+        /// <summary>
+        /// Scheduled setpoint to add, for the plant chosen (<see cref="IdPlantScheduleSetpoint"/>).
+        /// </summary>
+        public Dto.ScheduleSetpoint ScheduleSetpointAdd
+        {
+            get { return scheduleSetpointAdd; }
+            private set { scheduleSetpointAdd = value; OnPropertyChanged(nameof(ScheduleSetpointAdd)); }
         }
 
         public ObservCollRange<Dto.ScheduleSetpoint> ScheduleSetpoints { get; }
@@ -539,6 +557,17 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             get { return rtuCtrlOpVals; }
             set { rtuCtrlOpVals = value; OnPropertyChanged(nameof(RtuCtrlOpVals)); }
+        }
+
+        private RtuCtrlIfParam rtuCtrlIfParam;
+
+        /// <summary>
+        /// Parameters of the RTU control interface, as last read.
+        /// </summary>
+        public RtuCtrlIfParam RtuCtrlIfParam
+        {
+            get { return rtuCtrlIfParam; }
+            set { rtuCtrlIfParam = value; OnPropertyChanged(nameof(RtuCtrlIfParam)); }
         }
 
         public ParamGroupPowerMgmt ParamGroupPowerMgmt
@@ -648,6 +677,10 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public RelayCommand CmdEditSetpointSetCtrlDeviceExe { get; }
 
+        public RelayCommand CmdScheduleSetpointAdd { get; }
+
+        public RelayCommand CmdScheduleSetpointDelete { get; }
+
         public RelayCommand CmdEditGetParamPlantPowerMgmt { get; }
 
         public RelayCommand CmdEditExeParamPlantPowerMgmt { get; }
@@ -724,12 +757,16 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsRead, lockReadAggregationWec);
 
         /// <summary>
-        /// Overview tab: the WEC aggregate, RAID state and allocation of the server.
+        /// Overview tab: the WEC aggregate (with an interface process), RAID state and allocation
+        /// of the server.
         /// </summary>
         public Task ReadOverViewScadaAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(HasIface ? NameIface : null);
+                if (HasIface)
+                {
+                    IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(NameIface);
+                }
                 Raid = await SessionCtrl.AcquireRaidAsync();
                 Allocation = await SessionCtrl.AcquireAllocationAsync();
             }, isRequested, MilliSecsRead, lockReadOverviewScada);
@@ -841,8 +878,36 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsReadList, lockReadScheduleSetpoint);
 
         public Task ReadControlLogAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(item => new VM.ControlLogItem(item))),
+            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(ToControlLogItem)),
                 isRequested, MilliSecsReadList, lockReadControlLog);
+
+        /// <summary>
+        /// Control log entry with its texts: name, description and unit of its setpoint, its
+        /// interface and the setpoint's value (its enum text where it has one) from the control
+        /// log definitions of <see cref="cfgScada"/>, keyed by id and the setpoint's control type;
+        /// the plants' texts, the processes' names and the error's text.
+        /// </summary>
+        private VM.ControlLogItem ToControlLogItem(Dto.ControlLogItem item)
+        {
+            var cfgScada = (System.Windows.Application.Current as applicationRemote).DataApp.CfgScada;
+            var key = Calculator.ToKey(item.IdSetpoint, item.ControlTypeSetpoint);
+            var description = cfgScada.ControlLogDescriptions?.Data?.GetValueOrDefault(key);
+            string TxtPlant(byte? id) => id is byte idPlant && DictPlants.TryGetValue(idPlant, out var pl) ? pl.Txt : id?.ToString();
+            string NameProcess(byte? id) => SessionCtrl.IdsProcess.SelectMany(process => process.Value).Where(instance => instance.Value == id).Select(instance => instance.Key).FirstOrDefault();
+            return new VM.ControlLogItem(item)
+            {
+                Name = description?.Name,
+                Description = description?.Description,
+                Unit = description?.Unit,
+                Setpoint = cfgScada.ControlLogEnums?.Data?.GetValueOrDefault(key)?.GetValueOrDefault(item.SetPoint)?.Name ?? item.SetPoint.ToString(),
+                Interface = cfgScada.ControlLogInterfaces?.Data?.GetValueOrDefault(Calculator.ToKey(item.IdInterface, item.ControlTypeSetpoint))?.Name,
+                PlantSource = TxtPlant(item.IdPlantSource),
+                PlantCtrl = TxtPlant(item.IdPlantCtrl),
+                ProcessSource = NameProcess(item.IdProcessSource),
+                ProcessCtrl = NameProcess(item.IdProcessCtrl),
+                Error = Converter.GetTxtProcErr(item.ErrorCode)
+            };
+        }
 
         public Task ReadDeviceParameterChangesAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () => DeviceParameterChanges.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireParameterPlantChangeAsync)).Select(item => new VM.DeviceParameterChange(item))),
@@ -975,6 +1040,18 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 await SessionCtrl.RunActionAsync(() =>
                     ExecuteAction(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA", 0));
+            }
+        }
+
+        /// <summary>
+        /// Adds or deletes a scheduled setpoint as an action of the location; the schedule's read
+        /// shows the result.
+        /// </summary>
+        private async Task ExecuteScheduleSetpointAsync(Func<Task> action)
+        {
+            if (GetCanExecute(true))
+            {
+                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, "CTRPARA", 0));
             }
         }
 
