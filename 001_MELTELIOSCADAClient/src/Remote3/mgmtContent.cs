@@ -20,6 +20,11 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public ObservableCollection<itemContent> ItemsContent { get; }
 
+        /// <summary>
+        /// Whether the tree shows the list's items under it (the tree items' expanded state, as itemContent's).
+        /// </summary>
+        public bool IsExpanded { get; set; }
+
         public bool IsSelected
         {
             get { return isSelected; }
