@@ -403,6 +403,8 @@ namespace MELTELIO.SCADA.Client.Remote3
         public plMeteo(plType parPlType, int iId, MELTELIO.SCADA.RemoteCom.Dto.CfgPlant plantCfg)
           : base(parPlType, iId, plantCfg)
         {
+            // BusItem announces no change of its value: the solar item is announced anew each reply.
+            BusComDatNr.Ready += sender => OnPropertyChanged(nameof(BusItSolIrr));
             BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armAbV1"));
             BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armAbPo1"));
             BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armAbV2"));
