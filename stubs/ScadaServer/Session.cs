@@ -48,6 +48,7 @@ namespace StandIn.Scada
                 [("REMOTE_COM_INI", 116)] = p => new Bytes().Bool(false).Bool(false),
                 [("REMOTE_COM", 27)] = p => new Bytes().U32(this.site.Id),
                 [("REMOTE_COM", 63)] = p => new Bytes().Text(this.site.Name),
+                [("REMOTE_COM", 165)] = p => new Bytes().Text(this.site.UniversallyUniqueIdentifier, 51),
                 [("REMOTE_COM", 28)] = p => new Bytes().U8(0),
                 [("REMOTE_COM", 88)] = p => new Bytes().U8(1, 4, 0, 2),
                 [("REMOTE_COM", 14)] = this.SetClock,

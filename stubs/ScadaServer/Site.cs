@@ -17,6 +17,8 @@ namespace StandIn.Scada
 
         public string Name { get; set; } = "Stand-in site";
 
+        public string UniversallyUniqueIdentifier { get; set; } = Guid.NewGuid().ToString();
+
         /// <summary>
         /// Users: name → password and highest user level.
         /// </summary>

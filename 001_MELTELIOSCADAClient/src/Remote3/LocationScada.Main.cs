@@ -242,6 +242,15 @@ namespace MELTELIO.SCADA.Client.Remote3
         public bool CanAcquireNotification => SessionCtrl.IdsProcess.ContainsKey("REMOTE_COM");
 
         /// <summary>
+        /// The server's universally unique identifier, read at connect (view UniversallyUniqueIdentifier).
+        /// </summary>
+        public string UniversallyUniqueIdentifier
+        {
+            get { return universallyUniqueIdentifier; }
+            set { universallyUniqueIdentifier = value; OnPropertyChanged(nameof(UniversallyUniqueIdentifier)); }
+        }
+
+        /// <summary>
         /// Directories of the server that take uploads.
         /// </summary>
         public List<string> PathsDirectoryUl { get; }

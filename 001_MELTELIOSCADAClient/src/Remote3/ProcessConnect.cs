@@ -1366,6 +1366,10 @@ namespace MELTELIO.SCADA.Client.Remote3
                 {
                     return await locSCADA.SessionCtrl.AcquireNotificationAsync();
                 });
+                locSCADA.UniversallyUniqueIdentifier = await this.RunFunctionAsync(async () =>
+                {
+                    return await locSCADA.SessionCtrl.AcquireUniversallyUniqueIdentifierAsync();
+                });
             }
 
             if (locSCADA.VersionProtocol != null && locSCADA.VersionProtocol >= new Version("1.49"))
