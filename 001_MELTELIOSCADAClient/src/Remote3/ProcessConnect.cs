@@ -1557,7 +1557,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                     // A site that is already in the personal list is not overwritten and does not
                     // bring up the edit prompt.
-                    if (!dataApp.LocsPersonal.ContainsKey((uint)iId))
+                    if (!dataApp.LocsPersonal.ContainsKey((uint)locScada.iId))
                     {
                         dataApp.LocsPersonal[(uint)locScada.iId] = new Site
                         {
