@@ -1590,6 +1590,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         }
 
                         dataApp.SetItemsWec();
+                        dataApp.SetSitesScadaGui();
 
                         // File.Create overwrites the operator's whole personal site file, named
                         // after the login user, with the current dictionary.

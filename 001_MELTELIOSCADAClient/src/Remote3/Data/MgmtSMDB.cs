@@ -189,6 +189,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             // The site database is written only once all three reads succeeded and the data were
             // built.
             await this.DataApp.SerializeSiteDbAsync();
+            this.DataApp.SetSitesScadaGui();
             this.DataApp.ShowNotificaton("The site data were updated.");
           }
         }

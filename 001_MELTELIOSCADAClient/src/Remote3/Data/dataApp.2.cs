@@ -167,6 +167,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             LocsPersonal = locEdit.LocsPersonal;
             SetItemsWec();
+            SetSitesScadaGui();
 
             using (FileStream fileStream = new FileStream(Path.Combine(PathDirectoryLocalApp, Login.UserName + ".json"), FileMode.Create))
             {
@@ -387,6 +388,15 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     ShowError("SCADA id. or serial no. not found.");
                 }
             }
+        }
+
+        /// <summary>
+        /// The sites the menu offers to open the web GUI of: those of <see cref="Locations"/> with a
+        /// TCP/IP connection, set anew where the locations change (login, add, edit, sync).
+        /// </summary>
+        public void SetSitesScadaGui()
+        {
+            SitesScadaGui = Locations?.Where(loc => loc.Value.ConnectionsTcpIp.Count > 0).ToDictionary(loc => loc.Key, loc => loc.Value);
         }
 
         private void OpenScadaGui()

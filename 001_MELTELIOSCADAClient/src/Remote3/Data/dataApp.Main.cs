@@ -452,7 +452,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
 
             login.IsAccessViewForecast = Locations?.Count > 0;
-            SitesScadaGui = Locations?.Where(loc => loc.Value.ConnectionsTcpIp.Count > 0).ToDictionary(loc => loc.Key, loc => loc.Value);
+            SetSitesScadaGui();
             Login = login;
             SessionUser = new SessionUser(new reportMgmt(this));
             MgmtSMDB = new MgmtSMDB(this, login);
