@@ -149,8 +149,9 @@ namespace MELTELIO.SCADA.ViewModel
         #region Lasting actions
 
         /// <summary>
-        /// Runs the function while the busy indication shows the title; the indication ends also
-        /// when the function throws.
+        /// Runs the function while the busy indication shows the title. The callers' functions
+        /// throw with the text of a refused or failed call: it is shown as an error under the title
+        /// and the result is the default of T.
         /// </summary>
         public async Task<T> RunLastingFunctionAync<T>(string title, Func<Task<T>> function)
         {
@@ -161,6 +162,11 @@ namespace MELTELIO.SCADA.ViewModel
             try
             {
                 return await function();
+            }
+            catch (Exception ex)
+            {
+                ShowError(title, ex.Message);
+                return default;
             }
             finally
             {
