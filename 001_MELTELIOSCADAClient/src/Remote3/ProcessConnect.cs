@@ -1561,7 +1561,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                     // A site that is already in the personal list is not overwritten and does not
                     // bring up the edit prompt.
-                    if (!dataApp.LocsPersonal.ContainsKey((uint)iId))
+                    if (!dataApp.LocsPersonal.ContainsKey((uint)locScada.iId))
                     {
                         dataApp.LocsPersonal[(uint)locScada.iId] = new Site
                         {
@@ -1594,6 +1594,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         }
 
                         dataApp.SetItemsWec();
+                        dataApp.SetSitesScadaGui();
 
                         // File.Create overwrites the operator's whole personal site file, named
                         // after the login user, with the current dictionary.
