@@ -48,6 +48,20 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         }
 
         /// <summary>
+        /// Requests the signed-in user's roles and the use of their control action groups (view
+        /// UserLimits). A failed call throws with the service's error texts.
+        /// </summary>
+        public async Task<GetUserRoleInfoResult> GetUserRoleInfoAsync()
+        {
+            ResultFunc<GetUserRoleInfoResult> result = await Session.CallServiceFuncAsync(() => Session.Client.GetUserRoleInfoAsync());
+            if (result.GetIsError())
+            {
+                throw new Exception(string.Join(Environment.NewLine, result.GetTxtsError()));
+            }
+            return result.Object;
+        }
+
+        /// <summary>
         /// Requests the signed token of the application appSystem (e.g. the forecast provider) for
         /// the signed-in user. A failed call throws with the service's error texts.
         /// </summary>

@@ -191,6 +191,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             CmdUpdateInstall = new RelayCommand(param => UpdateInstall());
             CmdUpdateDownloadCancel = new RelayCommand(param => webClient.CancelAsync());
             CmdHelpInfo = new RelayCommand(param => HelpInfo());
+            CmdUserRoleInfo = new RelayCommand(async param => await UserRoleInfoAsync(), param => Login != null && Login.IsAccessUserRole && MgmtSIAM != null);
             CmdAppExit = new RelayCommand(param => AppExit());
         }
 
@@ -327,6 +328,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public RelayCommand CmdUpdateInstall { get; }
         public RelayCommand CmdUpdateDownloadCancel { get; }
         public RelayCommand CmdHelpInfo { get; }
+
+        public RelayCommand CmdUserRoleInfo { get; }
         public RelayCommand CmdAppExit { get; }
 
         #endregion Commands

@@ -81,6 +81,15 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             Dialog.Show(GetTransl("Parameter configurations"), new ViewModel.cfgsParam(CfgScada.ParamCfgsVers));
         }
 
+        private async Task UserRoleInfoAsync()
+        {
+            var roleInfo = await RunLastingFunctionAync("User roles", () => MgmtSIAM.GetUserRoleInfoAsync());
+            if (roleInfo != null)
+            {
+                Dialog.Show(GetTransl("User roles"), new ViewModel.UserLimits(roleInfo));
+            }
+        }
+
         private void UpdateCheck(object isUpdateCheckManual)
         {
             // Update checks run only for users with update access (the menu's rule); for all
