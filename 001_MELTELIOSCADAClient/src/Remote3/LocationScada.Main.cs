@@ -835,7 +835,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsRead, lockReadNavigationLightCtrl);
 
         public Task ReadNavigationLightsAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => NavigationLights.Replace((await SessionCtrl.AcquireNavigationLights(new Range())).Select(item => new VM.NavigationLight(item))),
+            ReadLoopingAsync(async () => NavigationLights.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireNavigationLights)).Select(item => new VM.NavigationLight(item))),
                 isRequested, MilliSecsRead, lockReadNavigationLights);
 
         public Task ReadBnkStatesAsync(Func<bool> isRequested) =>
@@ -861,7 +861,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 if (IdWecScheduleWecCtrl is byte idWec)
                 {
                     var isAccessService = UserLevel <= AccessRightsLevel.Service;
-                    ScheduleWecCtrlItems.Replace((await SessionCtrl.GetScheduleWecCtrlAsync(new Range(), idWec)).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
+                    ScheduleWecCtrlItems.Replace((await Reader.ReadBlocksAsync(range => SessionCtrl.GetScheduleWecCtrlAsync(range, idWec))).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
                 }
             }, isRequested, MilliSecsReadList, lockReadScheduleWecCtrl);
 
@@ -878,7 +878,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsReadList, lockReadScheduleSetpoint);
 
         public Task ReadControlLogAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(ToControlLogItem)),
+            ReadLoopingAsync(async () => ControlLogItems.Replace((await Reader.ReadBlocksAsync(SessionCtrl.ReadControlLogAsync)).Select(ToControlLogItem)),
                 isRequested, MilliSecsReadList, lockReadControlLog);
 
         /// <summary>
@@ -927,7 +927,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 if (IdsWecBatProt.Contains(IdWecBatProtectionSel))
                 {
                     CfgBatProt = (await SessionCtrl.BatProtAsync(new List<byte> { IdWecBatProtectionSel })).Select(item => new VM.CfgBatProt(item)).FirstOrDefault();
-                    CfgItemsBatProt.Replace((await SessionCtrl.BatProtRecordAsync(new Range(), IdWecBatProtectionSel, VersionProtocol)).Select(item => new VM.CfgItemBatProt(item)));
+                    CfgItemsBatProt.Replace((await Reader.ReadBlocksAsync(range => SessionCtrl.BatProtRecordAsync(range, IdWecBatProtectionSel, VersionProtocol))).Select(item => new VM.CfgItemBatProt(item)));
                 }
             }, isRequested, MilliSecsReadList, lockReadBatProtection);
 

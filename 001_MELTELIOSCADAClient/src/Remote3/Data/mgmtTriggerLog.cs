@@ -179,7 +179,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 			TxtPlant = plant.Txt;
 			await plant.SessionCtrl.RunActionAsync(async () =>
 			{
-				var events = await plant.SessionCtrl.AcquireEventsAsync(new RemoteCom.Service.Range(), (byte)plant.iId);
+				var events = await Reader.ReadBlocksAsync(range => plant.SessionCtrl.AcquireEventsAsync(range, (byte)plant.iId));
 				DeviceEventsTrigLog.Replace(events.Where(item => item.IsTrigLogEvent == true).Select(plant.ToDeviceEvent));
 			});
 		}
