@@ -58,5 +58,20 @@ namespace MELTELIO.SCADA.Tests
                 Assert.Equal(new byte[] { 7, 8 }, com.PlantIds);
             }
         }
+
+        [Fact]
+        public void LegacyRequestThatFailsIsReadyAgain()
+        {
+            var location = new LocationScada(42, null);
+            var com = new PlantStateCal();
+            Com comReady = null;
+            com.Ready += sender => comReady = sender;
+
+            // The session knows no process yet, so the request fails before it is sent.
+            location.SessionCtrl.EnqueueComInstance(com);
+
+            Assert.Same(com, comReady);
+            Assert.Equal(Com.State.bReady, com.StateCom);
+        }
     }
 }

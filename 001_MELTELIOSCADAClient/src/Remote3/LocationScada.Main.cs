@@ -752,8 +752,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         public Task ReadAggregationWecAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(HasIface ? NameIface : null);
-                Iface?.Invoke();
+                if (HasIface)
+                {
+                    IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(NameIface);
+                    Iface?.Invoke();
+                }
             }, isRequested, MilliSecsRead, lockReadAggregationWec);
 
         /// <summary>

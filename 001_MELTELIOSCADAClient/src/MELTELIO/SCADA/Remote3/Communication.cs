@@ -103,7 +103,7 @@ namespace MELTELIO.SCADA.Remote3
 
         /// <summary>
         /// async void: callers cannot await it, so every failure is caught here and the com is
-        /// returned to bActive.
+        /// ended as a run is, ready again (Refresh, polling) with its Ready raised.
         /// </summary>
         public async void EnqueueComInstance(Com com)
         {
@@ -114,6 +114,7 @@ namespace MELTELIO.SCADA.Remote3
             catch (Exception)
             {
                 com.Reset(Com.State.bActive);
+                com.OnReady();
             }
         }
 
