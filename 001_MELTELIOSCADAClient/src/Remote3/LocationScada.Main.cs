@@ -719,11 +719,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Runs a legacy control request once (see <see cref="Location.ExecuteAction{T}"/>).
+        /// Runs a legacy control request once (see <see cref="Location.ExecuteAction{T}"/>); a run
+        /// that failed (its error shown) leaves the request ready for the next command.
         /// </summary>
         public async Task ExecuteAction(Com com)
         {
             await SessionCtrl.RunActionAsync(() => ExecuteAction(() => SessionCtrl.RequestComAsync(com), com.ProcessClassName, com.ActionId, com.PlantIds));
+            if (com.StateCom == Com.State.bReqPending)
+            {
+                com.Reset(Com.State.bReady);
+            }
         }
 
         /// <summary>
