@@ -891,7 +891,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         /// <summary>
         /// Control log entry with its texts: name, description and unit of its setpoint, its
-        /// interface and the setpoint's value (its enum text where it has one) from the control
+        /// interface and the setpoint's value (with its enum text where it has one) from the control
         /// log definitions of <see cref="cfgScada"/>, keyed by id and the setpoint's control type;
         /// the plants' texts, the processes' names and the error's text.
         /// </summary>
@@ -907,7 +907,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 Name = description?.Name,
                 Description = description?.Description,
                 Unit = description?.Unit,
-                Setpoint = cfgScada.ControlLogEnums?.Data?.GetValueOrDefault(key)?.GetValueOrDefault(item.SetPoint)?.Name ?? item.SetPoint.ToString(),
+                Setpoint = TextBuilder.BuildTextSetpoint(cfgScada.ControlLogEnums, item.IdSetpoint, item.ControlTypeSetpoint, item.SetPoint),
                 Interface = cfgScada.ControlLogInterfaces?.Data?.GetValueOrDefault(Calculator.ToKey(item.IdInterface, item.ControlTypeSetpoint))?.Name,
                 PlantSource = TxtPlant(item.IdPlantSource),
                 PlantCtrl = TxtPlant(item.IdPlantCtrl),
