@@ -103,7 +103,8 @@ namespace MELTELIO.SCADA.Remote3
 
         /// <summary>
         /// async void: callers cannot await it, so every failure is caught here and the com is
-        /// ended as a run is, ready again (Refresh, polling) with its Ready raised.
+        /// ended as a run is, ready again (Refresh, polling) with its Ready raised, unless the
+        /// connection is gone.
         /// </summary>
         public async void EnqueueComInstance(Com com)
         {
@@ -114,7 +115,10 @@ namespace MELTELIO.SCADA.Remote3
             catch (Exception)
             {
                 com.Reset(Com.State.bActive);
-                com.OnReady();
+                if (!isDisconnectHandled)
+                {
+                    com.OnReady();
+                }
             }
         }
 
