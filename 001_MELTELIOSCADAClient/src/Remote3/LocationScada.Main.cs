@@ -728,11 +728,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Runs a legacy control request once (see <see cref="Location.ExecuteAction{T}"/>).
+        /// Runs a legacy control request once (see <see cref="Location.ExecuteAction{T}"/>); a run
+        /// that failed (its error shown) leaves the request ready for the next command.
         /// </summary>
         public async Task ExecuteAction(Com com)
         {
             await SessionCtrl.RunActionAsync(() => ExecuteAction(() => SessionCtrl.RequestComAsync(com), com.ProcessClassName, com.ActionId, com.PlantIds));
+            if (com.StateCom == Com.State.bReqPending)
+            {
+                com.Reset(Com.State.bReady);
+            }
         }
 
         /// <summary>
@@ -761,8 +766,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         public Task ReadAggregationWecAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(HasIface ? NameIface : null);
-                Iface?.Invoke();
+                if (HasIface)
+                {
+                    IfaceWecAggSample = await SessionCtrl.AcquireAggregationWecAsync(NameIface);
+                    Iface?.Invoke();
+                }
             }, isRequested, MilliSecsRead, lockReadAggregationWec);
 
         /// <summary>
@@ -844,7 +852,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsRead, lockReadNavigationLightCtrl);
 
         public Task ReadNavigationLightsAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => NavigationLights.Replace((await SessionCtrl.AcquireNavigationLights(new Range())).Select(item => new VM.NavigationLight(item))),
+            ReadLoopingAsync(async () => NavigationLights.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireNavigationLights)).Select(item => new VM.NavigationLight(item))),
                 isRequested, MilliSecsRead, lockReadNavigationLights);
 
         public Task ReadBnkStatesAsync(Func<bool> isRequested) =>
@@ -870,7 +878,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 if (IdWecScheduleWecCtrl is byte idWec)
                 {
                     var isAccessService = UserLevel <= AccessRightsLevel.Service;
-                    ScheduleWecCtrlItems.Replace((await SessionCtrl.GetScheduleWecCtrlAsync(new Range(), idWec)).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
+                    ScheduleWecCtrlItems.Replace((await Reader.ReadBlocksAsync(range => SessionCtrl.GetScheduleWecCtrlAsync(range, idWec))).Select(item => new VM.ScheduleWecCtrlItem(isAccessService, item)));
                 }
             }, isRequested, MilliSecsReadList, lockReadScheduleWecCtrl);
 
@@ -887,12 +895,12 @@ namespace MELTELIO.SCADA.Client.Remote3
             }, isRequested, MilliSecsReadList, lockReadScheduleSetpoint);
 
         public Task ReadControlLogAsync(Func<bool> isRequested) =>
-            ReadLoopingAsync(async () => ControlLogItems.Replace((await SessionCtrl.ReadControlLogAsync(new Range())).Select(ToControlLogItem)),
+            ReadLoopingAsync(async () => ControlLogItems.Replace((await Reader.ReadBlocksAsync(SessionCtrl.ReadControlLogAsync)).Select(ToControlLogItem)),
                 isRequested, MilliSecsReadList, lockReadControlLog);
 
         /// <summary>
         /// Control log entry with its texts: name, description and unit of its setpoint, its
-        /// interface and the setpoint's value (its enum text where it has one) from the control
+        /// interface and the setpoint's value (with its enum text where it has one) from the control
         /// log definitions of <see cref="cfgScada"/>, keyed by id and the setpoint's control type;
         /// the plants' texts, the processes' names and the error's text.
         /// </summary>
@@ -908,7 +916,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 Name = description?.Name,
                 Description = description?.Description,
                 Unit = description?.Unit,
-                Setpoint = cfgScada.ControlLogEnums?.Data?.GetValueOrDefault(key)?.GetValueOrDefault(item.SetPoint)?.Name ?? item.SetPoint.ToString(),
+                Setpoint = TextBuilder.BuildTextSetpoint(cfgScada.ControlLogEnums, item.IdSetpoint, item.ControlTypeSetpoint, item.SetPoint),
                 Interface = cfgScada.ControlLogInterfaces?.Data?.GetValueOrDefault(Calculator.ToKey(item.IdInterface, item.ControlTypeSetpoint))?.Name,
                 PlantSource = TxtPlant(item.IdPlantSource),
                 PlantCtrl = TxtPlant(item.IdPlantCtrl),
@@ -936,7 +944,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 if (IdsWecBatProt.Contains(IdWecBatProtectionSel))
                 {
                     CfgBatProt = (await SessionCtrl.BatProtAsync(new List<byte> { IdWecBatProtectionSel })).Select(item => new VM.CfgBatProt(item)).FirstOrDefault();
-                    CfgItemsBatProt.Replace((await SessionCtrl.BatProtRecordAsync(new Range(), IdWecBatProtectionSel, VersionProtocol)).Select(item => new VM.CfgItemBatProt(item)));
+                    CfgItemsBatProt.Replace((await Reader.ReadBlocksAsync(range => SessionCtrl.BatProtRecordAsync(range, IdWecBatProtectionSel, VersionProtocol))).Select(item => new VM.CfgItemBatProt(item)));
                 }
             }, isRequested, MilliSecsReadList, lockReadBatProtection);
 
