@@ -113,7 +113,8 @@ namespace MELTELIO.SCADA.Tests
 
             while (rangeAvailabilities.HasMoreBlocks())
             {
-                availabilities.AddRange(await session.AcquireAvailabilitiesAsync(rangeAvailabilities, 0, Interval.Day, 0, new DateTime(2026, 11, 2)));
+                // In the order of plGroup's call: range, device (0: all), interval, group, date.
+                availabilities.AddRange(await session.AcquireAvailabilitiesAsync(rangeAvailabilities, 0, Interval.Day, (byte)PlantGroup.Wec, new DateTime(2026, 11, 2)));
             }
 
             while (rangeAggregations.HasMoreBlocks())
@@ -126,17 +127,6 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(6, aggregations.Count);
             Assert.Equal((byte?)2, aggregations[5].IdDevice);
             Assert.Equal(new object[] { 202.0, 7.0 }, aggregations[5].Signals.Select(signal => signal.Value));
-        }
-
-        [Fact]
-        public async Task AvailabilitiesOfAPlantGroupAreAskedWithTheGroupId()
-        {
-            var session = await this.ConnectAsync("service", "secret");
-
-            // In the order of plGroup's call: range, device (0: all), interval, group, date.
-            var availabilities = await session.AcquireAvailabilitiesAsync(new Range(), 0, Interval.Day, (byte)PlantGroup.Wec, new DateTime(2026, 11, 3));
-
-            Assert.Equal(new byte[] { 1, 2 }, availabilities.Select(item => item.IdDevice));
         }
 
         [Fact]
