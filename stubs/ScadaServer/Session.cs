@@ -46,6 +46,7 @@ namespace StandIn.Scada
                 [("REMOTE_COM_INI", 8)] = p => new Bytes().U8(0),
                 [("REMOTE_COM_INI", 13)] = p => new Bytes().Date(this.site.Now).Bool(this.site.Now.IsDaylightSavingTime()),
                 [("REMOTE_COM_INI", 116)] = p => new Bytes().Bool(false).Bool(false),
+                [("REMOTE_COM_INI", 176)] = this.TimeChange,
                 [("REMOTE_COM", 27)] = p => new Bytes().U32(this.site.Id),
                 [("REMOTE_COM", 63)] = p => new Bytes().Text(this.site.Name),
                 [("REMOTE_COM", 165)] = p => new Bytes().Text(this.site.UniversallyUniqueIdentifier, 51),
@@ -217,6 +218,26 @@ namespace StandIn.Scada
 
             this.site.OffsetClock = dateTime.Value - DateTime.Now;
             return new Bytes().U8(0);
+        }
+
+        /// <summary>
+        /// Time synchronisation and switching of the site, with the summer and winter time
+        /// switches (last Sunday of March at 2:00 and of October at 3:00) of its clock's year.
+        /// </summary>
+        private Bytes TimeChange(byte[] payload)
+        {
+            var now = this.site.Now;
+            DateTime LastSunday(int month, int hour)
+            {
+                var day = new DateTime(now.Year, month, DateTime.DaysInMonth(now.Year, month), hour, 0, 0);
+                return day.AddDays(-(int)day.DayOfWeek);
+            }
+            Bytes ToBytes(DateTime dateTime) => new Bytes().U8(5, 1).U16(dateTime.Year).U8((byte)dateTime.Month, (byte)dateTime.Hour, (byte)dateTime.Day);
+
+            var summer = LastSunday(3, 2);
+            var winter = LastSunday(10, 3);
+            var status = now >= summer && now < winter ? CurrentTimeStatus.Summertime : CurrentTimeStatus.Wintertime;
+            return new Bytes().U8((byte)this.site.TimeSyncMode, (byte)this.site.AutoSwitchingMode, (byte)status).U8(ToBytes(summer).ToArray()).U8(ToBytes(winter).ToArray());
         }
 
         private Bytes CfgsPlant(byte[] payload)

@@ -47,6 +47,13 @@ namespace StandIn.Scada
 
         public DateTime Now => DateTime.Now + this.OffsetClock;
 
+        /// <summary>
+        /// The site keeps its own clock and switches between summer and winter time itself.
+        /// </summary>
+        public TimeSyncMode TimeSyncMode { get; set; } = TimeSyncMode.Scada;
+
+        public AutoSwitchingMode AutoSwitchingMode { get; set; } = AutoSwitchingMode.Active;
+
         public List<CfgPlant> Plants { get; } = new List<CfgPlant>
         {
             new CfgPlant { Id = 1, Address = 1, Code = ControlType.CS82, BusSystem = 1, SerialNumber = 820001, Alias = "WEC 1", PowerActiveNominal = 2000, DiameterRotor = 82, IpAddress = "127.0.0.1" },

@@ -46,6 +46,19 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task TimeChangeConfigurationOfTheSiteClocksYear()
+        {
+            this.server.Site.OffsetClock = new DateTime(2026, 7, 1, 12, 0, 0) - DateTime.Now;
+            var session = await this.ConnectAsync("customer", "guest");
+
+            var cfgTimeChange = await session.AcquireCfgTimeChangeAsync();
+
+            Assert.Equal((TimeSyncMode.Scada, AutoSwitchingMode.Active, CurrentTimeStatus.Summertime), (cfgTimeChange.TimeSyncMode, cfgTimeChange.AutoSwitchingMode, cfgTimeChange.CurrentTimeStatus));
+            Assert.Equal((2026, 3, 29, 2), (cfgTimeChange.TimeChangeSummerTime.Year, cfgTimeChange.TimeChangeSummerTime.Month, cfgTimeChange.TimeChangeSummerTime.Day, cfgTimeChange.TimeChangeSummerTime.Hour));
+            Assert.Equal((2026, 10, 25, 3), (cfgTimeChange.TimeChangeWinterTime.Year, cfgTimeChange.TimeChangeWinterTime.Month, cfgTimeChange.TimeChangeWinterTime.Day, cfgTimeChange.TimeChangeWinterTime.Hour));
+        }
+
+        [Fact]
         public async Task ParameterIsReadWrittenAndReadBack()
         {
             var session = await this.ConnectAsync("service", "secret");

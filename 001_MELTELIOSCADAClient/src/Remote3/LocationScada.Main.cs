@@ -75,6 +75,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         private List<byte> idsWecBatProt;
         private bool isVisible;
         private GeoPos geoPos;
+        private Dto.CfgTimeChange cfgTimeChange;
 
         public LocationScada(int id, ConTcpIp connection)
             : base(id, connection)
@@ -248,6 +249,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             get { return universallyUniqueIdentifier; }
             set { universallyUniqueIdentifier = value; OnPropertyChanged(nameof(UniversallyUniqueIdentifier)); }
+        }
+
+        /// <summary>
+        /// The server's time synchronisation and summer/winter time switching, read at connect
+        /// with its date/time (view locTimeChangeCfg on the date/time tab).
+        /// </summary>
+        public Dto.CfgTimeChange CfgTimeChange
+        {
+            get { return cfgTimeChange; }
+            set { cfgTimeChange = value; OnPropertyChanged(nameof(CfgTimeChange)); }
         }
 
         /// <summary>

@@ -319,6 +319,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             Progress.Value = 35;
 
             locSCADA.InstallCfgDateTime(await locSCADA.SessionCtrl.AcquireCfgDateTimeAsync());
+            locSCADA.CfgTimeChange = await this.RunFunctionAsync(() => locSCADA.SessionCtrl.AcquireCfgTimeChangeAsync());
             Progress.Value = 40;
 
             locSCADA.Server = await locSCADA.SessionCtrl.AcquireServerAsync();
