@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -57,6 +60,29 @@ namespace MELTELIO.SCADA.Tests
             {
                 Assert.Equal(new byte[] { 7, 8 }, com.PlantIds);
             }
+        }
+
+        [Fact]
+        public void ParametersOfAPlantTypeGoToThePlantThatAnsweredThem()
+        {
+            var location = new LocationScada(42, null);
+            var type = new plType(new plGroup(location, (int)Commons.Enum.PlantGroup.Wec), (int)ControlType.CS82);
+            new plant(type, 7, new CfgPlant { Code = ControlType.CS82 });
+            new plant(type, 8, new CfgPlant { Code = ControlType.CS82 });
+            var com = type.ComCmdPlantParaOlTemp.Com;
+            com.StateCom = Com.State.bReqPending;
+
+            // Plant 7 answers parameter 10 (one block, one 48-byte record), plant 8 an error.
+            var record = new List<byte> { 10, 0 };
+            record.AddRange(new byte[38]);
+            record.AddRange(BitConverter.GetBytes(1500.0));
+            com.SetResponse(new List<byte> { 3, 130, 7, 0, 0, 1, 0, 1, 0 }.Concat(record).ToList());
+            com.SetResponse(new List<byte> { 3, 130, 8, (byte)Com.processErrCode.PROCERR_NOT_RUNNING });
+            com.OnReady();
+
+            var row = Assert.Single(type.ComCmdPlantParaOlTemp.Collection.Cast<KeyValuePair<ushort, List<param>>>());
+            Assert.Equal(10, row.Key);
+            Assert.Equal(new double?[] { 1500.0, null }, row.Value.Select(item => item?.dValue));
         }
 
         [Fact]

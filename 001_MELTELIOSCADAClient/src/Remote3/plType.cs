@@ -252,7 +252,9 @@ namespace MELTELIO.SCADA.Client.Remote3 {
         #region parameter plant
 
         private void PlantParaOlTempReportResult(Com sender) {
-            foreach (Param itemParam in ((PlantParaOlTemp)sender).Params) {
+            // An error reply of a plant carries no parameters (Params still holds the previous
+            // plant's): it fills none of its slots.
+            foreach (Param itemParam in sender.ProcessErrCode is null ? ((PlantParaOlTemp)sender).Params : []) {
                 List<param> value = null;
                 if (!valuesPlParam.TryGetValue(itemParam.wKey, out value)) {
                     // Each parameter key gets one slot per plant id of the request, filled with
