@@ -72,6 +72,26 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public void RemoteDisplaySendsTheKeyPressedAndShowsItsFourRows()
+        {
+            var com = new RemoteCtrDatNr { ProcessAddr = 2 };
+            com.PlantIds.Add(7);
+            com.AddKeyCode((byte)KeyCode.KeyEnter);
+            // 4 x 20 characters in code page 850 (0xF8 the degree sign), 30 the arrow up.
+            var display = Encoding.ASCII.GetBytes("Status 0/0".PadRight(20) + "Temp 21 C".PadRight(20) + "P 1500 kW".PadRight(20) + "Menu".PadRight(20));
+            display[27] = 0xF8;
+            display[79] = 30;
+
+            Assert.Equal(Bytes((byte)2, (byte)4, (byte)7, (byte)KeyCode.KeyEnter), Request(com));
+            com.SetResponse(Bytes((byte)2, (byte)4, (byte)7, display));
+            com.OnReady();
+
+            Assert.Equal(new[] { "Status 0/0".PadRight(20), "Temp 21°C".PadRight(20), "P 1500 kW".PadRight(20), "Menu".PadRight(19) + "▲" },
+                new[] { com.Display.Row1, com.Display.Row2, com.Display.Row3, com.Display.Row4 });
+            Assert.Equal(Bytes((byte)2, (byte)4, (byte)7, (byte)KeyCode.NoKey), Request(com));
+        }
+
+        [Fact]
         public void ParameterSetSendsTheSentinelForNullAndReadsTheStatus()
         {
             var com = new RtuCtrSetParam { ProcessAddr = 4 };

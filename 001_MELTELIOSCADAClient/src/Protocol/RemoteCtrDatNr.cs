@@ -71,8 +71,8 @@ namespace MELTELIO.SCADA.Client.Protocol
         protected override void SetPayload(List<byte> payload, uint lNegEntryCntPerBlock, ushort wNegDataCntPerEntry)
         {
             string sContent = "";
-            // Code page 850 has to be available to the encoding system, or GetEncoding fails at
-            // this point.
+            // Code page 850 is not built into .NET: its provider is registered first (as DBase does).
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             System.Text.Encoding pCP850 = System.Text.Encoding.GetEncoding(850);
             foreach (byte bCharacterCode in payload)
             {
