@@ -28,6 +28,7 @@ namespace StandIn.Scada
         private string userName;
         private UserLevel? userLevel;
         private (string Path, ushort CntBytesBlock, uint CntBytesFile, List<byte> Data) upload;
+        private (byte[] Data, ushort CntBytesBlock) download;
 
         public Session(Site site, TcpClient client, byte[] keyTable)
         {
@@ -41,7 +42,7 @@ namespace StandIn.Scada
                 [("REMOTE_COM_INI", 3)] = this.Login,
                 [("REMOTE_COM_INI", 4)] = p => new Bytes().U8(2, 45).U32(4711).U8((byte)'L', 5, 10),
                 [("REMOTE_COM_INI", 5)] = p => new Bytes().U8(1, 70),
-                [("REMOTE_COM_INI", 6)] = this.IdsProcess,
+                [("REMOTE_COM_INI", 6)] = p => p.Length == 0 ? this.IdsProcess(p) : this.StartDownload(p),
                 [("REMOTE_COM_INI", 7)] = p => new Bytes().Bool(false).Bool(false).Bool(false),
                 [("REMOTE_COM_INI", 8)] = p => new Bytes().U8(0),
                 [("REMOTE_COM_INI", 13)] = p => new Bytes().Date(this.site.Now).Bool(this.site.Now.IsDaylightSavingTime()),
@@ -55,6 +56,7 @@ namespace StandIn.Scada
                 [("REMOTE_COM", 57)] = p => this.StartUpload(p, true),
                 [("REMOTE_COM", 87)] = p => this.StartUpload(p, false),
                 [("LOAD", 56)] = this.UploadBlock,
+                [("LOAD", 6)] = this.DownloadBlock,
                 [("PLANTCFG", 120)] = this.CfgsPlant,
                 [("PLANTPAR", 0x8C)] = p => new Bytes().U8(0, (byte)this.site.ParameterSets.Keys.Aggregate(0, (mask, type) => mask | (1 << type))),
                 [("PLANTPAR", 0x8E)] = this.VersionParameterSet,
@@ -508,6 +510,45 @@ namespace StandIn.Scada
             }
 
             return new Bytes().U32(idxBlock);
+        }
+
+        /// <summary>
+        /// Starts the download of a file (action 6 with data; without data it asks for the process
+        /// ids): compression, block size, directory and file name. The reply is the upload start's:
+        /// loading process, compression, block size, file size, DOS date and time, path.
+        /// </summary>
+        private Bytes StartDownload(byte[] payload)
+        {
+            var idx = 1;
+            var cntBytesBlock = (ushort)Math.Min(payload.ToUInt16(ref idx), (ushort)4096);
+            var path = payload.ToString(ref idx).TrimEnd('/') + "/" + payload.ToString(ref idx);
+            if (!this.site.Files.TryGetValue(path, out var data))
+            {
+                return Error(ErrorCode.FileNotAvail);
+            }
+
+            this.download = (data, cntBytesBlock);
+            var now = this.site.Now;
+            var idLoad = this.site.Processes.First(process => process.Class == "LOAD").Id;
+            return new Bytes().U8(idLoad, 0).U16(cntBytesBlock).U32((uint)data.Length)
+                .U16(((now.Year - 1980) << 9) | (now.Month << 5) | now.Day).U16((now.Hour << 11) | (now.Minute << 5) | (now.Second / 2)).Text(path);
+        }
+
+        /// <summary>
+        /// A block of the file being downloaded: block index, last-block flag, the bytes.
+        /// </summary>
+        private Bytes DownloadBlock(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt32(ref idx);
+            var start = (long)idxBlock * this.download.CntBytesBlock;
+            if (this.download.Data == null || start >= this.download.Data.Length)
+            {
+                return Error(ErrorCode.BlockIdInvalid);
+            }
+
+            var block = this.download.Data.Skip((int)start).Take(this.download.CntBytesBlock).ToArray();
+            return new Bytes().U32(idxBlock).Bool(start + block.Length >= this.download.Data.Length).U8(block);
         }
 
         /// <summary>

@@ -141,6 +141,36 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task FileIsDownloadedInBlocksAndAMissingOneGivesItsErrorCode()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+            var content = Enumerable.Range(1, 10).Select(i => (byte)(i * 3)).ToArray();
+            this.server.Site.Files["SCADADATPATH/WECSTD/wec.ini"] = content;
+            var path = Path.GetTempFileName();
+
+            // A file of the FileDownload tab's Files list, run as LocationScada.DownloadAsync runs it.
+            var proc = new Client.Protocol.FileTransferProc("REMOTE_COM_INI") { ProcessInstName = "REMOTE_COM_INI" };
+            proc.SetFileTransfer(new Client.Protocol.FileTransfer { IsDownload = true, UseDBase4 = false, File = Constant.IdDownloadFile, DirName = "SCADADATPATH/WECSTD", FileName = "wec.ini", ReqByteCntPerBlock = 4 });
+            await session.RequestAsync(proc);
+            using (var stream = new FileStream(path, FileMode.Create))
+            {
+                proc.FileTransfer.FStream = stream;
+                var file = new Client.Protocol.FileTransferFile();
+                file.SetFileTransfer(proc.FileTransfer);
+                await session.RequestAsync(file);
+            }
+
+            var missing = new Client.Protocol.FileTransferProc("REMOTE_COM_INI") { ProcessInstName = "REMOTE_COM_INI" };
+            missing.SetFileTransfer(new Client.Protocol.FileTransfer { IsDownload = true, UseDBase4 = false, File = Constant.IdDownloadFile, DirName = "SCADADATPATH", FileName = "none.ini" });
+            await session.RequestAsync(missing);
+
+            Assert.Equal(("SCADADATPATH/WECSTD/wec.ini", (uint?)10), (proc.FileTransfer.Path, proc.FileTransfer.FileByteCnt));
+            Assert.Equal(content, System.IO.File.ReadAllBytes(path));
+            Assert.Equal(Client.Protocol.Com.processErrCode.PROCERR_FILE_NOT_AVAILABLE, missing.ProcessErrCode);
+            System.IO.File.Delete(path);
+        }
+
+        [Fact]
         public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBack()
         {
             var session = await this.ConnectAsync("service", "secret");
@@ -235,6 +265,40 @@ namespace MELTELIO.SCADA.Tests
             public UserLevel? UserLevel { get; set; }
 
             public void SetKeyTable(byte[] keyTable) => frame.KeyTableChange = keyTable;
+
+            /// <summary>
+            /// Runs a legacy request as 001's Communication.RequestComAsync does (which ends its run through WPF's CommandManager).
+            /// </summary>
+            public async Task RequestAsync(Client.Protocol.Com com)
+            {
+                com.StateCom = Client.Protocol.Com.State.bReqPending;
+                if (com.ProcessClassName != null)
+                {
+                    com.ProcessAddr = GetIdProcess(this.IdsProcess, com.ProcessClassName, com.ProcessInstName);
+                }
+
+                while (com.StateCom == Client.Protocol.Com.State.bReqPending)
+                {
+                    var requests = new System.Collections.Generic.List<System.Collections.Generic.List<byte>>();
+                    for (var request = com.GetReq(); request != null; request = com.GetReq())
+                    {
+                        frame.Cryptography.EncReq(request);
+                        requests.Add(request);
+                    }
+
+                    if (requests.Count == 0)
+                    {
+                        com.Reset(Client.Protocol.Com.State.bActive);
+                    }
+
+                    foreach (var data in await this.AcquireResponsesAsync(requests, false, false, true))
+                    {
+                        com.SetResponse(new System.Collections.Generic.List<byte>(data));
+                    }
+                }
+
+                com.OnReady();
+            }
         }
     }
 }

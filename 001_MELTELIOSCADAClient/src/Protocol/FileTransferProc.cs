@@ -16,6 +16,7 @@ namespace MELTELIO.SCADA.Client.Protocol
         public    FileTransferProc (String sProcessClassName) : 
             base ((String) sProcessClassName, (Byte) 255)
         {
+            CntProcessErrCodeWithActionId = 1;  // a refused transfer is answered with the error code alone
         }
 
         public    FileTransfer    FileTransfer

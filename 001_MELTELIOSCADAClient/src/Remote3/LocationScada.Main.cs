@@ -1240,7 +1240,8 @@ namespace MELTELIO.SCADA.Client.Remote3
                 fileName = dataApp.GetDownloadFileName(fileTransfer.Interval, fileTransfer.DateTimeFile) ?? fileTransfer.File.ToString();
             }
             Directory.CreateDirectory(pathDirectory);
-            var isAppend = dataApp.CfgScada.DlFileAppend.TryGetValue(fileTransferIt.process.InstanceName, out var files) && files.ContainsKey(fileTransfer.File);
+            // Current data (IsDeleteBeforDownload) replaces the file it finds, even one that is appended to.
+            var isAppend = !fileTransferIt.IsDeleteBeforDownload && dataApp.CfgScada.DlFileAppend.TryGetValue(fileTransferIt.process.InstanceName, out var files) && files.ContainsKey(fileTransfer.File);
 
             using (FStream = new FileStream(Path.Combine(pathDirectory, fileName), isAppend ? FileMode.OpenOrCreate : FileMode.Create))
             {
