@@ -21,6 +21,8 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
 		private string sshServerNameHost;
         private int? sshServerPort;
+        private bool sshServerValidateHostKeyFingerprint;
+        private string sshServerHostKeyFingerPrint;
         private OperatingSystem sshServerOperatingSystem;
         private string tunnelExitTargetNameHost;
         private int? tunnelExitTargetPort;
@@ -139,12 +141,25 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 			}
 		}
 
-		/// <summary>
-		/// Plain auto properties that raise no change notification. Bindings only see values that
-		/// were set before they read them.
-		/// </summary>
-		public bool SshServerValidateHostKeyFingerprint { get; set; }
-		public string SshServerHostKeyFingerPrint { get; set; }
+		public bool SshServerValidateHostKeyFingerprint
+		{
+			get { return sshServerValidateHostKeyFingerprint; }
+			set
+			{
+				sshServerValidateHostKeyFingerprint = value;
+				OnPropertyChanged("SshServerValidateHostKeyFingerprint");
+			}
+		}
+
+		public string SshServerHostKeyFingerPrint
+		{
+			get { return sshServerHostKeyFingerPrint; }
+			set
+			{
+				sshServerHostKeyFingerPrint = value;
+				OnPropertyChanged("SshServerHostKeyFingerPrint");
+			}
+		}
 
 		public OperatingSystem SshServerOperatingSystem
 		{
