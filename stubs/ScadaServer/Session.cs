@@ -53,6 +53,7 @@ namespace StandIn.Scada
                 [("REMOTE_COM", 28)] = p => new Bytes().U8(0),
                 [("REMOTE_COM", 88)] = p => new Bytes().U8(1, 4, 0, 2),
                 [("REMOTE_COM", 14)] = this.SetClock,
+                [("REMOTE_COM", 128)] = this.StartSsh,
                 [("REMOTE_COM", 57)] = p => this.StartUpload(p, true),
                 [("REMOTE_COM", 87)] = p => this.StartUpload(p, false),
                 [("LOAD", 56)] = this.UploadBlock,
@@ -219,6 +220,18 @@ namespace StandIn.Scada
 
             this.site.OffsetClock = dateTime.Value - DateTime.Now;
             return new Bytes().U8(0);
+        }
+
+        /// <summary>
+        /// Starts the SSH server for a service session or a tunnel: duration in seconds, the tunnel
+        /// flag (protocol 1.65 on); the reply is the password of the session.
+        /// </summary>
+        private Bytes StartSsh(byte[] payload)
+        {
+            var idx = 0;
+            var sessionSsh = (Password: Guid.NewGuid().ToString("N").Substring(0, 12), End: this.site.Now.AddSeconds(payload.ToUInt16(ref idx)), IsTunnel: idx < payload.Length && payload[idx] == 1);
+            this.site.SessionsSsh.Add(sessionSsh);
+            return new Bytes().Text(sessionSsh.Password);
         }
 
         private Bytes CfgsPlant(byte[] payload)

@@ -136,6 +136,11 @@ namespace StandIn.Scada
         public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>();
 
         /// <summary>
+        /// SSH sessions started: password, end, tunnel or service session.
+        /// </summary>
+        public List<(string Password, DateTime End, bool IsTunnel)> SessionsSsh { get; } = new List<(string, DateTime, bool)>();
+
+        /// <summary>
         /// Scheduled setpoints by plant.
         /// </summary>
         public Dictionary<byte, List<ScheduleSetpoint>> SchedulesSetpoint { get; } = new Dictionary<byte, List<ScheduleSetpoint>> { [1] = new List<ScheduleSetpoint>(), [2] = new List<ScheduleSetpoint>() };

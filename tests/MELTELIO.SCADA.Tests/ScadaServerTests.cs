@@ -171,6 +171,19 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task SshServiceSessionGivesThePasswordOfTheSessionStarted()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            // As the terminal location's service session (LocationTerminal.StartServiceSsh) asks for it: 15 minutes, no tunnel.
+            var password = await session.StartSsh(session.VersionProtocol, 900, false);
+
+            var sessionSsh = Assert.Single(this.server.Site.SessionsSsh);
+            Assert.Equal((sessionSsh.Password, false), (password, sessionSsh.IsTunnel));
+            Assert.InRange(sessionSsh.End - this.server.Site.Now, System.TimeSpan.FromMinutes(14), System.TimeSpan.FromMinutes(15));
+        }
+
+        [Fact]
         public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBack()
         {
             var session = await this.ConnectAsync("service", "secret");
