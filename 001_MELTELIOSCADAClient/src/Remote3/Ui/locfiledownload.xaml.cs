@@ -492,7 +492,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 				{
 					Directory.CreateDirectory(path);
 				}
-				System.Diagnostics.Process.Start(path);
+				// The shell opens the folder (.NET starts a file name without it, which fails for a folder).
+				System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(path) { UseShellExecute = true });
 			}
 			catch (Exception exc)
 			{
