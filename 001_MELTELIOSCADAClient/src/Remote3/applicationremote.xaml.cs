@@ -259,6 +259,9 @@ namespace MELTELIO.SCADA.Client.Remote3
       if (hardlock == null)
         return;
       this.DataApp.LoginArgsCurrent.Hardlock = hardlock;
+      // The login takes its user name from the dongle (dataApp.UserLoginAsync), also from one
+      // plugged in while the login is asked.
+      this.DataApp.LoginArgsCurrent.UserName = hardlock.Name;
     }
 
     /// <summary>
