@@ -172,8 +172,9 @@ namespace MELTELIO.SCADA.Client.Remote3
             get { return isSelected; }
             set
             {
-                isSelected = value;
-                OnPropertyChanged(nameof(IsSelected));
+                // The group's own selection: its availabilities (tab DeviceGroupAvailabilities) and
+                // the remote display.
+                base.IsSelected = value;
 
                 var dataApp = ((applicationRemote)Application.Current).DataApp;
 

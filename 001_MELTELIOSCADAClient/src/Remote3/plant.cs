@@ -26,6 +26,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         private double? avail;
         private Config config;
+        private string alias;
 
         public plant(plType plType, int id, CfgPlant plantCfg)
             : base(plType, id)
@@ -38,7 +39,6 @@ namespace MELTELIO.SCADA.Client.Remote3
             PlantCfg = plantCfg;
             ControlType = plantCfg.Code;
             Alias = plantCfg.Alias;
-            Desc = plantCfg.Alias;
             RangeCfgPowerAct = new RangeCfg();
             RangeCfgRePw = new RangeCfg();
             Samples = new ObservCollRange<RtSample>();
@@ -85,7 +85,19 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// </summary>
         public string Type { get; set; }
 
-        public string Alias { get; set; }
+        /// <summary>
+        /// Alias of the plant configuration, replaced at connect by the site database's; the tree
+        /// shows it (<see cref="Txt"/>).
+        /// </summary>
+        public string Alias
+        {
+            get { return alias; }
+            set
+            {
+                alias = value;
+                Desc = Txt;
+            }
+        }
 
         /// <summary>
         /// Date of commissioning from the site database.
