@@ -62,6 +62,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 		DatTemplSelZoom DatTemplSelMin18 { get; set; } = new DatTemplSelZoom();
 
 		void ChildsCollectionChanged( object sender, NotifyCollectionChangedEventArgs pstrNotifyCollChgdEvtArgs ) {
+			// Each aggregate a joining site reads (its Iface event) updates the aggregate of the
+			// sites in view, as moving the map does.
+			foreach( object item in pstrNotifyCollChgdEvtArgs.NewItems ?? new object[0] ) {
+				if( item is LocationScada ) { ( item as LocationScada ).Iface += UpdateIfaceLocs; }
+			}
 			DynamicLayer.Refresh();
 			// The view is not refit while the map is hidden. It is refit when the map becomes
 			// visible again.
