@@ -60,6 +60,17 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public void PlantNodeShowsTheAliasOfTheSiteElseItsId()
+        {
+            var type = new plType(new plGroup(new LocationScada(42, null), (int)Commons.Enum.PlantGroup.Wec), (int)ControlType.CS82);
+            var plant = new plant(type, 7, new CfgPlant { Code = ControlType.CS82 });
+
+            Assert.Equal("7", plant.Desc);
+            plant.Alias = "WEC north";
+            Assert.Equal("WEC north", plant.Desc);
+        }
+
+        [Fact]
         public void LegacyRequestThatFailsIsReadyAgain()
         {
             var location = new LocationScada(42, null);
