@@ -63,6 +63,7 @@ namespace StandIn.Scada
                 [("PLANTPAR", 136)] = this.WriteParameter,
                 [("IFACEL", 0x82)] = this.MeasurementsWec,
                 [("IFACEL", 131)] = this.MeasurementsCSBCSa,
+                [("IFACEL", 120)] = this.AggregationWec,
                 [("PLANTEVENT", 0x89)] = this.EventRt,
                 [("PLANTEVENT", 0x8D)] = this.Events,
                 [("FAULTMSG", 159)] = this.EventsScada,
@@ -329,6 +330,21 @@ namespace StandIn.Scada
             var reply = new Bytes().U8(payload[0], 0).Date(this.site.Now, true);
             values.ToList().ForEach(value => reply.F64(value));
             return reply;
+        }
+
+        /// <summary>
+        /// Aggregate of the WECs (the plants with WEC live values), which all communicate: active
+        /// power summed, nominal power summed as its maximum, wind speed averaged, the share of WECs
+        /// without an error message as availability; no reactive power or wind direction is kept
+        /// (cos phi 1).
+        /// </summary>
+        private Bytes AggregationWec(byte[] payload)
+        {
+            var wecs = this.site.Plants.Where(plant => this.site.MeasurementsWec.ContainsKey(plant.Id)).ToList();
+            var measurements = wecs.Select(wec => this.site.MeasurementsWec[wec.Id]).ToList();
+            var cntAvailable = wecs.Count(wec => !(this.site.EventsRt.TryGetValue(wec.Id, out var e) && e.IsErrorMsg == true));
+            return new Bytes().U8(0).F64(measurements.Sum(values => values["PowerActive"])).F64(wecs.Sum(wec => (double)wec.PowerActiveNominal)).F64(0).F64(1)
+                .F64(measurements.Average(values => values["WindSpeed"])).F64(0).F64(100.0 * cntAvailable / wecs.Count).F64(100).F64(wecs.Count);
         }
 
         private Bytes EventRt(byte[] payload)

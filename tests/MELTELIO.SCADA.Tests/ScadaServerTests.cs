@@ -77,6 +77,18 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task AggregateOfTheWecsForTheMap()
+        {
+            var session = await this.ConnectAsync("customer", "guest");
+
+            var aggregation = await session.AcquireAggregationWecAsync();
+
+            Assert.Equal((1234.5 + 987.6, 4000.0, 2), (aggregation.PowerActiveSum, aggregation.PowerActiveMax, aggregation.CntWecs));
+            Assert.Equal(8.95, aggregation.SpeedWindAverage, 9);
+            Assert.Equal(50.0, aggregation.Availability);
+        }
+
+        [Fact]
         public async Task EventsScadaEventsAndControlLog()
         {
             var session = await this.ConnectAsync("service", "secret");
