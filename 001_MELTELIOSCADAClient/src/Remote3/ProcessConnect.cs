@@ -36,6 +36,9 @@ namespace MELTELIO.SCADA.Client.Remote3
     {
         public ProcessConnect(int id) : base(id)
         {
+            // The location connected shows its plant groups in the tree; a group connect asks for its
+            // locations closed (LocGroupCon).
+            IsExpanded = true;
             Progress = new Progress { Message = (Application.Current as applicationRemote).DataApp.GetTransl("Connecting to") + " " };
         }
 

@@ -21,9 +21,10 @@ namespace MELTELIO.SCADA.Client.Remote3
         public ObservableCollection<itemContent> ItemsContent { get; }
 
         /// <summary>
-        /// Whether the tree shows the list's items under it (the tree items' expanded state, as itemContent's).
+        /// Whether the tree shows the list's items under it (the tree items' expanded state, as itemContent's);
+        /// open from the start, so a location selected at connect (ProcessConnect.SetLocationAsync) has its tree item.
         /// </summary>
-        public bool IsExpanded { get; set; }
+        public bool IsExpanded { get; set; } = true;
 
         public bool IsSelected
         {
