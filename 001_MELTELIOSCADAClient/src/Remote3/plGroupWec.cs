@@ -100,6 +100,15 @@ namespace MELTELIO.SCADA.Client.Remote3
                 param => RunPlantControlSet(CtrlVal.Stop, true),
                 param => PlantControlSet.StateCom == Com.State.bReady);
 
+            // External stop: the reason (and the 90 degree stop it allows) is chosen in the dialog
+            // of ViewModel.StopExternWec.
+            CmdCtrlStopExternGet = new RelayCommand(
+                param => CtrlStopExternGet(),
+                param => PlantControlSet.StateCom == Com.State.bReady);
+            CmdCtrlStopExternExe = new RelayCommand(
+                param => RunPlantControlSet(CtrlVal.Stop, StopExternWec.IsStop90Degree, StopExternWec.StopExternSelected),
+                param => StopExternWec?.StopExternSelected != null && PlantControlSet.StateCom == Com.State.bReady);
+
             IsStopGradient = location.IsStopGradientDefault.GetValueOrDefault();
 
             // Plant id 0 with type 1 is the target for group start and stop actions.
@@ -639,7 +648,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             }
         }
 
-        private void RunPlantControlSet(CtrlVal bCtrlVal, bool oIs90DegreeStop)
+        private void RunPlantControlSet(CtrlVal bCtrlVal, bool oIs90DegreeStop, Protocol.StopExtern? stopExtern = null)
         {
             if (Location.GetCanExecute(true))
             {
@@ -647,6 +656,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 PlantControlSet.CtrlAction.bCtrlVal = bCtrlVal;
                 PlantControlSet.CtrlAction.oIs90DegreeStop = oIs90DegreeStop;
                 PlantControlSet.CtrlAction.IsStopGradient = IsStopGradient;
+                PlantControlSet.CtrlAction.StopExtern = stopExtern;
 
                 Location.ExecuteAction(PlantControlSet);
             }
@@ -657,6 +667,22 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RelayCommand CmdCtrlStop60 { get; set; }
 
         public RelayCommand CmdCtrlStop90 { get; set; }
+
+        public RelayCommand CmdCtrlStopExternGet { get; set; }
+
+        public RelayCommand CmdCtrlStopExternExe { get; set; }
+
+        /// <summary>
+        /// The external stop being chosen in the dialog.
+        /// </summary>
+        public ViewModel.StopExternWec StopExternWec { get; private set; }
+
+        private void CtrlStopExternGet()
+        {
+            StopExternWec = new ViewModel.StopExternWec();
+            var dataApp = ((applicationRemote)Application.Current).DataApp;
+            dataApp.Dialog.Show(dataApp.GetTransl("External stop"), CmdCtrlStopExternExe, StopExternWec);
+        }
 
         public bool IsStopGradient { get; set; }
 
