@@ -148,10 +148,15 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
             CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
-            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd)), param => ScheduleSetpointAdd?.DateTime != null);
-            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx)), param => param is Dto.ScheduleSetpoint);
+            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd), "CTRPARA"), param => ScheduleSetpointAdd?.DateTime != null);
+            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx), "CTRPARA"), param => param is Dto.ScheduleSetpoint);
             CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
             CmdEditExeParamPlantPowerMgmt = new RelayCommand(param => EditExeParamPlantPowerMgmt());
+            CmdEditGetParamGroupPowerMgmt = new RelayCommand(param => EditGetParamGroupPowerMgmt(), param => ParamGroupPowerMgmt != null && IdGroupPowerMgmtSel != null);
+            CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
+            CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
+            CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
+            CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME"), param => param is VM.PowerMgmtTimeSlot);
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
             ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
             PowerMgmtTimeSlots = new ObservCollRange<VM.PowerMgmtTimeSlot>();
@@ -611,6 +616,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public ParamPlantPowerMgmt ParamPlantPowerMgmtEdit { get; private set; }
 
+        public ParamGroupPowerMgmt ParamGroupPowerMgmtEdit { get; private set; }
+
         public ObservCollRange<VM.PowerMgmtTimeSlot> PowerMgmtTimeSlots { get; }
 
         public bool IsOverwrite
@@ -693,6 +700,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RelayCommand CmdEditGetParamPlantPowerMgmt { get; }
 
         public RelayCommand CmdEditExeParamPlantPowerMgmt { get; }
+
+        public RelayCommand CmdEditGetParamGroupPowerMgmt { get; }
+
+        public RelayCommand CmdEditExeParamGroupPowerMgmt { get; }
+
+        public RelayCommand CmdPowerMgmtTimeSlotCreateGet { get; }
+
+        public RelayCommand CmdPowerMgmtTimeSlotCreateExe { get; }
+
+        public RelayCommand CmdPowerMgmtTimeSlotDelete { get; }
 
         #endregion COMMANDS
 
@@ -1061,14 +1078,14 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Adds or deletes a scheduled setpoint as an action of the location; the schedule's read
-        /// shows the result.
+        /// Adds or deletes a scheduled setpoint or a time slot of the power management as an action
+        /// of the location (to the process processClassName); the tab's read shows the result.
         /// </summary>
-        private async Task ExecuteScheduleSetpointAsync(Func<Task> action)
+        private async Task ExecuteEntryAsync(Func<Task> action, string processClassName)
         {
             if (GetCanExecute(true))
             {
-                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, "CTRPARA", 0));
+                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, processClassName, 0));
             }
         }
 
@@ -1091,6 +1108,36 @@ namespace MELTELIO.SCADA.Client.Remote3
                 consumeSetPlantMode.PlantIds.Add(PlantPowerMgmtSel.bId);
                 ExecuteAction(consumeSetPlantMode);
             }
+        }
+
+        /// <summary>
+        /// Opens the parameters of the selected group of the power management for editing.
+        /// </summary>
+        private void EditGetParamGroupPowerMgmt()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            ParamGroupPowerMgmtEdit = new ParamGroupPowerMgmt { PMax = ParamGroupPowerMgmt.PMax, HystPRel = ParamGroupPowerMgmt.HystPRel };
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeParamGroupPowerMgmt, ParamGroupPowerMgmtEdit);
+        }
+
+        private void EditExeParamGroupPowerMgmt()
+        {
+            if (GetCanExecute(true) && IdGroupPowerMgmtSel is byte idGroup)
+            {
+                var consumeSetGroupInfo = new ConsumeSetGroupInfo { ParamGroupPowerMgmt = ParamGroupPowerMgmtEdit };
+                consumeSetGroupInfo.PlantIds.Add(idGroup);
+                ExecuteAction(consumeSetGroupInfo);
+            }
+        }
+
+        /// <summary>
+        /// Opens a new time slot of the selected group, after its last one, for editing.
+        /// </summary>
+        private void PowerMgmtTimeSlotCreateGet()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            powerMgmtTimeSlotCreate = new VM.PowerMgmtTimeSlot(new Dto.PowerMgmtTimeSlot { IdGroup = IdGroupPowerMgmtSel.Value, Idx = (byte)PowerMgmtTimeSlots.Count, TimeStart = new Dto.Time { Hour = 0, Minute = 0 }, TimeEnd = new Dto.Time { Hour = 0, Minute = 0 }, Weekday = Dto.Weekday.Monday });
+            dataApp.Dialog.Show(dataApp.GetTransl("Add"), CmdPowerMgmtTimeSlotCreateExe, powerMgmtTimeSlotCreate);
         }
 
         /// <summary>
