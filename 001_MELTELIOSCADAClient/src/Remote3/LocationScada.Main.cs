@@ -72,6 +72,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
+        private HazardManualMode hazardManualMode;
         private List<byte> idsWecBatProt;
         private bool isVisible;
         private GeoPos geoPos;
@@ -156,6 +157,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
             CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
             CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
+            CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
+            CmdNavLightManTestExe = new RelayCommand(param => { if (GetCanExecute(true)) { ExecuteAction(hazardManualMode); } });
             CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME"), param => param is VM.PowerMgmtTimeSlot);
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
             ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
@@ -711,6 +714,10 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public RelayCommand CmdPowerMgmtTimeSlotDelete { get; }
 
+        public RelayCommand CmdNavLightManTestGet { get; }
+
+        public RelayCommand CmdNavLightManTestExe { get; }
+
         #endregion COMMANDS
 
         #region FUNCTIONS legacy protocol
@@ -1138,6 +1145,17 @@ namespace MELTELIO.SCADA.Client.Remote3
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
             powerMgmtTimeSlotCreate = new VM.PowerMgmtTimeSlot(new Dto.PowerMgmtTimeSlot { IdGroup = IdGroupPowerMgmtSel.Value, Idx = (byte)PowerMgmtTimeSlots.Count, TimeStart = new Dto.Time { Hour = 0, Minute = 0 }, TimeEnd = new Dto.Time { Hour = 0, Minute = 0 }, Weekday = Dto.Weekday.Monday });
             dataApp.Dialog.Show(dataApp.GetTransl("Add"), CmdPowerMgmtTimeSlotCreateExe, powerMgmtTimeSlotCreate);
+        }
+
+        /// <summary>
+        /// Opens a manual test of the navigation lights (cycles, masks, averages) for editing; OK
+        /// sends it (HazardManualMode).
+        /// </summary>
+        private void NavLightManTestGet()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            hazardManualMode = new HazardManualMode();
+            dataApp.Dialog.Show(dataApp.GetTransl("Manual test"), CmdNavLightManTestExe, hazardManualMode.NavLightManTest);
         }
 
         /// <summary>
