@@ -157,6 +157,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
             CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
             CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
+            CmdLogoutUser = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(LoginLogSel.Address), "REMOTE_COM"), param => LoginLogSel != null);
             CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
             CmdNavLightManTestExe = new RelayCommand(param => { if (GetCanExecute(true)) { ExecuteAction(hazardManualMode); } });
             CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME"), param => param is VM.PowerMgmtTimeSlot);
@@ -716,6 +717,11 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public RelayCommand CmdNavLightManTestGet { get; }
 
+        /// <summary>
+        /// Logs the user of the selected login (<see cref="LoginLogSel"/>) out of the server.
+        /// </summary>
+        public RelayCommand CmdLogoutUser { get; }
+
         public RelayCommand CmdNavLightManTestExe { get; }
 
         #endregion COMMANDS
@@ -1085,8 +1091,9 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Adds or deletes a scheduled setpoint or a time slot of the power management as an action
-        /// of the location (to the process processClassName); the tab's read shows the result.
+        /// Adds or deletes a scheduled setpoint or a time slot of the power management, or logs a
+        /// user out, as an action of the location (to the process processClassName); the tab's read
+        /// shows the result.
         /// </summary>
         private async Task ExecuteEntryAsync(Func<Task> action, string processClassName)
         {
