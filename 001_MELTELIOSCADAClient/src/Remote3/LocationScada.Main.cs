@@ -73,6 +73,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
         private HazardManualMode hazardManualMode;
+        private locCtrlParams locCtrlParamsRead;
         private List<byte> idsWecBatProt;
         private bool isVisible;
         private GeoPos geoPos;
@@ -138,6 +139,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                 }
             };
             CtrParaGetConf.Ready += CtrParaGetConfReady;
+            // The farm control tab (locCtrl) shows what the polls read into their requests: each
+            // reply announces them anew, the parameters as a copy.
+            CtrFarmGetSate.Ready += sender => OnPropertyChanged(nameof(CtrFarmGetSate));
+            CtrFarmGetValue.Ready += sender => OnPropertyChanged(nameof(CtrFarmGetValue));
+            CtrFarmGetPara.Ready += sender => LocCtrlParams = (locCtrlParams)CtrFarmGetPara.LocCtrlParams?.Clone();
             foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
                 com.Ready += ComReady;
@@ -157,6 +163,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
             CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
             CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
+            CmdEditGetLocCtrlParams = new RelayCommand(param => EditGetLocCtrlParams(), param => IsEditable && LocCtrlParams != null);
+            CmdEditExeLocCtrlParams = new RelayCommand(param => EditExeLocCtrlParams());
             CmdLogoutUser = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(LoginLogSel.Address), "REMOTE_COM"), param => LoginLogSel != null);
             CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
             CmdNavLightManTestExe = new RelayCommand(param => { if (GetCanExecute(true)) { ExecuteAction(hazardManualMode); } });
@@ -622,6 +630,15 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public ParamGroupPowerMgmt ParamGroupPowerMgmtEdit { get; private set; }
 
+        /// <summary>
+        /// Parameters of the farm control as last read (a copy of <see cref="CtrFarmGetPara"/>'s).
+        /// </summary>
+        public locCtrlParams LocCtrlParams
+        {
+            get { return locCtrlParamsRead; }
+            private set { locCtrlParamsRead = value; OnPropertyChanged(nameof(LocCtrlParams)); }
+        }
+
         public ObservCollRange<VM.PowerMgmtTimeSlot> PowerMgmtTimeSlots { get; }
 
         public bool IsOverwrite
@@ -714,6 +731,10 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RelayCommand CmdPowerMgmtTimeSlotCreateExe { get; }
 
         public RelayCommand CmdPowerMgmtTimeSlotDelete { get; }
+
+        public RelayCommand CmdEditGetLocCtrlParams { get; }
+
+        public RelayCommand CmdEditExeLocCtrlParams { get; }
 
         public RelayCommand CmdNavLightManTestGet { get; }
 
@@ -1152,6 +1173,25 @@ namespace MELTELIO.SCADA.Client.Remote3
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
             powerMgmtTimeSlotCreate = new VM.PowerMgmtTimeSlot(new Dto.PowerMgmtTimeSlot { IdGroup = IdGroupPowerMgmtSel.Value, Idx = (byte)PowerMgmtTimeSlots.Count, TimeStart = new Dto.Time { Hour = 0, Minute = 0 }, TimeEnd = new Dto.Time { Hour = 0, Minute = 0 }, Weekday = Dto.Weekday.Monday });
             dataApp.Dialog.Show(dataApp.GetTransl("Add"), CmdPowerMgmtTimeSlotCreateExe, powerMgmtTimeSlotCreate);
+        }
+
+        /// <summary>
+        /// Opens a copy of the farm control's parameters for editing; OK sends them (CtrFarmSetPara).
+        /// </summary>
+        private void EditGetLocCtrlParams()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            locCtrlParamsEdit = (locCtrlParams)LocCtrlParams.Clone();
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeLocCtrlParams, locCtrlParamsEdit);
+        }
+
+        private void EditExeLocCtrlParams()
+        {
+            if (GetCanExecute(true))
+            {
+                CtrFarmSetPara.LocCtrlParams = locCtrlParamsEdit;
+                ExecuteAction(CtrFarmSetPara);
+            }
         }
 
         /// <summary>
