@@ -73,6 +73,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
         private HazardManualMode hazardManualMode;
+        private List<User> authsUserDos;
         private locCtrlParams locCtrlParamsRead;
         private List<byte> idsWecBatProt;
         private bool isVisible;
@@ -485,6 +486,15 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             get { return loginLogSel; }
             set { loginLogSel = value; OnPropertyChanged(nameof(LoginLogSel)); }
+        }
+
+        /// <summary>
+        /// Users of the plant control's customer control (<see cref="PlantControlCustCtrList"/>).
+        /// </summary>
+        public List<User> AuthsUserDos
+        {
+            get { return authsUserDos; }
+            private set { authsUserDos = value; OnPropertyChanged(nameof(AuthsUserDos)); }
         }
 
         public DateTime? DateTimeUsersLastUpdate
@@ -911,13 +921,20 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsReadList, lockReadBnkStates);
 
         /// <summary>
-        /// User tab: the login log and the time of the last change of the users.
+        /// User tab: the login log and the time of the last change of the users; with a plant
+        /// control process, the users of its customer control (locDosUserAuths).
         /// </summary>
         public Task ReadUserAdministrationAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
                 LoginLogs.Replace(await SessionCtrl.ReadLoginLogAsync());
                 DateTimeUsersLastUpdate = await SessionCtrl.AcquireDateTimeUsersLastUpdate();
+                if (SessionCtrl.IdsProcess.ContainsKey("PLANTCTR"))
+                {
+                    var plantControlCustCtrList = new PlantControlCustCtrList();
+                    await SessionCtrl.RequestComAsync(plantControlCustCtrList);
+                    AuthsUserDos = plantControlCustCtrList.ProcessErrCode == null ? plantControlCustCtrList.AuthsUserDos : null;
+                }
             }, isRequested, MilliSecsReadList, lockReadUserAdministration);
 
         /// <summary>
