@@ -251,5 +251,17 @@ namespace MELTELIO.SCADA.Tests
             plants.SetResponse(Bytes((byte)10, (byte)173, (byte)4, (byte)5, (byte)6));
             Assert.Equal(new byte[] { 4, 5, 6 }, plants.IdsPlant);
         }
+
+        [Fact]
+        public void CustomerControlUsersWithTheirLevels()
+        {
+            var users = new PlantControlCustCtrList { ProcessAddr = 4 };
+
+            Assert.Equal(Bytes((byte)4, (byte)131), Request(users));
+            // Per user: name (21), password (11), level.
+            users.SetResponse(Bytes((byte)4, (byte)131, (byte)2, Text("anna", 21), Text("pw1", 11), (byte)UserLevel.Customer1, Text("bert", 21), Text("pw2", 11), (byte)UserLevel.Customer3));
+
+            Assert.Equal(new (string, UserLevel?)[] { ("anna", UserLevel.Customer1), ("bert", UserLevel.Customer3) }, users.AuthsUserDos.Select(user => (user.Name, user.Level)));
+        }
     }
 }
