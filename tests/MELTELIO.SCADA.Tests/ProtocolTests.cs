@@ -253,6 +253,22 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public void FarmControlPresettingsAreThoseOfTheLastReply()
+        {
+            var para = new CtrFarmGetPara { ProcessAddr = 9, LocCtrlSetValPresettings = new List<LocCtrlSetValPresetting>() };
+
+            foreach (var hour in new byte[] { 6, 7 })
+            {
+                Request(para);
+                // Per presetting: day of week, hour, minute, second, relative power, phase angle.
+                para.SetResponse(Bytes((byte)9, (byte)54, (byte)1, hour, (byte)0, (byte)0, 50.0, 0.0, (byte)2, hour, (byte)30, (byte)0, 80.0, 1.0));
+                para.OnReady();
+            }
+
+            Assert.Equal(new (byte, byte)[] { (1, 7), (2, 7) }, para.LocCtrlSetValPresettings.Select(item => (item.bId, item.bHour)));
+        }
+
+        [Fact]
         public void CustomerControlUsersWithTheirLevels()
         {
             var users = new PlantControlCustCtrList { ProcessAddr = 4 };

@@ -27,8 +27,8 @@ namespace MELTELIO.SCADA.Client.Protocol
             // Set in Constructor of CtrlScada; dynamic interface
             if (LocCtrlSetValPresettings != null)
             {
-                // Entries are appended to the existing list, so it must be non-null and normally
-                // emptied before each response.
+                // Entries are appended to the existing list, so it is emptied before each response.
+                LocCtrlSetValPresettings.Clear();
                 ReadLocCtrlSetValPresettings(payload);
             }
 

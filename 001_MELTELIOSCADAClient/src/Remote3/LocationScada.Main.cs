@@ -164,7 +164,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
             CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
             CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
-            CmdEditGetLocCtrlParams = new RelayCommand(param => EditGetLocCtrlParams(), param => IsEditable && LocCtrlParams != null);
+            CmdEditGetLocCtrlParams = new RelayCommand(param => EditGetLocCtrl(false), param => IsEditable && LocCtrlParams != null);
+            CmdEditGetLocCtrlSetValPresettings = new RelayCommand(param => EditGetLocCtrl(true), param => IsSetValuePresettings && CtrFarmGetPara.LocCtrlSetValPresettings != null);
             CmdEditExeLocCtrlParams = new RelayCommand(param => EditExeLocCtrlParams());
             CmdLogoutUser = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(LoginLogSel.Address), "REMOTE_COM"), param => LoginLogSel != null);
             CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
@@ -744,6 +745,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public RelayCommand CmdEditGetLocCtrlParams { get; }
 
+        public RelayCommand CmdEditGetLocCtrlSetValPresettings { get; }
+
         public RelayCommand CmdEditExeLocCtrlParams { get; }
 
         public RelayCommand CmdNavLightManTestGet { get; }
@@ -1193,13 +1196,16 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Opens a copy of the farm control's parameters for editing; OK sends them (CtrFarmSetPara).
+        /// Opens a copy of the farm control's parameters, or of its set value presettings
+        /// (isPresettings), for editing; OK sends both copies (CtrFarmSetPara).
         /// </summary>
-        private void EditGetLocCtrlParams()
+        private void EditGetLocCtrl(bool isPresettings)
         {
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
-            locCtrlParamsEdit = (locCtrlParams)LocCtrlParams.Clone();
-            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeLocCtrlParams, locCtrlParamsEdit);
+            locCtrlParamsEdit = (locCtrlParams)LocCtrlParams?.Clone();
+            var presettings = CtrFarmGetPara.LocCtrlSetValPresettings;
+            locCtrlSetValPresettingsEdit = presettings == null ? null : new locCtrlSetValPresettings(presettings.Select(item => (LocCtrlSetValPresetting)item.Clone()).ToList());
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeLocCtrlParams, isPresettings ? locCtrlSetValPresettingsEdit : locCtrlParamsEdit);
         }
 
         private void EditExeLocCtrlParams()
@@ -1207,6 +1213,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             if (GetCanExecute(true))
             {
                 CtrFarmSetPara.LocCtrlParams = locCtrlParamsEdit;
+                CtrFarmSetPara.LocCtrlSetValPresettings = locCtrlSetValPresettingsEdit?.ToList();
                 ExecuteAction(CtrFarmSetPara);
             }
         }
