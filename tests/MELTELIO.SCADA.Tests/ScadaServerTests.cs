@@ -141,7 +141,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBack()
+        public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBackAndTheSlotDeleted()
         {
             var session = await this.ConnectAsync("service", "secret");
             var setpoint = new ScheduleSetpoint { IdPlant = 1, PowerActiveRel = 60, DateTime = new DateTime(2026, 12, 24, 18, 0, 0) };
@@ -156,6 +156,10 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal((setpoint.DateTime, (double?)60, (double?)null, "service"), (scheduled.DateTime, scheduled.PowerActiveRel, scheduled.Voltage, scheduled.UserName));
             var slot = Assert.Single(await session.AcquirePowerMgmtTimeSlotsAsync(1));
             Assert.Equal((Weekday.Monday, (ushort)500, "service", (byte?)22, (byte?)30), (slot.Weekday, slot.SetpointPowerActive, slot.UserName, slot.TimeStart.Hour, slot.TimeEnd.Minute));
+
+            // The power management tab deletes the slot as read (its index).
+            await session.DeletePowerMgmtTimeSlotsAsync(slot);
+            Assert.Empty(await session.AcquirePowerMgmtTimeSlotsAsync(1));
         }
 
         [Fact]
