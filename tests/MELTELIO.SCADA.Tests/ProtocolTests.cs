@@ -271,5 +271,33 @@ namespace MELTELIO.SCADA.Tests
             plants.SetResponse(Bytes((byte)10, (byte)173, (byte)4, (byte)5, (byte)6));
             Assert.Equal(new byte[] { 4, 5, 6 }, plants.IdsPlant);
         }
+
+        [Fact]
+        public void FarmControlPresettingsAreThoseOfTheLastReply()
+        {
+            var para = new CtrFarmGetPara { ProcessAddr = 9, LocCtrlSetValPresettings = new List<LocCtrlSetValPresetting>() };
+
+            foreach (var hour in new byte[] { 6, 7 })
+            {
+                Request(para);
+                // Per presetting: day of week, hour, minute, second, relative power, phase angle.
+                para.SetResponse(Bytes((byte)9, (byte)54, (byte)1, hour, (byte)0, (byte)0, 50.0, 0.0, (byte)2, hour, (byte)30, (byte)0, 80.0, 1.0));
+                para.OnReady();
+            }
+
+            Assert.Equal(new (byte, byte)[] { (1, 7), (2, 7) }, para.LocCtrlSetValPresettings.Select(item => (item.bId, item.bHour)));
+        }
+
+        [Fact]
+        public void CustomerControlUsersWithTheirLevels()
+        {
+            var users = new PlantControlCustCtrList { ProcessAddr = 4 };
+
+            Assert.Equal(Bytes((byte)4, (byte)131), Request(users));
+            // Per user: name (21), password (11), level.
+            users.SetResponse(Bytes((byte)4, (byte)131, (byte)2, Text("anna", 21), Text("pw1", 11), (byte)UserLevel.Customer1, Text("bert", 21), Text("pw2", 11), (byte)UserLevel.Customer3));
+
+            Assert.Equal(new (string, UserLevel?)[] { ("anna", UserLevel.Customer1), ("bert", UserLevel.Customer3) }, users.AuthsUserDos.Select(user => (user.Name, user.Level)));
+        }
     }
 }

@@ -72,6 +72,9 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
+        private HazardManualMode hazardManualMode;
+        private List<User> authsUserDos;
+        private locCtrlParams locCtrlParamsRead;
         private List<byte> idsWecBatProt;
         private bool isVisible;
         private GeoPos geoPos;
@@ -138,6 +141,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                 }
             };
             CtrParaGetConf.Ready += CtrParaGetConfReady;
+            // The farm control tab (locCtrl) shows what the polls read into their requests: each
+            // reply announces them anew, the parameters as a copy.
+            CtrFarmGetSate.Ready += sender => OnPropertyChanged(nameof(CtrFarmGetSate));
+            CtrFarmGetValue.Ready += sender => OnPropertyChanged(nameof(CtrFarmGetValue));
+            CtrFarmGetPara.Ready += sender => LocCtrlParams = (locCtrlParams)CtrFarmGetPara.LocCtrlParams?.Clone();
             foreach (var com in new Com[] { RtuCtrGetValue, RtuCtrGetParam, CtrParaGetConf, ConsumeGetGroupArray, CtrFarmGetValue, CtrFarmGetSate, CtrFarmGetPara, CtrFarmGetPara2 })
             {
                 com.Ready += ComReady;
@@ -149,10 +157,21 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
             CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
-            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd)), param => ScheduleSetpointAdd?.DateTime != null);
-            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteScheduleSetpointAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx)), param => param is Dto.ScheduleSetpoint);
+            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd), "CTRPARA"), param => ScheduleSetpointAdd?.DateTime != null);
+            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx), "CTRPARA"), param => param is Dto.ScheduleSetpoint);
             CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
             CmdEditExeParamPlantPowerMgmt = new RelayCommand(param => EditExeParamPlantPowerMgmt());
+            CmdEditGetParamGroupPowerMgmt = new RelayCommand(param => EditGetParamGroupPowerMgmt(), param => ParamGroupPowerMgmt != null && IdGroupPowerMgmtSel != null);
+            CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
+            CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
+            CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
+            CmdEditGetLocCtrlParams = new RelayCommand(param => EditGetLocCtrl(false), param => IsEditable && LocCtrlParams != null);
+            CmdEditGetLocCtrlSetValPresettings = new RelayCommand(param => EditGetLocCtrl(true), param => IsSetValuePresettings && CtrFarmGetPara.LocCtrlSetValPresettings != null);
+            CmdEditExeLocCtrlParams = new RelayCommand(param => EditExeLocCtrlParams());
+            CmdLogoutUser = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(LoginLogSel.Address), "REMOTE_COM"), param => LoginLogSel != null);
+            CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
+            CmdNavLightManTestExe = new RelayCommand(param => { if (GetCanExecute(true)) { ExecuteAction(hazardManualMode); } });
+            CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME"), param => param is VM.PowerMgmtTimeSlot);
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
             ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
             PowerMgmtTimeSlots = new ObservCollRange<VM.PowerMgmtTimeSlot>();
@@ -481,6 +500,15 @@ namespace MELTELIO.SCADA.Client.Remote3
             set { loginLogSel = value; OnPropertyChanged(nameof(LoginLogSel)); }
         }
 
+        /// <summary>
+        /// Users of the plant control's customer control (<see cref="PlantControlCustCtrList"/>).
+        /// </summary>
+        public List<User> AuthsUserDos
+        {
+            get { return authsUserDos; }
+            private set { authsUserDos = value; OnPropertyChanged(nameof(AuthsUserDos)); }
+        }
+
         public DateTime? DateTimeUsersLastUpdate
         {
             get { return dateTimeUsersLastUpdate; }
@@ -622,6 +650,17 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public ParamPlantPowerMgmt ParamPlantPowerMgmtEdit { get; private set; }
 
+        public ParamGroupPowerMgmt ParamGroupPowerMgmtEdit { get; private set; }
+
+        /// <summary>
+        /// Parameters of the farm control as last read (a copy of <see cref="CtrFarmGetPara"/>'s).
+        /// </summary>
+        public locCtrlParams LocCtrlParams
+        {
+            get { return locCtrlParamsRead; }
+            private set { locCtrlParamsRead = value; OnPropertyChanged(nameof(LocCtrlParams)); }
+        }
+
         public ObservCollRange<VM.PowerMgmtTimeSlot> PowerMgmtTimeSlots { get; }
 
         public bool IsOverwrite
@@ -704,6 +743,31 @@ namespace MELTELIO.SCADA.Client.Remote3
         public RelayCommand CmdEditGetParamPlantPowerMgmt { get; }
 
         public RelayCommand CmdEditExeParamPlantPowerMgmt { get; }
+
+        public RelayCommand CmdEditGetParamGroupPowerMgmt { get; }
+
+        public RelayCommand CmdEditExeParamGroupPowerMgmt { get; }
+
+        public RelayCommand CmdPowerMgmtTimeSlotCreateGet { get; }
+
+        public RelayCommand CmdPowerMgmtTimeSlotCreateExe { get; }
+
+        public RelayCommand CmdPowerMgmtTimeSlotDelete { get; }
+
+        public RelayCommand CmdEditGetLocCtrlParams { get; }
+
+        public RelayCommand CmdEditGetLocCtrlSetValPresettings { get; }
+
+        public RelayCommand CmdEditExeLocCtrlParams { get; }
+
+        public RelayCommand CmdNavLightManTestGet { get; }
+
+        /// <summary>
+        /// Logs the user of the selected login (<see cref="LoginLogSel"/>) out of the server.
+        /// </summary>
+        public RelayCommand CmdLogoutUser { get; }
+
+        public RelayCommand CmdNavLightManTestExe { get; }
 
         #endregion COMMANDS
 
@@ -871,13 +935,20 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsReadList, lockReadBnkStates);
 
         /// <summary>
-        /// User tab: the login log and the time of the last change of the users.
+        /// User tab: the login log and the time of the last change of the users; with a plant
+        /// control process, the users of its customer control (locDosUserAuths).
         /// </summary>
         public Task ReadUserAdministrationAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
                 LoginLogs.Replace(await SessionCtrl.ReadLoginLogAsync());
                 DateTimeUsersLastUpdate = await SessionCtrl.AcquireDateTimeUsersLastUpdate();
+                if (SessionCtrl.IdsProcess.ContainsKey("PLANTCTR"))
+                {
+                    var plantControlCustCtrList = new PlantControlCustCtrList();
+                    await SessionCtrl.RequestComAsync(plantControlCustCtrList);
+                    AuthsUserDos = plantControlCustCtrList.ProcessErrCode == null ? plantControlCustCtrList.AuthsUserDos : null;
+                }
             }, isRequested, MilliSecsReadList, lockReadUserAdministration);
 
         /// <summary>
@@ -1072,14 +1143,15 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Adds or deletes a scheduled setpoint as an action of the location; the schedule's read
+        /// Adds or deletes a scheduled setpoint or a time slot of the power management, or logs a
+        /// user out, as an action of the location (to the process processClassName); the tab's read
         /// shows the result.
         /// </summary>
-        private async Task ExecuteScheduleSetpointAsync(Func<Task> action)
+        private async Task ExecuteEntryAsync(Func<Task> action, string processClassName)
         {
             if (GetCanExecute(true))
             {
-                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, "CTRPARA", 0));
+                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, processClassName, 0));
             }
         }
 
@@ -1102,6 +1174,70 @@ namespace MELTELIO.SCADA.Client.Remote3
                 consumeSetPlantMode.PlantIds.Add(PlantPowerMgmtSel.bId);
                 ExecuteAction(consumeSetPlantMode);
             }
+        }
+
+        /// <summary>
+        /// Opens the parameters of the selected group of the power management for editing.
+        /// </summary>
+        private void EditGetParamGroupPowerMgmt()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            ParamGroupPowerMgmtEdit = new ParamGroupPowerMgmt { PMax = ParamGroupPowerMgmt.PMax, HystPRel = ParamGroupPowerMgmt.HystPRel };
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeParamGroupPowerMgmt, ParamGroupPowerMgmtEdit);
+        }
+
+        private void EditExeParamGroupPowerMgmt()
+        {
+            if (GetCanExecute(true) && IdGroupPowerMgmtSel is byte idGroup)
+            {
+                var consumeSetGroupInfo = new ConsumeSetGroupInfo { ParamGroupPowerMgmt = ParamGroupPowerMgmtEdit };
+                consumeSetGroupInfo.PlantIds.Add(idGroup);
+                ExecuteAction(consumeSetGroupInfo);
+            }
+        }
+
+        /// <summary>
+        /// Opens a new time slot of the selected group, after its last one, for editing.
+        /// </summary>
+        private void PowerMgmtTimeSlotCreateGet()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            powerMgmtTimeSlotCreate = new VM.PowerMgmtTimeSlot(new Dto.PowerMgmtTimeSlot { IdGroup = IdGroupPowerMgmtSel.Value, Idx = (byte)PowerMgmtTimeSlots.Count, TimeStart = new Dto.Time { Hour = 0, Minute = 0 }, TimeEnd = new Dto.Time { Hour = 0, Minute = 0 }, Weekday = Dto.Weekday.Monday });
+            dataApp.Dialog.Show(dataApp.GetTransl("Add"), CmdPowerMgmtTimeSlotCreateExe, powerMgmtTimeSlotCreate);
+        }
+
+        /// <summary>
+        /// Opens a copy of the farm control's parameters, or of its set value presettings
+        /// (isPresettings), for editing; OK sends both copies (CtrFarmSetPara).
+        /// </summary>
+        private void EditGetLocCtrl(bool isPresettings)
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            locCtrlParamsEdit = (locCtrlParams)LocCtrlParams?.Clone();
+            var presettings = CtrFarmGetPara.LocCtrlSetValPresettings;
+            locCtrlSetValPresettingsEdit = presettings == null ? null : new locCtrlSetValPresettings(presettings.Select(item => (LocCtrlSetValPresetting)item.Clone()).ToList());
+            dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeLocCtrlParams, isPresettings ? locCtrlSetValPresettingsEdit : locCtrlParamsEdit);
+        }
+
+        private void EditExeLocCtrlParams()
+        {
+            if (GetCanExecute(true))
+            {
+                CtrFarmSetPara.LocCtrlParams = locCtrlParamsEdit;
+                CtrFarmSetPara.LocCtrlSetValPresettings = locCtrlSetValPresettingsEdit?.ToList();
+                ExecuteAction(CtrFarmSetPara);
+            }
+        }
+
+        /// <summary>
+        /// Opens a manual test of the navigation lights (cycles, masks, averages) for editing; OK
+        /// sends it (HazardManualMode).
+        /// </summary>
+        private void NavLightManTestGet()
+        {
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            hazardManualMode = new HazardManualMode();
+            dataApp.Dialog.Show(dataApp.GetTransl("Manual test"), CmdNavLightManTestExe, hazardManualMode.NavLightManTest);
         }
 
         /// <summary>
