@@ -58,6 +58,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             RemoteCtrDirecNr.PlantIds.Add((byte)id);
             DeviceEvents = new ObservCollRange<DeviceEvent>();
             DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
+            EventStatistics = new ObservCollRange<EventStatistic>();
             DeviceParameterChanges = new ObservCollRange<DeviceParameterChange>();
             CmdParamEditExe = new RelayCommand(async param => await ParamEditExeAsync());
         }
@@ -158,6 +159,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// Previous events of the plant, as last read by <see cref="ReadEventsPrevAsync"/>.
         /// </summary>
         public ObservCollRange<DeviceEvent> DeviceEventsPrev { get; }
+
+        /// <summary>
+        /// Event statistic of the plant, as last read by <see cref="ReadEventStatisticsAsync"/>.
+        /// </summary>
+        public ObservCollRange<EventStatistic> EventStatistics { get; }
 
         /// <summary>
         /// Parameters of the plant, as last read by <see cref="ReadParametersAsync"/>.
@@ -296,6 +302,29 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 var events = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireEventsAsync(range, (byte)iId));
                 DeviceEventsPrev.Replace(events.Select(ToDeviceEvent));
+            });
+        }
+
+        /// <summary>
+        /// Reads the event statistic of the plant for the kind and date chosen at its plant type
+        /// (<see cref="plType.ReqEvtStats"/>): status or information, of the month or the year.
+        /// </summary>
+        public async Task ReadEventStatisticsAsync()
+        {
+            var reqEvtStats = ((plType)Parent).ReqEvtStats;
+            var isStatus = reqEvtStats.Type == ReqEvtStats.type.StatusMonth || reqEvtStats.Type == ReqEvtStats.type.StatusYear;
+            var isYear = reqEvtStats.Type == ReqEvtStats.type.StatusYear || reqEvtStats.Type == ReqEvtStats.type.InfoYear;
+            var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
+            await SessionCtrl.RunActionAsync(async () =>
+            {
+                // 009 asks the month's statistic (action 143 or 145, as PlantStateCal) under Intervals.Day.
+                var eventStatistics = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireEventStatisticAsync(range, (byte)iId,
+                    isStatus ? RemoteCom.Dto.EventType.TURB : RemoteCom.Dto.EventType.TOWLUM, isYear ? RemoteCom.Service.Intervals.Year : RemoteCom.Service.Intervals.Day, reqEvtStats.DateTime));
+                EventStatistics.Replace(eventStatistics.Select(item => new EventStatistic(item)
+                {
+                    TextEvent = dataApp.ReadEventText(ControlType, isStatus ? evtType.Status : evtType.Info, item.EventMain, item.EventAdditional),
+                    StatusTimeKey = isStatus ? dataApp.ReadStatusTimeKey(ControlType, item.EventMain, item.EventAdditional) : null
+                }));
             });
         }
 
