@@ -241,6 +241,31 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public void EventStatisticOfAPlantTypeCountsEachMainEventPerPlant()
+        {
+            var type = new Client.Remote3.plType(new Client.Remote3.plGroup(new Client.Remote3.LocationScada(42, null), (int)PlantGroup.Wec), (int)ControlType.CS82);
+            new Client.Remote3.plant(type, 7, new RemoteCom.Dto.CfgPlant { Code = ControlType.CS82 });
+            new Client.Remote3.plant(type, 8, new RemoteCom.Dto.CfgPlant { Code = ControlType.CS82 });
+            type.ReqEvtStats.Type = ReqEvtStats.type.InfoYear;
+            type.ReqEvtStats.DateTime = new DateTime(2024, 3, 5);
+            var com = type.ComCmdPlantStateCal.Com;
+            com.ProcessAddr = 4;
+            // Record: 5 bytes, main and additional event, flag, count, duration, check sum.
+            List<byte> Record(ushort main, ushort add, byte flag, uint cnt) => Bytes(new byte[5], main, add, flag, cnt, 60u, 0u);
+
+            Assert.Equal(Bytes((byte)4, (byte)146, (byte)7, (ushort)2024, (byte)3, (ushort)0, (ushort)0xFFFF), Request(com));
+            com.SetResponse(Bytes((byte)4, (byte)146, (byte)7, (ushort)0, (ushort)2, (ushort)1, Record(10, 1, 1, 3).ToArray(), Record(10, 2, 0, 1).ToArray()));
+            Assert.Equal(Bytes((byte)4, (byte)146, (byte)8, (ushort)2024, (byte)3, (ushort)0, (ushort)0xFFFF), Request(com));
+            com.SetResponse(Bytes((byte)4, (byte)146, (byte)8, (ushort)0, (ushort)2, (ushort)1, Record(10, 1, 0, 5).ToArray(), Record(20, 0, 1, 2).ToArray()));
+            com.OnReady();
+
+            var rows = type.ComCmdPlantStateCal.Collection.Cast<Client.Remote3.ViewModel.evtStatMain>().ToList();
+            Assert.Equal(new ushort[] { 10, 20 }, rows.Select(row => row.wEvtMain));
+            Assert.Equal(new int?[] { 4, 5 }, rows[0].CntEvtMainPlants);
+            Assert.Equal(new int?[] { null, 2 }, rows[1].CntEvtMainPlants);
+        }
+
+        [Fact]
         public void PowerManagementGroupSetAndPlants()
         {
             var set = new ConsumeSetGroupInfo { ProcessAddr = 10, ParamGroupPowerMgmt = new ParamGroupPowerMgmt { PMax = 800.0, HystPRel = 0.05 } };
