@@ -577,7 +577,9 @@ namespace MELTELIO.SCADA.Client.Remote3
                     }
                 }
 
-                ((contPlGroupWec)Application.Current.Resources["ContPlGroupWec"]).WA_PlGroupWecDataCur.GdVw.CalculateAggregates();
+                // The group's container exists only once a WEC group has been shown; until then the
+                // overall view's polling goes on without a grid to recalculate.
+                (Application.Current.Resources["ContPlGroupWec"] as contPlGroupWec)?.WA_PlGroupWecDataCur.GdVw.CalculateAggregates();
             },
             isRequested,
             100,
