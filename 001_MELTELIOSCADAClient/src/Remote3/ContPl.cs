@@ -83,6 +83,17 @@ namespace MELTELIO.SCADA.Client.Remote3
     }
 
     /// <summary>
+    /// Reads the status and information events of the shown plant with their additional values.
+    /// </summary>
+    private async void ButtonStatusInfoAdditionalDataReadClick(System.Object sender, RoutedEventArgs eventArgs)
+    {
+      if (this.DataContext is plant pl)
+      {
+        await pl.ReadStatusInfoAdditionalDatesAsync();
+      }
+    }
+
+    /// <summary>
     /// Opens a modeless remote display window of the shown plant with the main window as owner. Its
     /// title follows the plant serial number.
     /// </summary>

@@ -59,6 +59,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             DeviceEvents = new ObservCollRange<DeviceEvent>();
             DeviceEventsPrev = new ObservCollRange<DeviceEvent>();
             EventStatistics = new ObservCollRange<EventStatistic>();
+            StatusInfoAdditionalDates = new ObservCollRange<StatusInfoAdditionalData>();
             DeviceParameterChanges = new ObservCollRange<DeviceParameterChange>();
             CmdParamEditExe = new RelayCommand(async param => await ParamEditExeAsync());
         }
@@ -164,6 +165,12 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// Event statistic of the plant, as last read by <see cref="ReadEventStatisticsAsync"/>.
         /// </summary>
         public ObservCollRange<EventStatistic> EventStatistics { get; }
+
+        /// <summary>
+        /// Status and information events of the plant with their additional values, as last read
+        /// by <see cref="ReadStatusInfoAdditionalDatesAsync"/>.
+        /// </summary>
+        public ObservCollRange<StatusInfoAdditionalData> StatusInfoAdditionalDates { get; }
 
         /// <summary>
         /// Parameters of the plant, as last read by <see cref="ReadParametersAsync"/>.
@@ -325,6 +332,20 @@ namespace MELTELIO.SCADA.Client.Remote3
                     TextEvent = dataApp.ReadEventText(ControlType, isStatus ? evtType.Status : evtType.Info, item.EventMain, item.EventAdditional),
                     StatusTimeKey = isStatus ? dataApp.ReadStatusTimeKey(ControlType, item.EventMain, item.EventAdditional) : null
                 }));
+            });
+        }
+
+        /// <summary>
+        /// Reads the status and information events of the plant with their additional values,
+        /// described by the meta data synchronised at connect.
+        /// </summary>
+        public async Task ReadStatusInfoAdditionalDatesAsync()
+        {
+            var metaDataInfoAdditional = (System.Windows.Application.Current as applicationRemote).DataApp.MetaDataSync.MetaDataInfoAdditional?.Data;
+            await SessionCtrl.RunActionAsync(async () =>
+            {
+                var statusInfoAdditionalDates = await Reader.ReadBlocksAsync(range => SessionCtrl.AcquireStatusInfoAdditionalDatesAsync(range, (byte)iId));
+                StatusInfoAdditionalDates.Replace(statusInfoAdditionalDates.Select(item => new StatusInfoAdditionalData(item, (byte)ControlType, metaDataInfoAdditional)));
             });
         }
 
