@@ -331,6 +331,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             set
             {
                 intervalReportHistPlSel = value;
+                OnPropertyChanged(nameof(IntervalReportHistPlSel));
                 // Every interval change resets the report date to one day before now; the date
                 // setter then starts the read.
                 DateTimeReportHistPlSel = DateTime.Now.AddDays(-1);
