@@ -83,11 +83,23 @@ namespace MELTELIO.SCADA.Client.Remote3
     }
 
     /// <summary>
-    /// Reads the status and information events of the shown plant with their additional values.
+    /// Reads the event statistic of the plant while the tab is shown, again for each plant shown.
     /// </summary>
-    private async void ButtonStatusInfoAdditionalDataReadClick(System.Object sender, RoutedEventArgs eventArgs)
+    private async void EvtStatIsVisibleChanged(System.Object sender, DependencyPropertyChangedEventArgs evtArgs)
     {
-      if (this.DataContext is plant pl)
+      if ((sender as FrameworkElement).IsVisible && (sender as FrameworkElement).DataContext is plant pl)
+      {
+        await pl.ReadEventStatisticsAsync();
+      }
+    }
+
+    /// <summary>
+    /// Reads the status and information events of the plant with their additional values while the
+    /// tab is shown, again for each plant shown.
+    /// </summary>
+    private async void StatusInfoAdditionalDataIsVisibleChanged(System.Object sender, DependencyPropertyChangedEventArgs evtArgs)
+    {
+      if ((sender as FrameworkElement).IsVisible && (sender as FrameworkElement).DataContext is plant pl)
       {
         await pl.ReadStatusInfoAdditionalDatesAsync();
       }
