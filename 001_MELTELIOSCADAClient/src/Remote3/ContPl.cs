@@ -83,6 +83,29 @@ namespace MELTELIO.SCADA.Client.Remote3
     }
 
     /// <summary>
+    /// Reads the event statistic of the plant while the tab is shown, again for each plant shown.
+    /// </summary>
+    private async void EvtStatIsVisibleChanged(System.Object sender, DependencyPropertyChangedEventArgs evtArgs)
+    {
+      if ((sender as FrameworkElement).IsVisible && (sender as FrameworkElement).DataContext is plant pl)
+      {
+        await pl.ReadEventStatisticsAsync();
+      }
+    }
+
+    /// <summary>
+    /// Reads the status and information events of the plant with their additional values while the
+    /// tab is shown, again for each plant shown.
+    /// </summary>
+    private async void StatusInfoAdditionalDataIsVisibleChanged(System.Object sender, DependencyPropertyChangedEventArgs evtArgs)
+    {
+      if ((sender as FrameworkElement).IsVisible && (sender as FrameworkElement).DataContext is plant pl)
+      {
+        await pl.ReadStatusInfoAdditionalDatesAsync();
+      }
+    }
+
+    /// <summary>
     /// Opens a modeless remote display window of the shown plant with the main window as owner. Its
     /// title follows the plant serial number.
     /// </summary>

@@ -341,6 +341,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             set
             {
                 intervalReportHistPlSel = value;
+                OnPropertyChanged(nameof(IntervalReportHistPlSel));
                 // Every interval change resets the report date to one day before now; the date
                 // setter then starts the read.
                 DateTimeReportHistPlSel = DateTime.Now.AddDays(-1);
@@ -587,7 +588,9 @@ namespace MELTELIO.SCADA.Client.Remote3
                     }
                 }
 
-                ((contPlGroupWec)Application.Current.Resources["ContPlGroupWec"]).WA_PlGroupWecDataCur.GdVw.CalculateAggregates();
+                // The group's container exists only once a WEC group has been shown; until then the
+                // overall view's polling goes on without a grid to recalculate.
+                (Application.Current.Resources["ContPlGroupWec"] as contPlGroupWec)?.WA_PlGroupWecDataCur.GdVw.CalculateAggregates();
             },
             isRequested,
             100,
