@@ -10,7 +10,7 @@ public partial class evtStatSel : WrapPanel
   /// <summary>DependencyProperty <see cref="EvtStatTypes"/>.</summary>
   public static readonly DependencyProperty EvtStatTypesProperty = DependencyProperty.Register("EvtStatTypes", typeof(List<Protocol.ReqEvtStats.type>), typeof(evtStatSel));
 
-  /// <summary>Konstruktor; offers every type of <see cref="Protocol.ReqEvtStats.type"/>.</summary>
+  /// <summary>Konstruktor; bietet alle Typen von <see cref="Protocol.ReqEvtStats.type"/> an.</summary>
   public evtStatSel()
   {
     this.InitializeComponent();
