@@ -39,36 +39,28 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 NotBefore = dateTimeServer,
                 ScadaProtocolVersion = versionProtocol,
             };
-            ResultFunc<GetTokenResult1> result = await Session.CallServiceFuncAsync(() => Session.Client.GetTokenAsync(parameter));
-            if (result.GetIsError())
-            {
-                throw new Exception(string.Join(Environment.NewLine, result.GetTxtsError()));
-            }
-            return result.Object;
+            return await CallServiceFuncAsync(() => Session.Client.GetTokenAsync(parameter));
         }
 
         /// <summary>
         /// Requests the signed-in user's roles and the use of their control action groups (view
         /// UserLimits). A failed call throws with the service's error texts.
         /// </summary>
-        public async Task<GetUserRoleInfoResult> GetUserRoleInfoAsync()
-        {
-            ResultFunc<GetUserRoleInfoResult> result = await Session.CallServiceFuncAsync(() => Session.Client.GetUserRoleInfoAsync());
-            if (result.GetIsError())
-            {
-                throw new Exception(string.Join(Environment.NewLine, result.GetTxtsError()));
-            }
-            return result.Object;
-        }
+        public Task<GetUserRoleInfoResult> GetUserRoleInfoAsync() => CallServiceFuncAsync(() => Session.Client.GetUserRoleInfoAsync());
 
         /// <summary>
         /// Requests the signed token of the application appSystem (e.g. the forecast provider) for
         /// the signed-in user. A failed call throws with the service's error texts.
         /// </summary>
-        public async Task<GetAppTokenResult1> GetAppTokenAsync(AppSystem appSystem)
+        public Task<GetAppTokenResult1> GetAppTokenAsync(AppSystem appSystem) =>
+            CallServiceFuncAsync(() => Session.Client.GetAppTokenAsync(new GetAppTokenParameter { ApplicationType = appSystem }));
+
+        /// <summary>
+        /// Calls the service; a failed call throws with the service's error texts.
+        /// </summary>
+        private async Task<T> CallServiceFuncAsync<T>(Func<Task<T>> function)
         {
-            ResultFunc<GetAppTokenResult1> result = await Session.CallServiceFuncAsync(
-                () => Session.Client.GetAppTokenAsync(new GetAppTokenParameter { ApplicationType = appSystem }));
+            ResultFunc<T> result = await Session.CallServiceFuncAsync(function);
             if (result.GetIsError())
             {
                 throw new Exception(string.Join(Environment.NewLine, result.GetTxtsError()));
