@@ -328,7 +328,6 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public RelayCommand CmdUpdateInstall { get; }
         public RelayCommand CmdUpdateDownloadCancel { get; }
         public RelayCommand CmdHelpInfo { get; }
-
         public RelayCommand CmdUserRoleInfo { get; }
         public RelayCommand CmdAppExit { get; }
 
