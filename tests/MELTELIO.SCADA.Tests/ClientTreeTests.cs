@@ -84,20 +84,5 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(10, row.Key);
             Assert.Equal(new double?[] { 1500.0, null }, row.Value.Select(item => item?.dValue));
         }
-
-        [Fact]
-        public void LegacyRequestThatFailsIsReadyAgain()
-        {
-            var location = new LocationScada(42, null);
-            var com = new PlantStateCal();
-            Com comReady = null;
-            com.Ready += sender => comReady = sender;
-
-            // The session knows no process yet, so the request fails before it is sent.
-            location.SessionCtrl.EnqueueComInstance(com);
-
-            Assert.Same(com, comReady);
-            Assert.Equal(Com.State.bReady, com.StateCom);
-        }
     }
 }

@@ -103,8 +103,7 @@ namespace MELTELIO.SCADA.Remote3
 
         /// <summary>
         /// async void: callers cannot await it, so every failure is caught here and the com is
-        /// ended as a run is, ready again (Refresh, polling) with its Ready raised, unless the
-        /// connection is gone.
+        /// returned to bActive.
         /// </summary>
         public async void EnqueueComInstance(Com com)
         {
@@ -115,10 +114,6 @@ namespace MELTELIO.SCADA.Remote3
             catch (Exception)
             {
                 com.Reset(Com.State.bActive);
-                if (!isDisconnectHandled)
-                {
-                    com.OnReady();
-                }
             }
         }
 
