@@ -209,7 +209,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-                public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBackAndTheSlotDeleted()
+        public async Task ScheduledSetpointAndPowerMgmtTimeSlotAreCreatedAndReadBackAndTheSlotDeleted()
         {
             var session = await this.ConnectAsync("service", "secret");
             var setpoint = new ScheduleSetpoint { IdPlant = 1, PowerActiveRel = 60, DateTime = new DateTime(2026, 12, 24, 18, 0, 0) };
