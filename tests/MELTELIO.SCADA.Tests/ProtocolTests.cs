@@ -41,7 +41,7 @@ namespace MELTELIO.SCADA.Tests
                 com.StateCom = Com.State.bReqPending;
             }
             var frame = new Frame();
-            frame.Cryptography.SetKeyTable(RemoteComTests.KeyTablePlain());
+            frame.Cryptography.SetKeyTable(StandIn.Scada.Program.KeyTablePlain());
             return frame.ReadPayloadsAsync(new MemoryStream(com.GetReq().ToArray()), CancellationToken.None).Result.Single();
         }
 

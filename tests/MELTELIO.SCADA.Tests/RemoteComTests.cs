@@ -9,16 +9,12 @@ namespace MELTELIO.SCADA.Tests
 {
     public class RemoteComTests
     {
-        /// <summary>
-        /// Key table whose derived keys are all 4 (operator 0): the wire is plain text.
-        /// </summary>
-        internal static byte[] KeyTablePlain() => Enumerable.Range(0, 256).Select(i => (byte)(i % 2 == 0 ? 4 - (i & 0x3F) : 4 + (i & 0x3F))).ToArray();
-
         [Fact]
         public async Task FrameStuffsDleAndReadsThePayloadBack()
         {
             var frame = new Frame();
-            frame.Cryptography.SetKeyTable(KeyTablePlain());
+            // The stand-in's key table whose derived keys leave each byte as it is: the wire is plain text.
+            frame.Cryptography.SetKeyTable(StandIn.Scada.Program.KeyTablePlain());
 
             var wire = frame.BuildFrame(new byte[] { 0x10, 0xAA }, 5, 28);
 
