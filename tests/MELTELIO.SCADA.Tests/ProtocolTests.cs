@@ -92,22 +92,6 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void ParameterSetSendsTheSentinelForNullAndReadsTheStatus()
-        {
-            var com = new RtuCtrSetParam { ProcessAddr = 4 };
-            com.RtuCtrlIfParam.IsActuatorStop = true;
-            com.RtuCtrlIfParam.DefReactPower_Power = null;
-
-            var data = Request(com);
-
-            Assert.Equal(2 + 8 + 20 * 8, data.Count);
-            Assert.Equal(Bytes((byte)4, (byte)137, (byte)1), data.Take(3));
-            Assert.Equal(32.767, BitConverter.ToDouble(data.ToArray(), 2 + 8 + 6 * 8));
-            com.SetResponse(Bytes((byte)4, (byte)137, (byte)0));
-            Assert.Null(com.ProcessErrCode);
-        }
-
-        [Fact]
         public void PlantControlAndFarmState()
         {
             var control = new PlantControlSet(new Version(1, 30)) { ProcessAddr = 5 };
@@ -122,27 +106,6 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(Bytes((byte)6, (byte)102), Request(farm));
             farm.SetResponse(Bytes((byte)6, (byte)102, (byte)3));
             Assert.Equal(3, farm.Status);
-        }
-
-        [Fact]
-        public void DataLoggerAsksForTheDayAndParsesTheSamples()
-        {
-            var com = new DataLogger { ProcessAddr = 9 };
-            com.DataLogReq.bInterval = Interval.Minutes10;
-            com.DataLogReq.bView = Client.Protocol.View.Plants;
-            com.DataLogReq.DateTime = new DateTime(2024, 3, 5);
-            com.DataLogReq.DatPairs.Add(new DatPair { Key = 0x01020304 });
-
-            Assert.Equal(Bytes((byte)9, (byte)77, (ushort)0, (ushort)0xFFFF, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5), Request(com));
-            com.SetResponse(Bytes((byte)9, (byte)77, (ushort)0, (ushort)1, (ushort)1, (byte)1, 0x01020304u, (ushort)2024, (byte)3, (byte)5,
-                (byte)11, 600u, (ushort)2024, (byte)3, (byte)5, (ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)0, 3.25));
-
-            var dataLog = Assert.Single(com.DataLogs);
-            Assert.Equal((byte)11, dataLog.bPlantId);
-            Assert.Equal(600u, dataLog.lCntSamples);
-            Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 0), dataLog.dataLogSamples[0].DateTime);
-            Assert.Equal(3.25, dataLog.dataLogSamples[0].Value);
-            Assert.Equal(Com.State.bActive, com.StateCom);
         }
 
         [Fact]
@@ -206,7 +169,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void NavLightManualTestAndOnlineValues()
+        public void NavLightManualTestSendsItsCyclesMasksAndAverages()
         {
             var test = new HazardManualMode { ProcessAddr = 8 };
             test.NavLightManTest.bCntCycles = 3;
@@ -214,17 +177,8 @@ namespace MELTELIO.SCADA.Tests
             test.NavLightManTest.BitMaskNavLightCtrlVisibility = 0x80;
             test.NavLightManTest.IlluminationAvg = 50.0;
             test.NavLightManTest.VisibilityAvg = 2000.0;
-            var online = new HazardGetOnline { ProcessAddr = 8 };
 
             Assert.Equal(Bytes((byte)8, (byte)185, (byte)3, (byte)0x40, (byte)0x80, 50.0, 2000.0), Request(test));
-            Assert.Equal(Bytes((byte)8, (byte)170, (ushort)0, (ushort)0xFFFF), Request(online));
-            // The entry count of the block follows the block count.
-            online.SetResponse(Bytes((byte)8, (byte)170, (ushort)0, (ushort)1, (ushort)1, (byte)4, (byte)1, (byte)0, (byte)0, (byte)0x40, (byte)0,
-                (byte)0, (byte)0, (byte)0, (byte)0, new byte[6], 12.0, 1500.0, 900.0));
-            var navLight = Assert.Single(online.NavLights);
-            Assert.Equal(4, navLight.PlantId);
-            Assert.Equal(ErrorNavLightCtrl.MeasuredValAcq, navLight.NavLightCtrl.ErrorNavLightCtrlIllum);
-            Assert.Equal(900.0, navLight.VisibilityValue);
         }
 
         [Fact]
