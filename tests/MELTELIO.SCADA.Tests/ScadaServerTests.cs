@@ -108,7 +108,7 @@ namespace MELTELIO.SCADA.Tests
             var range = new Range(10, 2);
             var events = new System.Collections.Generic.List<Event>();
 
-            var eventRt = await session.AcquireEventRtAsync(2);
+            var eventRt = Assert.Single(await session.AcquireEventsRtAsync(new byte[] { 2 }));
             while (range.HasMoreBlocks())
             {
                 events.AddRange(await session.AcquireEventsAsync(range, 1));
@@ -159,10 +159,14 @@ namespace MELTELIO.SCADA.Tests
         {
             var session = await this.ConnectAsync("service", "secret");
             var content = Enumerable.Range(1, 10).Select(i => (byte)i).ToArray();
+            var path = Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(path, content);
 
-            await session.UpdloadFileAsync(new MemoryStream(content), (uint)content.Length, "cfg.txt", "\\data\\", 4);
+            // As the upload tab sends the chosen file (LocationScada's upload command), in blocks of 4 bytes.
+            await session.UpdloadFileAsync(path, "\\data\\", 4);
 
-            Assert.Equal(content, this.server.Site.Files["/data/cfg.txt"]);
+            Assert.Equal(content, this.server.Site.Files["/data/" + Path.GetFileName(path)]);
+            System.IO.File.Delete(path);
         }
 
         [Fact]
@@ -216,18 +220,18 @@ namespace MELTELIO.SCADA.Tests
             var timeSlot = new PowerMgmtTimeSlot { IdGroup = 1, Idx = 0, TimeStart = new Time { Hour = 22, Minute = 0 }, TimeEnd = new Time { Hour = 6, Minute = 30 }, Weekday = Weekday.Monday, SetpointPowerActive = 500 };
 
             Assert.Empty(await session.AcquireScheduleSetpointsAsync(1));
-            Assert.Empty(await session.AcquirePowerMgmtTimeSlotsAsync(1));
+            Assert.Empty(await session.GetRemoteComPowerMgmtTimeSlotsAsync(new byte[] { 1 }));
             await session.CreateScheduleSetpointsAsync(setpoint);
             await session.CreatePowerMgmtTimeSlotsAsync(timeSlot);
 
             var scheduled = Assert.Single(await session.AcquireScheduleSetpointsAsync(1));
             Assert.Equal((setpoint.DateTime, (double?)60, (double?)null, "service"), (scheduled.DateTime, scheduled.PowerActiveRel, scheduled.Voltage, scheduled.UserName));
-            var slot = Assert.Single(await session.AcquirePowerMgmtTimeSlotsAsync(1));
+            var slot = Assert.Single(await session.GetRemoteComPowerMgmtTimeSlotsAsync(new byte[] { 1 }));
             Assert.Equal((Weekday.Monday, (ushort)500, "service", (byte?)22, (byte?)30), (slot.Weekday, slot.SetpointPowerActive, slot.UserName, slot.TimeStart.Hour, slot.TimeEnd.Minute));
 
             // The power management tab deletes the slot as read (its index).
             await session.DeletePowerMgmtTimeSlotsAsync(slot);
-            Assert.Empty(await session.AcquirePowerMgmtTimeSlotsAsync(1));
+            Assert.Empty(await session.GetRemoteComPowerMgmtTimeSlotsAsync(new byte[] { 1 }));
         }
 
         [Fact]
