@@ -153,7 +153,6 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             CmdUploadFile = new RelayCommand(async param => await UploadFileAsync(), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
             CmdUploadUserLstGet = new RelayCommand(param => UploadUserLstGet());
-            CmdUploadUserLstExe = new RelayCommand(async param => await UploadFileAsync(), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
             CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
@@ -728,8 +727,6 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         public RelayCommand CmdUploadUserLstGet { get; }
 
-        public RelayCommand CmdUploadUserLstExe { get; }
-
         public RelayCommand CmdExecuteDeviceUpdate { get; }
 
         public RelayCommand CmdEditSetpointSetCtrlDeviceGet { get; }
@@ -1108,7 +1105,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
             pstrFileTransferSel.UlDirectoryPath ??= PathsDirectoryUl.FirstOrDefault();
-            dataApp.Dialog.Show(dataApp.GetTransl("Upload user list"), CmdUploadUserLstExe, pstrFileTransferSel);
+            dataApp.Dialog.Show(dataApp.GetTransl("Upload user list"), CmdUploadFile, pstrFileTransferSel);
         }
 
         private async Task ExecuteDeviceUpdateAsync(Tuple<byte, Dto.UpdateType, RelayCommand> update)
