@@ -151,11 +151,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                 com.Ready += ComReady;
             }
 
-            CmdUploadFile = new RelayCommand(async param => await UploadFileAsync(), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
+            CmdUploadFile = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.UpdloadFileAsync(pstrFileTransferSel.UlFilePath, pstrFileTransferSel.UlDirectoryPath, isOverwrite: IsOverwrite), "REMOTE_COM"), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
             CmdUploadUserLstGet = new RelayCommand(param => UploadUserLstGet());
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
-            CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await EditSetpointSetCtrlDeviceExeAsync());
+            CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA"));
             CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd), "CTRPARA"), param => ScheduleSetpointAdd?.DateTime != null);
             CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx), "CTRPARA"), param => param is Dto.ScheduleSetpoint);
             CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
@@ -1087,18 +1087,6 @@ namespace MELTELIO.SCADA.Client.Remote3
         #region FUNCTIONS commands
 
         /// <summary>
-        /// Uploads the selected local file into the selected directory of the server.
-        /// </summary>
-        private async Task UploadFileAsync()
-        {
-            if (GetCanExecute(true))
-            {
-                await SessionCtrl.RunActionAsync(() =>
-                    ExecuteAction(() => SessionCtrl.UpdloadFileAsync(pstrFileTransferSel.UlFilePath, pstrFileTransferSel.UlDirectoryPath, isOverwrite: IsOverwrite), "REMOTE_COM", 0));
-            }
-        }
-
-        /// <summary>
         /// Asks for the user list to upload (after a login as upload user).
         /// </summary>
         private void UploadUserLstGet()
@@ -1130,19 +1118,10 @@ namespace MELTELIO.SCADA.Client.Remote3
             dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditSetpointSetCtrlDeviceExe, SetpointSetEdit);
         }
 
-        private async Task EditSetpointSetCtrlDeviceExeAsync()
-        {
-            if (GetCanExecute(true))
-            {
-                await SessionCtrl.RunActionAsync(() =>
-                    ExecuteAction(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA", 0));
-            }
-        }
-
         /// <summary>
-        /// Adds or deletes a scheduled setpoint or a time slot of the power management, or logs a
-        /// user out, as an action of the location (to the process processClassName); the tab's read
-        /// shows the result.
+        /// Uploads a file, sets a control device's setpoint, adds or deletes a scheduled setpoint or
+        /// a time slot of the power management, or logs a user out, as an action of the location
+        /// (to the process processClassName); the tab's read shows the result.
         /// </summary>
         private async Task ExecuteEntryAsync(Func<Task> action, string processClassName)
         {
