@@ -1103,7 +1103,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 await SessionCtrl.RunActionAsync(async () =>
                 {
                     await ExecuteAction(() => SessionCtrl.ExecuteDeviceUpdateAsync(update.Item1, update.Item2), "REMOTE_COM", 0, new List<byte> { update.Item1 });
-                    DeviceUpdates.Replace((await SessionCtrl.ReadDeviceUpdatesAsync()).Select(item => new VM.DeviceUpdate(item, this)));
+                    await ReadDeviceUpdateAsync();
                 });
             }
         }
