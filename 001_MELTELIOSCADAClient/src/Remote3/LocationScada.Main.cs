@@ -826,8 +826,8 @@ namespace MELTELIO.SCADA.Client.Remote3
 
         #region FUNCTIONS reads
 
-        private Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead, bool isShowError = false) =>
-            SessionCtrl.RunActionAsync(() => Reader.ReadLoopingAsync(read, isRequested, millisecondsDelay, lockRead), isShowError);
+        private Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead) =>
+            SessionCtrl.RunActionAsync(() => Reader.ReadLoopingAsync(read, isRequested, millisecondsDelay, lockRead), false);
 
         private Task ReadOnceAsync(Func<Task> read, Func<bool> isRequested) =>
             isRequested() ? SessionCtrl.RunActionAsync(read) : Task.CompletedTask;
