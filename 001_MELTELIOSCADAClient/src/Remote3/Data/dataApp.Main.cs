@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows;
@@ -537,8 +536,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             {
                 if (File.Exists(filePath))
                 {
-                    using FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    return new BinaryFormatter().Deserialize(fileStream) as T;
+                    return BinarySerialization.Read<object>(filePath) as T;
                 }
             }
             catch (Exception ex)
