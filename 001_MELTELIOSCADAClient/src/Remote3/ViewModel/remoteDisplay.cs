@@ -51,7 +51,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
         private void SetDirectServiceCode(string code)
         {
-            if (Plant?.Parent?.Parent?.Parent is LocationScada location && uint.TryParse(code, out uint value))
+            if (Plant?.Location is LocationScada location && uint.TryParse(code, out uint value))
             {
                 Plant.RemoteCtrDirecNr.IsIdMenu = false;
                 Plant.RemoteCtrDirecNr.Value = value;
@@ -65,7 +65,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         /// </summary>
         public void Continue(LocationScada location)
         {
-            if (!IsShownWindow || Plant == null || location == null || Plant.Parent?.Parent?.Parent != location)
+            if (!IsShownWindow || Plant == null || location == null || Plant.Location != location)
             {
                 return;
             }
