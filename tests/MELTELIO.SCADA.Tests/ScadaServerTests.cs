@@ -283,10 +283,7 @@ namespace MELTELIO.SCADA.Tests
         private async Task<Session> ConnectAsync(string userName, string password)
         {
             var session = new Session(this.server.Port);
-            session.Start();
-            session.SetKeyTable(await session.AcquireKeyTableAsync());
-            await session.AcceptKeyTableAsync();
-            session.UserLevel = await session.AuthenticateAsync(new NetworkCredential(userName, password), null);
+            session.UserLevel = await session.StartSession(new NetworkCredential(userName, password));
             session.Server = await session.AcquireServerAsync();
             session.VersionProtocol = await session.AcquireVersionProtocolAsync();
             await session.ProvideClientDescriptionAsync(new ClientDescription(IdClient.Remote3, new Version(3, 0, 0, 0)));
@@ -309,8 +306,6 @@ namespace MELTELIO.SCADA.Tests
             }
 
             public UserLevel? UserLevel { get; set; }
-
-            public void SetKeyTable(byte[] keyTable) => frame.KeyTableChange = keyTable;
 
             /// <summary>
             /// Runs a legacy request as 001's Communication.RequestComAsync does (which ends its run through WPF's CommandManager).
