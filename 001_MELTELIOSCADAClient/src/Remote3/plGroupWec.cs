@@ -435,7 +435,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     IntervalsReportHistAvg.Add(Interval.Hour);
                     IntervalsReportHistAvg.Add(Interval.Day);
                     IntervalsReportHistAvg.Add(Interval.Month);
-                    // The average report offers R1I1Day in addition to the four intervals of the
+                    // The average report offers Year in addition to the four intervals of the
                     // devices report.
                     IntervalsReportHistAvg.Add(Interval.Year);
                     IntervalsReportHistAvg.OnCollectionChangedExpl();

@@ -104,7 +104,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         public bool IsOpcUaSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.OpcUaSelected);
 
         /// <summary>
-        /// The OPC XML property reads the member named for OPC DA; keep this pairing if either name
+        /// The OPC XML property reads the member OpcXmlSelected; keep this pairing if either name
         /// changes.
         /// </summary>
         public bool IsOpcXmlSelected => ControllerFcuE2M.InfoInterface2.HasFlag(InfoInterface2FcuE2.OpcXmlSelected);
@@ -132,7 +132,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         public bool IsOpcUaFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.OpcUaFaulty);
 
         /// <summary>
-        /// The OPC XML fault property reads the member named for OPC DA, as the enable flag above
+        /// The OPC XML fault property reads the member OpcXmlFaulty, as the enable flag above
         /// does.
         /// </summary>
         public bool IsOpcXmlFaulty => ControllerFcuE2M.InfoInterface3.HasFlag(InfoInterface3FcuE2.OpcXmlFaulty);

@@ -113,7 +113,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         public bool IsFaultyAnalogTerminalAO3 => HardwareFcuE2M.HardwareStatus3.HasFlag(HardwareStatus3FcuE2.FaultyAnalogTerminalAO3);
 
         /// <summary>
-        /// The names of these three developer-interface enum members start with the enum type name;
+        /// The names of these three developer-interface enum members start with FaultyDeveloperInterface;
         /// do not shorten them when you bind the properties.
         /// </summary>
         public bool IsFaultyDeveloperInterfaceCouplerDeviceInterface =>
