@@ -26,5 +26,24 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(3, cntReads);
             Assert.False(lockRead.IsReading);
         }
+
+        [Fact]
+        public async Task PollingRequestedWhileALoopRunsGoesOnUnderTheNewestCondition()
+        {
+            // As the map's and the overall view's reads of one WEC group share its lock.
+            var lockRead = new LockRead();
+            bool isGeoView = true, isWecViewOverall = false;
+            Func<Task> read = () => Task.Delay(1);
+
+            var loop = Reader.ReadLoopingAsync(read, () => isGeoView, 1, lockRead);
+            (isGeoView, isWecViewOverall) = (false, true);
+            await Reader.ReadLoopingAsync(read, () => isWecViewOverall, 1, lockRead);
+            await Task.Delay(50);
+
+            Assert.True(lockRead.IsReading);
+            isWecViewOverall = false;
+            await loop;
+            Assert.False(lockRead.IsReading);
+        }
     }
 }

@@ -30,20 +30,26 @@ public static class Reader
     }
 
     /// <summary>
-    /// Returns at once if reading is not requested or another loop already holds lockRead, so only
-    /// one loop runs per lock.
+    /// Returns at once if reading is not requested. A request while another loop holds lockRead
+    /// hands its condition to that loop, so only one loop runs per lock and it reads for as long as
+    /// the newest request holds.
     /// </summary>
     public static async Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead)
     {
+        if (isRequested())
+        {
+            lockRead.IsRequested = isRequested;
+        }
+
         if (isRequested() && !lockRead.IsReading)
         {
             lockRead.IsReading = true;
 
             try
             {
-                // isRequested is checked again each pass, so clearing it stops the loop after the
-                // current read and wait.
-                while (isRequested())
+                // The newest condition is checked again each pass, so clearing it stops the loop
+                // after the current read and wait.
+                while (lockRead.IsRequested())
                 {
                     var dateTimeStart = DateTime.Now;
 
