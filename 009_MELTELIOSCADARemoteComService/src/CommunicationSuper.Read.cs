@@ -86,6 +86,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // past the range header before the record fields are read.
                 CheckErrorCode(response, idx);
                 UpdateRange(range, response, ref idx);
+                // One configuration per response block; the block that ends the read holds none.
+                if (range.CntEntriesPerBlockResponse == 0)
+                {
+                    continue;
+                }
                 // Field order in this initializer is the wire order. Each ToX call advances idx,
                 // so reordering these properties would shift every later field.
                 var cfgDeviceEventCtrl = new Dto.CfgDeviceEventCtrl

@@ -130,7 +130,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 CheckErrorCode(response, idx);
                 UpdateRange(range, response, ref idx, false, false, false);
                 // Exactly one message is read per response block, unlike the other range reads,
-                // which loop over CntEntriesPerBlockResponse.
+                // which loop over CntEntriesPerBlockResponse; the block that ends the read holds none.
+                if (range.CntEntriesPerBlockResponse == 0)
+                {
+                    continue;
+                }
                 var message = new Message()
                 {
                     Event = new Event()

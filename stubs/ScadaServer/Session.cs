@@ -71,6 +71,8 @@ namespace StandIn.Scada
                 [("PLANTEVENT", 0x89)] = this.EventRt,
                 [("PLANTEVENT", 0x8D)] = this.Events,
                 [("FAULTMSG", 159)] = this.EventsScada,
+                [("FAULTMSG", 147)] = this.Messages,
+                [("PEVECTR", 168)] = this.CfgsDeviceEventCtrl,
                 [("SCADA", 131)] = this.ControlLog,
                 [("AVAIL", 0xB2)] = this.Availabilities,
                 [("DATLOG", 0x0B)] = this.AggregationsHist,
@@ -427,6 +429,45 @@ namespace StandIn.Scada
             {
                 reply.U32(e.Index).Date(e.DateTime).U16(e.StatusMain ?? 0).U16(e.StatusAdditional ?? 0).U16(e.InfoMain ?? 0).U16(e.InfoAdditional ?? 0)
                     .Bool(e.IsErrorMsg).Bool(e.IsWarnMsg).Bool(e.IsActive);
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Messages, one per block, the blocks counted from 1: block index, count of entries, the message.
+        /// </summary>
+        private Bytes Messages(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(this.site.Messages, idxBlock - 1, 1, out _);
+            var reply = new Bytes().U16(idxBlock).U16(block.Count);
+            foreach (var m in block)
+            {
+                reply.Date(m.Event.DateTime).U8(m.IdDevice).U16(m.Event.StatusMain ?? 0).U16(m.Event.StatusAdditional ?? 0).U16(m.Event.InfoMain ?? 0).U16(m.Event.InfoAdditional ?? 0)
+                    .Bool(m.Event.IsErrorMsg).Bool(m.Event.IsWarnMsg).Text(m.Text, 200).Bool(m.IsTelephoneNumber1).Bool(m.IsTelephoneNumber2).Bool(m.IsTelephoneNumber3).Bool(m.IsActive);
+            }
+
+            return reply;
+        }
+
+        /// <summary>
+        /// Event control configurations, one per block: block index, count of entries, the configuration.
+        /// </summary>
+        private Bytes CfgsDeviceEventCtrl(byte[] payload)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(this.site.CfgsDeviceEventCtrl, idxBlock, 1, out _);
+            var reply = new Bytes().U16(idxBlock).U16(block.Count);
+            foreach (var c in block)
+            {
+                reply.U16(c.YearStart).U8(c.MonthStart, c.DayStart, (byte)c.TimeSpanStart.Hours, (byte)c.TimeSpanStart.Minutes).U16(c.YearEnd).U8(c.MonthEnd, c.DayEnd, (byte)c.TimeSpanEnd.Hours, (byte)c.TimeSpanEnd.Minutes)
+                    .U8(c.IdDeviceSensor, c.DeviceGroupSensor).U16(c.EventSensor.StatusMain ?? 0).U16(c.EventSensor.StatusAdditional ?? 0).Bool(c.EventSensor.IsErrorMsg).U8(0)
+                    .U16(c.EventSensor.InfoMain ?? 0).U16(c.EventSensor.InfoAdditional ?? 0).Bool(c.EventSensor.IsWarnMsg).U8(c.CtrlTypeActuator, c.IdDeviceActuator, c.DeviceGroupActuator).F64(c.ValueActuator)
+                    .Text(c.MessageActuator, 51).U8(c.IdDeviceSensor2, c.DeviceGroupSensor2).Bool(c.IsForce).U16(0);
+                c.Values.Concat(Enumerable.Repeat(string.Empty, 20)).Take(20).ToList().ForEach(value => reply.Text(value, 66));
             }
 
             return reply;

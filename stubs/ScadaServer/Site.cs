@@ -37,6 +37,7 @@ namespace StandIn.Scada
             ("PLANTCFG", "PLANTCFG", 3), ("IFACEL", "IFACEL", 4), ("PLANTEVENT", "PLANTEVENT", 5), ("FAULTMSG", "FAULTMSG", 6),
             ("SCADA", "SCADA", 7), ("AVAIL", "AVAIL", 8), ("DATLOG", "WECSTD", 9), ("CONSUME", "CONSUME", 10),
             ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12), ("CTRPARA", "CTRPARA", 13), ("HAZARD", "HAZARD", 14),
+            ("PEVECTR", "PEVECTR", 18),
             ("PLANTCTR", "PLANTCTR", 17)
         };
 
@@ -122,6 +123,25 @@ namespace StandIn.Scada
             new EventScada { Index = 1, DateTime = new DateTime(2026, 11, 2, 8, 0, 0), StatusMain = 100, StatusAdditional = 1, IsErrorMsg = true, IsActive = true },
             new EventScada { Index = 2, DateTime = new DateTime(2026, 11, 2, 9, 30, 0), StatusMain = 101, StatusAdditional = 0, IsWarnMsg = true }
         };
+
+        /// <summary>
+        /// Messages of the plants' events.
+        /// </summary>
+        public List<Message> Messages { get; } = new List<Message>
+        {
+            new Message { Event = new Event { DateTime = new DateTime(2026, 11, 2, 8, 0, 0), StatusMain = 8, StatusAdditional = 1, IsErrorMsg = true }, IdDevice = 2, Text = "WEC 2 fault", IsTelephoneNumber1 = true, IsActive = true },
+            new Message { Event = new Event { DateTime = new DateTime(2026, 11, 2, 9, 30, 0), StatusMain = 2, StatusAdditional = 0 }, IdDevice = 1, Text = "WEC 1 running" }
+        };
+
+        /// <summary>
+        /// Event control: an event of the sensor plant within the period commands the actuator plant.
+        /// </summary>
+        public List<CfgDeviceEventCtrl> CfgsDeviceEventCtrl { get; } = new byte[] { 1, 2 }.Select(idDevice => new CfgDeviceEventCtrl
+        {
+            YearStart = 2026, MonthStart = 1, DayStart = 1, TimeSpanStart = new TimeSpan(6, 0, 0), YearEnd = 2026, MonthEnd = 12, DayEnd = 31, TimeSpanEnd = new TimeSpan(22, 30, 0),
+            IdDeviceSensor = idDevice, EventSensor = new EventBase { StatusMain = 8, StatusAdditional = 1, IsErrorMsg = true, InfoMain = 0, InfoAdditional = 0, IsWarnMsg = false },
+            CtrlTypeActuator = 1, IdDeviceActuator = (byte)(3 - idDevice), MessageActuator = $"Stop WEC {3 - idDevice}"
+        }).ToList();
 
         public List<ControlLogItem> ControlLog { get; } = new List<ControlLogItem>();
 

@@ -128,6 +128,21 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task MessagesAndEventControlConfigurationsAreReadOnePerBlock()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+
+            // As LocationScada asks: one entry per block, as the replies hold.
+            var messages = await Util.Reader.ReadBlocksAsync(session.AcquireMessagesAsync, 1);
+            var cfgs = await Util.Reader.ReadBlocksAsync(session.AcquireCfgsDeviceEventCtrlAsync, 1);
+
+            Assert.Equal(new[] { "WEC 2 fault", "WEC 1 running" }, messages.Select(item => item.Text));
+            Assert.Equal((new DateTime(2026, 11, 2, 9, 30, 0), (byte)1), (messages[1].Event.DateTime.Value, messages[1].IdDevice));
+            Assert.Equal(new byte[] { 1, 2 }, cfgs.Select(item => item.IdDeviceSensor));
+            Assert.Equal(("Stop WEC 1", new System.TimeSpan(22, 30, 0), 20), (cfgs[1].MessageActuator, cfgs[1].TimeSpanEnd, cfgs[1].Values.Count));
+        }
+
+        [Fact]
         public async Task AvailabilitiesAndAggregationsOverSeveralBlocks()
         {
             var session = await this.ConnectAsync("service", "secret");

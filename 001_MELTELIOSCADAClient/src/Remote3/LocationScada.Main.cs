@@ -889,7 +889,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         public Task ReadMessagesAsync(Func<bool> isRequested) =>
             ReadLoopingAsync(async () =>
             {
-                Messages.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireMessagesAsync));
+                Messages.Replace(await Reader.ReadBlocksAsync(SessionCtrl.AcquireMessagesAsync, 1));
                 MsgTxSettings.Replace(await SessionCtrl.AcquireMsgTxSettingsAsync());
             }, isRequested, MilliSecsReadList, lockReadMessages);
 
@@ -1010,7 +1010,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 isRequested, MilliSecsReadList, lockReadDeviceParameterChanges);
 
         public Task ReadCfgDeviceEventCtrlAsync(Func<bool> isRequested) =>
-            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireCfgsDeviceEventCtrlAsync)).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
+            ReadOnceAsync(async () => CfgsDeviceEventCtrl.Replace((await Reader.ReadBlocksAsync(SessionCtrl.AcquireCfgsDeviceEventCtrlAsync, 1)).Select(item => new VM.CfgDeviceEventCtrl(item))), isRequested);
 
         /// <summary>
         /// Battery protection tab: the WECs that have one, configuration and records of the

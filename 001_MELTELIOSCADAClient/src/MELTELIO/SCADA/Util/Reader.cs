@@ -16,11 +16,12 @@ public static class Reader
 
     /// <summary>
     /// Reads a list block after block on one range until the range has no more blocks, and gives
-    /// the items of all blocks.
+    /// the items of all blocks. A list whose replies hold fewer entries per block than the range's
+    /// default asks for the count they hold, since a block with fewer entries than asked ends it.
     /// </summary>
-    public static async Task<List<T>> ReadBlocksAsync<T>(Func<RemoteComService.Range, Task<IEnumerable<T>>> read)
+    public static async Task<List<T>> ReadBlocksAsync<T>(Func<RemoteComService.Range, Task<IEnumerable<T>>> read, ushort cntEntriesPerBlockRequest = 65535)
     {
-        var range = new RemoteComService.Range();
+        var range = new RemoteComService.Range(cntEntriesPerBlockRequest: cntEntriesPerBlockRequest);
         var items = new List<T>();
         while (range.HasMoreBlocks())
         {
