@@ -515,12 +515,18 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// WEC whose schedule is shown; null: none.
+        /// WEC whose schedule is shown; null: none. Choosing one starts its read (again, after a
+        /// read error ended it).
         /// </summary>
         public byte? IdWecScheduleWecCtrl
         {
             get { return idWecScheduleWecCtrl; }
-            set { idWecScheduleWecCtrl = value; OnPropertyChanged(nameof(IdWecScheduleWecCtrl)); }
+            set
+            {
+                idWecScheduleWecCtrl = value;
+                OnPropertyChanged(nameof(IdWecScheduleWecCtrl));
+                _ = ReadScheduleWecCtrlAsync(() => (System.Windows.Application.Current as applicationRemote).DataApp.IsSelectedScheduleWecCtrl && isSelected);
+            }
         }
 
         public ObservCollRange<VM.ScheduleWecCtrlItem> ScheduleWecCtrlItems { get; }
