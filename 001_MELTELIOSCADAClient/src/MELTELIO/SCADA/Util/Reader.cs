@@ -16,11 +16,12 @@ public static class Reader
 
     /// <summary>
     /// Reads a list block after block on one range until the range has no more blocks, and gives
-    /// the items of all blocks.
+    /// the items of all blocks. A list whose replies hold fewer entries per block than the range's
+    /// default asks for the count they hold, since a block with fewer entries than asked ends it.
     /// </summary>
-    public static async Task<List<T>> ReadBlocksAsync<T>(Func<RemoteComService.Range, Task<IEnumerable<T>>> read)
+    public static async Task<List<T>> ReadBlocksAsync<T>(Func<RemoteComService.Range, Task<IEnumerable<T>>> read, ushort cntEntriesPerBlockRequest = 65535)
     {
-        var range = new RemoteComService.Range();
+        var range = new RemoteComService.Range(cntEntriesPerBlockRequest: cntEntriesPerBlockRequest);
         var items = new List<T>();
         while (range.HasMoreBlocks())
         {
@@ -30,20 +31,26 @@ public static class Reader
     }
 
     /// <summary>
-    /// Returns at once if reading is not requested or another loop already holds lockRead, so only
-    /// one loop runs per lock.
+    /// Returns at once if reading is not requested. A request while another loop holds lockRead
+    /// hands its condition to that loop, so only one loop runs per lock and it reads for as long as
+    /// the newest request holds.
     /// </summary>
     public static async Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead)
     {
+        if (isRequested())
+        {
+            lockRead.IsRequested = isRequested;
+        }
+
         if (isRequested() && !lockRead.IsReading)
         {
             lockRead.IsReading = true;
 
             try
             {
-                // isRequested is checked again each pass, so clearing it stops the loop after the
-                // current read and wait.
-                while (isRequested())
+                // The newest condition is checked again each pass, so clearing it stops the loop
+                // after the current read and wait.
+                while (lockRead.IsRequested())
                 {
                     var dateTimeStart = DateTime.Now;
 
