@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.Hardlock;
@@ -37,6 +38,41 @@ namespace MELTELIO.SCADA.Tests
 
             var hardlock = Assert.Single(mgmtHardlock.Hardlocks);
             Assert.Equal((11, "box 11"), (hardlock.Serial, hardlock.Name));
+        }
+
+        /// <summary>
+        /// The box listed stays open (only an open box's keep-alive reports a change); a change
+        /// with the box gone reaches the callback, which logs the user out, with no dongle, and
+        /// the box is released.
+        /// </summary>
+        [Fact]
+        public async Task ChangeOfBoxesReachesTheCallbackWithTheBoxGone()
+        {
+            var isClosed = false;
+            var boxes = new[] { Fake.Of<IBoxHandle>(method => Fake.Of<ICryptobox>(member => member switch
+            {
+                "get_BoxName" => 11,
+                "Dispose" => isClosed = true,
+                _ => null,
+            })) };
+            EventHandler<CryptoboxEventInfo> cryptoboxEvent = null;
+            var localCBManager = Fake.Of<ILocalCBManager>((method, args) => method switch
+            {
+                "ScanBoxes" => boxes,
+                "add_CryptoboxEvent" => cryptoboxEvent = (EventHandler<CryptoboxEventInfo>)args[0],
+                _ => null,
+            });
+            var changed = new TaskCompletionSource<IHardlock>();
+            var mgmtHardlock = new MgmtHardlockDevice(1U, changed.SetResult, localCBManager);
+            Assert.Equal(11, Assert.Single(mgmtHardlock.Hardlocks).Serial);
+            Assert.False(isClosed);
+
+            boxes = new IBoxHandle[0];
+            cryptoboxEvent(localCBManager, new CryptoboxEventInfo { type = CryptoboxEventType.BoxesChanged, id = 11 });
+
+            Assert.Null(await changed.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+            Assert.True(isClosed);
+            Assert.Empty(mgmtHardlock.Hardlocks);
         }
 
         [Fact]
@@ -88,16 +124,21 @@ namespace MELTELIO.SCADA.Tests
         /// </summary>
         public class Fake : DispatchProxy
         {
-            private Func<string, object> answer;
+            private Func<string, object[], object> answer;
 
-            public static T Of<T>(Func<string, object> answer)
+            public static T Of<T>(Func<string, object> answer) => Of<T>((method, args) => answer(method));
+
+            /// <summary>
+            /// The answer takes the member's arguments too (e.g. the handler an event is given).
+            /// </summary>
+            public static T Of<T>(Func<string, object[], object> answer)
             {
                 T fake = Create<T, Fake>();
                 ((Fake)(object)fake).answer = answer;
                 return fake;
             }
 
-            protected override object Invoke(MethodInfo targetMethod, object[] args) => this.answer(targetMethod.Name);
+            protected override object Invoke(MethodInfo targetMethod, object[] args) => this.answer(targetMethod.Name, args);
         }
     }
 }

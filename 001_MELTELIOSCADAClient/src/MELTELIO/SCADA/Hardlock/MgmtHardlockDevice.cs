@@ -12,7 +12,9 @@ namespace MELTELIO.SCADA.Hardlock
     /// <summary>
     /// The dongles (crypto boxes) plugged into this machine, read through the local box manager.
     /// A box counts only when it opens for the application id and passes its box check. Without a
-    /// manager (its service not running) the list stays empty.
+    /// manager (its service not running) the list stays empty. The boxes listed stay open: only an
+    /// open box's keep-alive reports a change (a box pulled or plugged in), so with none open a box
+    /// plugged in is not seen.
     /// </summary>
     public class MgmtHardlockDevice : IMgmtHardlock
     {
@@ -39,6 +41,7 @@ namespace MELTELIO.SCADA.Hardlock
         private readonly Action<IHardlock> hardlockChanged;
         private readonly ILocalCBManager localCBManager;
         private readonly SynchronizationContext synchronizationContext;
+        private readonly List<ICryptobox> cryptoboxes = new List<ICryptobox>();
 
         /// <summary>
         /// hardlockChanged is called after each change reported by the manager with the first
@@ -78,25 +81,29 @@ namespace MELTELIO.SCADA.Hardlock
         }
 
         /// <summary>
-        /// Replaces the list by the boxes found now.
+        /// Replaces the list by the boxes found now; the boxes of the last scan are released and
+        /// those listed now are kept open.
         /// </summary>
         private void Scan()
         {
+            cryptoboxes.ForEach(cryptobox => cryptobox.Dispose());
+            cryptoboxes.Clear();
             var hardlocks = new List<IHardlock>();
             foreach (IBoxHandle boxHandle in localCBManager.ScanBoxes() ?? new IBoxHandle[0])
             {
+                ICryptobox cryptobox = null;
                 try
                 {
-                    using (ICryptobox cryptobox = boxHandle.Open(idApp))
-                    {
-                        cryptobox.CheckBox();
-                        hardlocks.Add(new hardlockDevice(cryptobox.BoxName, GetName(cryptobox.Label)));
-                    }
+                    cryptobox = boxHandle.Open(idApp);
+                    cryptobox.CheckBox();
+                    hardlocks.Add(new hardlockDevice(cryptobox.BoxName, GetName(cryptobox.Label)));
+                    cryptoboxes.Add(cryptobox);
                 }
                 catch (Exception)
                 {
                     // A box that does not open for this application or fails its check is no
                     // dongle of it.
+                    cryptobox?.Dispose();
                 }
             }
             Hardlocks.Replace(hardlocks);
