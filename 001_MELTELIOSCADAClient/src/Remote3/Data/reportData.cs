@@ -14,9 +14,9 @@ using System.Windows.Controls;
 namespace MELTELIO.SCADA.Client.Remote3.Data
 {
     /// <summary>
-    /// Data report: from the monthly files of the data logger instance (prefix = SelType) it
-    /// counts per plant and per period of SelInterval the samples logged and the days covered,
-    /// shown as pages or written as CSV.
+    /// Data report: from the data logger's month files, named as the file download names them
+    /// (dataApp.GetDownloadFileName, e.g. 20240100), it counts per plant and per period of
+    /// SelInterval the samples logged and the days covered, shown as pages or written as CSV.
     /// </summary>
     public class reportData : reportGenerator
     {
@@ -35,7 +35,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             sName += reportDataGet.SelType + "_" + GetNameDateTime(reportDataGet);
             Interval interval = reportDataGet.SelInterval.Value;
             var cntSamples = new Dictionary<(byte, DateTime), uint>();
-            foreach (string path in GetFilePaths(reportDataGet, Interval.Month, reportDataGet.SelType))
+            foreach (string path in GetFilePaths(reportDataGet, Interval.Month, null, dateTime => dataApp.GetDownloadFileName(Interval.Month, dateTime)))
             {
                 using (FileStream fileStream = new(path, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
                 {

@@ -17,7 +17,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
     /// Base of the reports read from downloaded dBase files: finds the files of the period, reads
     /// typed fields of a row, checks rows against the selection and lays out printable pages.
     /// Files are named prefix + period: yyyyMM for months, yyyy for years, yyyyMMdd for days
-    /// (e.g. pes202401.dbf), in the report directory.
+    /// (e.g. pes202401.dbf), in the report directory, unless the report names them itself.
     /// </summary>
     public class reportGenerator : report
     {
@@ -58,9 +58,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
         /// <summary>
         /// The paths of the existing files from DateTimeFrom to DateTimeTo, one per month, year or
-        /// day of interval; the others go to FilesMissing.
+        /// day of interval, named by getFileName from the period's start if given; the others go to
+        /// FilesMissing.
         /// </summary>
-        protected List<string> GetFilePaths(reportGet reportGet, Interval interval, string prefix)
+        protected List<string> GetFilePaths(reportGet reportGet, Interval interval, string prefix, Func<DateTime, string> getFileName = null)
         {
             var paths = new List<string>();
             DateTime dateTime = reportGet.DateTimeFrom.Value.Date;
@@ -81,7 +82,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             while (dateTime <= reportGet.DateTimeTo.Value)
             {
-                string fileName = prefix + dateTime.ToString(format, CultureInfo.InvariantCulture) + "." + EXTENSION_FILE;
+                string fileName = getFileName?.Invoke(dateTime) ?? prefix + dateTime.ToString(format, CultureInfo.InvariantCulture) + "." + EXTENSION_FILE;
                 string path = Path.Combine(objDirectory.sPath, fileName);
                 if (File.Exists(path))
                 {
