@@ -48,9 +48,12 @@ namespace StandIn.Scada
                 [("REMOTE_COM_INI", 13)] = p => new Bytes().Date(this.site.Now).Bool(this.site.Now.IsDaylightSavingTime()),
                 [("REMOTE_COM_INI", 116)] = p => new Bytes().Bool(false).Bool(false),
                 [("REMOTE_COM_INI", 176)] = this.TimeChange,
+                [("REMOTE_COM_INI", 0x5A)] = this.NotificationSite,
                 [("REMOTE_COM", 27)] = p => new Bytes().U32(this.site.Id),
                 [("REMOTE_COM", 63)] = p => new Bytes().Text(this.site.Name),
                 [("REMOTE_COM", 165)] = p => new Bytes().Text(this.site.UniversallyUniqueIdentifier, 51),
+                [("REMOTE_COM", 197)] = p => new Bytes().Bool(this.site.IsShowNotification),
+                [("REMOTE_COM", 246)] = this.CertificateTls,
                 [("REMOTE_COM", 28)] = p => new Bytes().U8(0),
                 [("REMOTE_COM", 88)] = p => new Bytes().U8(1, 4, 0, 2),
                 [("REMOTE_COM", 14)] = this.SetClock,
@@ -72,6 +75,12 @@ namespace StandIn.Scada
                 [("PLANTEVENT", 0x8D)] = this.Events,
                 [("FAULTMSG", 159)] = this.EventsScada,
                 [("SCADA", 131)] = this.ControlLog,
+                [("SCADA", 167)] = this.VersionControlLogDefinitions,
+                [("SCADA", 170)] = this.VersionControlLogDefinitions,
+                [("SCADA", 171)] = this.VersionControlLogDefinitions,
+                [("SCADA", 134)] = this.ControlLogDescriptions,
+                [("SCADA", 135)] = p => BlockDefinitions(p, this.site.ControlLogInterfaces, (reply, item) => reply.U8((byte)item.ControlType, item.Id).Text(item.Name, 51)),
+                [("SCADA", 136)] = p => BlockDefinitions(p, this.site.ControlLogEnums, (reply, item) => reply.U8((byte)item.ControlType, item.Id).Text(item.Name, 51).U8(0, 0, 0).F64(item.Value)),
                 [("AVAIL", 0xB2)] = this.Availabilities,
                 [("DATLOG", 0x0B)] = this.AggregationsHist,
                 [("CONSUME", 180)] = this.TimeSlots,
@@ -245,6 +254,35 @@ namespace StandIn.Scada
         }
 
         /// <summary>
+        /// The notification: created, start and end (dates), level it is shown to, type, author (21
+        /// bytes), message (1001 bytes).
+        /// </summary>
+        private Bytes NotificationSite(byte[] payload)
+        {
+            var notification = this.site.Notification;
+            var reply = new Bytes();
+            foreach (var dateTime in new[] { notification.DateTimeCreated, notification.DateTimeStart, notification.DateTimeEnd })
+            {
+                reply.U16(dateTime?.Year ?? 0).U8((byte)(dateTime?.Month ?? 0), (byte)(dateTime?.Day ?? 0));
+            }
+
+            return reply.U8((byte)(notification.UserLevelShow ?? UserLevel.Undefined), (byte)(notification.NotificationType ?? 0))
+                .Text(notification.AuthorUserName, StringLength.VarChat20).Text(notification.Message, StringLength.VarChat1000);
+        }
+
+        /// <summary>
+        /// The TLS certificate: loaded flag, day and month of its end, padding, thumbprint, year,
+        /// padding, serial number.
+        /// </summary>
+        private Bytes CertificateTls(byte[] payload)
+        {
+            var certificate = this.site.TlsInfo.Certificate;
+            var notAfter = certificate.DateTimeNotAfter;
+            return new Bytes().Bool(this.site.TlsInfo.IsCertificateLoaded).U8((byte)(notAfter?.Day ?? 0), (byte)(notAfter?.Month ?? 0), 0)
+                .U8(certificate.Thumbprint).U16(notAfter?.Year ?? 0).U16(0).U32(certificate.SerialNumber);
+        }
+
+        /// <summary>
         /// Starts the SSH server for a service session or a tunnel: duration in seconds, the tunnel
         /// flag (protocol 1.65 on); the reply is the password of the session.
         /// </summary>
@@ -332,7 +370,7 @@ namespace StandIn.Scada
             }
 
             this.site.ParameterValues[(payload[0], key)] = value;
-            this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantSource = payload[0], IdPlantCtrl = payload[0], IdInterface = 1, IdSetpoint = (byte)key, UserName = this.userName, SetPoint = value });
+            this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantSource = payload[0], IdPlantCtrl = payload[0], IdInterface = 1, IdSetpoint = (byte)key, ControlTypeSetpoint = this.site.Plants.Single(plant => plant.Id == payload[0]).Code, UserName = this.userName, SetPoint = value });
             return new Bytes().U8(payload[0], 0);
         }
 
@@ -450,6 +488,39 @@ namespace StandIn.Scada
                     .Text(item.UserName, 21).U16(0).U16(dateTime.Year).U16(dateTime.Millisecond).U16(item.ServiceCode ?? 0xFFFF).U16(item.IdGroup ?? 0xFFFF).F64(item.SetPoint);
             }
 
+            return reply;
+        }
+
+        private Bytes VersionControlLogDefinitions(byte[] payload)
+        {
+            var version = this.site.VersionControlLogDefinitions;
+            return new Bytes().U8((byte)version.Major, (byte)version.Minor, (byte)version.Build, (byte)version.Revision);
+        }
+
+        /// <summary>
+        /// Descriptions of the control log's setpoints: the parameters of the plants' parameter sets,
+        /// by the plant's control type and the parameter's key; name in 11 bytes as this server's
+        /// protocol (below 1.73) gives it.
+        /// </summary>
+        private Bytes ControlLogDescriptions(byte[] payload)
+        {
+            var descriptions = this.site.Plants.Where(plant => this.site.ParameterSetOfPlant.ContainsKey(plant.Id))
+                .SelectMany(plant => this.site.ParameterSets[this.site.ParameterSetOfPlant[plant.Id]].Cfgs.Select(cfg => (plant.Code, Cfg: cfg)))
+                .DistinctBy(item => (item.Code, item.Cfg.Key)).ToList();
+            return BlockDefinitions(payload, descriptions, (reply, item) => reply.U8(0, (byte)item.Code, (byte)item.Cfg.Key)
+                .Text(item.Cfg.NameShort, 11).Text(item.Cfg.Unit, 11).Text(item.Cfg.Description, 51).U8(new byte[36]));
+        }
+
+        /// <summary>
+        /// A block of control log definitions: block index, count of entries, entries.
+        /// </summary>
+        private static Bytes BlockDefinitions<T>(byte[] payload, IList<T> items, Action<Bytes, T> write)
+        {
+            var idx = 0;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(items, idxBlock, payload.ToUInt16(ref idx), out _);
+            var reply = new Bytes().U16(idxBlock).U16(block.Count);
+            block.ForEach(item => write(reply, item));
             return reply;
         }
 

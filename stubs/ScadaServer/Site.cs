@@ -58,7 +58,7 @@ namespace StandIn.Scada
         {
             new CfgPlant { Id = 1, Address = 1, Code = ControlType.CS82, BusSystem = 1, SerialNumber = 820001, Alias = "WEC 1", PowerActiveNominal = 2000, DiameterRotor = 82, IpAddress = "127.0.0.1" },
             new CfgPlant { Id = 2, Address = 2, Code = ControlType.CS82, BusSystem = 1, SerialNumber = 820002, Alias = "WEC 2", PowerActiveNominal = 2000, DiameterRotor = 82, IpAddress = "127.0.0.1" },
-            new CfgPlant { Id = 3, Address = 3, Code = ControlType.CS30, BusSystem = 2, SerialNumber = 300001, Alias = "Battery 1", PowerActiveNominal = 1000, IpAddress = "127.0.0.1" }
+            new CfgPlant { Id = 3, Address = 3, Code = ControlType.CS_BCSa, BusSystem = 2, SerialNumber = 300001, Alias = "Battery 1", PowerActiveNominal = 1000, IpAddress = "127.0.0.1" }
         };
 
         /// <summary>
@@ -124,6 +124,33 @@ namespace StandIn.Scada
         };
 
         public List<ControlLogItem> ControlLog { get; } = new List<ControlLogItem>();
+
+        /// <summary>
+        /// Version of the control log's definitions: its setpoints' descriptions (the parameters of
+        /// the plants' parameter sets), the interfaces a setpoint is set through and the texts of
+        /// setpoint values (none: the parameters are plain numbers).
+        /// </summary>
+        public Version VersionControlLogDefinitions { get; set; } = new Version(1, 0, 0, 0);
+
+        public List<ControlLogInterface> ControlLogInterfaces { get; } = new List<ControlLogInterface> { new ControlLogInterface { ControlType = ControlType.CS82, Id = 1, Name = "Remote access" } };
+
+        public List<ControlLogEnum> ControlLogEnums { get; } = new List<ControlLogEnum>();
+
+        /// <summary>
+        /// The notification of the site and whether it is shown at connect.
+        /// </summary>
+        public Notification Notification { get; set; } = new Notification
+        {
+            DateTimeCreated = new DateTime(2026, 11, 1), DateTimeStart = new DateTime(2026, 11, 1), DateTimeEnd = new DateTime(2026, 12, 31), UserLevelShow = UserLevel.Customer3,
+            NotificationType = NotificationType.Information, AuthorUserName = "service", Message = "WEC 2 is serviced in December."
+        };
+
+        public bool IsShowNotification { get; set; }
+
+        /// <summary>
+        /// The site's TLS certificate: none is loaded, as the stand-in speaks without TLS.
+        /// </summary>
+        public TlsInfo TlsInfo { get; } = new TlsInfo();
 
         /// <summary>
         /// Availabilities per day: device, date and the seconds of the 6 time classes.

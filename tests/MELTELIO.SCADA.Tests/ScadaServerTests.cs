@@ -102,7 +102,7 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public async Task EventsScadaEventsAndControlLog()
+        public async Task EventsScadaEventsAndControlLogWithItsDescription()
         {
             var session = await this.ConnectAsync("service", "secret");
             var range = new Range(10, 2);
@@ -117,6 +117,7 @@ namespace MELTELIO.SCADA.Tests
             var eventsScada = await session.AcquireEventsScadaAsync(new Range());
             await session.UpdateValueParameterAsync(2, 10, 1700);
             var controlLog = await session.ReadControlLogAsync(new Range());
+            var descriptions = await session.AcquireControlLogDescriptions(new Range(10, ushort.MaxValue), session.Server.OperatingSystem, session.VersionProtocol);
 
             Assert.Equal((ushort)8, eventRt.StatusMain);
             Assert.Equal(new ushort?[] { 0, 1, 2, 3, 4 }, events.Select(item => item.StatusAdditional));
@@ -124,6 +125,7 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(new uint[] { 1, 2 }, eventsScada.Select(item => item.Index));
             var item = Assert.Single(controlLog);
             Assert.Equal(("service", 1700.0, (byte?)2), (item.UserName, item.SetPoint, item.IdPlantSource));
+            Assert.Equal(("Pmax", "kW"), descriptions.Where(description => description.Id == item.IdSetpoint && description.ControlType == item.ControlTypeSetpoint).Select(description => (description.Name, description.Unit)).Single());
             Assert.Equal(this.server.Site.ControlLog[0].DateTime.Value.Date, item.DateTime.Value.Date);
         }
 
