@@ -73,6 +73,7 @@ namespace StandIn.Scada
                 [("FAULTMSG", 159)] = this.EventsScada,
                 [("SCADA", 131)] = this.ControlLog,
                 [("AVAIL", 0xB2)] = this.Availabilities,
+                [("DATLOG", 0x0A)] = this.AggregationsCurrent,
                 [("DATLOG", 0x0B)] = this.AggregationsHist,
                 [("CONSUME", 180)] = this.TimeSlots,
                 [("CTRPARA", 0x38)] = this.EditScheduleSetpoints,
@@ -508,8 +509,28 @@ namespace StandIn.Scada
             }
 
             var block = Block(aggregations, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
-            var reply = new Bytes().U16(idxBlock).U16(block.Count).U16(cntBlocks);
-            foreach (var aggregation in block)
+            return Aggregations(new Bytes().U16(idxBlock).U16(block.Count).U16(cntBlocks), block, idsSignal);
+        }
+
+        /// <summary>
+        /// Current aggregations: the latest of each device asked for (the site keeps ten-minute
+        /// values). Request: interval, count and ids of devices, count and ids of signals.
+        /// </summary>
+        private Bytes AggregationsCurrent(byte[] payload)
+        {
+            var idx = 1;
+            var idsDevice = Enumerable.Range(0, payload.ToByte(ref idx)).Select(i => payload.ToByte(ref idx)).ToList();
+            var idsSignal = Enumerable.Range(0, payload.ToByte(ref idx)).Select(i => payload.ToUInt32(ref idx).ToString()).ToList();
+            var aggregations = idsDevice.Select(id => this.site.Aggregations.Where(item => item.IdDevice == id).MaxBy(item => item.DateTime)).Where(item => item != null).ToList();
+            return Aggregations(new Bytes().U16(aggregations.Count), aggregations, idsSignal);
+        }
+
+        /// <summary>
+        /// Adds the aggregations: device, count of errors and of samples, date, one Double per signal asked for (NaN: none).
+        /// </summary>
+        private static Bytes Aggregations(Bytes reply, List<Aggregation> aggregations, List<string> idsSignal)
+        {
+            foreach (var aggregation in aggregations)
             {
                 reply.U8(aggregation.IdDevice ?? 0, aggregation.CntError ?? 0).U32(aggregation.CntSamples ?? 0).Date(aggregation.DateTime);
                 idsSignal.ForEach(id => reply.F64(aggregation.Signals.FirstOrDefault(signal => signal.Name == id)?.Value is double value ? value : double.NaN));

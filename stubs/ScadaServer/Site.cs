@@ -132,7 +132,8 @@ namespace StandIn.Scada
             new Availability { IdDevice = idDevice, DateTime = new DateTime(2026, 11, 1).AddDays(day), SecondsTTime = new List<uint> { 80000u + (uint)day, 6400, 0, 0, 0, 0 } })).ToList();
 
         /// <summary>
-        /// Ten-minute aggregations of the WECs (data logger WECSTD), values by signal id.
+        /// Ten-minute aggregations of the WECs (data logger WECSTD), values by signal id (1 and 2
+        /// are the keys of the temperature points mr82A0 and mr82A1 in the program's datakeys.json).
         /// </summary>
         public List<Aggregation> Aggregations { get; } = Enumerable.Range(0, 3).SelectMany(i => new byte[] { 1, 2 }.Select(idDevice =>
             new Aggregation { IdDevice = idDevice, CntError = 0, CntSamples = 600, DateTime = new DateTime(2026, 11, 1).AddMinutes(10 * i), Signals = { new Signal { Name = "1", Value = 100.0 * idDevice + i }, new Signal { Name = "2", Value = 5.0 + i } } })).ToList();

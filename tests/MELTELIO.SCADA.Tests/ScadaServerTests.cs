@@ -155,6 +155,23 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task DataLogRowIsReadThroughTheShippedKeysAndDefinition()
+        {
+            // The program's folder, with the definitions as dataApp reads them at start.
+            var dir = Path.Combine(System.AppContext.BaseDirectory, "../../../../../001_MELTELIOSCADAClient/bin", new DirectoryInfo(System.AppContext.BaseDirectory).Parent.Name, "net10.0-windows");
+            var keys = System.Text.Json.JsonSerializer.Deserialize<System.Collections.Generic.Dictionary<string, uint>>(System.IO.File.ReadAllText(Path.Combine(dir, "datakeys.json")));
+            var cfgDataLog = Newtonsoft.Json.JsonConvert.DeserializeObject<Client.Remote3.Data.CfgDataLog>(System.IO.File.ReadAllText(Path.Combine(dir, "dataloggerdefinition.json")));
+            var session = await this.ConnectAsync("customer", "guest");
+
+            // As the WEC group's current data asks (cfgScada, which GetCfgReport checks the names against, loads only with WPF): WECSTD's names of the interval, by their keys.
+            var names = cfgDataLog.DataLogConstraints["WECSTD"].DatPairNames[Interval.Minutes10];
+            var rows = await session.AcquireAggregationsCurrentAsync(new byte[] { 1, 2 }, Util.LegacyMapping.Intervals[Interval.Minutes10], names.Select(name => keys[name]).ToArray(), "WECSTD");
+
+            Assert.Equal(Client.Remote3.PlantGroup.Wec, cfgDataLog.DataLogConstraints["WECSTD"].PlantGroup);
+            Assert.Equal(new object[] { 202.0, 7.0 }, rows.Last().Signals.Select(signal => signal.Value));
+        }
+
+        [Fact]
         public async Task FileIsUploadedInBlocks()
         {
             var session = await this.ConnectAsync("service", "secret");
