@@ -23,14 +23,6 @@ namespace MELTELIO.SCADA.Commons.Enum
         _50ms = 10,
         _1s = 11,
         /// <summary>
-        /// 10 seconds (availability history).
-        /// </summary>
-        Seconds10,
-        /// <summary>
-        /// 5 minutes (availability history).
-        /// </summary>
-        Minutes5,
-        /// <summary>
         /// Status files of a download instance; no time interval.
         /// </summary>
         Status,

@@ -52,7 +52,6 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         public const string BATPROT = "BATPROT";
         public const string AVAIL = "AVAIL";
         public const string TRIGLOG = "TRIGLOG";
-        public const string TIMESLOT = "TIMESLOT";
         public const string RTU = "RTU";
         public const string PSTCAL = "PSTCAL";
         public const string PEVECTR = "PEVECTR";
@@ -327,11 +326,6 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         public List<byte> CreateRequest(byte idAction, string nameClass)
         {
             return this.CreateRequest(Enumerable.Empty<byte>(), idAction, nameClass);
-        }
-
-        public List<byte> CreateRequest(byte data, byte idAction, string nameClass)
-        {
-            return this.CreateRequest(new[] { data }, idAction, nameClass);
         }
 
         public List<byte> CreateRequest(byte data1, byte data2, byte idAction, string nameClass)

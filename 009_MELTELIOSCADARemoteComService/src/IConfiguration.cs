@@ -1,8 +1,5 @@
 namespace MELTELIO.SCADA.RemoteCom.Service
 {
-	using System.Collections.Generic;
-	using System.Threading.Tasks;
-
 	using MELTELIO.SCADA.Commons.Enum;
 	using MELTELIO.SCADA.RemoteCom.Dto;
 
@@ -11,14 +8,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 	/// </summary>
 	public interface IConfiguration
 	{
-		Task InitAsync(string fileNameFileTypeDescription);
-
-		void Init(string fileNameFileTypeDescription);
-
 		uint? GetIdSignal(ControlType controlType, CategorySignal categorySignal, Aggregate aggregate, string specifier = "");
 
 		FileTypeDescription GetFileTypeDescription(string idFile);
-
-		IEnumerable<FileTypeDescription> GetFileTypeDescriptions();
 	}
 }

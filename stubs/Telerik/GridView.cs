@@ -401,11 +401,6 @@ namespace Telerik.Windows.Controls
 
     public class GridViewDistinctValuesLoadingEventArgs : EventArgs
     {
-        internal GridViewDistinctValuesLoadingEventArgs(GridViewColumn column)
-        {
-            Column = column;
-        }
-
         public GridViewColumn Column { get; }
 
         public IEnumerable ItemsSource { get; set; }

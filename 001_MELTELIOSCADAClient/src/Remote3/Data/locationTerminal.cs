@@ -97,7 +97,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                               var ssh = this.Connection;
                               // The session expiry is computed locally from now plus the chosen
                               // duration.
-                              var sessionSsh = new MELTELIO.SCADA.Remote3.Ssh.SessionSsh((uint)this.iId, ssh.NameHost, ssh.Port, "scadash", passwd, DateTime.Now.Add(this.timeSpanDurationService.Value));
+                              var sessionSsh = new SessionSsh((uint)this.iId, ssh.NameHost, ssh.Port, "scadash", passwd, DateTime.Now.Add(this.timeSpanDurationService.Value));
 
                               var dataApp = (Application.Current as applicationRemote).DataApp;
 

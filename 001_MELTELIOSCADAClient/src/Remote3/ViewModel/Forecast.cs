@@ -52,7 +52,6 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                     idLocationSel = value;
                     IdPlantSel = null;
                     OnPropertyChanged(nameof(IdLocationSel));
-                    OnPropertyChanged(nameof(Plants));
                 }
             }
         }
@@ -72,12 +71,6 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
             get { return mappings; }
             private set { mappings = value; OnPropertyChanged(nameof(Mappings)); }
         }
-
-        /// <summary>
-        /// The plants of the selected location, none without a selection.
-        /// </summary>
-        public Dictionary<byte, Device> Plants =>
-            idLocationSel.HasValue && Locations.TryGetValue(idLocationSel.Value, out Site site) && site.Devices != null ? site.Devices : new Dictionary<byte, Device>();
 
         /// <summary>
         /// Reads the forecast of the selected plant from the forecast provider (address from the

@@ -106,8 +106,6 @@ public static class TextEnum
         { Interval.Minute15, "15 minutes" },
         { Interval._50ms, "50 ms" },
         { Interval._1s, "1 s" },
-        { Interval.Seconds10, "10 seconds" },
-        { Interval.Minutes5, "5 minutes" },
         { Interval.Status, "Status" },
         { Interval.Last10m, "Last 10 minutes" },
         { Interval.Last30m, "Last 30 minutes" },
