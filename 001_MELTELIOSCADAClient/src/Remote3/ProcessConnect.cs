@@ -1069,6 +1069,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroupWec(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1090,6 +1091,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroupWec(locSCADA, 1);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1110,6 +1112,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroup(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1135,6 +1138,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroup(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1174,6 +1178,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroup(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1252,6 +1257,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroup(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1281,6 +1287,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroup(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1299,6 +1306,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         if (plGroup == null)
                         {
                             plGroup = new plGroup(locSCADA, (byte)plantGroup);
+                            plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
                         plType = plGroup.GetChild((int)ctrlType) as plType;
@@ -1323,8 +1331,6 @@ namespace MELTELIO.SCADA.Client.Remote3
                 // The plant id is used as a byte key, so a later plant with the same id replaces
                 // the earlier one.
                 locSCADA.DictPlants[(byte)plant.iId] = plant;
-                // The tree shows Desc of every node; a group's text is its plant group's.
-                plGroup.Desc = plGroup.TxtPlantGroup;
 
                 if (deviceSite != null)
                 {

@@ -588,9 +588,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                     }
                 }
 
-                // The group's container exists only once a WEC group has been shown; until then the
-                // overall view's polling goes on without a grid to recalculate.
-                (Application.Current.Resources["ContPlGroupWec"] as contPlGroupWec)?.WA_PlGroupWecDataCur.GdVw.CalculateAggregates();
+                ((contPlGroupWec)Application.Current.Resources["ContPlGroupWec"]).WA_PlGroupWecDataCur.GdVw.CalculateAggregates();
             },
             isRequested,
             100,

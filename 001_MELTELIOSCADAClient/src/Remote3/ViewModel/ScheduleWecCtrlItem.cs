@@ -71,7 +71,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 		public IEnumerable<byte> IdsPlant { get; private set; }
 
 		/// <summary>
-		/// Reset is offered only when the user has access to the schedule control service. The
+		/// QuickStart is offered only when the user has access to the schedule control service. The
 		/// other actions are always listed.
 		/// </summary>
 		public IEnumerable<Tuple<CtrlValue, string>> CtrlsWec
@@ -106,7 +106,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 		{
 			get { return ScheduleWecCtrlItemM.CtrlAction.CtrlValue; }
 			// Any action other than Stop clears all stop option flags, so a stale option is never
-			// sent with Start or Reset. StopExtern is always reset to null afterwards.
+			// sent with Start or QuickStart. StopExtern is always reset to null afterwards.
 			set
 			{
 				ScheduleWecCtrlItemM.CtrlAction.CtrlValue = value;
@@ -199,7 +199,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 		{
 			get { return ScheduleWecCtrlItemM.CtrlAction.StopExtern; }
 			// Without an external stop all three options can be chosen. With one, only the 90
-			// degree stop stays available, and only for StandbyPitch. Options that become
+			// degree stop stays available, and only for the external stop Stop. Options that become
 			// unavailable are also cleared.
 			set
 			{

@@ -64,7 +64,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
         #region methods
         /// <summary>
-        /// Errors are shown to the user, not rethrown. A TryNewSshTunnelAfter error gets its own
+        /// Errors are shown to the user, not rethrown. An ActionIsAlreadyExecuted error gets its own
         /// message about the one minute wait.
         /// </summary>
         public async Task ExeSshTunnelConnectAsync()
