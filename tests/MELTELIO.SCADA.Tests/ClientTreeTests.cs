@@ -35,10 +35,7 @@ namespace MELTELIO.SCADA.Tests
             // The start key table of the frame is hidden in the program: the test sets its own.
             var frame = (Frame)typeof(CommunicationProtocol).GetField("frame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(location.SessionCtrl);
             frame.Cryptography.SetKeyTable(ScadaServerTests.KeyTableStart);
-            location.SessionCtrl.Start();
-            location.SessionCtrl.SetKeyTable(await location.SessionCtrl.AcquireKeyTableAsync());
-            await location.SessionCtrl.AcceptKeyTableAsync();
-            await location.SessionCtrl.AuthenticateAsync(new NetworkCredential("service", "secret"), null);
+            await location.SessionCtrl.StartSession(new NetworkCredential("service", "secret"));
 
             var action = location.ExecuteAction(() => location.SessionCtrl.AcquireNameAsync(), "REMOTE_COM", 63);
 

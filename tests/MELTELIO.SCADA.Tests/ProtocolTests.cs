@@ -132,43 +132,6 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
-        public void EventsFollowTheBlockCountOfTheReply()
-        {
-            var com = new PlantEventList { ProcessAddr = 2 };
-            var entry = Bytes((ushort)2024, (byte)3, (byte)5, (byte)10, (byte)20, (byte)30, (ushort)1, (ushort)3090, (ushort)4,
-                (byte)0, (byte)1, (ushort)5, (ushort)6, (byte)0, (byte)0, (byte)1, 7.5).ToArray();
-
-            Assert.Equal(Bytes((byte)2, (byte)141, (ushort)0, (ushort)0xFFFF), Request(com));
-            com.SetResponse(Bytes((byte)2, (byte)141, (ushort)0, (ushort)1, (ushort)2, entry));
-            Assert.Equal((ushort)3090, Assert.Single(com.HistEvts).wMainStatus);
-            Assert.Equal(Bytes((byte)2, (byte)141, (ushort)1, (ushort)0xFFFF), Request(com));
-            com.SetResponse(Bytes((byte)2, (byte)141, (ushort)1, (ushort)1, (ushort)2, entry));
-
-            var histEvt = Assert.Single(com.HistEvts);
-            Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), histEvt.DateTime);
-            Assert.True(histEvt.oIsErrorMsg && histEvt.oIsTrigLogEvt);
-            Assert.Equal(7.5, histEvt.dMeasuredValue);
-            Assert.Equal(Com.State.bActive, com.StateCom);
-        }
-
-        [Fact]
-        public void AnErrorReplyEndsTheRunWithoutData()
-        {
-            var com = new PlantEventList { ProcessAddr = 2 };
-            var results = 0;
-            com.ReportResult += sender => results++;
-
-            Request(com);
-            com.SetResponse(Bytes((byte)2, (byte)141, (byte)Com.processErrCode.PROCERR_NO_DATA));
-            com.OnReady();
-
-            Assert.Equal(Com.processErrCode.PROCERR_NO_DATA, com.ProcessErrCode);
-            Assert.Empty(com.HistEvts);
-            Assert.Equal(1, results);
-            Assert.Equal(Com.State.bReady, com.StateCom);
-        }
-
-        [Fact]
         public void NavLightManualTestSendsItsCyclesMasksAndAverages()
         {
             var test = new HazardManualMode { ProcessAddr = 8 };

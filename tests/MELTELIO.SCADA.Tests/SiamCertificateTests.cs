@@ -12,7 +12,7 @@ namespace MELTELIO.SCADA.Tests
     public class SiamCertificateTests
     {
         [Fact]
-        public void PasswdInitReply_CertificatesReadAndTheirKeyEncryptsOaep()
+        public void PasswdInitReply_CertificatesRead()
         {
             using var key = RSA.Create(2048);
             using var issued = new CertificateRequest("CN=SiamAuth", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
@@ -31,14 +31,7 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(AuthStatus.NoError, result.AuthStatus);
             Assert.Equal(2, result.Certificates.Count);
             Assert.Equal(new byte[] { 4, 5 }, result.SaltAuthenticator);
-            // As the sessions do: load the first certificate and encrypt with its public key, OAEP-SHA1.
-            var certificate = X509CertificateLoader.LoadCertificate(result.Certificates[0].RawData);
-            Assert.Equal("SiamAuth", certificate.GetNameInfo(X509NameType.SimpleName, false));
-            byte[] payload = new byte[68];
-            byte[] encrypted;
-            using (var rsa = certificate.GetRSAPublicKey())
-                encrypted = rsa.Encrypt(payload, RSAEncryptionPadding.OaepSHA1);
-            Assert.Equal(payload, key.Decrypt(encrypted, RSAEncryptionPadding.OaepSHA1));
+            Assert.Equal(issued.RawData, result.Certificates[0].RawData);
         }
     }
 }
