@@ -361,6 +361,35 @@ namespace Telerik.Windows.Controls
             }
             return textBlock;
         }
+
+        /// <summary>
+        /// Editor of a cell: a text box that sets the member as it is typed; a member that cannot be set
+        /// (no setter, or a path that does not resolve) stays as shown.
+        /// </summary>
+        protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
+        {
+            string path = DataMemberBinding?.Path?.Path ?? "";
+            int idxDot = path.LastIndexOf('.');
+            object owner = idxDot < 0 ? dataItem : BindingValue.Get(dataItem, path.Substring(0, idxDot));
+            if (owner == null || TypeDescriptor.GetProperties(owner).Find(path.Substring(idxDot + 1), false)?.IsReadOnly != false)
+                return base.GenerateEditingElement(cell, dataItem);
+            var textBox = new TextBox { TextAlignment = TextAlignment };
+            textBox.SetBinding(TextBox.TextProperty, new Binding
+            {
+                Path = DataMemberBinding.Path,
+                Converter = DataMemberBinding.Converter,
+                ConverterParameter = DataMemberBinding.ConverterParameter,
+                Mode = BindingMode.TwoWay,
+                UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
+            });
+            return textBox;
+        }
+
+        protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
+        {
+            (editingElement as TextBox)?.Focus();
+            return base.PrepareCellForEdit(editingElement, editingEventArgs);
+        }
     }
 
     /// <summary>Data column of the grid.</summary>

@@ -15,6 +15,7 @@ public partial class CtrlDevice : Grid
     /// </summary>
     private void SetpointSetCtrlDeviceMouseDoubleClick(object sender, MouseButtonEventArgs evtArgs)
     {
-        ((LocationScada)DataContext).CmdEditSetpointSetCtrlDeviceGet.Execute(null);
+        var location = (LocationScada)DataContext;
+        if (location.CmdEditSetpointSetCtrlDeviceGet.CanExecute(null)) { location.CmdEditSetpointSetCtrlDeviceGet.Execute(null); }
     }
 }
