@@ -71,6 +71,25 @@ namespace MELTELIO.SCADA.Tests
         }
 
         /// <summary>
+        /// The parameter edit takes a value in the form its presentation shows it (the setter of
+        /// Value looks the presentation up through the WPF application and hands the text on here).
+        /// </summary>
+        [Fact]
+        public void ParameterEditTakesTheValueInTheFormItIsShown()
+        {
+            Assert.Equal(31.0, Vm.DeviceParameterChange.GetValue("0x1F", Dto.Presentation.Hexadecimal));
+            Assert.Equal(5.0, Vm.DeviceParameterChange.GetValue("101", Dto.Presentation.Binary));
+            Assert.Equal(2.0, Vm.DeviceParameterChange.GetValue("Stop (2)", Dto.Presentation.Enum));
+            Assert.Equal(90.0, Vm.DeviceParameterChange.GetValue("01:30", Dto.Presentation.MinuteOfDay));
+            Assert.Equal(1500.0, Vm.DeviceParameterChange.GetValue($"{new DateTime(2013, 3, 5):ddd} 01:00", Dto.Presentation.MinuteOfWeek));
+            Assert.Equal(1230.0, Vm.DeviceParameterChange.GetValue("12.30.", Dto.Presentation.Date));
+            Assert.Equal(7.0, Vm.DeviceParameterChange.GetValue("7", Dto.Presentation.Decimal));
+            Assert.Null(Vm.DeviceParameterChange.GetValue("0x", Dto.Presentation.Hexadecimal));
+            Assert.Null(Vm.DeviceParameterChange.GetValue("", Dto.Presentation.Binary));
+            Assert.Null(Vm.DeviceParameterChange.GetValue("12:30", Dto.Presentation.Date));
+        }
+
+        /// <summary>
         /// The lists the program offers take a text for every member; one missing stops the start.
         /// </summary>
         [Fact]

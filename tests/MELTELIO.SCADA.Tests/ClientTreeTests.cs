@@ -47,6 +47,24 @@ namespace MELTELIO.SCADA.Tests
             Assert.True(location.GetCanExecute(false));
         }
 
+        /// <summary>
+        /// The farm control's requests go to the FARMCTR instance that the connect matched (the
+        /// server has no instance named as the class), as Communication.RequestComAsync resolves it.
+        /// </summary>
+        [Fact]
+        public void FarmControlRequestsGoToTheMatchedInstance()
+        {
+            var location = new LocationScada(42, null);
+            var idsProcess = new Dictionary<string, Dictionary<string, byte>> { ["FARMCTR"] = new Dictionary<string, byte> { ["TABWEEK1"] = 20, ["FARMCTR2"] = 21 } };
+
+            location.SetInstanceFarmCtr("FARMCTR2");
+
+            foreach (var com in new Com[] { location.CtrFarmGetSate, location.CtrFarmGetValue, location.CtrFarmGetPara, location.CtrFarmSetPara, location.CtrFarmGetPara2 })
+            {
+                Assert.Equal(21, CommunicationProtocol.GetIdProcess(idsProcess, com.ProcessClassName, com.ProcessInstName));
+            }
+        }
+
         [Fact]
         public void PlantJoiningItsTypeIsAskedByTheTypesRequests()
         {

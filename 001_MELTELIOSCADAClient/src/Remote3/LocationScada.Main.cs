@@ -73,6 +73,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         private IEnumerable<Dto.CfgIec61400> cfgsIec61400;
         private VM.NavigationLightCtrl navigationLightCtrl;
         private HazardManualMode hazardManualMode;
+        private ConsumeSetPlantMode consumeSetPlantMode;
         private List<User> authsUserDos;
         private locCtrlParams locCtrlParamsRead;
         private List<byte> idsWecBatProt;
@@ -151,26 +152,26 @@ namespace MELTELIO.SCADA.Client.Remote3
                 com.Ready += ComReady;
             }
 
-            CmdUploadFile = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.UpdloadFileAsync(pstrFileTransferSel.UlFilePath, pstrFileTransferSel.UlDirectoryPath, isOverwrite: IsOverwrite), "REMOTE_COM"), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
+            CmdUploadFile = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.UpdloadFileAsync(pstrFileTransferSel.UlFilePath, pstrFileTransferSel.UlDirectoryPath, isOverwrite: IsOverwrite), "REMOTE_COM", IsOverwrite ? (byte)57 : (byte)87), param => !string.IsNullOrEmpty(pstrFileTransferSel.UlFilePath));
             CmdUploadUserLstGet = new RelayCommand(param => UploadUserLstGet());
             CmdExecuteDeviceUpdate = new RelayCommand(async param => await ExecuteDeviceUpdateAsync(param as Tuple<byte, Dto.UpdateType, RelayCommand>), param => param is Tuple<byte, Dto.UpdateType, RelayCommand>);
             CmdEditSetpointSetCtrlDeviceGet = new RelayCommand(param => EditSetpointSetCtrlDeviceGet(), param => SetpointSetSelected != null);
-            CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA"));
-            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd), "CTRPARA"), param => ScheduleSetpointAdd?.DateTime != null);
-            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx), "CTRPARA"), param => param is Dto.ScheduleSetpoint);
+            CmdEditSetpointSetCtrlDeviceExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateSetpointSetCtrlDeviceAsync(SetpointSetEdit.SetpointSetCtrlDeviceVal), "CTRPARA", 0x37));
+            CmdScheduleSetpointAdd = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreateScheduleSetpointsAsync(ScheduleSetpointAdd), "CTRPARA", 0x38), param => ScheduleSetpointAdd?.DateTime != null);
+            CmdScheduleSetpointDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeleteScheduleSetpointsAsync(((Dto.ScheduleSetpoint)param).IdPlant, ((Dto.ScheduleSetpoint)param).Idx), "CTRPARA", 0x38), param => param is Dto.ScheduleSetpoint);
             CmdEditGetParamPlantPowerMgmt = new RelayCommand(param => EditGetParamPlantPowerMgmt(), param => PlantPowerMgmtSel != null);
             CmdEditExeParamPlantPowerMgmt = new RelayCommand(param => EditExeParamPlantPowerMgmt());
             CmdEditGetParamGroupPowerMgmt = new RelayCommand(param => EditGetParamGroupPowerMgmt(), param => ParamGroupPowerMgmt != null && IdGroupPowerMgmtSel != null);
             CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
             CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
-            CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME"));
+            CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME", 180));
             CmdEditGetLocCtrlParams = new RelayCommand(param => EditGetLocCtrl(false), param => IsEditable && LocCtrlParams != null);
             CmdEditGetLocCtrlSetValPresettings = new RelayCommand(param => EditGetLocCtrl(true), param => IsSetValuePresettings && CtrFarmGetPara.LocCtrlSetValPresettings != null);
             CmdEditExeLocCtrlParams = new RelayCommand(param => EditExeLocCtrlParams());
-            CmdLogoutUser = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(LoginLogSel.Address), "REMOTE_COM"), param => LoginLogSel != null);
+            CmdLogoutUser = new RelayCommand(async param => { var address = LoginLogSel.Address; await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(address), "REMOTE_COM", 93); }, param => LoginLogSel != null);
             CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
             CmdNavLightManTestExe = new RelayCommand(param => { if (GetCanExecute(true)) { ExecuteAction(hazardManualMode); } });
-            CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME"), param => param is VM.PowerMgmtTimeSlot);
+            CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME", 180), param => param is VM.PowerMgmtTimeSlot);
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
             ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
             PowerMgmtTimeSlots = new ObservCollRange<VM.PowerMgmtTimeSlot>();
@@ -1102,7 +1103,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 await SessionCtrl.RunActionAsync(async () =>
                 {
-                    await ExecuteAction(() => SessionCtrl.ExecuteDeviceUpdateAsync(update.Item1, update.Item2), "REMOTE_COM", 0, new List<byte> { update.Item1 });
+                    await ExecuteAction(() => SessionCtrl.ExecuteDeviceUpdateAsync(update.Item1, update.Item2), "SPUPDATE", CommunicationProtocol.RequestIdExecuteManufacturerUpdate, new List<byte> { update.Item1 });
                     await ReadDeviceUpdateAsync();
                 });
             }
@@ -1121,13 +1122,13 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// <summary>
         /// Uploads a file, sets a control device's setpoint, adds or deletes a scheduled setpoint or
         /// a time slot of the power management, or logs a user out, as an action of the location
-        /// (to the process processClassName); the tab's read shows the result.
+        /// (action actionId of the process processClassName); the tab's read shows the result.
         /// </summary>
-        private async Task ExecuteEntryAsync(Func<Task> action, string processClassName)
+        private async Task ExecuteEntryAsync(Func<Task> action, string processClassName, byte actionId)
         {
             if (GetCanExecute(true))
             {
-                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, processClassName, 0));
+                await SessionCtrl.RunActionAsync(() => ExecuteAction(action, processClassName, actionId));
             }
         }
 
@@ -1139,6 +1140,8 @@ namespace MELTELIO.SCADA.Client.Remote3
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
             var plantPowerMgmt = PlantPowerMgmtSel.objData as PlantPowerMgmt;
             ParamPlantPowerMgmtEdit = new ParamPlantPowerMgmt { Mode = (byte)plantPowerMgmt.ModeOp, PowerManual = plantPowerMgmt.PowerWish };
+            consumeSetPlantMode = new ConsumeSetPlantMode { ParamPlantPowerMgmt = ParamPlantPowerMgmtEdit };
+            consumeSetPlantMode.PlantIds.Add(PlantPowerMgmtSel.bId);
             dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeParamPlantPowerMgmt, ParamPlantPowerMgmtEdit);
         }
 
@@ -1146,8 +1149,6 @@ namespace MELTELIO.SCADA.Client.Remote3
         {
             if (GetCanExecute(true))
             {
-                var consumeSetPlantMode = new ConsumeSetPlantMode { ParamPlantPowerMgmt = ParamPlantPowerMgmtEdit };
-                consumeSetPlantMode.PlantIds.Add(PlantPowerMgmtSel.bId);
                 ExecuteAction(consumeSetPlantMode);
             }
         }
@@ -1193,6 +1194,18 @@ namespace MELTELIO.SCADA.Client.Remote3
             var presettings = CtrFarmGetPara.LocCtrlSetValPresettings;
             locCtrlSetValPresettingsEdit = presettings == null ? null : new locCtrlSetValPresettings(presettings.Select(item => (LocCtrlSetValPresetting)item.Clone()).ToList());
             dataApp.Dialog.Show(dataApp.GetTransl("Edit"), CmdEditExeLocCtrlParams, isPresettings ? locCtrlSetValPresettingsEdit : locCtrlParamsEdit);
+        }
+
+        /// <summary>
+        /// Points the farm control's requests at the FARMCTR instance that the server runs and
+        /// ProcessConnect matched (as RtuCtrGetParam names "RTUCTRL1").
+        /// </summary>
+        public void SetInstanceFarmCtr(string nameInstance)
+        {
+            foreach (var com in new Com[] { CtrFarmGetSate, CtrFarmGetValue, CtrFarmGetPara, CtrFarmSetPara, CtrFarmGetPara2 })
+            {
+                com.ProcessInstName = nameInstance;
+            }
         }
 
         private void EditExeLocCtrlParams()

@@ -657,7 +657,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
                 // The switches only narrow down by length and by one character before matching
                 // exact names. Names not listed are ignored. When several names are present, the
-                // last one matched sets LocCtrlName and IsEditable.
+                // last one matched sets LocCtrlName, IsEditable and the farm requests' instance.
                 foreach (var name in idsFarmProcess.Keys)
                 {
                     if (name != null)
@@ -673,6 +673,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "TABWEEK1":
                                                 locSCADA.LocCtrlName = dataApp.GetTransl("Farm control");
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 ctrFarmSetPara.LocCtrlSetValPresettings = new List<LocCtrlSetValPresetting>();
                                                 locSCADA.IsSetValuePresettings = true;
@@ -681,6 +682,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "FARMCTR1":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Farm regulation")} 1";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsFarmCtr1();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsFarmCtr1();
@@ -694,6 +696,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "FARMCTR2":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Farm regulation")} 2";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsFarmCtr2();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsFarmCtr2();
@@ -707,6 +710,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "FARMCTR3":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Farm regulation")} 3";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsFarmCtr3();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsFarmCtr3();
@@ -720,6 +724,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "FARMCTR4":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Farm regulation")} 4";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsFarmCtr4();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsFarmCtr4();
@@ -738,6 +743,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "MAN1":
                                                 locSCADA.LocCtrlName = dataApp.GetTransl("Farm control");
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsMan1Sub1();
                                                 break;
@@ -752,6 +758,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                                 // SUB1 uses the same parameter class as MAN1 but is
                                                 // not editable.
                                                 locSCADA.IsEditable = false;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsMan1Sub1();
                                                 break;
@@ -769,6 +776,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "APPCTR1":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Apparent power regulation")} 1";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsAppCtr1();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsAppCtr1();
@@ -782,6 +790,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "APPCTR2":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Apparent power regulation")} 2";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsAppCtr2();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsAppCtr2();
@@ -795,6 +804,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                             case "APPCTR3":
                                                 locSCADA.LocCtrlName = $"{dataApp.GetTransl("Apparent power regulation")} 3";
                                                 locSCADA.IsEditable = true;
+                                                locSCADA.SetInstanceFarmCtr(name);
 
                                                 locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsAppCtr3();
                                                 ctrFarmSetPara.LocCtrlParams = new locCtrlParamsAppCtr3();
@@ -810,6 +820,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                     case "MSPGC1":
                                         locSCADA.LocCtrlName = dataApp.GetTransl("Medium voltage phase control");
                                         locSCADA.IsEditable = true;
+                                        locSCADA.SetInstanceFarmCtr(name);
 
                                         locSCADA.CtrFarmGetValue.LocCtrlOpVals = new LocCtrlOpValsMspgC1();
                                         ctrFarmSetPara.LocCtrlParams = new locCtrlParamsMspgC1();

@@ -404,7 +404,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 var parameter = DeviceParameterChangeEdit.DeviceParameterChangeM;
                 await SessionCtrl.RunActionAsync(() =>
-                    Location.ExecuteAction(() => SessionCtrl.UpdateValueParameterAsync((byte)iId, parameter.Key, parameter.Value), "PLANTPAR", 0, new System.Collections.Generic.List<byte> { (byte)iId }));
+                    Location.ExecuteAction(() => SessionCtrl.UpdateValueParameterAsync((byte)iId, parameter.Key, parameter.Value), "PLANTPAR", 136, new System.Collections.Generic.List<byte> { (byte)iId }));
                 await ReadParametersAsync();
             }
         }

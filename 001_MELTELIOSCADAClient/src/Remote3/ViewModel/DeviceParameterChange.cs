@@ -119,30 +119,62 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 
                 return strValue;
             }
-            // Takes an edited value back as the getter shows it: "0x.." as hexadecimal, the digits
-            // of a binary parameter in base 2, else a number; text that parses as none of them
-            // leaves the value as it was.
+            // Takes an edited value back in the form the getter shows it (see GetValue); text in no
+            // such form leaves the value as it was.
             set
             {
-                string text = value?.Trim() ?? "";
-                try
+                if (GetValue(value, (System.Windows.Application.Current as applicationRemote).DataApp.CfgScada.ParamCfgsVers
+                        ?.TryGetValue(DeviceParameterChangeM.ControlType, out var paramCfgsVers) == true
+                        && paramCfgsVers.CfgsParameter.TryGetValue(DeviceParameterChangeM.Key, out var cfgParamater)
+                        ? cfgParamater.Presentation
+                        : null) is double number)
                 {
-                    if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
-                        DeviceParameterChangeM.Value = Convert.ToUInt32(text.Substring(2), 16);
-                    else if ((System.Windows.Application.Current as applicationRemote).DataApp.CfgScada.ParamCfgsVers
-                             ?.TryGetValue(DeviceParameterChangeM.ControlType, out var paramCfgsVers) == true
-                             && paramCfgsVers.CfgsParameter.TryGetValue(DeviceParameterChangeM.Key, out var cfgParamater)
-                             && cfgParamater.Presentation == Presentation.Binary)
-                        DeviceParameterChangeM.Value = Convert.ToUInt32(text, 2);
-                    else if (double.TryParse(text, out double number))
-                        DeviceParameterChangeM.Value = number;
-                    else
-                        return;
+                    DeviceParameterChangeM.Value = number;
                     DeviceParameterChangeM.IsValueSet = true;
                 }
-                catch (Exception exc) when (exc is FormatException || exc is OverflowException)
+            }
+        }
+
+        /// <summary>
+        /// The value of a text in the form that <see cref="Value"/> shows for the presentation:
+        /// "0x.." as hexadecimal, the digits of a binary parameter in base 2, "hh:mm" as minute of
+        /// the day, "ddd HH:mm" as minute of the week from Monday, "dd.MM." as the two two-digit
+        /// fields, "text (n)" as n, else a number; null for a text in none of these forms.
+        /// </summary>
+        public static double? GetValue(string text, Presentation? presentation)
+        {
+            text = text?.Trim() ?? "";
+            try
+            {
+                if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+                    return Convert.ToUInt32(text.Substring(2), 16);
+                switch (presentation)
                 {
+                    case Presentation.Binary:
+                        return Convert.ToUInt32(text, 2);
+
+                    case Presentation.Enum when text.EndsWith(")"):
+                        text = text.Substring(text.LastIndexOf('(') + 1).TrimEnd(')');
+                        break;
+
+                    case Presentation.MinuteOfDay when TimeSpan.TryParseExact(text, "hh\\:mm", null, out var time):
+                        return time.TotalMinutes;
+
+                    case Presentation.MinuteOfWeek when text.Split(' ') is [var day, var timeOfDay]
+                                                       && Array.IndexOf(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames, day) is var idxDay and >= 0
+                                                       && TimeSpan.TryParseExact(timeOfDay, "hh\\:mm", null, out var time):
+                        // The abbreviated day names start on Sunday, the week of the value on Monday.
+                        return (idxDay + 6) % 7 * 1440 + time.TotalMinutes;
+
+                    case Presentation.Date when text.Split('.') is [var high, var low, ""]
+                                               && uint.TryParse(high, out var valueHigh) && uint.TryParse(low, out var valueLow):
+                        return valueHigh * 100 + valueLow;
                 }
+                return double.TryParse(text, out double number) ? number : null;
+            }
+            catch (Exception exc) when (exc is FormatException || exc is OverflowException || exc is ArgumentOutOfRangeException)
+            {
+                return null;
             }
         }
 
