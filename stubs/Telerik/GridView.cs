@@ -198,6 +198,16 @@ namespace Telerik.Windows.Controls
             }));
         }
 
+        /// <summary>
+        /// A view that cannot edit its items (a dictionary or other source without index) is not edited:
+        /// DataGrid would throw when it opens the row's edit.
+        /// </summary>
+        protected override void OnBeginningEdit(DataGridBeginningEditEventArgs evtArgs)
+        {
+            evtArgs.Cancel |= !(CollectionViewSource.GetDefaultView(ItemsSource) is IEditableCollectionView);
+            base.OnBeginningEdit(evtArgs);
+        }
+
         protected override void OnSelectionChanged(SelectionChangedEventArgs evtArgs)
         {
             base.OnSelectionChanged(evtArgs);
