@@ -178,14 +178,14 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// fetched for this site first (payload: action id and the device ids, group: the id of the
         /// process the action goes to) and handed to the server.
         /// </summary>
-        public async Task<T> ExecuteAction<T>(Func<Task<T>> action, string processClassName, byte actionId, List<byte> ids = null)
+        public async Task<T> ExecuteAction<T>(Func<Task<T>> action, string processClassName, byte actionId, List<byte> ids = null, string processInstName = null)
         {
             isExecutingAction = true;
             try
             {
                 if (CfgSiam != null && CfgSiam.IsTokenRequired)
                 {
-                    await UpdateTokenAsync(processClassName, actionId, ids);
+                    await UpdateTokenAsync(processClassName, actionId, ids, processInstName);
                 }
                 return await action();
             }
@@ -195,13 +195,13 @@ namespace MELTELIO.SCADA.Client.Remote3
             }
         }
 
-        /// <inheritdoc cref="ExecuteAction{T}(Func{Task{T}}, string, byte, List{byte})"/>
-        public async Task ExecuteAction(Func<Task> action, string processClassName, byte actionId, List<byte> ids = null)
+        /// <inheritdoc cref="ExecuteAction{T}(Func{Task{T}}, string, byte, List{byte}, string)"/>
+        public async Task ExecuteAction(Func<Task> action, string processClassName, byte actionId, List<byte> ids = null, string processInstName = null)
         {
-            await ExecuteAction(async () => { await action(); return true; }, processClassName, actionId, ids);
+            await ExecuteAction(async () => { await action(); return true; }, processClassName, actionId, ids, processInstName);
         }
 
-        private async Task UpdateTokenAsync(string processClassName, byte actionId, List<byte> ids)
+        private async Task UpdateTokenAsync(string processClassName, byte actionId, List<byte> ids, string processInstName)
         {
             var dataApp = (System.Windows.Application.Current as applicationRemote).DataApp;
             var cfgDateTimeServer = await SessionCtrl.AcquireCfgDateTimeAsync();
@@ -213,7 +213,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             var result = await dataApp.MgmtSIAM.GetTokenAsync(
                 (uint)iId,
                 payload.ToArray(),
-                CommunicationProtocol.GetIdProcess(SessionCtrl.IdsProcess, processClassName, null),
+                CommunicationProtocol.GetIdProcess(SessionCtrl.IdsProcess, processClassName, processInstName),
                 cfgDateTimeServer.DateTime,
                 false,
                 VersionProtocol);

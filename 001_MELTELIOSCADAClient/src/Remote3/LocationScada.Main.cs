@@ -812,7 +812,7 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// </summary>
         public async Task ExecuteAction(Com com)
         {
-            await SessionCtrl.RunActionAsync(() => ExecuteAction(() => SessionCtrl.RequestComAsync(com), com.ProcessClassName, com.ActionId, com.PlantIds));
+            await SessionCtrl.RunActionAsync(() => ExecuteAction(() => SessionCtrl.RequestComAsync(com), com.ProcessClassName, com.ActionId, com.PlantIds, com.ProcessInstName));
             if (com.StateCom == Com.State.bReqPending)
             {
                 com.Reset(Com.State.bReady);
