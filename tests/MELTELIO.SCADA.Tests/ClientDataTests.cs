@@ -117,12 +117,17 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(5.0, Vm.DeviceParameterChange.GetValue("101", Dto.Presentation.Binary));
             Assert.Equal(2.0, Vm.DeviceParameterChange.GetValue("Stop (2)", Dto.Presentation.Enum));
             Assert.Equal(90.0, Vm.DeviceParameterChange.GetValue("01:30", Dto.Presentation.MinuteOfDay));
-            Assert.Equal(1500.0, Vm.DeviceParameterChange.GetValue($"{new DateTime(2013, 3, 5):ddd} 01:00", Dto.Presentation.MinuteOfWeek));
             Assert.Equal(1230.0, Vm.DeviceParameterChange.GetValue("12.30.", Dto.Presentation.Date));
             Assert.Equal(7.0, Vm.DeviceParameterChange.GetValue("7", Dto.Presentation.Decimal));
             Assert.Null(Vm.DeviceParameterChange.GetValue("0x", Dto.Presentation.Hexadecimal));
             Assert.Null(Vm.DeviceParameterChange.GetValue("", Dto.Presentation.Binary));
             Assert.Null(Vm.DeviceParameterChange.GetValue("12:30", Dto.Presentation.Date));
+            // Shown there as "tirs. 01.00" and "יום ג׳ 01:00": the culture's time separator, a day name with a space.
+            foreach (var culture in new[] { "da-DK", "he-IL" })
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                Assert.Equal(1500.0, Vm.DeviceParameterChange.GetValue($"{new DateTime(2013, 3, 5, 1, 0, 0):ddd HH:mm}", Dto.Presentation.MinuteOfWeek));
+            }
         }
 
         /// <summary>

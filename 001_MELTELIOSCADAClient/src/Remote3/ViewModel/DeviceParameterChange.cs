@@ -160,11 +160,12 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                     case Presentation.MinuteOfDay when TimeSpan.TryParseExact(text, "hh\\:mm", null, out var time):
                         return time.TotalMinutes;
 
-                    case Presentation.MinuteOfWeek when text.Split(' ') is [var day, var timeOfDay]
-                                                       && Array.IndexOf(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames, day) is var idxDay and >= 0
-                                                       && TimeSpan.TryParseExact(timeOfDay, "hh\\:mm", null, out var time):
+                    // A day name may hold a space, and the time takes the culture's separator, as "ddd HH:mm" shows them.
+                    case Presentation.MinuteOfWeek when text.LastIndexOf(' ') is var idxSpace and > 0
+                                                       && Array.IndexOf(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames, text.Substring(0, idxSpace)) is var idxDay and >= 0
+                                                       && DateTime.TryParseExact(text.Substring(idxSpace + 1), "HH:mm", null, System.Globalization.DateTimeStyles.None, out var time):
                         // The abbreviated day names start on Sunday, the week of the value on Monday.
-                        return (idxDay + 6) % 7 * 1440 + time.TotalMinutes;
+                        return (idxDay + 6) % 7 * 1440 + time.TimeOfDay.TotalMinutes;
 
                     case Presentation.Date when text.Split('.') is [var high, var low, ""]
                                                && uint.TryParse(high, out var valueHigh) && uint.TryParse(low, out var valueLow):
