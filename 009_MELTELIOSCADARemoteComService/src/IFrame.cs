@@ -1,7 +1,7 @@
 namespace MELTELIO.SCADA.RemoteCom.Service
 {
     /// <summary>
-    /// Frame protocol: builds the enciphered request frames and reads the payloads of the replies.
+    /// Frame protocol, implemented by <see cref="Frame"/>, which builds the enciphered request frames and reads the payloads of the replies.
     /// </summary>
     public interface IFrame
     {
