@@ -90,6 +90,7 @@ namespace StandIn.Scada
                 [("CTRPARA", 0x38)] = this.EditScheduleSetpoints,
                 [("CTRPARA", 0x39)] = this.SchedulesSetpoint,
                 [("PLANTCTR", 0xA2)] = this.ScheduleWecCtrl,
+                [("PLANTCTR", 192)] = p => new Bytes().Bool(this.site.CtrlAuthority.IsClassHigh).Bool(this.site.CtrlAuthority.IsClassMedium).Bool(this.site.CtrlAuthority.IsClassLow),
                 [("CTRPARA", 0x36)] = this.SetpointsCtrlDevice,
                 [("CTRPARA", 0x37)] = this.SetSetpointCtrlDevice,
                 [("HAZARD", 170)] = this.NavigationLights,

@@ -168,6 +168,11 @@ namespace StandIn.Scada
         public bool IsShowNotification { get; set; }
 
         /// <summary>
+        /// The device control authority classes that the site grants its users.
+        /// </summary>
+        public PlantDevCtrlAuthority CtrlAuthority { get; } = new PlantDevCtrlAuthority { IsClassLow = true, IsClassMedium = true };
+
+        /// <summary>
         /// The site's TLS certificate: none is loaded, as the stand-in speaks without TLS.
         /// </summary>
         public TlsInfo TlsInfo { get; } = new TlsInfo();
