@@ -63,6 +63,8 @@ namespace StandIn.Scada
                 [("LOAD", 56)] = this.UploadBlock,
                 [("LOAD", 6)] = this.DownloadBlock,
                 [("PLANTCFG", 120)] = this.CfgsPlant,
+                [("PLANTCFG", 123)] = p => this.site.CfgItemNames.TryGetValue((ControlType)p[0], out var names) ? names.Aggregate(new Bytes().U8((byte)names.Count), (reply, name) => reply.Text(name, 18)) : Error(ErrorCode.CtrlTypeInvalid),
+                [("PLANTCFG", 119)] = this.CfgItems,
                 [("PLANTPAR", 0x8C)] = p => new Bytes().U8(0, (byte)this.site.ParameterSets.Keys.Aggregate(0, (mask, type) => mask | (1 << type))),
                 [("PLANTPAR", 0x8E)] = this.VersionParameterSet,
                 [("PLANTPAR", 132)] = this.CfgsParameter,
@@ -75,6 +77,7 @@ namespace StandIn.Scada
                 [("PLANTEVENT", 0x8D)] = this.Events,
                 [("FAULTMSG", 159)] = this.EventsScada,
                 [("FAULTMSG", 147)] = this.Messages,
+                [("FAULTMSG", 151)] = p => this.site.MsgTxSettings.Aggregate(new Bytes(), (reply, s) => reply.U8(s.Level, s.AutomTestMsgDayInterval, s.ModemId1).Text(s.Connection1, 26).U8(s.ModemId2).Text(s.Connection2, 26)),
                 [("PEVECTR", 168)] = this.CfgsDeviceEventCtrl,
                 [("SCADA", 131)] = this.ControlLog,
                 [("SCADA", 167)] = this.VersionControlLogDefinitions,
@@ -84,6 +87,7 @@ namespace StandIn.Scada
                 [("SCADA", 135)] = p => BlockDefinitions(p, this.site.ControlLogInterfaces, (reply, item) => reply.U8((byte)item.ControlType, item.Id).Text(item.Name, 51)),
                 [("SCADA", 136)] = p => BlockDefinitions(p, this.site.ControlLogEnums, (reply, item) => reply.U8((byte)item.ControlType, item.Id).Text(item.Name, 51).U8(0, 0, 0).F64(item.Value)),
                 [("AVAIL", 0xB2)] = this.Availabilities,
+                [("AVAIL", 36)] = this.AvailabilityCurrent,
                 [("DATLOG", 0x0A)] = this.AggregationsCurrent,
                 [("DATLOG", 0x0B)] = this.AggregationsHist,
                 [("CONSUME", 180)] = this.TimeSlots,
@@ -311,6 +315,21 @@ namespace StandIn.Scada
             }
 
             return reply;
+        }
+
+        /// <summary>
+        /// Configuration items of a plant: plant, date of the last change, count of failed update
+        /// requests, count of items, each item's date and value; dates are year (UInt16), month, day.
+        /// </summary>
+        private Bytes CfgItems(byte[] payload)
+        {
+            if (!this.site.CfgItems.TryGetValue(payload[0], out var cfg))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            Bytes Day(Bytes reply, DateTime date) => reply.U16(date.Year).U8((byte)date.Month, (byte)date.Day);
+            return cfg.Items.Aggregate(Day(new Bytes().U8(payload[0]), cfg.DateTimeChange).U8(cfg.ErrorCntUpdateReq, (byte)cfg.Items.Count), (reply, item) => Day(reply, item.DateTime).F64(item.Value));
         }
 
         #endregion
@@ -591,6 +610,24 @@ namespace StandIn.Scada
                 reply.U8(0);
             }
 
+            return reply;
+        }
+
+        /// <summary>
+        /// Current availability of a device: device, status, status memories of T5 and of service,
+        /// unknown flag, stacking count of T5, start (DOS date), the 5 time classes' seconds since
+        /// then and in the running year, month, day and hour.
+        /// </summary>
+        private Bytes AvailabilityCurrent(byte[] payload)
+        {
+            if (!this.site.AvailabilitiesCurrent.TryGetValue(payload[0], out var a))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var start = a.DateTimeStart.Value;
+            var reply = new Bytes().U8(payload[0], a.Status, a.StatusMemoryT5, a.StatusMemoryService).Bool(a.IsStatusUnkown).U8(a.StackingCntT5).U16(((start.Year - 1980) << 9) | (start.Month << 5) | start.Day);
+            new[] { a.SecondsTTimeAbsolut, a.SecondsTTimes[Intervals.Year], a.SecondsTTimes[Intervals.Month], a.SecondsTTimes[Intervals.Day], a.SecondsTTimes[Intervals.Hour] }.SelectMany(seconds => seconds).ToList().ForEach(seconds => reply.U32(seconds));
             return reply;
         }
 

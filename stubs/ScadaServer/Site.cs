@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.RemoteCom.Dto;
+using MELTELIO.SCADA.RemoteCom.Service;
 
 namespace StandIn.Scada
 {
@@ -61,6 +62,18 @@ namespace StandIn.Scada
             new CfgPlant { Id = 2, Address = 2, Code = ControlType.CS82, BusSystem = 1, SerialNumber = 820002, Alias = "WEC 2", PowerActiveNominal = 2000, DiameterRotor = 82, IpAddress = "127.0.0.1" },
             new CfgPlant { Id = 3, Address = 3, Code = ControlType.CS_BCSa, BusSystem = 2, SerialNumber = 300001, Alias = "Battery 1", PowerActiveNominal = 1000, IpAddress = "127.0.0.1" }
         };
+
+        /// <summary>
+        /// Names of the configuration items of each control type (NDJ1: the MPU configuration word).
+        /// </summary>
+        public Dictionary<ControlType, List<string>> CfgItemNames { get; } = new Dictionary<ControlType, List<string>> { [ControlType.CS82] = new List<string> { "Pmax.", "NDJ1" } };
+
+        /// <summary>
+        /// Configuration items of each WEC: date of the last change, count of failed update
+        /// requests, date and value of each item in the order of its type's names.
+        /// </summary>
+        public Dictionary<byte, (DateTime DateTimeChange, byte ErrorCntUpdateReq, List<(DateTime DateTime, double Value)> Items)> CfgItems { get; } = new byte[] { 1, 2 }.ToDictionary(idDevice => idDevice, idDevice =>
+            (new DateTime(2026, 10, 1), (byte)0, new List<(DateTime, double)> { (new DateTime(2026, 10, 1), 2000.0), (new DateTime(2026, 9, 15), 5.0 * idDevice) }));
 
         /// <summary>
         /// Parameter sets by control type (0 to 7, as the servers tell them in a bit mask): version and configurations.
@@ -168,6 +181,12 @@ namespace StandIn.Scada
         public bool IsShowNotification { get; set; }
 
         /// <summary>
+        /// Transmission of the messages to the 3 telephone numbers: level, days between automatic
+        /// test messages, two modems with their connections.
+        /// </summary>
+        public List<MsgTxSetting> MsgTxSettings { get; } = Enumerable.Range(0, 3).Select(i => new MsgTxSetting { Id = (byte)i, Level = 1, AutomTestMsgDayInterval = 7, ModemId1 = 1, Connection1 = $"555-010{i}", ModemId2 = 2, Connection2 = string.Empty }).ToList();
+
+        /// <summary>
         /// The device control authority classes that the site grants its users.
         /// </summary>
         public PlantDevCtrlAuthority CtrlAuthority { get; } = new PlantDevCtrlAuthority { IsClassLow = true, IsClassMedium = true };
@@ -182,6 +201,17 @@ namespace StandIn.Scada
         /// </summary>
         public List<Availability> Availabilities { get; } = Enumerable.Range(0, 3).SelectMany(day => new byte[] { 1, 2 }.Select(idDevice =>
             new Availability { IdDevice = idDevice, DateTime = new DateTime(2026, 11, 1).AddDays(day), SecondsTTime = new List<uint> { 80000u + (uint)day, 6400, 0, 0, 0, 0 } })).ToList();
+
+        /// <summary>
+        /// Current availability of each WEC: start of the count, the seconds of the 5 time classes
+        /// (available, period, 3 excluded) since then and in the running year, month, day and hour.
+        /// </summary>
+        public Dictionary<byte, AvailabilityCurrent> AvailabilitiesCurrent { get; } = new byte[] { 1, 2 }.ToDictionary(idDevice => idDevice, idDevice => new AvailabilityCurrent
+        {
+            DateTimeStart = new DateTime(2024, 1, 1), SecondsTTimeAbsolut = new List<uint> { 90_000_000, 94_000_000, 0, 0, 0 },
+            SecondsTTimes = { [Intervals.Year] = new List<uint> { 29_000_000, 30_000_000, 0, 0, 0 }, [Intervals.Month] = new List<uint> { 1_000_000 - 50_000u * idDevice, 1_100_000, 100_000, 0, 0 },
+                [Intervals.Day] = new List<uint> { 43_200, 43_200, 0, 0, 0 }, [Intervals.Hour] = new List<uint> { 3_600, 3_600, 0, 0, 0 } }
+        });
 
         /// <summary>
         /// Ten-minute aggregations of the WECs (data logger WECSTD), values by signal id (1 and 2

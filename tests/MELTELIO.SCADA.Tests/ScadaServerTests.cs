@@ -286,6 +286,22 @@ namespace MELTELIO.SCADA.Tests
         }
 
         [Fact]
+        public async Task CfgsTabOfAWecTypeReadsTheItemNamesThenEachPlantsItems()
+        {
+            var session = await this.ConnectAsync("service", "secret");
+            var location = new Client.Remote3.LocationScada(42, null);
+            var type = new Client.Remote3.plType(new Client.Remote3.plGroup(location, (int)PlantGroup.Wec), (int)ControlType.CS82);
+            location.DictPlants[2] = new Client.Remote3.plant(type, 2, new CfgPlant { Code = ControlType.CS82 });
+
+            // As the tab shown starts them (contPlType.CfgsIsVisibleChanged; the names' Ready enqueues the plants' read).
+            await session.RequestAsync(type.objPlantCfgDesc);
+            await session.RequestAsync(type.PlantCfgActOnl);
+
+            Assert.Equal(new[] { "Pmax.", "MPU Cfg. 1" }, type.CfgNames);
+            Assert.Equal(new[] { (new DateTime(2026, 10, 1), 2000.0), (new DateTime(2026, 9, 15), 10.0) }, location.DictPlants[2].Config.CfgIts.Select(item => (item.DateTime.Value, item.Value)));
+        }
+
+        [Fact]
         public async Task NavigationLightsAndTheirControl()
         {
             var session = await this.ConnectAsync("customer", "guest");
