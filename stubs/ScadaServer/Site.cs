@@ -200,7 +200,7 @@ namespace StandIn.Scada
         /// Availabilities per day: device, date and the seconds of the 6 time classes.
         /// </summary>
         public List<Availability> Availabilities { get; } = Enumerable.Range(0, 3).SelectMany(day => new byte[] { 1, 2 }.Select(idDevice =>
-            new Availability { IdDevice = idDevice, DateTime = new DateTime(2026, 11, 1).AddDays(day), SecondsTTime = new List<uint> { 80000u + (uint)day, 6400, 0, 0, 0, 0 } })).ToList();
+            new Availability { IdDevice = idDevice, DateTime = new DateTime(2026, 11, 1).AddDays(day), SecondsTTime = new List<uint> { 80000u + (uint)day, 86400, 0, 0, 0, 0 } })).ToList();
 
         /// <summary>
         /// Current availability of each WEC: start of the count, the seconds of the 5 time classes
