@@ -328,7 +328,7 @@ namespace StandIn.Scada
                 return Error(ErrorCode.PlantIdInvalid, payload[0]);
             }
 
-            Bytes Day(Bytes reply, DateTime date) => reply.U16(date.Year).U8((byte)date.Month, (byte)date.Day);
+            Bytes Day(Bytes reply, DateTime date) => reply.U8(CommunicationProtocol.GetBytes(date, Intervals.Day).ToArray());
             return cfg.Items.Aggregate(Day(new Bytes().U8(payload[0]), cfg.DateTimeChange).U8(cfg.ErrorCntUpdateReq, (byte)cfg.Items.Count), (reply, item) => Day(reply, item.DateTime).F64(item.Value));
         }
 
