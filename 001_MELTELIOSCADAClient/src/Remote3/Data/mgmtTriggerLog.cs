@@ -134,10 +134,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 		{
 			// The command parameter must be a boxed byte; any other type makes the cast throw.
 			byte byChn = (byte)param;
+			Func<SampleChannel, double> calcValueChannel = GetCalcValueChannel(byChn);
 
 			foreach (triggerLogSample item in TriggerLogSamples)
 			{
-				item.ValuesChannelCalc[byChn].Value = CalcValueChannel(item.Sample, byChn);
+				item.ValuesChannelCalc[byChn].Value = calcValueChannel(item.Sample);
 			}
 
 			// Clearing and re-adding every row makes the chart pick up the values that were
@@ -149,11 +150,13 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 		}
 
 		/// <summary>
-		/// Value of a channel of a sample, scaled by its channel configuration and signed as chosen.
+		/// Value of a channel of a sample, scaled by its channel configuration and signed as chosen;
+		/// the channel's settings are looked up once, for all samples.
 		/// </summary>
-		double CalcValueChannel(SampleChannel sample, byte byChn)
+		Func<SampleChannel, double> GetCalcValueChannel(byte byChn)
 		{
-			channelMgmt chnMgmt = (Application.Current as applicationRemote).DataApp.ChannelMgmt;
+			dataApp dataApp = (Application.Current as applicationRemote).DataApp;
+			channelMgmt chnMgmt = dataApp.ChannelMgmt;
 			ushort wUI = TrigLogEvt.ChannelKeys[byChn];
 			bool hasValue = IndicatorsIsSigned[byChn];
 
@@ -167,7 +170,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 				dOff = chnMgmt.ChannelCfgs[wUI].Offset;
 			}
 
-			return (Application.Current as applicationRemote).DataApp.CalcChannelVal(sample.ChannelVals[byChn], hasValue, dScale, dOff);
+			return sample => dataApp.CalcChannelVal(sample.ChannelVals[byChn], hasValue, dScale, dOff);
 		}
 
 		/// <summary>
@@ -210,24 +213,31 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 				TrigLogEvt = trigLogEventInfo.TrigLogEvt;
 				await Plant.SessionCtrl.RequestComAsync(trigLogEventDat);
 			});
-			TriggerLogSamples.OnCollectionChangedExpl();
 			UpdateAxisX();
 		}
 
 		/// <summary>
-		/// Adds the samples of a block with their calculated channel values.
+		/// Adds the samples of a block with their calculated channel values, announced once per block.
 		/// </summary>
 		void TrigLogEventDatReportResult(Com sender)
 		{
+			var calcsValueChannel = new List<Func<SampleChannel, double>>();
+			var items = new List<triggerLogSample>();
 			foreach (SampleChannel sample in ((TrigLogEventDat)sender).Samples)
 			{
 				triggerLogSample item = new triggerLogSample(sample, TrigLogEvt.wSampleRate);
 				for (byte byChn = 0; byChn < sample.ChannelVals.Count; byChn++)
 				{
-					item.ValuesChannelCalc.Add(new valueChannelCalc(CalcValueChannel(sample, byChn)));
+					if (byChn == calcsValueChannel.Count)
+					{
+						calcsValueChannel.Add(GetCalcValueChannel(byChn));
+					}
+					item.ValuesChannelCalc.Add(new valueChannelCalc(calcsValueChannel[byChn](sample)));
 				}
-				TriggerLogSamples.Add(item);
+				items.Add(item);
 			}
+			TriggerLogSamples.AddRange(items);
+			TriggerLogSamples.OnCollectionChangedExpl();
 		}
 
 		public void UpdateAxisX()
