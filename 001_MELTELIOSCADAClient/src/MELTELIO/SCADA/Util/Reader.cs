@@ -37,12 +37,13 @@ public static class Reader
     /// </summary>
     public static async Task ReadLoopingAsync(Func<Task> read, Func<bool> isRequested, int millisecondsDelay, LockRead lockRead)
     {
-        if (isRequested())
+        if (!isRequested())
         {
-            lockRead.IsRequested = isRequested;
+            return;
         }
 
-        if (isRequested() && !lockRead.IsReading)
+        lockRead.IsRequested = isRequested;
+        if (!lockRead.IsReading)
         {
             lockRead.IsReading = true;
 
