@@ -422,12 +422,12 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // The server sends the user's level only with a successful challenge: after the
                 // forced change the user signs in again with the new password.
                 resultAuth = (ResultAuthSiam)await RunLastingFunctionAync("User login", () => session.AuthenticateAsync());
-                if (!resultAuth.IsAuthenticated())
+                if (resultAuth?.IsAuthenticated() != true)
                 {
                     UserLoginFailed(GetTxtResultAuth(resultAuth) ?? GetTransl("The login failed."));
                 }
             }
-            if (!resultAuth.IsAuthenticated())
+            if (resultAuth?.IsAuthenticated() != true)
             {
                 MgmtSIAM = null;
                 return;
