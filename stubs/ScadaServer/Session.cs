@@ -17,7 +17,7 @@ namespace StandIn.Scada
     /// <summary>
     /// Session of one client: frames, key table, user and the handlers of the requests.
     /// </summary>
-    public class Session
+    public partial class Session
     {
         private readonly Site site;
         private readonly TcpClient client;
@@ -100,7 +100,26 @@ namespace StandIn.Scada
                 [("HAZARD", 170)] = this.NavigationLights,
                 [("HAZARD", 171)] = p => new Bytes().U8(this.site.NavigationLightCtrl.BitMaskNavLightCtrlIllum, this.site.NavigationLightCtrl.BitMaskNavLightCtrlVisibility).F64(this.site.NavigationLightCtrl.IlluminationAvg).F64(this.site.NavigationLightCtrl.VisibilityAvg)
             };
+            this.AddHandlersLocation();
+            this.AddHandlersCtrl();
+            this.AddHandlersBus();
+            this.AddHandlersFiles();
+            this.AddHandlersPlant();
+            this.AddHandlersPlantDiag();
         }
+
+        // The handlers of the location's, plant's and group's tabs, each group in its own file.
+        partial void AddHandlersLocation();
+
+        partial void AddHandlersCtrl();
+
+        partial void AddHandlersBus();
+
+        partial void AddHandlersFiles();
+
+        partial void AddHandlersPlant();
+
+        partial void AddHandlersPlantDiag();
 
         /// <summary>
         /// Reads requests and writes their replies until the client or the server ends the connection.

@@ -12,7 +12,7 @@ namespace StandIn.Scada
     /// <summary>
     /// A site of two wind turbines and one battery station.
     /// </summary>
-    public class Site
+    public partial class Site
     {
         public uint Id { get; set; } = 42;
 
@@ -26,7 +26,8 @@ namespace StandIn.Scada
         public Dictionary<string, (string Password, UserLevel Level)> Users { get; } = new Dictionary<string, (string, UserLevel)>
         {
             ["service"] = ("secret", UserLevel.Service1),
-            ["customer"] = ("guest", UserLevel.Customer1)
+            ["customer"] = ("guest", UserLevel.Customer1),
+            ["developer"] = ("devel", UserLevel.Developer)
         };
 
         /// <summary>
@@ -39,7 +40,22 @@ namespace StandIn.Scada
             ("SCADA", "SCADA", 7), ("AVAIL", "AVAIL", 8), ("DATLOG", "WECSTD", 9), ("CONSUME", "CONSUME", 10),
             ("PROGMAN", "PROGMAN", 11), ("LOAD", "LOAD", 12), ("CTRPARA", "CTRPARA", 13), ("HAZARD", "HAZARD", 14),
             ("PEVECTR", "PEVECTR", 18),
-            ("PLANTCTR", "PLANTCTR", 17)
+            ("PLANTCTR", "PLANTCTR", 17),
+            ("BUSKOM", "BUSKOM", 19),
+            ("RESET", "RESET", 20),
+            ("REMOTECTR", "REMOTECTR", 21),
+            ("PSTCAL", "PSTCAL", 22),
+            ("PLANTVERS", "PLANTVERS", 23),
+            ("SPUPDATE", "SPUPDATE", 24),
+            ("TRIGLOG", "TRIGLOG", 25),
+            ("USV", "USV", 26),
+            ("GPS", "GPS", 27),
+            ("BNK", "BNK", 28),
+            ("BATPROT", "BATPROT", 29),
+            ("OPC", "OPC", 30),
+            ("IEC61400", "IEC61400", 31),
+            ("RTU", "RTU", 32),
+            ("FARMCTR", "FARMCTR1", 33)
         };
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace MELTELIO.SCADA.Tests
             EventHandler<CryptoboxEventInfo> cryptoboxEvent = null;
             var localCBManager = Fake.Of<ILocalCBManager>((method, args) => method switch
             {
-                "ScanBoxes" => boxes,
+                "ScanBoxes" => boxes ?? throw new InvalidOperationException("box server gone"),
                 "add_CryptoboxEvent" => cryptoboxEvent = (EventHandler<CryptoboxEventInfo>)args[0],
                 _ => null,
             });
@@ -67,7 +67,8 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(11, Assert.Single(mgmtHardlock.Hardlocks).Serial);
             Assert.False(isClosed);
 
-            boxes = new IBoxHandle[0];
+            // The box server fails during the rescan: no boxes, as when the box is pulled.
+            boxes = null;
             cryptoboxEvent(localCBManager, new CryptoboxEventInfo { type = CryptoboxEventType.BoxesChanged, id = 11 });
 
             Assert.Null(await changed.Task.WaitAsync(TimeSpan.FromSeconds(10)));
@@ -121,6 +122,7 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(7.0, Vm.DeviceParameterChange.GetValue("7", Dto.Presentation.Decimal));
             Assert.Null(Vm.DeviceParameterChange.GetValue("0x", Dto.Presentation.Hexadecimal));
             Assert.Null(Vm.DeviceParameterChange.GetValue("", Dto.Presentation.Binary));
+            Assert.Null(Vm.DeviceParameterChange.GetValue("-1", Dto.Presentation.Binary));
             Assert.Null(Vm.DeviceParameterChange.GetValue("12:30", Dto.Presentation.Date));
             // Shown there as "tirs. 01.00" and "יום ג׳ 01:00": the culture's time separator, a day name with a space.
             foreach (var culture in new[] { "da-DK", "he-IL" })

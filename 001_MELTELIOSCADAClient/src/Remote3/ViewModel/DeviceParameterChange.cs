@@ -173,7 +173,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 }
                 return double.TryParse(text, out double number) ? number : null;
             }
-            catch (Exception exc) when (exc is FormatException || exc is OverflowException || exc is ArgumentOutOfRangeException)
+            catch (Exception exc) when (exc is FormatException || exc is OverflowException || exc is ArgumentException)
             {
                 return null;
             }

@@ -89,7 +89,16 @@ namespace MELTELIO.SCADA.Hardlock
             cryptoboxes.ForEach(cryptobox => cryptobox.Dispose());
             cryptoboxes.Clear();
             var hardlocks = new List<IHardlock>();
-            foreach (IBoxHandle boxHandle in localCBManager.ScanBoxes() ?? new IBoxHandle[0])
+            IBoxHandle[] boxHandles = null;
+            try
+            {
+                boxHandles = localCBManager.ScanBoxes();
+            }
+            catch (Exception)
+            {
+                // A scan that fails (the box server gone) finds no boxes.
+            }
+            foreach (IBoxHandle boxHandle in boxHandles ?? new IBoxHandle[0])
             {
                 ICryptobox cryptobox = null;
                 try
