@@ -101,6 +101,7 @@ namespace StandIn.Scada
                 [("HAZARD", 171)] = p => new Bytes().U8(this.site.NavigationLightCtrl.BitMaskNavLightCtrlIllum, this.site.NavigationLightCtrl.BitMaskNavLightCtrlVisibility).F64(this.site.NavigationLightCtrl.IlluminationAvg).F64(this.site.NavigationLightCtrl.VisibilityAvg)
             };
             this.AddHandlersLocation();
+            this.AddHandlersUsers();
             this.AddHandlersCtrl();
             this.AddHandlersBus();
             this.AddHandlersFiles();
@@ -110,6 +111,8 @@ namespace StandIn.Scada
 
         // The handlers of the location's, plant's and group's tabs, each group in its own file.
         partial void AddHandlersLocation();
+
+        partial void AddHandlersUsers();
 
         partial void AddHandlersCtrl();
 
