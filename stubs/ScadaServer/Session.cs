@@ -44,7 +44,7 @@ namespace StandIn.Scada
                 [("REMOTE_COM_INI", 5)] = p => new Bytes().U8(1, 70),
                 [("REMOTE_COM_INI", 6)] = p => p.Length == 0 ? this.IdsProcess(p) : this.StartDownload(p),
                 [("REMOTE_COM_INI", 7)] = p => new Bytes().Bool(false).Bool(false).Bool(false),
-                [("REMOTE_COM_INI", 8)] = p => new Bytes().U8(0),
+                [("REMOTE_COM_INI", 8)] = this.ClientDescription,
                 [("REMOTE_COM_INI", 13)] = p => new Bytes().Date(this.site.Now).Bool(this.site.Now.IsDaylightSavingTime()),
                 [("REMOTE_COM_INI", 116)] = p => new Bytes().Bool(false).Bool(false),
                 [("REMOTE_COM_INI", 176)] = this.TimeChange,
@@ -154,6 +154,11 @@ namespace StandIn.Scada
             }
             finally
             {
+                lock (this.site)
+                {
+                    this.site.Logins.Remove(this);
+                }
+
                 this.client.Dispose();
             }
         }
@@ -236,6 +241,7 @@ namespace StandIn.Scada
 
             this.userName = name;
             this.userLevel = levelAsked == UserLevel.Undefined || levelAsked < user.Level ? user.Level : levelAsked;
+            this.AddLogin();
             return new Bytes().U8(0, (byte)this.userLevel);
         }
 
