@@ -219,10 +219,10 @@ namespace StandIn.Scada
             new Availability { IdDevice = idDevice, DateTime = new DateTime(2026, 11, 1).AddDays(day), SecondsTTime = new List<uint> { 80000u + (uint)day, 86400, 0, 0, 0, 0 } })).ToList();
 
         /// <summary>
-        /// Current availability of each WEC: start of the count, the seconds of the 5 time classes
+        /// Current availability of each plant: start of the count, the seconds of the 5 time classes
         /// (available, period, 3 excluded) since then and in the running year, month, day and hour.
         /// </summary>
-        public Dictionary<byte, AvailabilityCurrent> AvailabilitiesCurrent { get; } = new byte[] { 1, 2 }.ToDictionary(idDevice => idDevice, idDevice => new AvailabilityCurrent
+        public Dictionary<byte, AvailabilityCurrent> AvailabilitiesCurrent { get; } = new byte[] { 1, 2, 3 }.ToDictionary(idDevice => idDevice, idDevice => new AvailabilityCurrent
         {
             DateTimeStart = new DateTime(2024, 1, 1), SecondsTTimeAbsolut = new List<uint> { 90_000_000, 94_000_000, 0, 0, 0 },
             SecondsTTimes = { [Intervals.Year] = new List<uint> { 29_000_000, 30_000_000, 0, 0, 0 }, [Intervals.Month] = new List<uint> { 1_000_000 - 50_000u * idDevice, 1_100_000, 100_000, 0, 0 },
