@@ -144,7 +144,7 @@ namespace StandIn.Scada
         /// </summary>
         public Dictionary<byte, List<Event>> Events { get; } = new Dictionary<byte, List<Event>>
         {
-            [1] = Enumerable.Range(0, 5).Select(i => new Event { DateTime = new DateTime(2026, 11, 1).AddHours(i), IdUser = 0, StatusMain = (ushort)(i % 2 == 0 ? 2 : 8), StatusAdditional = (ushort)i, IsErrorMsg = i % 2 == 1, MeasurementValue = i * 1.5 }).ToList()
+            [1] = Enumerable.Range(0, 5).Select(i => new Event { DateTime = new DateTime(2026, 11, 1).AddHours(i), IdUser = 0, StatusMain = (ushort)(i % 2 == 0 ? 2 : 8), StatusAdditional = (ushort)i, IsErrorMsg = i % 2 == 1, IsTrigLogEvent = i == 3, MeasurementValue = i * 1.5 }).ToList()
         };
 
         public List<EventScada> EventsScada { get; } = new List<EventScada>
