@@ -763,13 +763,17 @@ namespace StandIn.Scada
         private Bytes StartDownload(byte[] payload)
         {
             var idx = 1;
-            var cntBytesBlock = (ushort)Math.Min(payload.ToUInt16(ref idx), (ushort)4096);
+            var cntBytesBlock = payload.ToUInt16(ref idx);
             var path = payload.ToString(ref idx).TrimEnd('/') + "/" + payload.ToString(ref idx);
-            if (!this.site.Files.TryGetValue(path, out var data))
-            {
-                return Error(ErrorCode.FileNotAvail);
-            }
+            return this.site.Files.TryGetValue(path, out var data) ? this.StartDownload(path, data, cntBytesBlock) : Error(ErrorCode.FileNotAvail);
+        }
 
+        /// <summary>
+        /// Starts the download of the file's data in blocks of the size asked for (at most 4096).
+        /// </summary>
+        private Bytes StartDownload(string path, byte[] data, ushort cntBytesBlock)
+        {
+            cntBytesBlock = Math.Min(cntBytesBlock, (ushort)4096);
             this.download = (data, cntBytesBlock);
             var now = this.site.Now;
             var idLoad = this.site.Processes.First(process => process.Class == "LOAD").Id;
