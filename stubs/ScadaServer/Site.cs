@@ -55,6 +55,7 @@ namespace StandIn.Scada
             ("OPC", "OPC", 30),
             ("IEC61400", "IEC61400", 31),
             ("RTU", "RTU", 32),
+            ("RTU", "RTUCTRL1", 34),
             ("FARMCTR", "FARMCTR1", 33)
         };
 
