@@ -47,8 +47,16 @@ namespace StandIn.Scada
         }
 
         /// <summary>
-        /// Sets the parameters of a WEC: WEC, count (9), the 9 values as Doubles; each value goes
-        /// into the control log (setpoints 1 to 9); the reply is the WEC and the status.
+        /// Bus keys of the values that the group control sets, in the order of its request: active
+        /// power, phase angle, power slope, power control, mode, Q/P, Q, P of Q/P, P of Q (arwParP,
+        /// arwParPhi, arwParDpDt, arwParRegP, arwParMode, arwParQ_P, arwParQ, arwPaReQ_P, arwParRegQ).
+        /// </summary>
+        private static readonly uint[] KeysParametersWec = { 2302, 2301, 2300, 2303, 2304, 2305, 2306, 2307, 2308 };
+
+        /// <summary>
+        /// Sets the parameters of a WEC: WEC, count (9), the 9 values as Doubles; each value is
+        /// kept as the bus value that the group tab reads back (BUSKOM 1) and goes into the control
+        /// log (setpoints 1 to 9); the reply is the WEC and the status.
         /// </summary>
         private Bytes SetParametersWec(byte[] payload)
         {
@@ -60,9 +68,9 @@ namespace StandIn.Scada
 
             var idx = 2;
             var values = Enumerable.Range(0, 9).Select(i => payload.ToDouble(ref idx)).ToArray();
-            this.site.ParametersWec[plant.Id] = values;
             for (var i = 0; i < values.Length; i++)
             {
+                this.site.BusValues[(plant.Id, KeysParametersWec[i])] = values[i];
                 this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantCtrl = plant.Id, ControlTypePlantCtrl = plant.Code, IdInterface = 1, IdProcessSource = this.IdProcess("REMOTE_COM"),
                     IdProcessCtrl = this.IdProcess("PLANTCTR"), ControlTypeSetpoint = plant.Code, IdSetpoint = (byte)(i + 1), UserName = this.userName, SetPoint = values[i] });
             }
