@@ -25,9 +25,9 @@ namespace StandIn.Scada
         /// <summary>
         /// Start or stop of a WEC (plant id) or of all plants of a type (plant id 0): plant, type
         /// (low nibble of the control type), control value, 0, 90° stop flag, 1, on a stop the
-        /// gradient flag (7 or 11 bytes), protocol 1.30 on 0 and the ice, shadow and animal stop
-        /// flags. Each plant's control goes into the control log (setpoint 0: the control value);
-        /// the reply is the status.
+        /// gradient flag, from protocol 1.30 on 0 and the ice, shadow and animal stop flags. Each
+        /// plant's control goes into the control log (setpoint 0: the control value); the reply is
+        /// the status.
         /// </summary>
         private Bytes CtrlWec(byte[] payload)
         {
@@ -80,7 +80,7 @@ namespace StandIn.Scada
 
         /// <summary>
         /// Parameters of a plant's parameter set in blocks: plant, block index, count of blocks,
-        /// count of entries; per entry key, date of the last write (from the control log), pad, error,
+        /// count of entries; per entry key, date of the last write (of the parameter changes), pad, error,
         /// plant, user (21 bytes), quality, parameter set, 5 pad, value.
         /// </summary>
         private Bytes ParametersPlant(byte[] payload)
@@ -97,8 +97,8 @@ namespace StandIn.Scada
             var reply = new Bytes().U8(payload[0]).U16(idxBlock).U16(cntBlocks).U16(block.Count);
             foreach (var key in block)
             {
-                var write = this.site.ControlLog.LastOrDefault(item => item.IdPlantCtrl == payload[0] && item.IdProcessCtrl == null && item.IdSetpoint == (byte)key);
-                reply.U16(key).U8(write == null ? new byte[7] : new Bytes().Date(write.DateTime).ToArray()).U8(0, 0, payload[0]).Text(write?.UserName ?? string.Empty, 21).U8(0, type).U8(new byte[5]).F64(this.site.ParameterValues.GetValueOrDefault((payload[0], key)));
+                var write = this.site.ParameterChanges.LastOrDefault(item => item.IdDevice == payload[0] && item.Key == key);
+                reply.U16(key).U8(write == null ? new byte[7] : new Bytes().Date(write.DateTimeChange).ToArray()).U8(0, 0, payload[0]).Text(write?.UserName ?? string.Empty, 21).U8(0, type).U8(new byte[5]).F64(this.site.ParameterValues.GetValueOrDefault((payload[0], key)));
             }
 
             return reply;

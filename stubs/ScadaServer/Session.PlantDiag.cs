@@ -138,7 +138,7 @@ namespace StandIn.Scada
         }
 
         /// <summary>
-        /// Description of the trigger log of an event: date and time (DT7), plant, entries per block
+        /// Description of the trigger log of an event: date and time (DT7), plant, bytes per block
         /// asked for. Reply: the date and plant echoed, 98 channel keys (0: none), milliseconds per
         /// sample, count of samples, file index, count of channels, plant type, 2 bytes, bytes per
         /// block (whole samples, at most 4096), count of blocks. The log is kept for TRIGLOG 163.
