@@ -1,7 +1,6 @@
 // Stand-in of a SCADA server (not the product's server): the handlers of the location's
 // overview, server and server configuration tabs and of the customer's rights asked at connect.
 using System.Linq;
-using MELTELIO.SCADA.Commons.Enum;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.RemoteCom.Service;
 
@@ -17,11 +16,11 @@ namespace StandIn.Scada
             this.handlers[("SCADA", 133)] = this.ProgramLogs;
             this.handlers[("OPC", 0x76)] = this.CfgOpc;
             this.handlers[("IEC61400", 118)] = this.CfgsIec61400;
-            this.handlers[("PLANTCTR", 59)] = p => this.RightCustomer(this.site.RightsCustomer.IsStartStop);
-            this.handlers[("PLANTCTR", 42)] = p => this.RightCustomer(this.site.RightsCustomer.IsResetSoftware);
-            this.handlers[("PLANTPAR", 138)] = p => this.RightCustomer(this.site.RightsCustomer.IsSetParameter);
-            this.handlers[("PLANTCTR", 187)] = p => this.RightCustomer(this.site.RightsCustomer.IsSetParameterPower);
-            this.handlers[("CONSUME", 178)] = p => this.RightCustomer(this.site.RightsCustomer.IsSetPowerConsumptionMgmt);
+            this.handlers[("PLANTCTR", 59)] = p => new Bytes().Bool(this.site.RightsCustomer.IsStartStop);
+            this.handlers[("PLANTCTR", 42)] = p => new Bytes().Bool(this.site.RightsCustomer.IsResetSoftware);
+            this.handlers[("PLANTPAR", 138)] = p => new Bytes().Bool(this.site.RightsCustomer.IsSetParameter);
+            this.handlers[("PLANTCTR", 187)] = p => new Bytes().Bool(this.site.RightsCustomer.IsSetParameterPower);
+            this.handlers[("CONSUME", 178)] = p => new Bytes().Bool(this.site.RightsCustomer.IsSetPowerConsumptionMgmt);
             this.handlers[("PLANTCTR", 191)] = p => new Bytes().Bool(this.site.IsStopGradientDefault);
         }
 
@@ -100,11 +99,5 @@ namespace StandIn.Scada
 
             return reply;
         }
-
-        /// <summary>
-        /// A right of the customer: granted to the session's user if the site grants it to its
-        /// customers or the user's level is above the customer levels.
-        /// </summary>
-        private Bytes RightCustomer(bool isRight) => new Bytes().Bool(isRight || this.userLevel < UserLevel.Customer1);
     }
 }

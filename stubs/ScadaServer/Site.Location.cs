@@ -44,7 +44,7 @@ namespace StandIn.Scada
         };
 
         /// <summary>
-        /// Rights the site grants the users of a customer level (the levels above have them all).
+        /// Rights the site grants the users of a customer level (only these levels ask for them).
         /// </summary>
         public (bool IsStartStop, bool IsResetSoftware, bool IsSetParameter, bool IsSetParameterPower, bool IsSetPowerConsumptionMgmt) RightsCustomer { get; set; } = (true, false, true, false, false);
 

@@ -13,6 +13,9 @@ namespace StandIn.Scada
         /// </summary>
         public Dictionary<Session, LoginLog> Logins { get; } = new Dictionary<Session, LoginLog>();
 
+        /// <summary>
+        /// Time of the last change of the users.
+        /// </summary>
         public DateTime DateTimeUsersLastUpdate { get; set; } = new DateTime(2026, 9, 1, 8, 0, 0);
     }
 }
