@@ -149,11 +149,6 @@ namespace StandIn.Scada
         /// </summary>
         private Bytes SetParamsFarmCtrl(byte[] payload)
         {
-            if (payload.Length != this.site.FarmCtrl.Params.Length * sizeof(double))
-            {
-                return Error(ErrorCode.DataInvalid);
-            }
-
             var idx = 0;
             this.site.FarmCtrl = (this.site.FarmCtrl.Status, this.site.FarmCtrl.OpVals, this.site.FarmCtrl.Params.Select(value => payload.ToDouble(ref idx)).ToArray());
             return new Bytes().U8(0);

@@ -402,7 +402,7 @@ namespace StandIn.Scada
 
         /// <summary>
         /// Writes a parameter of a plant: only a writable one, by a user of its write level or
-        /// higher; the write goes into the control log.
+        /// higher; the write goes into the control log and the parameter changes.
         /// </summary>
         private Bytes WriteParameter(byte[] payload)
         {
@@ -422,7 +422,7 @@ namespace StandIn.Scada
 
             this.site.ParameterValues[(payload[0], key)] = value;
             this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantSource = payload[0], IdPlantCtrl = payload[0], IdInterface = 1, IdSetpoint = (byte)key, ControlTypeSetpoint = this.site.Plants.Single(plant => plant.Id == payload[0]).Code, UserName = this.userName, SetPoint = value });
-            this.site.ParameterChanges.Add(new ParameterPlant { IdDevice = payload[0], Key = key, DateTimeChange = this.site.Now, UserName = this.userName, ControlType = (ControlType)type, Value = value, IsValueSet = true });
+            this.site.ParameterChanges.Add(new ParameterPlant { IdDevice = payload[0], Key = key, DateTimeChange = this.site.Now, UserName = this.userName, ControlType = (ControlType)type, Value = value });
             return new Bytes().U8(payload[0], 0);
         }
 
