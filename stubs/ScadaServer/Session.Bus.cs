@@ -2,7 +2,6 @@
 // UPS, GPS, BNK, battery protection, RTU control and device update tabs, and of the bus values
 // that the plant's and group's tabs read and write.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using MELTELIO.SCADA.RemoteCom.Dto;
 using MELTELIO.SCADA.RemoteCom.Service;
@@ -19,11 +18,14 @@ namespace StandIn.Scada
             this.handlers[("USV", 148)] = this.UpsOperatingValue;
             this.handlers[("GPS", 152)] = this.Gps;
             this.handlers[("BNK", 131)] = this.BnkStates;
-            this.handlers[("BATPROT", 129)] = p => new Bytes().U8((byte)this.site.IdsWecBatProt.Count).U8(this.site.IdsWecBatProt.ToArray());
+            this.handlers[("BATPROT", 129)] = p => new Bytes().U8((byte)this.site.BatProts.Count).U8(this.site.BatProts.Keys.ToArray());
+            this.handlers[("BATPROT", 0x7E)] = this.BatProt;
+            this.handlers[("BATPROT", 0x7F)] = this.BatProtRecords;
             this.handlers[("RTU", 86)] = this.ResetErrorRtuCtrl;
             this.handlers[("RTU", 101)] = p => this.site.RtuCtrlOpValues.Aggregate(new Bytes().U8(this.site.RtuCtrlStatus).F64(this.site.RtuCtrlParams[0]), (reply, value) => reply.F64(value));
             this.handlers[("RTU", 136)] = p => this.site.RtuCtrlParams.Aggregate(new Bytes().U8(this.site.RtuCtrlFlags), (reply, value) => reply.F64(value));
             this.handlers[("RTU", 137)] = this.SetParamsRtuCtrl;
+            this.handlers[("RTU", 140)] = p => new Bytes().U8(CommunicationProtocol.GetBytes(this.site.DateRecordRtu, Intervals.Day).ToArray());
             this.handlers[("SPUPDATE", 204)] = p => this.site.DeviceUpdates.Aggregate(new Bytes().U8(0, (byte)this.site.DeviceUpdates.Count), (reply, update) => reply.U8(update.IdDevice, (byte)update.Types, 0));
             this.handlers[("SPUPDATE", CommunicationProtocol.RequestIdExecuteManufacturerUpdate)] = this.ExecuteDeviceUpdate;
         }
@@ -132,6 +134,57 @@ namespace StandIn.Scada
             var block = Block(this.site.BnkStates, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
             var reply = new Bytes().U16(idxBlock).U16(cntBlocks).U16(block.Count);
             block.ForEach(state => reply.Date(state.DateTime).U8(state.Status, state.Error).Text(state.Text, 81));
+            return reply;
+        }
+
+        /// <summary>
+        /// Battery protection of a WEC: WEC, status of its control, 3 bytes, dead band, 2 bytes,
+        /// minute base flag, 2 bytes, count of records (UInt16), 4 bytes, latitude, longitude, time zone.
+        /// </summary>
+        private Bytes BatProt(byte[] payload)
+        {
+            if (!this.site.BatProts.TryGetValue(payload[0], out var batProt))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var cfg = batProt.Cfg;
+            return new Bytes().U8(payload[0], (byte)cfg.StatusCtrl, 0, 0, 0, cfg.DeadBand, 0, 0).Bool(cfg.IsMinuteBase).U8(0, 0).U16(batProt.Items.Count).U32(0)
+                .F64(cfg.Latitude).F64(cfg.Longitude).F64(cfg.TimeZone);
+        }
+
+        /// <summary>
+        /// Battery protection records of a WEC in blocks: WEC, block index, count of entries, count
+        /// of blocks; each record index (UInt16), 1 byte, sensor WEC, sensor, compare operator, 2
+        /// bytes, start and end year (UInt16), start month and day, end month and day (0: no date),
+        /// start and end hour and minute, time indication, 3 bytes, relative start and end, 8
+        /// bytes, compare value, hysteresis, control mode and its default, 1 byte, test flag, 4
+        /// bytes, user id (UInt32), 4 bytes, information (51 bytes), control group, sun times flag,
+        /// 3 bytes, sunrise and sunset (Int32 minutes), 12 bytes, calculated end and start.
+        /// </summary>
+        private Bytes BatProtRecords(byte[] payload)
+        {
+            if (!this.site.BatProts.TryGetValue(payload[0], out var batProt))
+            {
+                return Error(ErrorCode.PlantIdInvalid, payload[0]);
+            }
+
+            var idx = 1;
+            var idxBlock = payload.ToUInt16(ref idx);
+            var block = Block(batProt.Items, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var reply = new Bytes().U8(payload[0]).U16(idxBlock).U16(block.Count).U16(cntBlocks);
+            foreach (var item in block)
+            {
+                TimeSpan timeStart = item.TimeStart ?? default, timeEnd = item.TimeEnd ?? default;
+                reply.U16(item.Index).U8(0, item.IdWecSensor, (byte)item.SensorSource, (byte)item.CompareOperator, 0, 0).U16(item.DateTimeStart?.Year ?? 0).U16(item.DateTimeEnd?.Year ?? 0)
+                    .U8((byte)(item.DateTimeStart?.Month ?? 0), (byte)(item.DateTimeStart?.Day ?? 0), (byte)(item.DateTimeEnd?.Month ?? 0), (byte)(item.DateTimeEnd?.Day ?? 0))
+                    .U8((byte)timeStart.Hours, (byte)timeStart.Minutes, (byte)timeEnd.Hours, (byte)timeEnd.Minutes, (byte)item.TimeIndication, 0, 0, 0)
+                    .F64(item.IntervalRelTimeStart).F64(item.IntervalRelTimeEnd).U8(new byte[8]).F64(item.ValueCompare).F64(item.Hysteresis)
+                    .U8((byte)item.CtrlMode, (byte)item.CtrlModeDefault, 0).Bool(item.IsTest).U32(0).U32(item.IdUser).U32(0).Text(item.Information, 51).U8(item.ControlGroup).Bool(item.TimeSunrise != null).U8(0, 0, 0)
+                    .U32((uint)(item.TimeSunrise ?? default).TotalMinutes).U32((uint)(item.TimeSunset ?? default).TotalMinutes).U8(new byte[12])
+                    .U32((uint)(item.TimeCalcEnd ?? default).TotalMinutes).U32((uint)(item.TimeCalcStart ?? default).TotalMinutes);
+            }
+
             return reply;
         }
 

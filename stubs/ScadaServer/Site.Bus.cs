@@ -43,9 +43,28 @@ namespace StandIn.Scada
         };
 
         /// <summary>
-        /// The WECs with a battery protection.
+        /// Battery protection of the WECs that have one: its configuration (the count of rows is
+        /// the count of records) and its records.
         /// </summary>
-        public List<byte> IdsWecBatProt { get; } = new List<byte> { 1 };
+        public Dictionary<byte, (CfgBatProt Cfg, List<CfgItemBatProt> Items)> BatProts { get; } = new Dictionary<byte, (CfgBatProt, List<CfgItemBatProt>)>
+        {
+            [1] = (new CfgBatProt { StatusCtrl = StatusCtrlBatProtection.None, DeadBand = 5, IsMinuteBase = true, Latitude = 53.5, Longitude = 8.25, TimeZone = 1 }, new List<CfgItemBatProt>
+            {
+                new CfgItemBatProt
+                {
+                    Index = 1, IdWecSensor = 1, SensorSource = SensorSourceBatProtection.WindSpeed, CompareOperator = CompareOperatorBatProtection.LessThan, DateTimeStart = new DateTime(2026, 4, 1),
+                    DateTimeEnd = new DateTime(2026, 10, 31), TimeIndication = TimeIndication.Relative_Relative, IntervalRelTimeStart = 0.5, IntervalRelTimeEnd = 0.5, ValueCompare = 6, Hysteresis = 0.5,
+                    CtrlMode = CtrlModeBatProtection.Stop90Degree, CtrlModeDefault = CtrlModeBatProtection.Start, IdUser = 1, Information = "Bats, summer nights", ControlGroup = 1,
+                    TimeSunrise = new TimeSpan(5, 30, 0), TimeSunset = new TimeSpan(21, 10, 0), TimeCalcStart = new TimeSpan(20, 40, 0), TimeCalcEnd = new TimeSpan(6, 0, 0)
+                },
+                new CfgItemBatProt
+                {
+                    Index = 2, IdWecSensor = 1, SensorSource = SensorSourceBatProtection.TemperatureNacelle, CompareOperator = CompareOperatorBatProtection.GreaterThan,
+                    TimeStart = new TimeSpan(22, 0, 0), TimeEnd = new TimeSpan(4, 0, 0), ValueCompare = 10, Hysteresis = 1, CtrlMode = CtrlModeBatProtection.Stop60Degree,
+                    CtrlModeDefault = CtrlModeBatProtection.Start, IsTest = true, IdUser = 1, Information = "Test: warm nights", ControlGroup = 1
+                }
+            })
+        };
 
         /// <summary>
         /// Parameters of the RTU control interface: 8 flags (actuator stop, NAP signal ok, use last
@@ -68,7 +87,12 @@ namespace StandIn.Scada
         /// </summary>
         public byte[] RtuCtrlStatus { get; } = { 1, 3, 7, 1, 1, 1, 1, 1 };
 
-        public double[] RtuCtrlOpValues { get; } = { 1, 100, 1, 0, 50, 2222.1, 1, 0, 20000, 50, 100, 1, 0, 100, 1, 0, 50, 1 };
+        public double[] RtuCtrlOpValues { get; } = { 1, 100, 1, 0, 50, 61.7, 1, 0, 100.2, 50, 100, 1, 0, 100, 1, 0, 50, 1 };
+
+        /// <summary>
+        /// Date of the RTU's data record.
+        /// </summary>
+        public DateTime DateRecordRtu { get; } = new DateTime(2026, 1, 1);
 
         /// <summary>
         /// Device updates pending: device and the update types (a mask; Device and Hmi may come together).
