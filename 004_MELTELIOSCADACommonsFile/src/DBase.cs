@@ -240,6 +240,7 @@ namespace MELTELIO.SCADA.Commons.File
         public object GetData(string sColumnName, bool oNullable)
         {
             object oData;
+            sColumnName = IgnoreCaseSensivityCheck(sColumnName);
             // The returned object type depends on the column: string for CHAR, long or double for
             // NUMERIC (by decimal count), double for DOUBLE, bool for BOOL, DateTime for DATE.
             // With oNullable, each becomes its nullable form.

@@ -1,6 +1,7 @@
 // Stand-in of a SCADA server (not the product's server): the handlers of the file download tab's
-// files of the processes: the data logger's files 1-5 and the plant parameters file, written as
-// dBase IV from the site's state and downloaded in LOAD blocks.
+// files of the processes: the data logger's files 1-5 and the plant parameters file, and of the
+// files that a connect downloads (descriptions of the status entries' additional values, the trigger
+// logger's channels), written as dBase IV from the site's state and downloaded in LOAD blocks.
 using System;
 using System.IO;
 using System.Linq;
@@ -22,6 +23,9 @@ namespace StandIn.Scada
             }
 
             this.handlers[("PLANTPAR", 1)] = this.FileParameters;
+            this.handlers[("PLANTEVENT", 149)] = this.FileDescriptionsInfoAdditional;
+            this.handlers[("TRIGLOG", 167)] = p => new Bytes().U8((byte)this.site.VersionChannelsTriggerLog.Major, (byte)this.site.VersionChannelsTriggerLog.Minor);
+            this.handlers[("TRIGLOG", 0xA6)] = this.FileChannelsTriggerLog;
         }
 
         /// <summary>
@@ -105,6 +109,84 @@ namespace StandIn.Scada
             }
 
             return this.StartDownload($"SCADADATPATH/PLANTPAR/{(ControlType)type}.dbf", this.ToBytes(dBase), cntBytesBlock);
+        }
+
+        /// <summary>
+        /// Starts the download of the descriptions of the status entries' additional values. Request:
+        /// compression, block size. The file holds a row per value id and control type: version
+        /// (the site's description version as major.minor), value id, control type, description
+        /// and 10 values' name, minimum, maximum and unit (blank beyond the site's values). The
+        /// reply is the download start's.
+        /// </summary>
+        private Bytes FileDescriptionsInfoAdditional(byte[] payload)
+        {
+            var idx = 1;
+            var cntBytesBlock = payload.ToUInt16(ref idx);
+            var dBase = new DBase();
+            dBase.AddColumnDefinition(new DoubleColumn("VERS", 6, 2));
+            dBase.AddColumnDefinition(new IntColumn("VALID", 5));
+            dBase.AddColumnDefinition(new IntColumn("PLANTCODE", 3));
+            dBase.AddColumnDefinition(new TextColumn("DESCRIP", 50));
+            for (var id = 1; id < 11; id++)
+            {
+                dBase.AddColumnDefinition(new TextColumn("DESCRIP" + id, 30));
+                dBase.AddColumnDefinition(new DoubleColumn("MIN" + id, 14, 3));
+                dBase.AddColumnDefinition(new DoubleColumn("MAX" + id, 14, 3));
+                dBase.AddColumnDefinition(new TextColumn("UNIT" + id, 10));
+            }
+
+            var version = this.site.VersionStatusInfoAdditional.VersionDescription;
+            foreach (var description in this.site.DescriptionsInfoAdditional)
+            {
+                dBase.AddRow();
+                dBase.AddData("VERS", version.Major + version.Minor / 100.0);
+                dBase.AddData("VALID", description.Key.IdValue);
+                dBase.AddData("PLANTCODE", (byte)description.Key.Type);
+                dBase.AddData("DESCRIP", description.Value.Description);
+                for (var id = 1; id < 11; id++)
+                {
+                    var value = id <= description.Value.Values.Count ? description.Value.Values[id - 1] : (" ", 0, 0, " ");
+                    dBase.AddData("DESCRIP" + id, value.Name);
+                    dBase.AddData("MIN" + id, value.Minimum);
+                    dBase.AddData("MAX" + id, value.Maximum);
+                    dBase.AddData("UNIT" + id, value.Unit);
+                }
+            }
+
+            return this.StartDownload("SCADADATPATH/PLANTEVENT/infoadd.dbf", this.ToBytes(dBase), cntBytesBlock);
+        }
+
+        /// <summary>
+        /// Starts the download of the trigger logger's channel file. Request: compression, block
+        /// size. The file holds a row per channel: version (major.minor), key, name, unit, signed
+        /// flag, scale, offset. The reply is the download start's.
+        /// </summary>
+        private Bytes FileChannelsTriggerLog(byte[] payload)
+        {
+            var idx = 1;
+            var cntBytesBlock = payload.ToUInt16(ref idx);
+            var dBase = new DBase();
+            dBase.AddColumnDefinition(new DoubleColumn("VERS", 6, 2));
+            dBase.AddColumnDefinition(new IntColumn("KEY", 5));
+            dBase.AddColumnDefinition(new TextColumn("NAME", 30));
+            dBase.AddColumnDefinition(new TextColumn("UNIT", 10));
+            dBase.AddColumnDefinition(new BoolColumn("SIGNED"));
+            dBase.AddColumnDefinition(new DoubleColumn("SCALE", 14, 6));
+            dBase.AddColumnDefinition(new DoubleColumn("OFFSET", 14, 6));
+            var version = this.site.VersionChannelsTriggerLog;
+            foreach (var channel in this.site.ChannelsTriggerLog)
+            {
+                dBase.AddRow();
+                dBase.AddData("VERS", version.Major + version.Minor / 100.0);
+                dBase.AddData("KEY", channel.Key);
+                dBase.AddData("NAME", channel.Value.Name);
+                dBase.AddData("UNIT", channel.Value.Unit);
+                dBase.AddData("SIGNED", channel.Value.IsSigned);
+                dBase.AddData("SCALE", channel.Value.Scale);
+                dBase.AddData("OFFSET", channel.Value.Offset);
+            }
+
+            return this.StartDownload("SCADADATPATH/TRIGLOG/channels.dbf", this.ToBytes(dBase), cntBytesBlock);
         }
 
         /// <summary>
