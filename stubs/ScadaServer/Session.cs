@@ -1,6 +1,14 @@
 // Stand-in of a SCADA server (not the product's server): one client connection. Each request
 // is answered by the handler of its process class and action, from the site's state, in the
-// layouts that 009's parsers read; an unknown request gets an error code.
+// layouts that 009's parsers and 001's legacy requests read; an unknown request gets an error code.
+// This file answers the session start, site, clock, SSH, upload and download, plant and
+// configuration items, parameters, live values, events, messages, event control, control log,
+// notification, TLS, availabilities, aggregations, schedules, setpoints and obstruction lights.
+// The handlers of the location's tabs are in Session.Location.cs (overview, server, server
+// configuration, customer's rights), Session.Users.cs, Session.Ctrl.cs (parameter changes,
+// control device, power management, nav lights' test, farm control), Session.Bus.cs (bus, UPS,
+// GPS, BNK, battery protection, RTU, device update, bus values) and Session.Files.cs (downloaded
+// files); those of the plant's and group's tabs in Session.Plant.cs and Session.PlantDiag.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -49,6 +49,17 @@ public class DBaseTests
     }
 
     [Fact]
+    public void ColumnNamesIgnoringCaseAreFoundByEachGetter()
+    {
+        var dBase = new DBase(DBaseFormatTolerance.IgnoreColumnNameCaseSensivity);
+        using (var fileStream = System.IO.File.OpenRead(WriteTable()))
+            dBase.ReadStream(fileStream);
+        Assert.True(dBase.ReadRow());
+        Assert.Equal("WEA1", dBase.GetData("Name", false));
+        Assert.Equal("WEA1", dBase.GetTextNotNullable("name"));
+    }
+
+    [Fact]
     public void BrokenHeaderIsRefused()
     {
         var bytes = System.IO.File.ReadAllBytes(WriteTable());
