@@ -51,8 +51,8 @@ namespace StandIn.Scada
 
         /// <summary>
         /// Bus values of a plant. Request: plant, count of keys, the keys (UInt32), then a Double
-        /// for each key written: every key when a value comes for each, else the write keys in
-        /// their order. Reply: plant, count of keys read, a Double for each.
+        /// for each key written: every key when a value comes for each, else the write keys that a
+        /// value follows, in their order. Reply: plant, count of keys read, a Double for each.
         /// </summary>
         private Bytes BusValues(byte[] payload)
         {
@@ -67,7 +67,7 @@ namespace StandIn.Scada
             var reply = new Bytes().U8(payload[0], 0);
             foreach (var key in keys)
             {
-                if (isWriteAll || this.site.KeysBusWrite.Contains(key))
+                if (isWriteAll || this.site.KeysBusWrite.Contains(key) && payload.Length - idx >= 8)
                 {
                     this.site.BusValues[(payload[0], key)] = payload.ToDouble(ref idx);
                 }
