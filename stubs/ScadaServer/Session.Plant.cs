@@ -80,8 +80,8 @@ namespace StandIn.Scada
 
         /// <summary>
         /// Parameters of a plant's parameter set in blocks: plant, block index, count of blocks,
-        /// count of entries; per entry key, date of the last write (of the parameter changes), pad, error,
-        /// plant, user (21 bytes), quality, parameter set, 5 pad, value.
+        /// count of entries; per entry key, date of the last write (of the parameter changes), a byte, error,
+        /// plant, user (21 bytes), quality, parameter set, 5 bytes, value.
         /// </summary>
         private Bytes ParametersPlant(byte[] payload)
         {
@@ -132,8 +132,8 @@ namespace StandIn.Scada
 
         /// <summary>
         /// Event statistic of a plant in a month (143 status, 145 info) or year (144, 146): plant,
-        /// block index, count of entries, count of blocks; per entry 5 pad, main and additional
-        /// event, the flag (error or warning), count, seconds (until the plant's next event), 4 pad.
+        /// block index, count of entries, count of blocks; per entry 5 bytes, main and additional
+        /// event, the flag (error or warning), count, seconds (until the plant's next event), 4 bytes.
         /// Request: plant, year, month, block index, count of entries.
         /// </summary>
         private Bytes EventStatistic(byte[] payload, byte action)
