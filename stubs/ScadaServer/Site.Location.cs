@@ -20,7 +20,7 @@ namespace StandIn.Scada
         public Allocation Allocation { get; } = new Allocation { Hd1TotalCnt = 1_000_000, Hd1FreeCnt = 640_000, Hd2TotalCnt = 1_000_000, Hd2FreeCnt = 640_000, XmsTotalCnt = 65_536, XmsFreeCnt = 20_480 };
 
         /// <summary>
-        /// Program log of the server: the requests of its processes that it logged.
+        /// Program log of the server: entries of its processes (process, action, error, info, user).
         /// </summary>
         public List<ProgramLog> ProgramLogs { get; } = new List<ProgramLog>
         {
