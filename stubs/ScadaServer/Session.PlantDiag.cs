@@ -29,9 +29,9 @@ namespace StandIn.Scada
             this.handlers[("REMOTECTR", 5)] = this.RemoteDisplayValue;
             this.handlers[("TRIGLOG", 162)] = this.TriggerLog;
             this.handlers[("TRIGLOG", 163)] = this.SamplesTriggerLog;
-            this.handlers[("AVAIL", 0x2D)] = p => this.AvailabilitiesPeriod(p, date => new DateTime(date.Year, date.Month, 1));
-            this.handlers[("AVAIL", 0x2E)] = p => this.AvailabilitiesPeriod(p, date => new DateTime(date.Year, (date.Month - 1) / 3 * 3 + 1, 1));
-            this.handlers[("AVAIL", 0x2F)] = p => this.AvailabilitiesPeriod(p, date => new DateTime(date.Year, 1, 1));
+            this.handlers[("AVAIL", 0x2D)] = p => this.Availabilities(p, date => new DateTime(date.Year, date.Month, 1));
+            this.handlers[("AVAIL", 0x2E)] = p => this.Availabilities(p, date => new DateTime(date.Year, (date.Month - 1) / 3 * 3 + 1, 1));
+            this.handlers[("AVAIL", 0x2F)] = p => this.Availabilities(p, date => new DateTime(date.Year, 1, 1));
         }
 
         /// <summary>
@@ -187,33 +187,6 @@ namespace StandIn.Scada
 
             var reply = new Bytes().U16(idxBlock).U16(cntBlocks);
             block.ForEach(sample => sample.Values.Aggregate(reply.U16(sample.Idx), (bytes, value) => bytes.U16(value)));
-            return reply;
-        }
-
-        /// <summary>
-        /// Availabilities of a device (0: all) in a plant group (0: any) per month, quarter or year
-        /// (the site's days summed) from the period of the date asked for (or all), in blocks; the
-        /// layout of AVAIL 0xB2, each entry dated at the start of its period.
-        /// </summary>
-        private Bytes AvailabilitiesPeriod(byte[] payload, Func<DateTime, DateTime> start)
-        {
-            var idx = 2;
-            var idxBlock = payload.ToUInt16(ref idx);
-            var cntEntries = payload.ToUInt16(ref idx);
-            var dateFrom = idx < payload.Length ? start(new DateTime(payload.ToUInt16(ref idx), payload[idx++], payload[idx++])) : DateTime.MinValue;
-            var availabilities = this.site.Availabilities.Where(item => (payload[0] == 0 || item.IdDevice == payload[0]) && (payload[1] == 0 || (byte)this.site.Plants.Single(plant => plant.Id == item.IdDevice).Code.GetPlantGroup() == payload[1]))
-                .GroupBy(item => (item.IdDevice, Start: start(item.DateTime.Value))).Where(group => group.Key.Start >= dateFrom)
-                .Select(group => new Availability { IdDevice = group.Key.IdDevice, DateTime = group.Key.Start, SecondsTTime = Enumerable.Range(0, 6).Select(i => (uint)group.Sum(item => (long)item.SecondsTTime[i])).ToList() }).ToList();
-            var block = Block(availabilities, idxBlock, cntEntries, out var cntBlocks);
-            var reply = new Bytes().U8(payload[0], payload[1]).U16(idxBlock).U16(block.Count).U16(cntBlocks).U8(payload.Skip(6).ToArray());
-            foreach (var availability in block)
-            {
-                var date = availability.DateTime.Value;
-                reply.U8(availability.IdDevice).U16(date.Year).U8((byte)date.Month, (byte)date.Day);
-                availability.SecondsTTime.ForEach(seconds => reply.U32(seconds));
-                reply.U8(0);
-            }
-
             return reply;
         }
     }

@@ -94,7 +94,7 @@ namespace StandIn.Scada
                 [("SCADA", 134)] = this.ControlLogDescriptions,
                 [("SCADA", 135)] = p => BlockDefinitions(p, this.site.ControlLogInterfaces, (reply, item) => reply.U8((byte)item.ControlType, item.Id).Text(item.Name, 51)),
                 [("SCADA", 136)] = p => BlockDefinitions(p, this.site.ControlLogEnums, (reply, item) => reply.U8((byte)item.ControlType, item.Id).Text(item.Name, 51).U8(0, 0, 0).F64(item.Value)),
-                [("AVAIL", 0xB2)] = this.Availabilities,
+                [("AVAIL", 0xB2)] = p => this.Availabilities(p, date => date.Date),
                 [("AVAIL", 36)] = this.AvailabilityCurrent,
                 [("DATLOG", 0x0A)] = this.AggregationsCurrent,
                 [("DATLOG", 0x0B)] = this.AggregationsHist,
@@ -628,16 +628,20 @@ namespace StandIn.Scada
         #region Availabilities and aggregations
 
         /// <summary>
-        /// Daily availabilities of a device (0: all) in a plant group (0: any) from the date asked
-        /// for (or all), in blocks.
+        /// Availabilities of a device (0: all) in a plant group (0: any) from the period of the date
+        /// asked for (or all), in blocks; the site's days summed per period, each entry dated at the
+        /// start of its period (<paramref name="start"/>: of a day for AVAIL 0xB2).
         /// </summary>
-        private Bytes Availabilities(byte[] payload)
+        private Bytes Availabilities(byte[] payload, Func<DateTime, DateTime> start)
         {
             var idx = 2;
             var idxBlock = payload.ToUInt16(ref idx);
             var cntEntries = payload.ToUInt16(ref idx);
-            var dateFrom = idx < payload.Length ? new DateTime(payload.ToUInt16(ref idx), payload[idx++], payload[idx++]) : DateTime.MinValue;
-            var block = Block(this.site.Availabilities.Where(item => (payload[0] == 0 || item.IdDevice == payload[0]) && (payload[1] == 0 || (byte)this.site.Plants.Single(plant => plant.Id == item.IdDevice).Code.GetPlantGroup() == payload[1]) && item.DateTime >= dateFrom).ToList(), idxBlock, cntEntries, out var cntBlocks);
+            var dateFrom = idx < payload.Length ? start(new DateTime(payload.ToUInt16(ref idx), payload[idx++], payload[idx++])) : DateTime.MinValue;
+            var availabilities = this.site.Availabilities.Where(item => (payload[0] == 0 || item.IdDevice == payload[0]) && (payload[1] == 0 || (byte)this.site.Plants.Single(plant => plant.Id == item.IdDevice).Code.GetPlantGroup() == payload[1]))
+                .GroupBy(item => (item.IdDevice, Start: start(item.DateTime.Value))).Where(group => group.Key.Start >= dateFrom)
+                .Select(group => new Availability { IdDevice = group.Key.IdDevice, DateTime = group.Key.Start, SecondsTTime = Enumerable.Range(0, 6).Select(i => (uint)group.Sum(item => (long)item.SecondsTTime[i])).ToList() }).ToList();
+            var block = Block(availabilities, idxBlock, cntEntries, out var cntBlocks);
             var reply = new Bytes().U8(payload[0], payload[1]).U16(idxBlock).U16(block.Count).U16(cntBlocks).U8(payload.Skip(6).ToArray());
             foreach (var availability in block)
             {
