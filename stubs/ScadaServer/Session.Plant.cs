@@ -39,8 +39,7 @@ namespace StandIn.Scada
 
             foreach (var plant in plants)
             {
-                this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantCtrl = plant.Id, ControlTypePlantCtrl = plant.Code, IdInterface = 1, IdProcessSource = this.IdProcess("REMOTE_COM"),
-                    IdProcessCtrl = this.IdProcess("PLANTCTR"), ControlTypeSetpoint = plant.Code, IdSetpoint = 0, UserName = this.userName, SetPoint = payload[2] });
+                this.LogPlantControl(plant, 0, payload[2]);
             }
 
             return new Bytes().U8(0);
@@ -71,8 +70,7 @@ namespace StandIn.Scada
             for (var i = 0; i < values.Length; i++)
             {
                 this.site.BusValues[(plant.Id, KeysParametersWec[i])] = values[i];
-                this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantCtrl = plant.Id, ControlTypePlantCtrl = plant.Code, IdInterface = 1, IdProcessSource = this.IdProcess("REMOTE_COM"),
-                    IdProcessCtrl = this.IdProcess("PLANTCTR"), ControlTypeSetpoint = plant.Code, IdSetpoint = (byte)(i + 1), UserName = this.userName, SetPoint = values[i] });
+                this.LogPlantControl(plant, (byte)(i + 1), values[i]);
             }
 
             return new Bytes().U8(plant.Id, 0);
@@ -162,6 +160,13 @@ namespace StandIn.Scada
             return reply;
         }
 
-        private byte IdProcess(string nameClass) => this.site.Processes.First(process => process.Class == nameClass).Id;
+        /// <summary>
+        /// Logs a control of a plant through PLANTCTR, by this session's user, in the control log.
+        /// </summary>
+        private void LogPlantControl(CfgPlant plant, byte idSetpoint, double setPoint)
+        {
+            this.site.ControlLog.Add(new ControlLogItem { DateTime = this.site.Now, IdPlantCtrl = plant.Id, ControlTypePlantCtrl = plant.Code, IdInterface = 1, IdProcessSource = this.IdProcess("REMOTE_COM"),
+                IdProcessCtrl = this.IdProcess("PLANTCTR"), ControlTypeSetpoint = plant.Code, IdSetpoint = idSetpoint, UserName = this.userName, SetPoint = setPoint });
+        }
     }
 }

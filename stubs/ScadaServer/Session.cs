@@ -199,6 +199,11 @@ namespace StandIn.Scada
             return Error(ErrorCode.ReqInvalid);
         }
 
+        /// <summary>
+        /// Id of the site's (first) process of a class.
+        /// </summary>
+        private byte IdProcess(string nameClass) => this.site.Processes.First(process => process.Class == nameClass).Id;
+
         private static Bytes Error(ErrorCode errorCode, params byte[] echo) => new Bytes().U8(echo).U8((byte)errorCode);
 
         /// <summary>
@@ -751,7 +756,7 @@ namespace StandIn.Scada
             }
 
             this.upload = (path, (ushort)Math.Min(cntBytesBlock, (ushort)4096), cntBytesFile, new List<byte>());
-            var idLoad = this.site.Processes.First(process => process.Class == "LOAD").Id;
+            var idLoad = this.IdProcess("LOAD");
             return new Bytes().U8(idLoad, 0).U16(this.upload.CntBytesBlock).U32(cntBytesFile).U16(0).U16(0).Text(path);
         }
 
@@ -795,7 +800,7 @@ namespace StandIn.Scada
             cntBytesBlock = Math.Min(cntBytesBlock, (ushort)4096);
             this.download = (data, cntBytesBlock);
             var now = this.site.Now;
-            var idLoad = this.site.Processes.First(process => process.Class == "LOAD").Id;
+            var idLoad = this.IdProcess("LOAD");
             return new Bytes().U8(idLoad, 0).U16(cntBytesBlock).U32((uint)data.Length)
                 .U16(((now.Year - 1980) << 9) | (now.Month << 5) | now.Day).U16((now.Hour << 11) | (now.Minute << 5) | (now.Second / 2)).Text(path);
         }
