@@ -35,5 +35,14 @@ namespace StandIn.Scada
             this.AddRange(CommunicationProtocol.GetBytes(value, Intervals.Second));
             return isMilliseconds ? this.U16(value.Millisecond) : this;
         }
+
+        /// <summary>
+        /// Date in DOS form (UInt16: year - 1980, month, day), with the time on request (UInt16: hour, minute, second / 2).
+        /// </summary>
+        public Bytes DateDos(DateTime dateTime, bool isTime = true)
+        {
+            this.U16(((dateTime.Year - 1980) << 9) | (dateTime.Month << 5) | dateTime.Day);
+            return isTime ? this.U16((dateTime.Hour << 11) | (dateTime.Minute << 5) | (dateTime.Second / 2)) : this;
+        }
     }
 }

@@ -48,9 +48,7 @@ namespace StandIn.Scada
             var reply = new Bytes().U8((byte)this.site.Logins.Count);
             foreach (var login in this.site.Logins.Values)
             {
-                var dateTime = login.DateTime.Value;
-                reply.Text(login.UserName, 21).U8(new byte[22]).U8(login.Address)
-                    .U16(((dateTime.Year - 1980) << 9) | (dateTime.Month << 5) | dateTime.Day).U16((dateTime.Hour << 11) | (dateTime.Minute << 5) | (dateTime.Second / 2))
+                reply.Text(login.UserName, 21).U8(new byte[22]).U8(login.Address).DateDos(login.DateTime.Value)
                     .U16((int)login.IdClient).U16(login.VersionClient?.Major ?? 0).U16(login.VersionClient?.Minor ?? 0);
             }
 

@@ -671,8 +671,7 @@ namespace StandIn.Scada
                 return Error(ErrorCode.PlantIdInvalid, payload[0]);
             }
 
-            var start = a.DateTimeStart.Value;
-            var reply = new Bytes().U8(payload[0], a.Status, a.StatusMemoryT5, a.StatusMemoryService).Bool(a.IsStatusUnkown).U8(a.StackingCntT5).U16(((start.Year - 1980) << 9) | (start.Month << 5) | start.Day);
+            var reply = new Bytes().U8(payload[0], a.Status, a.StatusMemoryT5, a.StatusMemoryService).Bool(a.IsStatusUnkown).U8(a.StackingCntT5).DateDos(a.DateTimeStart.Value, false);
             new[] { a.SecondsTTimeAbsolut, a.SecondsTTimes[Intervals.Year], a.SecondsTTimes[Intervals.Month], a.SecondsTTimes[Intervals.Day], a.SecondsTTimes[Intervals.Hour] }.SelectMany(seconds => seconds).ToList().ForEach(seconds => reply.U32(seconds));
             return reply;
         }
@@ -799,10 +798,8 @@ namespace StandIn.Scada
         {
             cntBytesBlock = Math.Min(cntBytesBlock, (ushort)4096);
             this.download = (data, cntBytesBlock);
-            var now = this.site.Now;
             var idLoad = this.IdProcess("LOAD");
-            return new Bytes().U8(idLoad, 0).U16(cntBytesBlock).U32((uint)data.Length)
-                .U16(((now.Year - 1980) << 9) | (now.Month << 5) | now.Day).U16((now.Hour << 11) | (now.Minute << 5) | (now.Second / 2)).Text(path);
+            return new Bytes().U8(idLoad, 0).U16(cntBytesBlock).U32((uint)data.Length).DateDos(this.site.Now).Text(path);
         }
 
         /// <summary>
