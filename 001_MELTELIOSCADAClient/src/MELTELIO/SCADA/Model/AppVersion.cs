@@ -63,6 +63,10 @@ namespace MELTELIO.SCADA.Model
             {
                 isLess = true;
             }
+            else if (version1.Major == version2.Major && version1.Minor == version2.Minor && version1.Build < version2.Build)
+            {
+                isLess = true;
+            }
 
             return isLess;
         }
