@@ -77,9 +77,9 @@ namespace MELTELIO.SCADA.SshTunnelProvider
                 {
                     args.CanTrust = false;
                 }
-                // SetResult throws if the handler runs a second time on the same client, because
+                // TrySetResult ignores a second run of the handler on the same client, because
                 // the completion source is created once per connect.
-                taskCompletionSource.SetResult(args.FingerPrint);
+                taskCompletionSource.TrySetResult(args.FingerPrint);
             };
             _sshClient.Connect();
             // The fingerprint is compared as Base64 text, so the configured value must be the
