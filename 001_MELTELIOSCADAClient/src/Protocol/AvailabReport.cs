@@ -194,7 +194,7 @@ namespace MELTELIO.SCADA.Client.Protocol
 
                 }
             }
-            catch( ArgumentOutOfRangeException )
+            catch( ArgumentException )
             {
                 // Ignore.                
             }
