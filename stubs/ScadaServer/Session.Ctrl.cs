@@ -63,8 +63,8 @@ namespace StandIn.Scada
         }
 
         /// <summary>
-        /// A power management group: group, 2 bytes, sensor type, sensor and controller status, a
-        /// byte, sensor's plant, 8 bytes, sensor average, maximum and minimum, 24 bytes,
+        /// A power management group: group, 2 bytes, sensor type, sensor and controller status, 2
+        /// bytes, sensor's plant, 8 bytes, sensor average, maximum and minimum, 24 bytes,
         /// controller average, maximum and minimum, hysteresis (relative and of the power), maximum
         /// and possible power, 16 bytes, active power setpoint (all Doubles).
         /// </summary>
@@ -75,7 +75,7 @@ namespace StandIn.Scada
                 return Error(ErrorCode.DataInvalid, payload[0]);
             }
 
-            var reply = new Bytes().U8(payload[0]).U16(0).U8(g.TypeSensor, 0, 0, 0, g.IdPlantSensor).U8(new byte[8]).F64(g.SensorAvg).F64(g.SensorMax).F64(g.SensorMin).U8(new byte[24]);
+            var reply = new Bytes().U8(payload[0]).U16(0).U8(g.TypeSensor, 0, 0, 0, 0, g.IdPlantSensor).U8(new byte[8]).F64(g.SensorAvg).F64(g.SensorMax).F64(g.SensorMin).U8(new byte[24]);
             new[] { g.ContrAvg, g.ContrMax, g.ContrMin, g.HystPRel, g.HystP, g.PMax, g.PPos }.ToList().ForEach(value => reply.F64(value));
             return reply.U8(new byte[16]).F64(g.SetpointPowerActive);
         }

@@ -212,6 +212,16 @@ namespace MELTELIO.SCADA.Tests
             Request(plants);
             plants.SetResponse(Bytes((byte)10, (byte)173, (byte)4, (byte)5, (byte)6));
             Assert.Equal(new byte[] { 4, 5, 6 }, plants.IdsPlant);
+
+            // Group info: id (2), sensor type, sensor and controller status, 2 second status bytes, the
+            // sensor's plant, 8 bytes, then Doubles on 8-byte bounds, the setpoint at 136.
+            var info = new ConsumeGetGroupInfo { ProcessAddr = 10 };
+            info.PlantIds.Add(1);
+            Request(info);
+            info.SetResponse(Bytes((byte)10, (byte)171, (byte)1, (ushort)0, (byte)1, (byte)0, (byte)0, (byte)0, (byte)0, (byte)7, new byte[8], 62.0, 80.0, 40.0, new byte[24],
+                60.0, 75.0, 45.0, 5.0, 5.0, 4000.0, 90.0, new byte[16], 100.0));
+            var values = info.OpValsGroupPowerMgmt;
+            Assert.Equal(((byte?)7, (double?)62.0, (double?)45.0, 4000.0, (double?)90.0, (double?)100.0), (values.PlantIdSensor, values.SensorAvg, values.ContrMin, info.ParamGroupPowerMgmt.PMax, values.PPos, values.SetpointPowerActive));
         }
 
         [Fact]

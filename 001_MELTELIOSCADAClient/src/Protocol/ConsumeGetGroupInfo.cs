@@ -39,7 +39,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             OpValsGroupPowerMgmt.StatusSensor = payload[iIndex];
             iIndex++;
             OpValsGroupPowerMgmt.StatusContr = payload[iIndex];
-            iIndex = iIndex + 2;  // bStatusSensor2=0 and bStatusContr2=0, no sense in scada
+            iIndex = iIndex + 1 + 2;  // bStatusSensor2=0 and bStatusContr2=0, no sense in scada
             // Byte 7, after skipping the two second-status bytes at 5 and 6.
             OpValsGroupPowerMgmt.PlantIdSensor = payload[iIndex];  // = sensIDsOp.planID
             iIndex++;
@@ -82,7 +82,7 @@ namespace MELTELIO.SCADA.Client.Protocol
 
             // Longer responses carry a setpoint after two 8-byte dummies, starting at byte 136;
             // shorter ones leave SetpointPowerActive unchanged.
-            if (payload.Count >= 143)
+            if (payload.Count >= 144)
             {
                 // skip dt_dummy1/2
                 iIndex = iIndex + 8 + 8;
