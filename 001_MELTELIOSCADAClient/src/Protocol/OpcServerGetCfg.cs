@@ -35,6 +35,10 @@ namespace MELTELIO.SCADA.Client.Protocol
                 {
                     usernames.Add(cust);
                 }
+                else
+                {
+                    usernames.Add(null);
+                }
                 idx += 12;
             }
             for (int x = 0; x < 10; x++)
@@ -44,7 +48,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                 string ip = ToString(payload, idx);
                 if (ip != null)
                 {
-                    if (x < usernames.Count)
+                    if (x < usernames.Count && usernames[x] != null)
                     {
                         ip += " " + usernames[x];
                     }
