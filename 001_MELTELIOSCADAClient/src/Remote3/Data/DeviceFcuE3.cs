@@ -69,6 +69,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             // Reset, otherwise chart will be incorporrect when tab leave and re enter
             this.Samples.Clear();
+            this.SamplesChart.Clear();
 
             await this.SessionCtrl.RunActionAsync(() =>
             {
