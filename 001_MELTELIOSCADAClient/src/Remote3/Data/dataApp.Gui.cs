@@ -346,7 +346,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 LocationTerminal locationTerminal = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationTerminal;
                 // The condition also checks the location's own IsSelected, so selecting another
                 // tree item ends the relevance of this read.
-                locationTerminal.ReadOverviewAsync(() => this.isSelectedLocTerminalOverv && locationTerminal.IsSelected);
+                locationTerminal?.ReadOverviewAsync(() => this.isSelectedLocTerminalOverv && locationTerminal.IsSelected);
             }
         }
         public bool IsSelectedLocOverv
@@ -387,7 +387,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // Unlike the overview, the event read is started on both selection and
                 // deselection; the predicate then reflects the new flag value.
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadEventsScadaAsync(() => this.isSelectedEventsScada && locationScada.IsSelected);
+                locationScada?.ReadEventsScadaAsync(() => this.isSelectedEventsScada && locationScada.IsSelected);
             }
         }
         public bool IsSelectedCfgServer
@@ -403,8 +403,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
                 // OPC and IEC 61400 configuration are both read for the server configuration tab.
-                locationScada.ReadCfgOpcAsync(() => this.isSelectedCfgServer && locationScada.IsSelected);
-                locationScada.ReadCfgIec61400Async(() => this.isSelectedCfgServer && locationScada.IsSelected);
+                locationScada?.ReadCfgOpcAsync(() => this.isSelectedCfgServer && locationScada.IsSelected);
+                locationScada?.ReadCfgIec61400Async(() => this.isSelectedCfgServer && locationScada.IsSelected);
 
             }
         }
@@ -420,7 +420,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedServer");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadProgramLogsAsync(() => this.isSelectedServer && locationScada.IsSelected);
+                locationScada?.ReadProgramLogsAsync(() => this.isSelectedServer && locationScada.IsSelected);
             }
         }
         public bool IsSelectedMessages
@@ -473,6 +473,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedRtuCtrlIf");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
+                if (locationScada == null)
+                {
+                    return;
+                }
                 // IsRunnable is set on every change, so deselecting the tab or lacking RTU control
                 // access marks the request as not runnable.
                 locationScada.RtuCtrGetValue.IsRunnable = this.isSelectedRtuCtrlIf && locationScada.IsAccessRtuCtrlIf;
@@ -511,6 +515,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedCtrlDevice");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
+                if (locationScada == null)
+                {
+                    return;
+                }
                 // Runnability here depends only on the tab flag, with no access check.
                 locationScada.CtrParaGetConf.IsRunnable = this.isSelectedCtrlDevice;
                 // Queued only when runnable and READY, as for the other communication instances.
@@ -532,7 +540,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedBus");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadBusAsync(() => this.isSelectedBus && locationScada.IsSelected);
+                locationScada?.ReadBusAsync(() => this.isSelectedBus && locationScada.IsSelected);
             }
         }
         public bool IsSelectedUps
@@ -547,7 +555,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedUps");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadUpsAsync(() => this.isSelectedUps && locationScada.IsSelected);
+                locationScada?.ReadUpsAsync(() => this.isSelectedUps && locationScada.IsSelected);
             }
         }
         public bool IsSelectedGps
@@ -562,7 +570,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedGps");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadGpsAsync(() => this.isSelectedGps && locationScada.IsSelected);
+                locationScada?.ReadGpsAsync(() => this.isSelectedGps && locationScada.IsSelected);
             }
         }
         public bool IsSelectedNavLight
@@ -579,8 +587,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
                 // Navigation light control and the navigation lights themselves are read under the
                 // same condition.
-                locationScada.ReadNavigationLightCtrlAsync(() => this.isSelectedNavLight && locationScada.IsSelected);
-                locationScada.ReadNavigationLightsAsync(() => this.isSelectedNavLight && locationScada.IsSelected);
+                locationScada?.ReadNavigationLightCtrlAsync(() => this.isSelectedNavLight && locationScada.IsSelected);
+                locationScada?.ReadNavigationLightsAsync(() => this.isSelectedNavLight && locationScada.IsSelected);
             }
         }
         public bool IsSelectedBnk
@@ -595,7 +603,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedBnk");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadBnkStatesAsync(() => this.isSelectedBnk && locationScada.IsSelected);
+                locationScada?.ReadBnkStatesAsync(() => this.isSelectedBnk && locationScada.IsSelected);
             }
         }
         public bool IsSelectedUserAdministration
@@ -610,7 +618,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedUserAdministration");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadUserAdministrationAsync(() => this.isSelectedUserAdministration && locationScada.IsSelected);
+                locationScada?.ReadUserAdministrationAsync(() => this.isSelectedUserAdministration && locationScada.IsSelected);
             }
         }
         public bool IsSelectedPowerMgmt
@@ -625,6 +633,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedPowerMgmt");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
+                if (locationScada == null)
+                {
+                    return;
+                }
                 // The group array request is runnable only with the tab selected and power
                 // management access.
                 locationScada.ConsumeGetGroupArray.IsRunnable = this.isSelectedPowerMgmt && locationScada.IsAccessPowerMgmt;
@@ -647,7 +659,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedScheduleWecCtrl");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadScheduleWecCtrlAsync(() => this.isSelectedScheduleWecCtrl && locationScada.IsSelected);
+                locationScada?.ReadScheduleWecCtrlAsync(() => this.isSelectedScheduleWecCtrl && locationScada.IsSelected);
             }
         }
         public bool IsSelectedScheduleSetpoint
@@ -662,7 +674,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedScheduleSetpoint");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadScheduleSetpointAsync(() => this.isSelectedScheduleSetpoint && locationScada.IsSelected);
+                locationScada?.ReadScheduleSetpointAsync(() => this.isSelectedScheduleSetpoint && locationScada.IsSelected);
             }
         }
         public bool IsSelectedControlLog
@@ -677,7 +689,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedControlLog");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadControlLogAsync(() => this.isSelectedControlLog && locationScada.IsSelected);
+                locationScada?.ReadControlLogAsync(() => this.isSelectedControlLog && locationScada.IsSelected);
             }
         }
         public bool IsSelectedDeviceParameterChanges
@@ -694,7 +706,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
                 // The predicate reads the backing field of this property, so it follows later
                 // changes of the flag.
-                locationScada.ReadDeviceParameterChangesAsync(() => this.iSelectedDeviceParameterChanges && locationScada.IsSelected);
+                locationScada?.ReadDeviceParameterChangesAsync(() => this.iSelectedDeviceParameterChanges && locationScada.IsSelected);
             }
         }
         public bool IsSelectedCfgDeviceEventCtrl
@@ -709,7 +721,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedCfgDeviceEventCtrl");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadCfgDeviceEventCtrlAsync(() => this.isSelectedCfgDeviceEventCtrl && locationScada.IsSelected);
+                locationScada?.ReadCfgDeviceEventCtrlAsync(() => this.isSelectedCfgDeviceEventCtrl && locationScada.IsSelected);
             }
         }
         public bool IsSelectedBatProtection
@@ -724,7 +736,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 OnPropertyChanged("IsSelectedBatProtection");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
-                locationScada.ReadBatProtectionAsync(() => this.isSelectedBatProtection && locationScada.IsSelected);
+                locationScada?.ReadBatProtectionAsync(() => this.isSelectedBatProtection && locationScada.IsSelected);
             }
         }
         public bool IsSelectedDeviceUpdate
