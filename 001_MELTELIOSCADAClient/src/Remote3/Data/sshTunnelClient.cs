@@ -88,7 +88,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             {
                 // The fingerprint is handed to the awaiting code before the check, so the await
                 // after Connect always completes once a host key arrived.
-                result.SetResult( args.FingerPrint );
+                result.TrySetResult( args.FingerPrint );
 
                 // reject an unexpected host key before credentials are sent
                 if( sshServerValidateHostKeyFingerprint == true && sshServerHostKeyFingerPrint != Convert.ToBase64String( args.FingerPrint ) )
