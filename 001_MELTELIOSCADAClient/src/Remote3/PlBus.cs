@@ -435,7 +435,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armtAbPrs"));
             BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armtAbWet"));
             BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armtAbRain"));
-            BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armtAbTmp"));
+            BusComDatNr.BusIts.Add(new MELTELIO.SCADA.Client.Protocol.BusItem("armtAbSun"));
 
             (Application.Current as applicationRemote).DataApp.CfgScada.SetDataPairKeys(BusComDatNr.BusIts);
         }       
