@@ -99,5 +99,19 @@ namespace MELTELIO.SCADA.Tests
             Assert.Equal(10, row.Key);
             Assert.Equal(new double?[] { 1500.0, null }, row.Value.Select(item => item?.dValue));
         }
+
+        [Fact]
+        public void WindAcrossNorthOfTheNacelleGivesTheShortAngleToItsSide()
+        {
+            // The WEC's view model as its measurement reaches it: wind from 10 degrees, nacelle heading 350 degrees.
+            var wec = (PlWec)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(PlWec));
+            var measurement = new RemoteCom.Dto.Measurement();
+            measurement.Signals.Add(new Signal { Name = "WMET1/Met1.WdDirAbs", Value = 10.0 });
+            measurement.Signals.Add(new Signal { Name = "WYAW1/Yw1.NacPosNorthCrd", Value = 350.0 });
+
+            wec.Measurement = new Client.Remote3.ViewModel.Measurement(measurement);
+
+            Assert.Equal(20.0, wec.VaneWind);
+        }
     }
 }

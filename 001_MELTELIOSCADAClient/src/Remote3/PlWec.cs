@@ -217,9 +217,10 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 if (Measurement != null && Measurement.Signals.TryGetValue("WYAW1/Yw1.NacPosNorthCrd", out var valueWYAW1Yw1NacPosNorthCrd) && Measurement.Signals.TryGetValue("WMET1/Met1.WdDirAbs", out var valueWMET1Met1WdDirAbs))
                 {
-                    // Wind direction relative to the nacelle heading; no wrap to plus or minus 180
-                    // is applied, e.g. 10 - 350 gives -340, shown as Left.
-                    return (double)valueWMET1Met1WdDirAbs.Value - (double)valueWYAW1Yw1NacPosNorthCrd.Value;
+                    // Wind direction relative to the nacelle heading, wrapped to plus or minus 180,
+                    // e.g. 10 - 350 gives 20, shown as Right.
+                    double difference = (double)valueWMET1Met1WdDirAbs.Value - (double)valueWYAW1Yw1NacPosNorthCrd.Value;
+                    return ((difference % 360.0) + 540.0) % 360.0 - 180.0;
                 }
                 return null;
             }
