@@ -118,9 +118,16 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                         }
                         else
                         {
-                            // Without IdxDisplay, the position is used as the key. This can
-                            // collide with an explicit IdxDisplay added earlier and throw.
-                            columnsToDisp.Add(idx, gridViewDataColumn);
+                            // Without IdxDisplay, the position is used as the key. If it
+                            // collides with an explicit IdxDisplay added earlier, it is logged and dropped.
+                            if (!columnsToDisp.ContainsKey(idx))
+                            {
+                                columnsToDisp.Add(idx, gridViewDataColumn);
+                            }
+                            else
+                            {
+                                Logger.LogWriter.Log(LogLevel.ERROR, "The display index is already used.");
+                            }
                         }
                     }
                     // Incremented even for skipped columns, so the data index stays aligned with
