@@ -36,6 +36,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                 System.Windows.Threading.DispatcherPriority.Background,
                 this.DispatcherTimerTick,
                 System.Windows.Application.Current.Dispatcher);
+            this.Loaded += (sender, evtArgs) => this.DispatcherTimer.Start();
+            this.Unloaded += (sender, evtArgs) => this.DispatcherTimer.Stop();
         }
 
         /// <summary>
