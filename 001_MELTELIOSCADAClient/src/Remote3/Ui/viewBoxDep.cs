@@ -84,7 +84,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
         {
             // Becoming visible resumes only when a positive speed is set; hiding always pauses.
             if ((bool)pstrDepPropChgdEvtArgs.NewValue && RotorSpeed > 0)
+            {
+                SetRotorSpeed(RotorSpeed);
                 pstrAnimClkRotor.Controller.Resume();
+            }
             else
                 pstrAnimClkRotor.Controller.Pause();
         }
