@@ -25,7 +25,7 @@ public class convTxtAxisXTitle : IMultiValueConverter
       title = (bool)values[1] ? "Index" : "Time [s]";
       var indDic = values[0] as Dictionary<string, string>;
       // A missing key falls back to the English text itself.
-      title = indDic!.ContainsKey(title) ? indDic![title] : title;
+      title = indDic != null && indDic.ContainsKey(title) ? indDic[title] : title;
     }
 
     return title!;
