@@ -875,7 +875,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             // The header text is chosen by the series' position in the selected trigger log chart.
             // The parameter must be a List<string>.
             int index = (System.Windows.Application.Current as applicationRemote).DataApp.MgmtCfgTriggerLog.ChartCfgTrigLogSel.objSeries.IndexOf(value as SCADA.Client.Remote3.ViewModel.series);
-            if (index < txts.Count)
+            if (index >= 0 && index < txts.Count)
             {
                 txt = txts[index];
             }
