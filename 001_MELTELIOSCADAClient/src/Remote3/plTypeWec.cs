@@ -174,7 +174,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                         AddBusItTmps(string.Format("mr112A{0}", i));
                     for (int i = 343; i < 361; i++)
                         AddBusItTmps(string.Format("mr112A{0}", i));
-                    for (int i = 206; i < 250; i++)
+                    for (int i = 206; i < 251; i++)
                         AddBusItTmps(string.Format("mr112A{0}", i));
                     for (int i = 278; i < 287; i++)
                         AddBusItTmps(string.Format("mr112A{0}", i));
