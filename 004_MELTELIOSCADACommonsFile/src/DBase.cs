@@ -183,7 +183,7 @@ namespace MELTELIO.SCADA.Commons.File
                         long iNumber;
                         // A NUMERIC column with zero decimals takes an integer and pads it to the
                         // field length. With decimals, the value goes through the floating-point
-                        // path, which does not pad.
+                        // path, which also pads to the field length.
                         if (mapColumns[sColumnName].bNoDec == 0)
                         {
                             iNumber = Convert.ToInt64(objData);
@@ -541,12 +541,12 @@ namespace MELTELIO.SCADA.Commons.File
         /// <returns>converted data</returns>
         private string AddFloatingPointNumber(ColumnBasic objCol, double fData)
         {
-            // Rounds to the column's decimal count, but the "G" format drops trailing zeros and
-            // does not pad. Example: 2.5 with 2 decimals is written as "2.5" and not "2.50".
+            // Rounds to the column's decimal count, but the "G" format drops trailing zeros.
+            // Example: 2.5 with 2 decimals is written as "2.5" and not "2.50".
             fData = Math.Round(fData, objCol.bNoDec);
             // The en-US culture forces '.' as the decimal separator whatever the thread culture
-            // is. Note that the string length is not checked against the field length here.
-            return fData.ToString("G", CultureInfo.CreateSpecificCulture("en-US"));
+            // is. The text is padded to the field length, and a longer value is rejected.
+            return FillData(objCol.bFieldLenght, fData.ToString("G", CultureInfo.CreateSpecificCulture("en-US")));
         }
 
         /// <summary>
