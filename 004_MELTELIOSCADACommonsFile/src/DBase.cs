@@ -92,6 +92,16 @@ namespace MELTELIO.SCADA.Commons.File
         }
 
         /// <summary>
+        /// liest den kompletten inhalt des streams; the read cursor goes back before the first row
+        /// </summary>
+        /// <param name="pstrData">stream mit den daten</param>
+        public override void ReadStream(System.IO.Stream pstrData)
+        {
+            iReadPos = null;
+            base.ReadStream(pstrData);
+        }
+
+        /// <summary>
         ///     fügt neue zeile in dateibereich ein
         /// </summary>
         public void AddRow()

@@ -105,11 +105,12 @@ namespace MELTELIO.SCADA.Commons.File
         /// liest den kompletten inhalt des streams in den arbeitsspeicher
         /// </summary>
         /// <param name="pstrData">stream mit den daten</param>
-        public void ReadStream(Stream pstrData)
+        public virtual void ReadStream(Stream pstrData)
         {
-            // The column definitions and offset are reset, but listRows is not cleared here, so
-            // the rows read are appended to any rows already in memory.
+            // The column definitions, offset and rows are reset, so only the rows read are kept
+            // in memory.
             mapColumns.Clear();
+            listRows.Clear();
             iColumnIndexOffset = 0;
             int iBytesRead = 0;
 
@@ -205,6 +206,8 @@ namespace MELTELIO.SCADA.Commons.File
                 {
                     var bData = new byte[objHeader.iRowLenght - 1];
                     iBytesRead += pstrData.Read(bData, 0, bData.Length);
+                    if (bData.Length > iColumnIndexOffset)
+                        Array.Resize(ref bData, (int) iColumnIndexOffset);
 
                     listRows.Add(bData);
                 }
