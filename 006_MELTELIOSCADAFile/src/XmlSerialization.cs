@@ -75,7 +75,27 @@ namespace MELTELIO.SCADA.File
             // LoadXml throws rather than returning false.
             signedXml.LoadXml((XmlElement)xmlDoc.GetElementsByTagName("Signature")[0]);
 
-            return signedXml.CheckSignature(key);
+            if (!signedXml.CheckSignature(key))
+            {
+                return false;
+            }
+
+            // The signature must cover the whole document, not just some other element in it.
+            foreach (Reference reference in signedXml.SignedInfo.References)
+            {
+                if (reference.Uri == "" || reference.Uri == "#xpointer(/)")
+                {
+                    return true;
+                }
+
+                if (reference.Uri != null && reference.Uri.StartsWith("#")
+                    && signedXml.GetIdElement(xmlDoc, reference.Uri.Substring(1)) == xmlDoc.DocumentElement)
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
     }
 }
