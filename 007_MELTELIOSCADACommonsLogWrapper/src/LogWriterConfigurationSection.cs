@@ -50,7 +50,14 @@ namespace MELTELIO.SCADA.Commons.LogWrapper
         {
             // A missing or non-TimeSpan value falls back to DefaultRefreshInterval, so callers
             // never see a zero interval from an absent attribute.
-            get { return (base[PROPERTY_NAME_REFRESH_INTERVAL] as TimeSpan?) ?? DefaultRefreshInterval; }
+            get
+            {
+                if (ElementInformation.Properties[PROPERTY_NAME_REFRESH_INTERVAL].ValueOrigin == PropertyValueOrigin.Default)
+                {
+                    return DefaultRefreshInterval;
+                }
+                return (base[PROPERTY_NAME_REFRESH_INTERVAL] as TimeSpan?) ?? DefaultRefreshInterval;
+            }
             set { base[PROPERTY_NAME_REFRESH_INTERVAL] = value; }
         }
 

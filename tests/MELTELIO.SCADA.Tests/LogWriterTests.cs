@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Xml;
 using MELTELIO.SCADA.Commons.LogWrapper;
 using Xunit;
 
@@ -26,5 +27,18 @@ public class LogWriterTests
         System.IO.File.Delete(path);
         Assert.Contains("ERROR - LogWriterTests - stop of plant 3", text);
         Assert.DoesNotContain("wind speed high", text);
+    }
+
+    private class Section : LogWriterConfigurationSection
+    {
+        public Section(string xml) { DeserializeSection(XmlReader.Create(new StringReader(xml))); }
+    }
+
+    [Fact]
+    public void SectionWithoutRefreshIntervalRefreshesEvery30Seconds()
+    {
+        // A zero interval would make the refresh timer throw in LogWriter's static constructor.
+        Assert.Equal(TimeSpan.FromSeconds(30), new Section("<logWriter autoRefresh=\"True\"/>").RefreshInterval);
+        Assert.Equal(TimeSpan.FromSeconds(10), new Section("<logWriter autoRefresh=\"True\" refreshInterval=\"00:00:10\"/>").RefreshInterval);
     }
 }
