@@ -16,10 +16,10 @@ namespace MELTELIO.SCADA.Commons.LogWrapper
         /// </summary>
         private static volatile object syncObject = new object();
         /// <summary>
-        /// Shared flag: a write failure in one listener disables writing for all of them until the
-        /// next day's rollover.
+        /// Per listener: a write failure disables writing to this listener's file until the next
+        /// day's rollover.
         /// </summary>
-        private static volatile bool isActive;
+        private volatile bool isActive;
 
         private readonly string fileName;
 
@@ -221,6 +221,7 @@ namespace MELTELIO.SCADA.Commons.LogWrapper
                         catch (Exception exception)
                         {
                             isActive = false;
+                            traceWriter = null;
                             Console.WriteLine("Can't create a new logfile. Error: " + exception.Message);
                         }
                     }
@@ -228,7 +229,7 @@ namespace MELTELIO.SCADA.Commons.LogWrapper
             }
             
             // After a failed rollover this stays false until the date changes again.
-            return isActive;
+            return isActive && traceWriter != null;
         }
     }
 }
