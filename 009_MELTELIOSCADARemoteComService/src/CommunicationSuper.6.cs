@@ -495,7 +495,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 string address = TypeConverter.ToString(response, ref idx, 24);
                 if (!string.IsNullOrEmpty(address))
                 {
-                    cfgOpc.IpAddresses.Add($"{address} {ip}");
+                    cfgOpc.IpAddresses.Add(address);
                 }
             }
             return cfgOpc;
