@@ -110,6 +110,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 		/// <returns>En or decrypted data</returns>
 		private byte EnDecrypt(byte byteValue, bool isEncrypt, ref byte keyTableIdx)
 		{
+			// no key table => no cryption
+			if (this.keyTable.Count == 0) {
+				return byteValue;
+			}
+
 			byte keyTable = this.keyTable[keyTableIdx];
 			byte bitOperator = (byte)(keyTable & Cryptography.BitMaskOperator);
 
