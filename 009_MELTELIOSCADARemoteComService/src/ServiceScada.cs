@@ -182,10 +182,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 if (this.TcpClient == null)
                 {
-                    const int sessionTimeout = (10 * 60 * 1000) + 1000;
                     try
                     {
-                        await this.CreateSessionAsync(sessionTimeout);
+                        await this.EnsureSessionAsync();
                         await action.Invoke();
                     }
                     catch (IOException ioException)
@@ -209,7 +208,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                         switch (serviceException.ErrorCode)
                         {
                             case errorCodeMaximumCountOfSimultaneouslyActiveUsers:
-                                break;
+                                this.Close();
+                                throw;
                             case errorCodeMaximaleSessionZeitAberschritten:
                                 this.Close();
                                 throw;
@@ -240,7 +240,15 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             const int sessionTimeout = (10 * 60 * 1000) + 1000;
             if (this.TcpClient == null || this.TcpClient.Connected == false)
             {
-                await this.CreateSessionAsync(sessionTimeout);
+                try
+                {
+                    await this.CreateSessionAsync(sessionTimeout);
+                }
+                catch
+                {
+                    this.Close();
+                    throw;
+                }
             }
         }
 

@@ -1,5 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MELTELIO.SCADA.RemoteCom.Service;
@@ -29,6 +33,38 @@ namespace MELTELIO.SCADA.Tests
             var session = new CommunicationSuper(1, null, new Configuration());
 
             Assert.Null(await session.AcquireTemperaturesNacelleAsync(7, MELTELIO.SCADA.Commons.Enum.ControlType.CS82));
+        }
+
+        [Fact]
+        public async Task ScadaServiceWhoseTlsHandshakeFailsRunsNoActionOnTheNextCall()
+        {
+            // A server that accepts the TLS start but answers the handshake with plain text.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            _ = Task.Run(async () =>
+            {
+                var buffer = new byte[4096];
+                while (true)
+                {
+                    var client = await listener.AcceptTcpClientAsync();
+                    var stream = client.GetStream();
+                    await stream.ReadAsync(buffer);
+                    await stream.WriteAsync(Encoding.ASCII.GetBytes("TLS"));
+                    await stream.ReadAsync(buffer);
+                    await stream.WriteAsync(Encoding.ASCII.GetBytes("no TLS record"));
+                }
+            });
+            var connections = new[] { new ConnectionTcp { NameHost = "127.0.0.1", Port = ((IPEndPoint)listener.LocalEndpoint).Port } };
+            var service = new ServiceScada(1, connections, new NetworkCredential("service", "secret"));
+            var cntActionsRun = 0;
+
+            for (var i = 0; i < 2; i++)
+            {
+                await Assert.ThrowsAnyAsync<Exception>(() => service.RunActionAsync(() => Task.FromResult(++cntActionsRun)));
+            }
+
+            Assert.Equal(0, cntActionsRun);
+            listener.Stop();
         }
     }
 }
