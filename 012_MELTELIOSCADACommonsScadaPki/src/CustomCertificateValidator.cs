@@ -83,7 +83,7 @@ namespace MELTELIO.SCADA.Commons.ScadaPki
 
             var settings = GetValidationSettings();
 
-            return ChainValidation(certificate, settings) && CaPinningValidation(settings);
+            return ChainValidation(certificate, settings) && (!ValidateCaPinning || CaPinningValidation(settings));
         }
 
         public void Validate(X509Certificate2 certificate, X509Certificate2 extraCertificateAuthority)
@@ -177,7 +177,8 @@ namespace MELTELIO.SCADA.Commons.ScadaPki
             // Offline revocation is tried first; only when the cached data cannot decide is the
             // chain rebuilt online, which may block up to UrlRetrievalTimeoutSeconds per fetch.
             // The retry is skipped when validateRevocation is false.
-            if (valid && chain.ChainStatus.Any(x => x.Status == X509ChainStatusFlags.OfflineRevocation
+            if ((valid || chain.ChainStatus.Any(x => x.Status == X509ChainStatusFlags.UntrustedRoot))
+                      && chain.ChainStatus.Any(x => x.Status == X509ChainStatusFlags.OfflineRevocation
                                                       || x.Status == X509ChainStatusFlags.RevocationStatusUnknown)
                       && validateRevocation)
             {
@@ -217,7 +218,7 @@ namespace MELTELIO.SCADA.Commons.ScadaPki
             // built with OrdinalIgnoreCase.
             string rootThumbprint = chain.ChainElements[chain.ChainElements.Count - 1].Certificate.Thumbprint;
             // Throws if ThumbprintsTrustedRootCa is null, which is the case after the rootStore
-            // constructor; Validate avoids this because that constructor turns pinning off.
+            // constructor; Validate and IsValid avoid this because that constructor turns pinning off.
             return ThumbprintsTrustedRootCa.Contains((rootThumbprint));
         }
 
