@@ -116,7 +116,6 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
         {
             string txt = null;
 
-            // UserLevelInvalid has a text here, although ValidateTokenMetaData never returns it.
             switch (tokenValError)
             {
                 case TokenValError.DurationInvalid:

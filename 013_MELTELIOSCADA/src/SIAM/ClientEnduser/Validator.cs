@@ -55,6 +55,11 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
                 {
                     tokenValError = TokenValError.UserNameInvalid;
                 }
+                else if (tokenMetaData.TokenBase.UserLevel > userLevel)
+                {
+                    // A lower level number carries more rights, so a higher number than asked is too low.
+                    tokenValError = TokenValError.UserLevelInvalid;
+                }
                 else if (tokenMetaData.TokenBase.ScadaLoc != idLocation)
                 {
                     tokenValError = TokenValError.IdLocationInvalid;
