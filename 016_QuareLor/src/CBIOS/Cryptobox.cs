@@ -102,6 +102,8 @@ namespace QuareLor.CBIOS
                         _tokenSource.Cancel();
                         _keepAlive.Cancel();
                     }
+                    else
+                        _tokenSource.Cancel();
                 }
                 finally
                 {
