@@ -289,6 +289,7 @@ namespace QuareLor.CBIOS
         void Login( CryptoboxLoginType type, [ReadOnlyArray] byte[] password );
         void Login( CryptoboxLoginType type, string password );
         bool Logout();
+        [DefaultOverload]
         void ClientLogin( [ReadOnlyArray] byte[] password );
         void ClientLogin( string password );
         [DefaultOverload]
