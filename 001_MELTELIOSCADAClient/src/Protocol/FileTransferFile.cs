@@ -312,7 +312,7 @@ namespace MELTELIO.SCADA.Client.Protocol
                 }
             }
 
-            OnReportCntBytesTransf ((UInt32) (this.CfmBlockIdx * this.FileTransfer.NegByteCntPerBlock));
+            OnReportCntBytesTransf (this.CfmBlockIdx * this.FileTransfer.NegByteCntPerBlock);
 
         }
     }

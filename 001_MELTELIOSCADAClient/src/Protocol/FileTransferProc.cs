@@ -131,12 +131,12 @@ namespace MELTELIO.SCADA.Client.Protocol
             {
                 UInt16  uwDate   = BitConverter.ToUInt16 (payload.ToArray(), idxPayload); idxPayload += 2;
                 UInt16  uwTime   = BitConverter.ToUInt16 (payload.ToArray(), idxPayload); idxPayload += 2;
-                    Int32   iYear    = (Int32) ((uwDate & 0xFE00) >> 9) + 1980;
-                    Int32   iMonth   = (Int32) ((uwDate & 0x01E0) >> 5);
-                    Int32   iDay     = (Int32)  (uwDate & 0x001F);
-                    Int32   iHour    = (Int32) ((uwTime & 0xF800) >> 11);
-                    Int32   iMinute  = (Int32) ((uwTime & 0x07E0) >>  5);
-                    Int32   iSecond  = (Int32)((uwTime & 0x001F) *  2);
+                    Int32   iYear    = ((uwDate & 0xFE00) >> 9) + 1980;
+                    Int32   iMonth   = ((uwDate & 0x01E0) >> 5);
+                    Int32   iDay     =  (uwDate & 0x001F);
+                    Int32   iHour    = ((uwTime & 0xF800) >> 11);
+                    Int32   iMinute  = ((uwTime & 0x07E0) >>  5);
+                    Int32   iSecond  = ((uwTime & 0x001F) *  2);
 
                 this.FileTransfer.DateTimeFileMod   = new DateTime (iYear, iMonth, iDay, iHour, iMinute, iSecond);
             }

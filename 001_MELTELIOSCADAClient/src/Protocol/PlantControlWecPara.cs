@@ -33,7 +33,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             ParamWec pParamWec = null;
             // Only the plant at ReqPlantIdx is encoded; if the index is out of range or the plant
             // has no entry, the payload is empty.
-            if ((ReqPlantIdx < PlantIds.Count) && (ParamsWec.TryGetValue(PlantIds[(int)ReqPlantIdx], out pParamWec)))
+            if ((ReqPlantIdx < PlantIds.Count) && (ParamsWec.TryGetValue(PlantIds[ReqPlantIdx], out pParamWec)))
             {
                 // The leading 9 matches the nine doubles that follow, 1 + 9 * 8 = 73 bytes.
                 // dPowerNominal and dReactivePowerNominal are not sent.

@@ -28,7 +28,7 @@ namespace MELTELIO.SCADA.Client.Protocol
         {
             Param pParam = new Param();
             pParam.wKey = System.BitConverter.ToUInt16(bytes.ToArray(), iIdx);
-            iIdx = iIdx + (int)(sizeof(ushort));
+            iIdx = iIdx + sizeof(ushort);
             // The timestamp takes seven bytes; the following extra byte of the eight-byte field is
             // skipped unread.
             pParam.DateTimeChange = ToDateTime(bytes, iIdx);
@@ -53,7 +53,7 @@ namespace MELTELIO.SCADA.Client.Protocol
             // Record size is 2 + 8 + 1 + 1 + 21 + 1 + 1 + 5 + 8 = 48 bytes, and iIdx ends at the
             // next record.
             pParam.dValue = System.BitConverter.ToDouble(bytes.ToArray(), iIdx);
-            iIdx = iIdx + (int)(sizeof(double));
+            iIdx = iIdx + sizeof(double);
             return pParam;
         }
     }
