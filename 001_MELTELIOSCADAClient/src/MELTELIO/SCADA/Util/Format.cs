@@ -14,8 +14,7 @@ public static class Format
         var time = TimeSpan.FromSeconds(seconds);
         var hours = (uint)time.TotalHours;
 
-        return (null as string)
-            + (hours < 10 ? hours.ToString("00") : hours.ToString("N0"))
+        return (hours < 10 ? hours.ToString("00") : hours.ToString("N0"))
             + time.ToString(@"\:mm\:ss");
     }
 }
