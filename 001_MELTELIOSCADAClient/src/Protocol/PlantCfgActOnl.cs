@@ -32,15 +32,15 @@ namespace MELTELIO.SCADA.Client.Protocol
         protected override void SetPayload(List<byte> payload, uint lNegEntryCntPerBlock, ushort wNegDataCntPerEntry)
         {
             int iOff = 0;
-            ushort iDateTimeD = BitConverter.ToUInt16(payload.ToArray(), iOff);
+            ushort iDateTimeY = BitConverter.ToUInt16(payload.ToArray(), iOff);
             iOff += 2;
             byte iDateTimeM = payload[iOff];
             iOff++;
-            byte iDateTimeY = payload[iOff];
+            byte iDateTimeD = payload[iOff];
             iOff++;
-            // The header date holds day as 16 bits, then month and year as one byte each, four
+            // The header date holds year as 16 bits, then month and day as one byte each, four
             // bytes in all; the time parts are passed as zero.
-            Config.DateTimeChange = ToValidDateTime(iDateTimeD, iDateTimeM, iDateTimeY, 0, 0, 0, 0);
+            Config.DateTimeChange = ToValidDateTime(iDateTimeY, iDateTimeM, iDateTimeD, 0, 0, 0, 0);
             Config.ErrorCntUpdateReq = payload[iOff];
             iOff++;
             // Cleared before parsing so a repeated answer replaces the item list instead of
@@ -54,13 +54,13 @@ namespace MELTELIO.SCADA.Client.Protocol
             {
                 ConfigItem uConfigIt = new ConfigItem();
                 // Store first  values.
-                iDateTimeD = BitConverter.ToUInt16(payload.ToArray(), iOff);
+                iDateTimeY = BitConverter.ToUInt16(payload.ToArray(), iOff);
                 iOff += 2;
                 iDateTimeM = payload[iOff];
                 iOff++;
-                iDateTimeY = payload[iOff];
+                iDateTimeD = payload[iOff];
                 iOff++;
-                uConfigIt.DateTime = ToValidDateTime(iDateTimeD, iDateTimeM, iDateTimeY, 0, 0, 0, 0);
+                uConfigIt.DateTime = ToValidDateTime(iDateTimeY, iDateTimeM, iDateTimeD, 0, 0, 0, 0);
                 // Each item is 12 bytes: a four-byte date laid out like the header, then an
                 // eight-byte double value.
                 uConfigIt.Value = BitConverter.ToDouble(payload.ToArray(), iOff);
