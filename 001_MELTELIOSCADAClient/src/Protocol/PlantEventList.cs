@@ -23,7 +23,7 @@ namespace MELTELIO.SCADA.Client.Protocol
 
             for (UInt32 _th = 0; _th < lNegEntryCntPerBlock; ++_th)
             {
-                var _obj = new HistEvt();
+                var _histEvt = new HistEvt();
                 UInt16 _year = 0; Byte _month = 0; Byte _day = 0; Byte _hour = 0; Byte _minute = 0; Byte _sec = 0;
 
                 _year = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
@@ -33,24 +33,24 @@ namespace MELTELIO.SCADA.Client.Protocol
                 _minute = payload[_iIdx]; ++_iIdx;
                 _sec = payload[_iIdx]; ++_iIdx;
 
-                _obj.DateTime = ToValidDateTime(_year, _month, _day, _hour, _minute, _sec);
+                _histEvt.DateTime = ToValidDateTime(_year, _month, _day, _hour, _minute, _sec);
 
-                _obj.wUserId = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
-                _obj.wMainStatus = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
-                _obj.wAddStatus = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
+                _histEvt.wUserId = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
+                _histEvt.wMainStatus = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
+                _histEvt.wAddStatus = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
 
-                _obj.oIsService = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
-                _obj.oIsErrorMsg = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
+                _histEvt.oIsService = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
+                _histEvt.oIsErrorMsg = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
 
-                _obj.wMainInfo = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
-                _obj.wAddInfo = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
+                _histEvt.wMainInfo = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
+                _histEvt.wAddInfo = BitConverter.ToUInt16(payload.ToArray(), _iIdx); _iIdx += 2;
 
-                _obj.oIsWarnMsg = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
-                _obj.IsAdditionalInformation = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
-                _obj.oIsTrigLogEvt = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
-                _obj.dMeasuredValue = BitConverter.ToDouble(payload.ToArray(), _iIdx); _iIdx += 8;
+                _histEvt.oIsWarnMsg = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
+                _histEvt.IsAdditionalInformation = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
+                _histEvt.oIsTrigLogEvt = BitConverter.ToBoolean(payload.ToArray(), _iIdx); ++_iIdx;
+                _histEvt.dMeasuredValue = BitConverter.ToDouble(payload.ToArray(), _iIdx); _iIdx += 8;
 
-                HistEvts.Add(_obj);
+                HistEvts.Add(_histEvt);
             }
 
         }
