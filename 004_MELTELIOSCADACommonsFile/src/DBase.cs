@@ -67,10 +67,10 @@ namespace MELTELIO.SCADA.Commons.File
         /// <summary>
         /// liest daten aus bytearray ohne \0
         /// </summary>
-        /// <param name="iOfpstrDataet">byteadresse der daten im bytearray</param>
+        /// <param name="iOffset">byteadresse der daten im bytearray</param>
         /// <param name="bFieldLenght">länge des datenfeldes im bytearray</param>
         /// <returns>daten ohne \0</returns>
-        private string StripData(uint iOfpstrDataet, byte bFieldLenght)
+        private string StripData(uint iOffset, byte bFieldLenght)
         {
             // Reads from the row selected by ReadRow, not from the row AddRow writes to. The two
             // cursors move independently.
@@ -81,7 +81,7 @@ namespace MELTELIO.SCADA.Commons.File
             // The offset is relative to the stored row, which has no leading deletion-flag byte,
             // so column offsets start at 0.
             if (listRows.Count > iReadPos)
-                Array.Copy(listRows[(int) iReadPos], iOfpstrDataet, chparrXmeldung, 0, chparrXmeldung.Length);
+                Array.Copy(listRows[(int) iReadPos], iOffset, chparrXmeldung, 0, chparrXmeldung.Length);
             else throw new IndexOutOfRangeException("end of data is already reached");
 
             var xOut = Encoding.GetString(chparrXmeldung);
