@@ -178,8 +178,7 @@ namespace MELTELIO.SCADA.Commons.File
                 // An unknown column name throws KeyNotFoundException here. Unlike the getters, the
                 // name is not lowercased, so with case tolerance the caller must pass the
                 // lowercase key.
-                var tmpCType = mapColumns[sColumnName].cFieldType;
-                switch (tmpCType)
+                switch (mapColumns[sColumnName].cFieldType)
                 {
                     case ColumnBasic.enFieldTypes.cCHAR:
                         string sText = objData.ToString();
@@ -210,8 +209,7 @@ namespace MELTELIO.SCADA.Commons.File
                         sData = AddFloatingPointNumber(mapColumns[sColumnName], fFloat);
                         break;
                     case ColumnBasic.enFieldTypes.cBOOL:
-                        var tmpBoolean = Convert.ToBoolean(objData);
-                        sData = AddBoolean(tmpBoolean);
+                        sData = AddBoolean(Convert.ToBoolean(objData));
                         break;
                     default:
                         throw new DBaseExeption("invalid data: " + objData);
@@ -324,12 +322,10 @@ namespace MELTELIO.SCADA.Commons.File
                 // Raw input is trimmed first, so surrounding spaces are never stored in text
                 // fields either.
                 sDataRaw = sDataRaw.Trim();
-                var tmpCType = mapColumns[sColumnName].cFieldType;
-                switch (tmpCType)
+                switch (mapColumns[sColumnName].cFieldType)
                 {
                     case ColumnBasic.enFieldTypes.cCHAR:
-                        string sText = sDataRaw;
-                        sData = AddText(mapColumns[sColumnName], sText);
+                        sData = AddText(mapColumns[sColumnName], sDataRaw);
                         break;
                     case ColumnBasic.enFieldTypes.cDATE:
                         // Raw dates must be exactly yyyyMMdd, for example "20240131". Any other
