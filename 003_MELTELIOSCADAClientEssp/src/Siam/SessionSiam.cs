@@ -84,7 +84,7 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                       resultInit.AuthProperties.Pbkdf2IterationCount))
                         bufferPassword = rfc.GetBytes(resultInit.AuthProperties.PasswdHashSize);
 
-                    var challengePassword = (byte[])null;
+                    byte[] challengePassword = null;
                     // One-time value derived from the fresh salt. The server can recompute it
                     // because randBytes travels in the payload.
                     using (var pbkdf2 = new System.Security.Cryptography.Rfc2898DeriveBytes(bufferPassword, randBytes, resultInit.AuthProperties.Pbkdf2IterationCount))
@@ -94,14 +94,14 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                     // ASCII byte per character.
                     var plain = new byte[resultInit.AuthProperties.PasswdHashSize + resultInit.AuthProperties.NonceSize + Credential.UserName.Length + issuerName.Length];
                     var idx1 = 0;
-                    Buffer.BlockCopy((Array)resultInit.NonceAuthenticator, 0, (Array)plain, idx1, resultInit.AuthProperties.NonceSize);
+                    Buffer.BlockCopy(resultInit.NonceAuthenticator, 0, plain, idx1, resultInit.AuthProperties.NonceSize);
                     var idx2 = idx1 + resultInit.AuthProperties.NonceSize;
-                    Buffer.BlockCopy((Array)challengePassword, 0, (Array)plain, idx2, resultInit.AuthProperties.PasswdHashSize);
+                    Buffer.BlockCopy(challengePassword, 0, plain, idx2, resultInit.AuthProperties.PasswdHashSize);
                     var idx3 = idx2 + resultInit.AuthProperties.PasswdHashSize;
-                    Buffer.BlockCopy((Array)(System.Text.Encoding.ASCII.GetBytes(issuerName)), 0, (Array)plain, idx3, issuerName.Length);
+                    Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(issuerName), 0, plain, idx3, issuerName.Length);
                     var idx4 = idx3 + issuerName.Length;
-                    Buffer.BlockCopy((Array)(System.Text.Encoding.ASCII.GetBytes(Credential.UserName)), 0, (Array)plain, idx4, Credential.UserName.Length);
-                    var signature1 = (byte[])null;
+                    Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(Credential.UserName), 0, plain, idx4, Credential.UserName.Length);
+                    byte[] signature1 = null;
                     using (var hmac = new System.Security.Cryptography.HMACSHA1(bufferPassword))
                         signature1 = hmac.ComputeHash(plain);
                     // Layout is challenge | randBytes | hmac. For example, 32 + 16 + 20 = 68
@@ -111,7 +111,7 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                     Buffer.BlockCopy(challengePassword, 0, payload, 0, resultInit.AuthProperties.PasswdHashSize);
                     Buffer.BlockCopy(randBytes, 0, payload, resultInit.AuthProperties.PasswdHashSize, resultInit.AuthProperties.SaltSize);
                     Buffer.BlockCopy(signature1, 0, payload, resultInit.AuthProperties.PasswdHashSize + resultInit.AuthProperties.SaltSize, resultInit.AuthProperties.HmacSha1Size);
-                    var signature2 = (byte[])null;
+                    byte[] signature2 = null;
                     // OAEP-SHA1 padding, so the payload must fit the key's OAEP limit; a
                     // 2048-bit key allows 214 bytes.
                     using (var rsa = certificate.GetRSAPublicKey())
@@ -127,11 +127,11 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                         // challengePassword, which only a holder of the stored hash can produce.
                         var plain2 = new byte[resultInit.AuthProperties.NonceSize + Credential.UserName.Length + issuerName.Length];
                         idx1 = 0;
-                        Buffer.BlockCopy((Array)resultInit.NonceAuthenticator, 0, (Array)plain2, idx1, resultInit.AuthProperties.NonceSize);
+                        Buffer.BlockCopy(resultInit.NonceAuthenticator, 0, plain2, idx1, resultInit.AuthProperties.NonceSize);
                         var idx5 = idx1 + resultInit.AuthProperties.NonceSize;
-                        Buffer.BlockCopy((Array)(System.Text.Encoding.ASCII.GetBytes(issuerName)), 0, (Array)plain2, idx5, issuerName.Length);
+                        Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(issuerName), 0, plain2, idx5, issuerName.Length);
                         var idx6 = idx5 + issuerName.Length;
-                        Buffer.BlockCopy((Array)(System.Text.Encoding.ASCII.GetBytes(Credential.UserName)), 0, (Array)plain2, idx6, Credential.UserName.Length);
+                        Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(Credential.UserName), 0, plain2, idx6, Credential.UserName.Length);
                         byte[] expectedHmac;
                         using (var hmac = new System.Security.Cryptography.HMACSHA1(challengePassword))
                             expectedHmac = hmac.ComputeHash(plain2);
