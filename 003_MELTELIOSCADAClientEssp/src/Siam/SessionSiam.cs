@@ -46,10 +46,10 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                 // in the result.
                 if (!channelFactory.Endpoint.EndpointBehaviors.Contains(typeof(ClientCredentials)))
                     throw new NotSupportedException("cant find ClientCredentials in EndpointBehaviors ");
-                var walletClientControl = (ClientCredentials)channelFactory.Endpoint.EndpointBehaviors[typeof(ClientCredentials)];
-                walletClientControl.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
-                walletClientControl.ServiceCertificate.Authentication.CustomCertificateValidator = _customCertVal;
-                walletClientControl.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
+                var clientCredentials = (ClientCredentials)channelFactory.Endpoint.EndpointBehaviors[typeof(ClientCredentials)];
+                clientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
+                clientCredentials.ServiceCertificate.Authentication.CustomCertificateValidator = _customCertVal;
+                clientCredentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
                 // The init step returns the salt, nonce, sizes, iteration count and certificates
                 // that every later step depends on.
                 var resultInit = await Client.AuthenticateWithPasswdInitAsync(new AuthenticateWithPasswdInitParameter()
@@ -101,24 +101,24 @@ namespace MELTELIO.SCADA.ClientEssp.Siam
                     Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(issuerName), 0, plain, idx3, issuerName.Length);
                     var idx4 = idx3 + issuerName.Length;
                     Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(Credential.UserName), 0, plain, idx4, Credential.UserName.Length);
-                    byte[] signature1 = null;
+                    byte[] authMacOut = null;
                     using (var hmac = new System.Security.Cryptography.HMACSHA1(bufferPassword))
-                        signature1 = hmac.ComputeHash(plain);
+                        authMacOut = hmac.ComputeHash(plain);
                     // Layout is challenge | randBytes | hmac. For example, 32 + 16 + 20 = 68
                     // bytes. HMACSHA1 yields 20 bytes, so a larger HmacSha1Size makes BlockCopy
                     // throw.
                     var payload = new byte[resultInit.AuthProperties.PasswdHashSize + resultInit.AuthProperties.SaltSize + resultInit.AuthProperties.HmacSha1Size];
                     Buffer.BlockCopy(challengePassword, 0, payload, 0, resultInit.AuthProperties.PasswdHashSize);
                     Buffer.BlockCopy(randBytes, 0, payload, resultInit.AuthProperties.PasswdHashSize, resultInit.AuthProperties.SaltSize);
-                    Buffer.BlockCopy(signature1, 0, payload, resultInit.AuthProperties.PasswdHashSize + resultInit.AuthProperties.SaltSize, resultInit.AuthProperties.HmacSha1Size);
-                    byte[] signature2 = null;
+                    Buffer.BlockCopy(authMacOut, 0, payload, resultInit.AuthProperties.PasswdHashSize + resultInit.AuthProperties.SaltSize, resultInit.AuthProperties.HmacSha1Size);
+                    byte[] encryptedChallenge = null;
                     // OAEP-SHA1 padding, so the payload must fit the key's OAEP limit; a
                     // 2048-bit key allows 214 bytes.
                     using (var rsa = certificate.GetRSAPublicKey())
-                        signature2 = rsa.Encrypt(payload, System.Security.Cryptography.RSAEncryptionPadding.OaepSHA1);
+                        encryptedChallenge = rsa.Encrypt(payload, System.Security.Cryptography.RSAEncryptionPadding.OaepSHA1);
                     var resultChallenge = await Client.AuthenticateWithPasswdChallengeAsync(new AuthenticateWithPasswdChallengeParameter()
                     {
-                        EncUserCredentials = signature2
+                        EncUserCredentials = encryptedChallenge
                     });
                     resultAuth.AuthStatusPasswdAuthChall = resultChallenge.AuthStatus;
                     if (resultChallenge.AuthStatus == AuthStatus.NoError)
