@@ -25,12 +25,9 @@ namespace MELTELIO.SCADA.File
 
         public static T Read<T>(string filePath)
         {
-            T result;
             using var reader = XmlReader.Create(filePath);
             var serializer = new XmlSerializer(typeof(T));
-            result = (T)serializer.Deserialize(reader);
-
-            return result;
+            return (T)serializer.Deserialize(reader);
         }
 
         public static T ReadOrCreate<T>(string filePath) where T : new()
