@@ -82,7 +82,7 @@ namespace MELTELIO
 					#region <Private Methoden>
 
 					///<summary>Shutdown -> beendet die Benutzung der TAPI Leitung</summary>
-					private void ev()
+					private void Shutdown()
 					{
                         uint lResult = (uint)Module1.lineShutdown(hLineApp);
 
@@ -205,11 +205,11 @@ namespace MELTELIO
 					/// call is dropped and no line is closed here, so Close belongs before Dispose
 					/// while a call is open.
 					/// </summary>
-					protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+					protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 					{
-						if ( A_0 )
+						if ( disposing )
 						{
-							this.ev( );
+							this.Shutdown( );
 						}
 					}
 
