@@ -115,36 +115,36 @@ namespace MELTELIO.SCADA.SIAM.ClientEnduser
         /// </returns>
         public List<string> GetTxtsError()
         {
-            List<string> ts = new List<string>();
+            List<string> txts = new List<string>();
 
             // The checks follow the order of the exchange, so only the first failure is reported
             // and the list holds at most two entries.
             if (Exception != null)
             {
-                ts.Add(Exception.Message);
+                txts.Add(Exception.Message);
             }
             else if (AuthStatusPasswdAuthInit == null)
             {
-                ts.Add("The authentication request failed.");
+                txts.Add("The authentication request failed.");
             }
             else if (AuthStatusPasswdAuthInit != AuthStatus.NoError)
             {
-                ts.Add(EnumText.GetTxtErrorAuthentication(AuthStatusPasswdAuthInit.Value));
+                txts.Add(EnumText.GetTxtErrorAuthentication(AuthStatusPasswdAuthInit.Value));
                 // Added as a separate entry, so a caller that joins the list gets the text
                 // followed by the enum name in brackets.
-                ts.Add(" (" + AuthStatusPasswdAuthInit.ToString() + ")");
+                txts.Add(" (" + AuthStatusPasswdAuthInit.ToString() + ")");
             }
             else if (AuthStatusPasswdAuthChall == null)
             {
-                ts.Add("The challenge request failed.");
+                txts.Add("The challenge request failed.");
             }
             else if(AuthStatusPasswdAuthChall != AuthStatus.NoError)
             {
-                ts.Add(EnumText.GetTxtErrorAuthentication(AuthStatusPasswdAuthChall.Value));
-                ts.Add(" (" + AuthStatusPasswdAuthChall.ToString() + ")");
+                txts.Add(EnumText.GetTxtErrorAuthentication(AuthStatusPasswdAuthChall.Value));
+                txts.Add(" (" + AuthStatusPasswdAuthChall.ToString() + ")");
             }
 
-            return ts;
+            return txts;
         }
     }
 }
