@@ -84,7 +84,7 @@ namespace MELTELIO
 					///<summary>Shutdown -> beendet die Benutzung der TAPI Leitung</summary>
 					private void Shutdown()
 					{
-                        uint lResult = (uint)Module1.lineShutdown(hLineApp);
+                        uint lResult = (uint)NativeMethods.lineShutdown(hLineApp);
 
 						// Zero means the shutdown succeeded; any other result is put into the
 						// message.
@@ -145,7 +145,7 @@ namespace MELTELIO
 							this.oConnectingCanceled = true;
 
                             //Try to set the event, if it failed -> exception
-                            if (Module1.SetEvent(hEvent) == 0)
+                            if (NativeMethods.SetEvent(hEvent) == 0)
 							{
 								throw new modemClient.closeException("The event can not be set.");
 							}
@@ -154,10 +154,10 @@ namespace MELTELIO
                             pstrModemStream.Close();
 
 							// drop the call
-                            Module1.lineDrop(hCall, null, 0);
+                            NativeMethods.lineDrop(hCall, null, 0);
 
 							// close the line
-                            iResult = Module1.lineClose(hLine);
+                            iResult = NativeMethods.lineClose(hLine);
 							
 							// Zero means the line closed; any other value is the returned error
 							// code, appended to the message.

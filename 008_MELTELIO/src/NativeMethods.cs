@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// Native functions of the modem client: TAPI line calls (tapi32) and the event call (kernel32).
 /// Windows only. The line calls return 0 on success, SetEvent returns 0 on failure.
 /// </summary>
-internal static unsafe class Module1
+internal static unsafe class NativeMethods
 {
 	[DllImport("tapi32.dll")]
 	internal static extern int lineShutdown(uint hLineApp);
