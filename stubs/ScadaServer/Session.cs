@@ -754,7 +754,7 @@ namespace StandIn.Scada
                 return Error(ErrorCode.FileExists);
             }
 
-            this.upload = (path, (ushort)Math.Min(cntBytesBlock, (ushort)4096), cntBytesFile, new List<byte>());
+            this.upload = (path, Math.Min(cntBytesBlock, (ushort)4096), cntBytesFile, new List<byte>());
             var idLoad = this.IdProcess("LOAD");
             return new Bytes().U8(idLoad, 0).U16(this.upload.CntBytesBlock).U32(cntBytesFile).U16(0).U16(0).Text(path);
         }

@@ -33,7 +33,7 @@ namespace Telerik.Windows.Controls
         public IEnumerable GetDistinctValues(GridViewColumn column, bool filter)
         {
             var bound = column as GridViewBoundColumnBase;
-            IEnumerable source = filter ? (IEnumerable)Items : Items.SourceCollection ?? Items;
+            IEnumerable source = filter ? Items : Items.SourceCollection ?? Items;
             return bound?.DataMemberBinding == null
                 ? Enumerable.Empty<object>()
                 : source.Cast<object>().Where(item => item != CollectionView.NewItemPlaceholder)
