@@ -152,8 +152,7 @@ namespace StandIn.Scada
                             this.isKeyTableAccepted = false;
                         }
 
-                        var frameReply = this.frame.BuildFrame(reply, request[0], request[1]);
-                        await stream.WriteAsync(frameReply.ToArray(), cancellationToken);
+                        await stream.WriteAsync(this.frame.BuildFrame(reply, request[0], request[1]).ToArray(), cancellationToken);
                     }
                 }
             }
@@ -393,7 +392,7 @@ namespace StandIn.Scada
 
             var idx = 1;
             var idxBlock = payload.ToUInt16(ref idx);
-            var cfgs = Block(set.Cfgs, idxBlock, payload.ToUInt16(ref idx), out var cntBlocks);
+            var cfgs = Block(set.Cfgs, idxBlock, payload.ToUInt16(ref idx), out _);
             var reply = new Bytes().U8(payload[0]).U16(idxBlock).U16(cfgs.Count).U16(set.Cfgs.Count);
             foreach (var cfg in cfgs)
             {
@@ -755,8 +754,7 @@ namespace StandIn.Scada
             }
 
             this.upload = (path, Math.Min(cntBytesBlock, (ushort)4096), cntBytesFile, new List<byte>());
-            var idLoad = this.IdProcess("LOAD");
-            return new Bytes().U8(idLoad, 0).U16(this.upload.CntBytesBlock).U32(cntBytesFile).U16(0).U16(0).Text(path);
+            return new Bytes().U8(this.IdProcess("LOAD"), 0).U16(this.upload.CntBytesBlock).U32(cntBytesFile).U16(0).U16(0).Text(path);
         }
 
         private Bytes UploadBlock(byte[] payload)
@@ -798,8 +796,7 @@ namespace StandIn.Scada
         {
             cntBytesBlock = Math.Min(cntBytesBlock, (ushort)4096);
             this.download = (data, cntBytesBlock);
-            var idLoad = this.IdProcess("LOAD");
-            return new Bytes().U8(idLoad, 0).U16(cntBytesBlock).U32((uint)data.Length).DateDos(this.site.Now).Text(path);
+            return new Bytes().U8(this.IdProcess("LOAD"), 0).U16(cntBytesBlock).U32((uint)data.Length).DateDos(this.site.Now).Text(path);
         }
 
         /// <summary>
