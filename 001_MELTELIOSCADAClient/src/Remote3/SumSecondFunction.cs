@@ -32,7 +32,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       public static string SumUp<TSource>(IEnumerable<TSource> source, Func<TSource, double> selector)
       {
         double totalSec = 0.0;
-        foreach (double timeSec in source.Select<TSource, double>((Func<TSource, double>) (value => selector(value))))
+        foreach (double timeSec in source.Select<TSource, double>(value => selector(value)))
           totalSec += timeSec;
         return TimeSpan.FromSeconds(totalSec).ToString();
       }

@@ -37,30 +37,30 @@ namespace MELTELIO.SCADA.Client.Remote3
       // DesiredFrameRate.
       Timeline.DesiredFrameRateProperty.OverrideMetadata(typeof (Timeline), new FrameworkPropertyMetadata()
       {
-        DefaultValue = (object) 30
+        DefaultValue = 30
       });
       Palette.MainColor = Colors.White;
       // These keys come from the application resources loaded above, so this must run after
       // InitializeComponent. A missing key unboxes null and throws.
-      Palette.PrimaryColor = (Color) this.Resources[(object) "ColorLightGrey"];
-      Palette.ComplementaryColor = (Color) this.Resources[(object) "ColorLightGrey"];
-      Palette.PrimaryColor = (Color) this.Resources[(object) "ColorLightGrey"];
-      Palette.AlternativeColor = (Color) this.Resources[(object) "ColorLightGrey"];
-      Palette.BasicColor = (Color) this.Resources[(object) "ColorMeltelioGreen"];
+      Palette.PrimaryColor = (Color) this.Resources["ColorLightGrey"];
+      Palette.ComplementaryColor = (Color) this.Resources["ColorLightGrey"];
+      Palette.PrimaryColor = (Color) this.Resources["ColorLightGrey"];
+      Palette.AlternativeColor = (Color) this.Resources["ColorLightGrey"];
+      Palette.BasicColor = (Color) this.Resources["ColorMeltelioGreen"];
       Palette.MarkerColor = Colors.Black;
       Palette.MarkerInvertedColor = Colors.White;
       Palette.IconColor = Colors.Black;
-      Palette.ValidationColor = (Color) this.Resources[(object) "ColorMeltelioRed"];
-      Palette.AccentColor = (Color) this.Resources[(object) "ColorMeltelioGreen"];
-      Palette.AccentMouseOverColor = (Color) this.Resources[(object) "ColorMeltelioBrightGreen"];
-      Palette.AccentPressedColor = (Color) this.Resources[(object) "ColorDarkGrey"];
-      Palette.AccentFocusedColor = (Color) this.Resources[(object) "ColorMeltelioGreen"];
-      Palette.MouseOverColor = (Color) this.Resources[(object) "ColorMediumGrey"];
-      Palette.PressedColor = (Color) this.Resources[(object) "ColorDarkGrey"];
-      Palette.SelectedColor = (Color) this.Resources[(object) "ColorMediumGrey"];
+      Palette.ValidationColor = (Color) this.Resources["ColorMeltelioRed"];
+      Palette.AccentColor = (Color) this.Resources["ColorMeltelioGreen"];
+      Palette.AccentMouseOverColor = (Color) this.Resources["ColorMeltelioBrightGreen"];
+      Palette.AccentPressedColor = (Color) this.Resources["ColorDarkGrey"];
+      Palette.AccentFocusedColor = (Color) this.Resources["ColorMeltelioGreen"];
+      Palette.MouseOverColor = (Color) this.Resources["ColorMediumGrey"];
+      Palette.PressedColor = (Color) this.Resources["ColorDarkGrey"];
+      Palette.SelectedColor = (Color) this.Resources["ColorMediumGrey"];
       Palette.ReadOnlyBackgroundColor = Colors.White;
-      Palette.ReadOnlyBorderColor = (Color) this.Resources[(object) "ColorMediumGrey"];
-      this.Resources[(object) "FontFamilyMonoSpace"] = (object) new FontFamily(new Uri("pack://application:,,,/resource/"), "./#Lucida Console");
+      Palette.ReadOnlyBorderColor = (Color) this.Resources["ColorMediumGrey"];
+      this.Resources["FontFamilyMonoSpace"] = new FontFamily(new Uri("pack://application:,,,/resource/"), "./#Lucida Console");
       Logger.LogWriter.Log(LogLevel.INFO, "Font is set");
     }
 
@@ -87,7 +87,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     {
       get
       {
-        return Country.List.Select<Country, Tuple<uint, string>>((Func<Country, Tuple<uint, string>>) (item => new Tuple<uint, string>(uint.Parse(item.NumericCode), this.DataApp.GetTransl(item.Name))));
+        return Country.List.Select<Country, Tuple<uint, string>>(item => new Tuple<uint, string>(uint.Parse(item.NumericCode), this.DataApp.GetTransl(item.Name)));
       }
     }
 
@@ -132,7 +132,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     /// </summary>
     public void CalculateIfaceLocs()
     {
-      AggregationWec aggregationWec = (AggregationWec) null;
+      AggregationWec aggregationWec = null;
       int cntLocations = 0;
       int cntWecsAvailable = 0;
       foreach (itemContent itemContent in this.DataApp.MgmtContent[0].ItemsContent)
@@ -165,7 +165,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
       if (propertyChanged == null)
         return;
-      propertyChanged((object) this, new PropertyChangedEventArgs(propName));
+      propertyChanged(this, new PropertyChangedEventArgs(propName));
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
@@ -176,7 +176,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     /// </summary>
     private void ApplicationStartup(object sender, StartupEventArgs evtArgs)
     {
-      string errorMessage = (string) null;
+      string errorMessage = null;
       QuareLor.CBIOS.ILocalCBManager localCbManager = ((QuareLor.IBellatra) new QuareLor.Bellatra()).CreateLocalCBManager();
       try
       {
@@ -199,8 +199,8 @@ namespace MELTELIO.SCADA.Client.Remote3
       Logger.LogWriter.Log(LogLevel.INFO, "Init triggered");
       this.DataApp.ChartMgmt = new chartMgmt();
       Logger.LogWriter.Log(LogLevel.INFO, "ChartMgmt initialized");
-      if (this.DataApp.MgmtCfgLiveCh.CmdLoad.CanExecute((object) null))
-        this.DataApp.MgmtCfgLiveCh.CmdLoad.Execute((object) null);
+      if (this.DataApp.MgmtCfgLiveCh.CmdLoad.CanExecute(null))
+        this.DataApp.MgmtCfgLiveCh.CmdLoad.Execute(null);
       // Guarantees at least one live chart configuration, named "default", when none was loaded.
       if (this.DataApp.MgmtCfgLiveCh.objCfgChartLiveChs.Count == 0)
         this.DataApp.MgmtCfgLiveCh.objCfgChartLiveChs.Add(new MELTELIO.SCADA.Client.Remote3.ViewModel.cfgChartLiveCh(new MELTELIO.SCADA.Client.Remote3.Data.cfgChartLiveCh()
@@ -208,11 +208,11 @@ namespace MELTELIO.SCADA.Client.Remote3
           sName = "default"
         }));
       // Set before the main window is built so its texts are translated.
-      LocalizationManager.Manager = (LocalizationManager) new LocalManager(this.DataApp);
+      LocalizationManager.Manager = new LocalManager(this.DataApp);
       Logger.LogWriter.Log(LogLevel.INFO, "LocalManager initialized");
       WindowMainApp windowMainApp = new WindowMainApp();
       Logger.LogWriter.Log(LogLevel.INFO, "Main window const");
-      windowMainApp.DataContext = (object) this.DataApp;
+      windowMainApp.DataContext = this.DataApp;
       Logger.LogWriter.Log(LogLevel.INFO, "Data context set");
       windowMainApp.Show();
       Logger.LogWriter.Log(LogLevel.INFO, "Main window showed");
@@ -223,12 +223,12 @@ namespace MELTELIO.SCADA.Client.Remote3
           this.DataApp.ShowError(errorMessage);
         // The user login runs before the content resources are created. Any exception here shows
         // the message and shuts the application down.
-        this.DataApp.CmdUserLogin.Execute((object) null);
-        this.Resources[(object) "ContLocs"] = (object) new contLocs();
-        this.Resources[(object) "ContLoc"] = (object) new contLoc();
-        this.Resources[(object) "ContPlGroupWec"] = (object) new contPlGroupWec();
-        this.Resources[(object) "ContPl"] = (object) new contPl();
-        this.Resources[(object) "ContPlWecOnl"] = (object) new contPlWecOnl();
+        this.DataApp.CmdUserLogin.Execute(null);
+        this.Resources["ContLocs"] = new contLocs();
+        this.Resources["ContLoc"] = new contLoc();
+        this.Resources["ContPlGroupWec"] = new contPlGroupWec();
+        this.Resources["ContPl"] = new contPl();
+        this.Resources["ContPlWecOnl"] = new contPlWecOnl();
       }
       catch (Exception ex)
       {
@@ -239,7 +239,7 @@ namespace MELTELIO.SCADA.Client.Remote3
 
     public void ApplicationExit(object sender, ExitEventArgs evtArgs)
     {
-      this.DataApp.CmdLocationAction.Execute((object) LocationAction.Remove);
+      this.DataApp.CmdLocationAction.Execute(LocationAction.Remove);
       this.DataApp.SerializeSettingsUi();
       Logger.LogWriter.Log(LogLevel.ERROR, "Application exit");
     }
@@ -252,7 +252,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     public void UpdateHardlock(IHardlock hardlock)
     {
       if (this.DataApp.Login != null)
-        this.DataApp.CmdUserLogout.Execute((object) true);
+        this.DataApp.CmdUserLogout.Execute(true);
       if (this.DataApp.LoginArgsCurrent == null)
         return;
       this.DataApp.LoginArgsCurrent.Hardlock = (IHardlock) null;

@@ -35,7 +35,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     public object Label
     {
       // Label and Unit are typed object, so they accept text or any displayable content.
-      get { return (object)GetValue(LabelProperty); }
+      get { return GetValue(LabelProperty); }
       set { SetValue(LabelProperty, value); }
     }
 
@@ -55,7 +55,7 @@ namespace MELTELIO.SCADA.Client.Remote3
     /// </summary>
     public object Unit
     {
-      get { return (object)GetValue(UnitProperty); }
+      get { return GetValue(UnitProperty); }
       set { SetValue(UnitProperty, value); }
     }
   }

@@ -34,8 +34,8 @@ namespace MELTELIO.SCADA.Client.Remote3
       this.eUpdateCheck = updateCheck.Month;
       this.pstrMapProviderKey = "";
       this.IsSyncMasterData = true;
-      this.FileNameClient = (string) null;
-      this.FileNameClientSftp = (string) null;
+      this.FileNameClient = null;
+      this.FileNameClientSftp = null;
       this.IsShowLocationName = false;
     }
 

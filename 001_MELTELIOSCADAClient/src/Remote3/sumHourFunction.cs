@@ -34,12 +34,12 @@ namespace MELTELIO.SCADA.Client.Remote3
       public static string SumUp2<TSource>(IEnumerable<TSource> source, Func<TSource, double?> selector)
       {
         double? sum = new double?(0.0);
-        foreach (double? lValue in source.Select<TSource, double?>((Func<TSource, double?>) (value => selector(value))))
+        foreach (double? lValue in source.Select<TSource, double?>(value => selector(value)))
         {
           if (lValue.HasValue)
             sum += lValue;
         }
-        return Converter.GetTxtTimeSpan((object) sum, new Interval?(Interval.Hour));
+        return Converter.GetTxtTimeSpan(sum, new Interval?(Interval.Hour));
       }
     }
   }
