@@ -341,8 +341,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                 await SessionCtrl.RunActionAsync(() => location.ExecuteAction(() => SessionCtrl.LegacyUpdateParametersWecAsync((byte)iId, ParamWecEdit.ParameterWec), "PLANTCTR", PlantCtrCmd.PWecSetting, new List<byte> { (byte)iId }), true, "", null);
                 await SessionCtrl.RunActionAsync(async () =>
                 {
-                    ParameterWec parameterWec = await SessionCtrl.LegacyAcquireParametersWecAsync((byte)iId);
-                    ParamWec = parameterWec;
+                    ParamWec = await SessionCtrl.LegacyAcquireParametersWecAsync((byte)iId);
                 }, true, "", null);
             }
         }

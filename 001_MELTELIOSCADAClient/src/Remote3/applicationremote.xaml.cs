@@ -274,8 +274,7 @@ namespace MELTELIO.SCADA.Client.Remote3
       string timeStamp = DateTime.Now.ToString("yyyyMMddHHmmss");
       string path = "exception" + timeStamp + ".log";
       string directoryLocalApp = this.DataApp.PathDirectoryLocalApp;
-      char directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-      string pathFile = directoryLocalApp + directorySeparatorChar.ToString() + path;
+      string pathFile = directoryLocalApp + System.IO.Path.DirectorySeparatorChar.ToString() + path;
       System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(pathFile);
       streamWriter.WriteLine(this.DataApp.Version);
       applicationRemote.WriteException(streamWriter, evtArgs.Exception);
