@@ -113,17 +113,17 @@ namespace MELTELIO.SCADA.Client.Remote3
 
             int iWecAggActive = 0;
 
-            foreach (LocationScada port in Locations)
+            foreach (LocationScada loc in Locations)
             {
-                if (port.IfaceWecAggSample != null)
+                if (loc.IfaceWecAggSample != null)
                 {
                     if (iface == null)
                         iface = new AggregationWec();
                     // Locations without a sample are left out entirely. They neither add zero
                     // power nor lower the wind average.
-                    iface.PowerActiveSum += port.IfaceWecAggSample.PowerActiveSum;
-                    iface.PowerReactiveSum += port.IfaceWecAggSample.PowerReactiveSum;
-                    iface.SpeedWindAverage += port.IfaceWecAggSample.SpeedWindAverage;
+                    iface.PowerActiveSum += loc.IfaceWecAggSample.PowerActiveSum;
+                    iface.PowerReactiveSum += loc.IfaceWecAggSample.PowerReactiveSum;
+                    iface.SpeedWindAverage += loc.IfaceWecAggSample.SpeedWindAverage;
                     iWecAggActive++;
                 }
             }

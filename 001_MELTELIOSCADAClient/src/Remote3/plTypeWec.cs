@@ -315,11 +315,11 @@ namespace MELTELIO.SCADA.Client.Remote3
         /// name missing from DataIts is skipped silently, so a list may come out shorter than its
         /// loop ranges suggest.
         /// </summary>
-        private void AddBusItTmps(string temp)
+        private void AddBusItTmps(string name)
         {
-            applicationRemote _myApplication=Application.Current as applicationRemote;
+            applicationRemote myApplication=Application.Current as applicationRemote;
             dataItem myDataItem=null;
-            if (_myApplication.DataApp.CfgScada.DataIts.TryGetValue(temp, out myDataItem) == true)
+            if (myApplication.DataApp.CfgScada.DataIts.TryGetValue(name, out myDataItem) == true)
             {
                 // A point with no eMinUserLevel is never shown. Otherwise it is kept only while
                 // Location.UserLevel is less than or equal to the point's minimum level.
@@ -331,12 +331,12 @@ namespace MELTELIO.SCADA.Client.Remote3
                     // here.
                     if ((myDataItem.VersionBusMin == null) || (myDataItem.VersionBusMin <= (Location.SessionCtrl as RemoteCom.Service.CommunicationProtocol).VersionBusCom))
                     {
-                        BusItem myBusIt=new BusItem(temp);
+                        BusItem myBusIt=new BusItem(name);
                         // The key is set before the item joins BusIts, so every queued item
                         // already carries its data pair key.
-                        _myApplication.DataApp.CfgScada.SetDataPairKey(myBusIt);
+                        myApplication.DataApp.CfgScada.SetDataPairKey(myBusIt);
                         BusComDatNrTemps.BusIts.Add(myBusIt);
-                        Temps.Add(new temp(_myApplication.DataApp.GetTxtDataItShort(myDataItem)));
+                        Temps.Add(new temp(myApplication.DataApp.GetTxtDataItShort(myDataItem)));
                     }
                 }
             }
