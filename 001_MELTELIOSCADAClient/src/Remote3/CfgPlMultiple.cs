@@ -182,19 +182,19 @@ namespace MELTELIO.SCADA.Client.Remote3
                   bindingBitText.Bindings.Add(new Binding(@"ControlType"));
                   bindingBitText.Bindings.Add(new Binding(String.Format(@"Config.CfgIts[{0}].Value", cfgCount)));
 
-                  FrameworkElementFactory kkFactText = new FrameworkElementFactory(typeof(TextBlock));
-                  kkFactText.SetBinding(TextBlock.TextProperty, bindingBitText);
-                  DataTemplate kkTemplCell = new DataTemplate();
-                  kkTemplCell.VisualTree = kkFactText;
-                  kkTemplCell.Seal();
+                  FrameworkElementFactory factBitText = new FrameworkElementFactory(typeof(TextBlock));
+                  factBitText.SetBinding(TextBlock.TextProperty, bindingBitText);
+                  DataTemplate templBitCell = new DataTemplate();
+                  templBitCell.VisualTree = factBitText;
+                  templBitCell.Seal();
 
-                  FrameworkElementFactory kkFactTextDt = new FrameworkElementFactory(typeof(TextBlock));
-                  kkFactTextDt.SetBinding(TextBlock.TextProperty, new Binding(String.Format(@"Config.CfgIts[{0}].DateTime", cfgCount)) { StringFormat = @"d" });
-                  DataTemplate kkTemplTt = new DataTemplate();
-                  kkTemplTt.VisualTree = kkFactTextDt;
-                  kkTemplTt.Seal();
+                  FrameworkElementFactory factBitDt = new FrameworkElementFactory(typeof(TextBlock));
+                  factBitDt.SetBinding(TextBlock.TextProperty, new Binding(String.Format(@"Config.CfgIts[{0}].DateTime", cfgCount)) { StringFormat = @"d" });
+                  DataTemplate templBitTt = new DataTemplate();
+                  templBitTt.VisualTree = factBitDt;
+                  templBitTt.Seal();
 
-                  this.GdVwCfgs.Columns.Add(new GridViewDataColumn() { Header = bit.ToString(), CellTemplate = kkTemplCell, ToolTipTemplate = kkTemplTt });
+                  this.GdVwCfgs.Columns.Add(new GridViewDataColumn() { Header = bit.ToString(), CellTemplate = templBitCell, ToolTipTemplate = templBitTt });
                 }
               }
             }

@@ -408,10 +408,10 @@ namespace MELTELIO.SCADA.Client.Remote3
         result = $"{d.Major}.{d.Minor:D2}.{d.Build:D2}";
       else
       {
-        RemoteCom.Dto.VersionServer d1 = value as RemoteCom.Dto.VersionServer;
-        if (d1 != null)
+        RemoteCom.Dto.VersionServer versionServer = value as RemoteCom.Dto.VersionServer;
+        if (versionServer != null)
         {
-          var v = d1.Version;
+          var v = versionServer.Version;
           // Servers from major 3 onward use the full dotted form.
           if (v.Major >= 3)
             result = v.ToString();

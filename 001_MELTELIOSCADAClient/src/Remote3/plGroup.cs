@@ -96,9 +96,9 @@ namespace MELTELIO.SCADA.Client.Remote3
                     // Every child is expected to be a plType. Any other child yields null and
                     // throws on the inner loop.
                     plType plType = item as plType;
-                    foreach (plant item2 in plType.Childs)
+                    foreach (plant pl in plType.Childs)
                     {
-                        listPlant.Add(item2);
+                        listPlant.Add(pl);
                     }
                 }
 
