@@ -164,14 +164,14 @@ namespace MELTELIO.SCADA.Client.Remote3
             CmdEditGetParamGroupPowerMgmt = new RelayCommand(param => EditGetParamGroupPowerMgmt(), param => ParamGroupPowerMgmt != null && IdGroupPowerMgmtSel != null);
             CmdEditExeParamGroupPowerMgmt = new RelayCommand(param => EditExeParamGroupPowerMgmt());
             CmdPowerMgmtTimeSlotCreateGet = new RelayCommand(param => PowerMgmtTimeSlotCreateGet(), param => IdGroupPowerMgmtSel != null);
-            CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME", 180));
+            CmdPowerMgmtTimeSlotCreateExe = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.CreatePowerMgmtTimeSlotsAsync(powerMgmtTimeSlotCreate.PowerMgmtTimeSlotM), "CONSUME", (byte)DevicePncId.CONSUME));
             CmdEditGetLocCtrlParams = new RelayCommand(param => EditGetLocCtrl(false), param => IsEditable && LocCtrlParams != null);
             CmdEditGetLocCtrlSetValPresettings = new RelayCommand(param => EditGetLocCtrl(true), param => IsSetValuePresettings && CtrFarmGetPara.LocCtrlSetValPresettings != null);
             CmdEditExeLocCtrlParams = new RelayCommand(param => EditExeLocCtrlParams());
             CmdLogoutUser = new RelayCommand(async param => { var address = LoginLogSel.Address; await ExecuteEntryAsync(() => SessionCtrl.LogoutUser(address), "REMOTE_COM", 93); }, param => LoginLogSel != null);
             CmdNavLightManTestGet = new RelayCommand(param => NavLightManTestGet());
             CmdNavLightManTestExe = new RelayCommand(param => { if (GetCanExecute(true)) { ExecuteAction(hazardManualMode); } });
-            CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME", 180), param => param is VM.PowerMgmtTimeSlot);
+            CmdPowerMgmtTimeSlotDelete = new RelayCommand(async param => await ExecuteEntryAsync(() => SessionCtrl.DeletePowerMgmtTimeSlotsAsync(((VM.PowerMgmtTimeSlot)param).PowerMgmtTimeSlotM), "CONSUME", (byte)DevicePncId.CONSUME), param => param is VM.PowerMgmtTimeSlot);
             IdsGroupPowerMgmt = new ObservCollRange<byte>();
             ParamsPlantPowerMgmt = new ObservCollRange<plantItem>();
             PowerMgmtTimeSlots = new ObservCollRange<VM.PowerMgmtTimeSlot>();

@@ -1097,11 +1097,11 @@ namespace MELTELIO.SCADA.Client.Remote3
                         break;
 
                     case PlantGroup.Wec2:
-                        // Wec2 plants are put into group 1, not into a group of their own.
-                        plGroup = locSCADA.GetChild(1) as plGroup;
+                        // Wec2 plants are put into the Wec group, not into a group of their own.
+                        plGroup = locSCADA.GetChild((byte)PlantGroup.Wec) as plGroup;
                         if (plGroup == null)
                         {
-                            plGroup = new plGroupWec(locSCADA, 1);
+                            plGroup = new plGroupWec(locSCADA, (byte)PlantGroup.Wec);
                             plGroup.Desc = plGroup.TxtPlantGroup;
                         }
 
