@@ -82,7 +82,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     {
                         if (isDleFound == true)
                         {
-                            if (byte_receive == 0x03)
+                            if (byte_receive == Constant.Etx)
                             {
                                 this.Cryptography.Reset();
 
@@ -110,7 +110,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                         else
                         {
                             payloadCurrent.Add(byte_receive);
-                            isDleFound = byte_receive == 0x10;
+                            isDleFound = byte_receive == Constant.Dle;
                         }
                     }
                     else
@@ -157,9 +157,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             for (var i = 0; i < data.Count; i++)
             {
-                if (data[i] == 0x10)
+                if (data[i] == Constant.Dle)
                 {
-                    data.Insert(i, 0x10);
+                    data.Insert(i, Constant.Dle);
                     i++;
                 }
             }
@@ -169,32 +169,32 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // Extrapolate DLE Chars in LEN Area
             for (var i = 0; i < length.Count; i++)
             {
-                if (length[i] == 0x10)
+                if (length[i] == Constant.Dle)
                 {
-                    length.Insert(i, 0x10);
+                    length.Insert(i, Constant.Dle);
                     i++;
                 }
             }
 
             // Generate CRC value
 
-            var crc = new List<byte>(new[] { (byte)(37 + data.Sum(item => item) + length.Sum(item => item)) });
+            var crc = new List<byte>(new[] { (byte)(Constant.SumSeperator + data.Sum(item => item) + length.Sum(item => item)) });
 
             // Extrapolate DLE Chars in CRC Area
             for (var i = 0; i < crc.Count; i++)
             {
-                if (crc[i] == 0x10)
+                if (crc[i] == Constant.Dle)
                 {
-                    crc.Insert(i, 0x10);
+                    crc.Insert(i, Constant.Dle);
                     i++;
                 }
             }
 
-            frame.AddRange(new byte[] { 0x10, 0x02 });
+            frame.AddRange(new byte[] { Constant.Dle, Constant.Stx });
             frame.AddRange(length);
             frame.AddRange(data);
             frame.AddRange(crc);
-            frame.AddRange(new byte[] { 0x10, 0x03 });
+            frame.AddRange(new byte[] { Constant.Dle, Constant.Etx });
 
             return frame;
         }
