@@ -203,7 +203,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     {
                         const ErrorCode errorCodeMaximumCountOfSimultaneouslyActiveUsers = (ErrorCode)161;
                         const ErrorCode errorCodeMaximaleSessionZeitAberschritten = (ErrorCode)174;
-                        const ErrorCode errorCodeMaximalZulassigeVerbindungenErreicht = (ErrorCode)197;
+                        const ErrorCode errorCodeMaximalZulassigeVerbindungenErreicht = ErrorCode.CntMaxConnectionsReached;
 
                         switch (serviceException.ErrorCode)
                         {
@@ -237,12 +237,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// <returns>Returns a <see cref="Task" /> indicating the result of the asynchronous operation.</returns>
         public async Task EnsureSessionAsync()
         {
-            const int sessionTimeout = (10 * 60 * 1000) + 1000;
             if (this.TcpClient == null || this.TcpClient.Connected == false)
             {
                 try
                 {
-                    await this.CreateSessionAsync(sessionTimeout);
+                    await this.CreateSessionAsync(Constant.MillisecondsSendReceiveTimeout);
                 }
                 catch
                 {
@@ -347,7 +346,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 var isProcessesProgmanAvailable = false;
 
-                for (var idx = 0; idx < 120; idx++)
+                for (var idx = 0; idx < Constant.CntRetryProcessAcquisition; idx++)
                 {
                     this.IdsProcess = await this.AcquireIdsProcessAsync();
 
@@ -357,15 +356,15 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                         break;
                     }
                     
-                    Logger.Log(TraceLevel.Info, $"{this.IdSite} -> Process {PROGMAN} not started. Waiting {10_000} ms");
-                    await Task.Delay(10_000);
+                    Logger.Log(TraceLevel.Info, $"{this.IdSite} -> Process {PROGMAN} not started. Waiting {Constant.MillisecondsRetryProcessAcquisition} ms");
+                    await Task.Delay(Constant.MillisecondsRetryProcessAcquisition);
                 }
 
                 var areProcessesAvailable = false;
 
                 if (isProcessesProgmanAvailable)
                 {
-                    for (var idx = 0; idx < 120; idx++)
+                    for (var idx = 0; idx < Constant.CntRetryProcessAcquisition; idx++)
                     {
                         var statusProcesses = await this.AcquireStatusProcessesAsync();
 
@@ -376,8 +375,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                             break;
                         }
 
-                        Logger.Log(TraceLevel.Info, $"{this.IdSite} -> Not all processes started. Waiting {10_000} ms");
-                        await Task.Delay(10_000);
+                        Logger.Log(TraceLevel.Info, $"{this.IdSite} -> Not all processes started. Waiting {Constant.MillisecondsRetryProcessAcquisition} ms");
+                        await Task.Delay(Constant.MillisecondsRetryProcessAcquisition);
                     }
                 }
 
