@@ -152,7 +152,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // error was reported.
                     if (errorCode != default)
                         cli.ErrorCode = (ErrorCode)errorCode;
-                    cli.UserName = TypeConverter.ToString(response, ref index, 21);
+                    cli.UserName = TypeConverter.ToString(response, ref index, StringLength.VarChat20);
 
                     // Skips the two bytes after the 21-character user name before the year field.
                     index += 2;// add fix size string zero characters and error code field
@@ -240,7 +240,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 var loginLog = new LoginLog
                 {
-                    UserName = TypeConverter.ToString(output, ref index, 21)
+                    UserName = TypeConverter.ToString(output, ref index, StringLength.VarChat20)
                 };
                 result.Add(loginLog);
                 // Skips 22 bytes after the 21-character user name before the address byte. The

@@ -470,7 +470,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // This keeps the next record aligned even when the text is shorter.
                     programLog.Information = TypeConverter.ToString(response, ref streakNumberBeginning, 101);
 
-                    programLog.UserName = TypeConverter.ToString(response, ref streakNumberBeginning, 21);
+                    programLog.UserName = TypeConverter.ToString(response, ref streakNumberBeginning, StringLength.VarChat20);
 
                     // A UTC timestamp follows only when the request carried the extension byte.
                     if (Server.OperatingSystem == Dto.OperatingSystem.Win32 && VersionProtocol >= new Version(1, 74))

@@ -403,7 +403,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     setpointsScheduled.Add(scheduleSetpoint);
                     ++idx;
                     // The user name is a fixed 21-byte field followed by 3 padding bytes.
-                    scheduleSetpoint.UserName = TypeConverter.ToString(response, ref idx, 21);
+                    scheduleSetpoint.UserName = TypeConverter.ToString(response, ref idx, StringLength.VarChat20);
                     idx += 3;
                     // Reads value, then range bounds (min, max), then scaling. 327.67 and 32.767
                     // match the factors used when writing in CreateScheduleSetpointsAsync.

@@ -260,7 +260,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 parameterPlant.ErrorCode = (MELTELIO.SCADA.RemoteCom.Dto.ErrorCode)errorCode;
             }
             parameterPlant.IdDevice = response.ToByte(ref idx);
-            parameterPlant.UserName = response.ToString(ref idx, 21);
+            parameterPlant.UserName = response.ToString(ref idx, StringLength.VarChat20);
             parameterPlant.DataPointQuality = response.ToByte(ref idx);
             parameterPlant.ControlType = (ControlType)response.ToByte(ref idx);
             // Five padding bytes come after ControlType, so Value starts on the next
