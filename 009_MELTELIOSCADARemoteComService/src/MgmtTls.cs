@@ -122,7 +122,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 
                 Logger.Log(TraceLevel.Verbose, $"{idSite} -> TLS stream created");
 
-                await Task.Run(()=> sslStream.AuthenticateAsClient($"{prefixCommonName}_{idSite:0000}", new X509CertificateCollection(), SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false));
+                await Task.Run(()=> sslStream.AuthenticateAsClient($"{prefixCommonName}_{idSite:0000}", new X509CertificateCollection(), SslProtocolsSupported, false));
 
                 Logger.Log(TraceLevel.Verbose, $"{idSite} -> TLS authentication finished");
                 CheckTlsStream(sslStream, idSite);
@@ -239,7 +239,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </exception>
         private void CheckTlsStream(SslStream sslStream, uint idSite)
         {
-            if ((SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12).HasFlag(sslStream.SslProtocol))
+            if (SslProtocolsSupported.HasFlag(sslStream.SslProtocol))
             {
                 if (sslStream.CipherAlgorithm == CipherAlgorithmType.Aes128
                     || sslStream.CipherAlgorithm == CipherAlgorithmType.Aes
