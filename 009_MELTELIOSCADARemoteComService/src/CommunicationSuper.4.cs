@@ -18,7 +18,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // interface IFACEL. Responses are decoded in the order they are returned.
             List<byte[]> responsesCablox = await AcquireResponsesAsync(
                 ids.Select(item => new List<byte> { item })
-                    .Select(bytes => CreateRequest(bytes, System.Convert.ToByte("86", 16), IFACEL)).ToList());
+                    .Select(bytes => CreateRequest(bytes, 0x86, IFACEL)).ToList());
 
             // Each reply is checked for its error code before decoding, so a failing device is
             // reported through CheckErrorCode instead of being decoded into values.
@@ -116,7 +116,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             List<byte[]> responses = await AcquireResponsesAsync(
                 idsFcu.Select(item => new List<byte> { item })
-                    .Select(bytes => CreateRequest(bytes, System.Convert.ToByte("83", 16), IFACEL)).ToList());
+                    .Select(bytes => CreateRequest(bytes, 0x83, IFACEL)).ToList());
 
             for (int i = 0; i < responses.Count; i++)
             {
@@ -166,7 +166,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // signal list.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
-                    .Select(bytes => CreateRequest(bytes, System.Convert.ToByte("83", 16), IFACEL)).ToList());
+                    .Select(bytes => CreateRequest(bytes, 0x83, IFACEL)).ToList());
 
             for (int i = 0; i < responses.Count; i++)
             {
@@ -188,7 +188,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // all replies of the prior code are processed.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
-                    .Select(bytes => CreateRequest(bytes, System.Convert.ToByte("85", 16), IFACEL)).ToList());
+                    .Select(bytes => CreateRequest(bytes, 0x85, IFACEL)).ToList());
 
             for (int i = 0; i < responses.Count; i++)
             {
@@ -211,7 +211,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // measurements.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
-                    .Select(bytes => CreateRequest(bytes, System.Convert.ToByte("86", 16), IFACEL)).ToList());
+                    .Select(bytes => CreateRequest(bytes, 0x86, IFACEL)).ToList());
 
             for (int i = 0; i < responses.Count; i++)
             {
@@ -241,7 +241,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // data.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
-                    .Select(bytes => CreateRequest(bytes, System.Convert.ToByte("87", 16), IFACEL)).ToList());
+                    .Select(bytes => CreateRequest(bytes, 0x87, IFACEL)).ToList());
 
             for (int i = 0; i < responses.Count; i++)
             {
