@@ -50,7 +50,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // applied only when a date was decoded.
                 if (measurement.DateTime.HasValue)
                 {
-                    measurement.DateTime = measurement.DateTime.Value.AddMilliseconds((double)milleseconds);
+                    measurement.DateTime = measurement.DateTime.Value.AddMilliseconds(milleseconds);
                 }
 
                 // Signals are added in wire order, so the position of each signal in the list
