@@ -21,11 +21,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             var requests = new List<List<byte>>();
             foreach (var idFcuE2 in idsFcuE2)
             {
-                var ids = new List<byte>()
-                {
-                    idFcuE2
-                };
-                requests.Add(CreateRequest(ids, 134, ProtocolMessageName.IFACEL));
+                requests.Add(CreateRequest(new List<byte>() { idFcuE2 }, 134, ProtocolMessageName.IFACEL));
             }
             // Responses are read in request order; if a response went missing, the remaining
             // results would shift onto the wrong ids.

@@ -286,17 +286,13 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             foreach (var response in responses)
             {
-                double value;
                 var idx = 0;
                 idx++;
                 idx++;
 
-                // PowerSlope is read separately so it can be rounded to a whole number.
-                value = response.ToDouble(ref idx);
-
                 var parameterWec = new ParameterWec
                 {
-                    PowerSlope = Math.Round(value),
+                    PowerSlope = Math.Round(response.ToDouble(ref idx)),
                     PhaseAngle = response.ToDouble(ref idx),
                     Power = response.ToDouble(ref idx),
                     PowerControl = response.ToDouble(ref idx),

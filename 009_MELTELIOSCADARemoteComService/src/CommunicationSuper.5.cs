@@ -597,8 +597,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 // Each request carries only the one-byte id. Requests are built in the same order
                 // as idsFcuE2.
-                var the_id = new List<byte> { id };
-                requests.Add(CreateRequest(the_id, 131, IFACEL, null, null));
+                requests.Add(CreateRequest(new List<byte> { id }, 131, IFACEL, null, null));
             }
 
             // Acquire
@@ -661,10 +660,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             foreach (byte id in idsFcuE2)
             {
-                var the_id = new List<byte> { id };
                 // This older variant sends request code 133 instead of 131. It decodes only the
                 // date and the system block, with no energy values.
-                requests.Add(CreateRequest(the_id, 133, IFACEL, null, null));
+                requests.Add(CreateRequest(new List<byte> { id }, 133, IFACEL, null, null));
             }
 
             var buffers = await AcquireResponsesAsync(requests, false, false, false);

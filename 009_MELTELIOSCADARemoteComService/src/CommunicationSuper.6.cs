@@ -513,8 +513,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // if the count were 255 or more.
             for (byte idPlant = 1; idPlant <= (byte)sm.WEC.Count; ++idPlant)
             {
-                var cfgIec61400 = await AcquireCfgIec61400Async(idPlant);
-                cfgsIec61400.Add(cfgIec61400);
+                cfgsIec61400.Add(await AcquireCfgIec61400Async(idPlant));
             }
             return cfgsIec61400;
         }

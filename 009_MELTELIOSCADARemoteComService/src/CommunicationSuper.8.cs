@@ -26,8 +26,7 @@ public partial class CommunicationSuper : CommunicationExtended
         var requests = new List<List<byte>>();
         foreach (var idFcuE2 in idsFcuE2)
         {
-            var idsBytes = new List<byte> { idFcuE2 };
-            requests.Add(CreateRequest(idsBytes, 0x87, "IFACEL"));
+            requests.Add(CreateRequest(new List<byte> { idFcuE2 }, 0x87, "IFACEL"));
         }
 
         // Responses are parsed in the order returned, and each one yields exactly one result.
