@@ -14,7 +14,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             var measurementsFcuE3 = new List<Measurement>();
             // Each id is sent as a single-byte request with code 131. The responses are decoded in
             // the order they are returned, and one Measurement is added for each response.
-            foreach (var id in await AcquireResponsesAsync(
+            foreach (var response in await AcquireResponsesAsync(
                 idsFcuE3
                     .Select(item => new List<byte> { item })
                     .Select(bytes => CreateRequest(bytes, 131, IFACEL, null, null)).ToList(),
@@ -28,7 +28,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 // Initial
 
-                CheckErrorCode(id, ifaceActIdx);
+                CheckErrorCode(response, ifaceActIdx);
                 // After the error code check at byte 0, two bytes are skipped, so the header is 2
                 // bytes long and the timestamp begins at byte 2.
                 ifaceActIdx++;
@@ -39,12 +39,12 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // decoding failure partway through would leave it partly filled.
                 measurementsFcuE3.Add(measurement);
 
-                measurement.DateTime = ToDateTime(id, ref ifaceActIdx);
+                measurement.DateTime = ToDateTime(response, ref ifaceActIdx);
                 // Five more bytes are skipped after the date and time field, before the
                 // millisecond counter.
                 ifaceActIdx += 5;
 
-                ushort milleseconds = TypeConverter.ToUInt16(id, ref ifaceActIdx, false);
+                ushort milleseconds = TypeConverter.ToUInt16(response, ref ifaceActIdx, false);
 
                 // The milliseconds are always read to keep the cursor aligned, but they are
                 // applied only when a date was decoded.
@@ -56,355 +56,355 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // Signals are added in wire order, so the position of each signal in the list
                 // matches its position in the response.
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/Farm1/OpIndrSpt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/Farm1/OpIndrSpt", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/Farm1/AutoStrBlkSetCnd", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/Farm1/AutoStrBlkSetCnd", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/Farm1/ErrIndrSpt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/Farm1/ErrIndrSpt", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WAPC1/WCtl1/TurSptStop", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WAPC1/WCtl1/TurSptStop", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WAPC1/WCtl1/TurSptTrip", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WAPC1/WCtl1/TurSptTrip", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/TurDataTx1/TxBlkStrCmd", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/TurDataTx1/TxBlkStrCmd", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WAPC1/WCtl1/TurSptFastDnCtl", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WAPC1/WCtl1/TurSptFastDnCtl", response, ref ifaceActIdx));
                 // This one-byte skip follows seven consecutive boolean signals.
                 ifaceActIdx++;
 
                 // Act Power
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/SptValWMin", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/SptValWMin", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWMinAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWMinAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/CtlInSptWPct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/CtlInSptWPct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValWMinAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValWMinAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/WSptTur", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/WSptTur", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWCtlRsv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWCtlRsv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWCtlRsvAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWCtlRsvAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/RmpSptFdbWCtlRsv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/RmpSptFdbWCtlRsv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValWCtlRsvAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValWCtlRsvAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWHzRsv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWHzRsv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/RmpSptFdbWHzRsv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/RmpSptFdbWHzRsv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/WRsvSptTur", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/WRsvSptTur", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/SptWOpnLoopCtlAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/SptWOpnLoopCtlAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptWGraCtlAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptWGraCtlAct", response, ref ifaceActIdx));
                 // Six bytes are skipped after the two gradient-control flags. The ramp values
                 // below start at the offset this produces.
                 ifaceActIdx += 6;
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWGraCtlRmpUp", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWGraCtlRmpUp", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWGraCtlRmpDn", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptWGraCtlRmpDn", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptFSMAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptFSMAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptLFSMUnHzAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptLFSMUnHzAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptLFSMOvHzAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/ExPreProc1/ActSptLFSMOvHzAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WAPC1/WCtl1/WCtlTypSel", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WAPC1/WCtl1/WCtlTypSel", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WAPC1/WCtl1/WLimMaxActInfo", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WAPC1/WCtl1/WLimMaxActInfo", response, ref ifaceActIdx));
                 // Three bytes are skipped after the two byte-sized limit signals, before the
                 // double value.
                 ifaceActIdx += 3;
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/WLimMaxActVal", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WAPC1/WCtl1/WLimMaxActVal", response, ref ifaceActIdx));
 
                 // Act Power Factor
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVAr", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVAr", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVArAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVArAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/RmpSptFdbVAr", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/RmpSptFdbVAr", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValVArAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValVArAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/VArSptTur", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/VArSptTur", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptPwrAng", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptPwrAng", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/RmpSptFdbAng", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/RmpSptFdbAng", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/AngSptTur", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/AngSptTur", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVolts", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVolts", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVoltsAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/ActSptVoltsAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/RmpSptFdbV", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/RmpSptFdbV", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValVoltsAbs", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/ExPreProc1/RmpSptValVoltsAbs", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WFARM1/ExPreProc1/ActSptVArCtlMod", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WFARM1/ExPreProc1/ActSptVArCtlMod", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WRPC1/VArCtl1/VArCtlAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WRPC1/VArCtl1/VArCtlAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WRPC1/VArCtl1/PwrAngCtlAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WRPC1/VArCtl1/PwrAngCtlAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WRPC1/VArCtl1/VoltsCtlAct", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WRPC1/VArCtl1/VoltsCtlAct", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WRPC1/VArCtl1/VArCtlTypSel", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WRPC1/VArCtl1/VArCtlTypSel", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WRPC1/VArCtl1/VArLimMinInfo", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WRPC1/VArCtl1/VArLimMinInfo", response, ref ifaceActIdx));
                 // Two bytes are skipped here, between the byte-sized minimum-limit info and its
                 // value.
                 ifaceActIdx += 2;
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/VArLimMinVal", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/VArLimMinVal", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WRPC1/VArCtl1/VArLimMaxInfo", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WRPC1/VArCtl1/VArLimMaxInfo", response, ref ifaceActIdx));
                 // Seven bytes are skipped after the byte-sized maximum-limit info. This differs
                 // from the two-byte skip above.
                 ifaceActIdx += 7;
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/VArLimMaxVal", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WRPC1/VArCtl1/VArLimMaxVal", response, ref ifaceActIdx));
 
                 // Farm Values
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalBool("WFARM1/TurDataRx1/FarmComFlt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalBool("WFARM1/TurDataRx1/FarmComFlt", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WFARM1/Farm1/NumTurWdFarm", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WFARM1/Farm1/NumTurWdFarm", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WFARM1/TurDataRx1/NumAvlTur", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WFARM1/TurDataRx1/NumAvlTur", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WFARM1/TurDataRx1/NumCtlTur", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WFARM1/TurDataRx1/NumCtlTur", response, ref ifaceActIdx));
                 // Four bytes are skipped after the communication flag and the three turbine
                 // counts.
                 ifaceActIdx += 4;
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WActNomWdFarm", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WActNomWdFarm", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WMeasActFarmTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WMeasActFarmTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WMeasActFarmCtlTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WMeasActFarmCtlTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlMinTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlMinTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlWdTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlWdTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlHardwCapTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlHardwCapTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlIafmTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlIafmTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlExNoFarmTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WAvlExNoFarmTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WdSpdActFarmAv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/WdSpdActFarmAv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/NacPosNorthCrdAv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/NacPosNorthCrdAv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalUInt16("WFARM1/TurDataRx1/AirPresActFarmAv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalUInt16("WFARM1/TurDataRx1/AirPresActFarmAv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalByte("WFARM1/TurDataRx1/HumActFarmAv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalByte("WFARM1/TurDataRx1/HumActFarmAv", response, ref ifaceActIdx));
                 // Five bytes are skipped after the 16-bit air pressure and the byte humidity.
                 ifaceActIdx += 5;
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/TmpActFarmAv", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/TmpActFarmAv", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArActNomWdFarm", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArActNomWdFarm", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArMeasActFarmTot", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArMeasActFarmTot", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMinGriConnPt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMinGriConnPt", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMaxGriConnPt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMaxGriConnPt", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMinRsvGriConnPt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMinRsvGriConnPt", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMaxRsvGriConnPt", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WFARM1/TurDataRx1/VArAvlMaxRsvGriConnPt", response, ref ifaceActIdx));
 
                 // Electrical Quantities
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVolts", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVolts", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVoltsRl", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVoltsRl", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasW", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasW", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasWRl", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasWRl", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVAr", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVAr", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVArRl", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVArRl", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVA", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasVA", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPF", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPF", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasHz", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasHz", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSImptW", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSImptW", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSExptW", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSExptW", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSImptVAr", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSImptVAr", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSExptVAr", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSExptVAr", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPPV12", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPPV12", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPPV23", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPPV23", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPPV31", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPPV31", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPNV1", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPNV1", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPNV2", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPNV2", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPNV3", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSPNV3", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSA1", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSA1", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSA2", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSA2", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSA3", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSA3", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSW1", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSW1", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSW2", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSW2", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSW3", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSW3", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVAr1", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVAr1", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVAr2", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVAr2", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVAr3", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVAr3", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVA1", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVA1", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVA2", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVA2", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVA3", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasRMSVA3", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng1", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng1", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng2", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng2", response, ref ifaceActIdx));
 
                 measurement.Signals.Add(
-                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng3", id, ref ifaceActIdx));
+                    TypeConverter.ToSignalDouble("WGRI1/FarmGri1/GriMeasPwrAng3", response, ref ifaceActIdx));
             }
             return measurementsFcuE3;
         }
@@ -430,11 +430,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // The loop runs over the buffer count and not the id count. If fewer responses come
             // back than ids were sent, the trailing measurements stay empty but are still
             // returned.
-            for (int id = 0; id < buffersRtu.Count; id++)
+            for (int idx = 0; idx < buffersRtu.Count; idx++)
             {
                 ProcessMeasurement(
-                    measurementsRtu[id],
-                    buffersRtu[id],
+                    measurementsRtu[idx],
+                    buffersRtu[idx],
                     new[]
                     {
                         "WAPC1/Meas1/GriW",
@@ -477,8 +477,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 // Signals[0] and Signals[1] are read by position, so GriW and GriVAr must stay the
                 // first two names in the list passed to ProcessMeasurement. Reordering that list
                 // would feed the wrong signals into the angle.
-                var signalGriW = measurementsRtu[id].Signals[0];
-                var signalGriVAr = measurementsRtu[id].Signals[1];
+                var signalGriW = measurementsRtu[idx].Signals[0];
+                var signalGriVAr = measurementsRtu[idx].Signals[1];
 
                 // The angle is computed only when both input signals are VALID. Otherwise the
                 // derived signal is marked NO_VALUE, so a bad reading is never turned into an
@@ -514,7 +514,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 // The derived angle is always appended after the listed signals, so it is the last
                 // entry of each RTU measurement whether or not it holds a value.
-                measurementsRtu[id].Signals.Add(signalGriPhsAng);
+                measurementsRtu[idx].Signals.Add(signalGriPhsAng);
             }
 
             return measurementsRtu;
@@ -537,13 +537,13 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             // Measurements are paired with buffers by index here, just as in the RTU method, so
             // response order must follow the order of the ids.
-            for (int id = 0; id < buffersMeteo2.Count; id++)
+            for (int idx = 0; idx < buffersMeteo2.Count; idx++)
             {
                 // Acquire MET1/WdSpd1..4, WdDir1..2, HorWdSpd5, VerWdSpd5, WdDir5, EnvTmp1, EnvPres1, EnvHum1, EnvRn1, EnvLght1
 
                 ProcessMeasurement(
-                    measurementsMeteo2[id],
-                    buffersMeteo2[id],
+                    measurementsMeteo2[idx],
+                    buffersMeteo2[idx],
                     new[]
                     {
                         "MET1/WdSpd1",
