@@ -443,38 +443,38 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             foreach (var response in responses)
             {
-                int streakNumberBeginning = 0;
+                int index = 0;
 
-                CheckErrorCode(response, streakNumberBeginning);
+                CheckErrorCode(response, index);
 
                 // UpdateRange reads the block header and sets how many entries this response
                 // holds, so it must run before the entry loop.
-                UpdateRange(range, response, ref streakNumberBeginning, false, false, true);
+                UpdateRange(range, response, ref index, false, false, true);
 
                 for (ushort i = 0; i < range.CntEntriesPerBlockResponse; i++)
                 {
                     var programLog = new ProgramLog
                     {
-                        DateTime = ToDateTime(response, ref streakNumberBeginning),
-                        ProcessAddress = ToByte(response, ref streakNumberBeginning),
-                        ActionId = ToByte(response, ref streakNumberBeginning),
-                        ErrorCode = ToByte(response, ref streakNumberBeginning),
+                        DateTime = ToDateTime(response, ref index),
+                        ProcessAddress = ToByte(response, ref index),
+                        ActionId = ToByte(response, ref index),
+                        ErrorCode = ToByte(response, ref index),
                     };
 
                     programLogs.Add(programLog);
                     
                     // Six bytes after the error code are skipped before the text fields.
-                    streakNumberBeginning += 6;
+                    index += 6;
 
                     // Information is a fixed 101-byte field and UserName a fixed 21-byte field.
                     // This keeps the next record aligned even when the text is shorter.
-                    programLog.Information = TypeConverter.ToString(response, ref streakNumberBeginning, 101);
+                    programLog.Information = TypeConverter.ToString(response, ref index, 101);
 
-                    programLog.UserName = TypeConverter.ToString(response, ref streakNumberBeginning, StringLength.VarChat20);
+                    programLog.UserName = TypeConverter.ToString(response, ref index, StringLength.VarChat20);
 
                     // A UTC timestamp follows only when the request carried the extension byte.
                     if (Server.OperatingSystem == Dto.OperatingSystem.Win32 && VersionProtocol >= new Version(1, 74))
-                        programLog.DateTimeUtc = GetDateTimeUtc(response, ref streakNumberBeginning, programLog.DateTime);
+                        programLog.DateTimeUtc = GetDateTimeUtc(response, ref index, programLog.DateTime);
                 }
             }
 
