@@ -30,9 +30,9 @@ public partial class CommunicationSuper : CommunicationExtended
         }
 
         // Responses are parsed in the order returned, and each one yields exactly one result.
-        var bytests = await AcquireResponsesAsync(requests);
+        var responses = await AcquireResponsesAsync(requests);
 
-        foreach (var bytes in bytests)
+        foreach (var bytes in responses)
         {
             var i = 0;
             // Byte 1 carries the error code, which is checked before any data is read; byte 2 is
@@ -108,7 +108,7 @@ public partial class CommunicationSuper : CommunicationExtended
     /// <returns>Dtos for bat protection records.</returns>
     public async Task<IEnumerable<CfgItemBatProt>> BatProtRecordAsync(Range range, byte idWec, Version versionProtocol)
     {
-        var item = new List<CfgItemBatProt>();
+        var cfgItemsBatProt = new List<CfgItemBatProt>();
         foreach (var bytes in await AcquireResponsesAsync(CreateRequestsRange(range, 0x7F, "BATPROT", new List<byte> { idWec }, null, false, true, false, null)))
         {
             // Offset 0 is skipped before the range header is read, which moves i forward to the
@@ -124,7 +124,7 @@ public partial class CommunicationSuper : CommunicationExtended
                 {
                     Index = TypeConverter.ToUInt16(bytes, ref i),
                 };
-                item.Add(cfgItemBatProt);
+                cfgItemsBatProt.Add(cfgItemBatProt);
                 i++;
                 cfgItemBatProt.IdWecSensor = TypeConverter.ToByte(bytes, ref i);
                 cfgItemBatProt.SensorSource = (SensorSourceBatProtection)TypeConverter.ToByte(bytes, ref i);
@@ -214,7 +214,7 @@ public partial class CommunicationSuper : CommunicationExtended
             }
         }
 
-        return item;
+        return cfgItemsBatProt;
     }
     #endregion
 
@@ -229,7 +229,7 @@ public partial class CommunicationSuper : CommunicationExtended
     {
         // One status item is added per response, with no id stored on it, so callers rely on the
         // response order to match results to WEC ids.
-        var item = new List<CfgBatProt>();
+        var cfgsBatProt = new List<CfgBatProt>();
         var requests = new List<List<byte>>(idsWec.Select(idWec =>
                                                            {
                                                                return CreateRequest(new List<byte> { idWec }, 0x7E, "BATPROT");
@@ -237,26 +237,26 @@ public partial class CommunicationSuper : CommunicationExtended
         foreach (var bytes in await AcquireResponsesAsync(requests))
         {
             var i = 1;
-            var itemTemp = new CfgBatProt
+            var cfgBatProt = new CfgBatProt
             {
                 StatusCtrl = (StatusCtrlBatProtection)TypeConverter.ToByte(bytes, ref i)
             };
             // Padding bytes between the fields are skipped, so the offsets stay fixed at their
             // positions in the layout.
             i += 3;
-            itemTemp.DeadBand = TypeConverter.ToByte(bytes, ref i);
+            cfgBatProt.DeadBand = TypeConverter.ToByte(bytes, ref i);
             i += 2;
-            itemTemp.IsMinuteBase = TypeConverter.ToBool(bytes, ref i);
+            cfgBatProt.IsMinuteBase = TypeConverter.ToBool(bytes, ref i);
             i += 2;
-            itemTemp.CountRows = TypeConverter.ToUInt16(bytes, ref i);
+            cfgBatProt.CountRows = TypeConverter.ToUInt16(bytes, ref i);
             i += 4;
-            itemTemp.Latitude = TypeConverter.ToDouble(bytes, ref i);
-            itemTemp.Longitude = TypeConverter.ToDouble(bytes, ref i);
-            itemTemp.TimeZone = TypeConverter.ToDouble(bytes, ref i);
-            item.Add(itemTemp);
+            cfgBatProt.Latitude = TypeConverter.ToDouble(bytes, ref i);
+            cfgBatProt.Longitude = TypeConverter.ToDouble(bytes, ref i);
+            cfgBatProt.TimeZone = TypeConverter.ToDouble(bytes, ref i);
+            cfgsBatProt.Add(cfgBatProt);
         }
 
-        return item;
+        return cfgsBatProt;
     }
     #endregion
 
