@@ -20,7 +20,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             // One entry is added per operator slot that holds a primary station address. Empty
             // slots are skipped, so the result may have fewer than 16 items.
-            var lstType = new List<CfgIec61400>();
+            var cfgsIec61400 = new List<CfgIec61400>();
 
             byte cmd = 118;
 
@@ -48,7 +48,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // The initializer reads the fields in wire order, so reordering them shifts
                     // every later field. The fields take 2 bytes for the Int16 plus 22 UInt16
                     // values at 2 bytes each, which is 46 bytes.
-                    var newType = new CfgIec61400
+                    var cfgIec61400 = new CfgIec61400
                     {
                         IsUtcOn = isUtcOn,
                         AddressIpPrimaryStation = addrPrmStn,
@@ -77,12 +77,12 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                         SecondsTimeoutTimeDiff = TypeConverter.ToUInt16(response, ref offset, false)
                     };
 
-                    lstType.Add(newType);
+                    cfgsIec61400.Add(cfgIec61400);
 
                     // Skips 2 bytes before the user id. Together with the 46 bytes above and the
                     // 4-byte id, a used slot consumes 52 bytes after its address.
                     offset += 2;
-                    newType.IdUser = TypeConverter.ToUInt32(response, ref offset, false);
+                    cfgIec61400.IdUser = TypeConverter.ToUInt32(response, ref offset, false);
                 }
                 else
                 {
@@ -92,7 +92,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 }
             }
 
-            return lstType;
+            return cfgsIec61400;
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 for (ushort j = 0; j < range.CntEntriesPerBlockResponse; j++)
                 {
-                    var newType = new CfgParameter
+                    var cfgParameter = new CfgParameter
                     {
                         Key = TypeConverter.ToUInt16(response, ref offset, false),
                         DataType = TypeConverter.ToByte(response, ref offset),
@@ -136,22 +136,22 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                     // IsDeprecated always mirrors IsDiscontinued. Both are taken from the same
                     // wire flag.
-                    newType.IsDeprecated = newType.IsDiscontinued; //alias
+                    cfgParameter.IsDeprecated = cfgParameter.IsDiscontinued; //alias
 
                     // Skips 4 bytes between the access flags and the group id.
                     offset += 4;
-                    newType.IdGroup = TypeConverter.ToUInt16(response, ref offset, false);
-                    newType.VisibleKey = TypeConverter.ToUInt16(response, ref offset, false);
-                    newType.Scale = TypeConverter.ToDouble(response, ref offset);
-                    newType.Offset = TypeConverter.ToDouble(response, ref offset);
-                    newType.NameShort = TypeConverter.ToString(response, ref offset, 21);
-                    newType.Description = TypeConverter.ToString(response, ref offset, 71);
-                    newType.Unit = TypeConverter.ToString(response, ref offset, 11);
+                    cfgParameter.IdGroup = TypeConverter.ToUInt16(response, ref offset, false);
+                    cfgParameter.VisibleKey = TypeConverter.ToUInt16(response, ref offset, false);
+                    cfgParameter.Scale = TypeConverter.ToDouble(response, ref offset);
+                    cfgParameter.Offset = TypeConverter.ToDouble(response, ref offset);
+                    cfgParameter.NameShort = TypeConverter.ToString(response, ref offset, 21);
+                    cfgParameter.Description = TypeConverter.ToString(response, ref offset, 71);
+                    cfgParameter.Unit = TypeConverter.ToString(response, ref offset, 11);
                     // One trailing byte ends each entry. Without this skip the next entry's key is
                     // read off by one.
                     offset++;
 
-                    lstParameter.Add(newType);
+                    lstParameter.Add(cfgParameter);
                 }
             }
 
@@ -191,7 +191,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // Each description entry starts with one byte that is not decoded.
                     offset++;
 
-                    var newType = new ControlLogDescription
+                    var controlLogDescription = new ControlLogDescription
                     {
                         ControlType = (ControlType)TypeConverter.ToByte(response, ref offset),
                         Id = TypeConverter.ToByte(response, ref offset),
@@ -204,7 +204,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // entry.
                     offset += lengthPad;
 
-                    lstLog.Add(newType);
+                    lstLog.Add(controlLogDescription);
                 }
             }
 
@@ -233,7 +233,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 for (ushort j = 0; j < range.CntEntriesPerBlockResponse; j++)
                 {
-                    var newType = new ControlLogEnum
+                    var controlLogEnum = new ControlLogEnum
                     {
                         ControlType = (ControlType)TypeConverter.ToByte(response, ref offset),
                         Id = TypeConverter.ToByte(response, ref offset),
@@ -243,9 +243,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // Skips 3 bytes between the name and the value.
                     offset += 3;
 
-                    newType.Value = TypeConverter.ToDouble(response, ref offset);
+                    controlLogEnum.Value = TypeConverter.ToDouble(response, ref offset);
 
-                    lstLog.Add(newType);
+                    lstLog.Add(controlLogEnum);
                 }
             }
 
@@ -274,14 +274,14 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 for (ushort j = 0; j < range.CntEntriesPerBlockResponse; j++)
                 {
-                    var newType = new ControlLogInterface
+                    var controlLogInterface = new ControlLogInterface
                     {
                         ControlType = (ControlType)TypeConverter.ToByte(response, ref offset),
                         Id = TypeConverter.ToByte(response, ref offset),
                         Name = TypeConverter.ToString(response, ref offset, 51).Trim()
                     };
 
-                    lstLog.Add(newType);
+                    lstLog.Add(controlLogInterface);
                 }
             }
 
