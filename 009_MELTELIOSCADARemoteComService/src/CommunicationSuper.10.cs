@@ -121,8 +121,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 {
                     // Date parts are read first but only combined after year and millisecond,
                     // which come later in the entry. They are kept as nullable locals until then.
-                    var mday = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 13, 1);
-                    var mmonth = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 32, 1);
+                    var mmonth = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 13, 1);
+                    var mday = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 32, 1);
                     var mhour = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 24);
                     var mminute = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 60);
                     var msecond = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 60);
@@ -156,8 +156,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     var millisecond = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index), 10000);
                     // DateTime is set only when every part passed its range check; if any part is
                     // null the entry keeps no local timestamp.
-                    if (mday != null && mmonth != null && mhour != null && mminute != null && msecond != null && millisecond != null && year != null)
-                        cli.DateTime = new DateTime(year.Value, mday.Value, mmonth.Value, mhour.Value, mminute.Value, msecond.Value, millisecond.Value);
+                    if (mmonth != null && mday != null && mhour != null && mminute != null && msecond != null && millisecond != null && year != null)
+                        cli.DateTime = new DateTime(year.Value, mmonth.Value, mday.Value, mhour.Value, mminute.Value, msecond.Value, millisecond.Value);
 
                     cli.ServiceCode = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index, false), 65535);
                     cli.IdGroup = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index, false), 65535);
