@@ -209,16 +209,16 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         public async Task<IEnumerable<Dto.ParameterPlant>> AcquireParameterPlantChangeAsync(Range range)
         {
             var parametersPlant = new List<Dto.ParameterPlant>();
-            var lstTmp = new List<byte>();
+            var optionals = new List<byte>();
 
             // The 0x01 request flag and the extra UTC timestamp per entry go together. Both depend
             // on the same condition (Linux server, protocol 1.74 or newer), so changing one
             // without the other breaks parsing.
             if (Server.OperatingSystem == MELTELIO.SCADA.RemoteCom.Dto.OperatingSystem.Esld && VersionProtocol >= new Version(1, 74))
             {
-                lstTmp.Add(0x01);
+                optionals.Add(0x01);
             }
-            var responses = await AcquireResponsesAsync(CreateRequestsRange(range, 131, PLANTPAR, null, null, false, true, false, lstTmp));
+            var responses = await AcquireResponsesAsync(CreateRequestsRange(range, 131, PLANTPAR, null, null, false, true, false, optionals));
             foreach (var response in responses)
             {
                 int idx = 0;
@@ -343,8 +343,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         public async Task TriggerSyncParameterScadaAndPlant(byte idPlant)
         {
             // The trailing 0 is sent as the second payload byte after the plant id.
-            var tmp = new List<byte> { idPlant, 0 };
-            var bytes = (await AcquireResponsesAsync(CreateRequest(tmp, 133, PLANTPAR))).First();
+            var data = new List<byte> { idPlant, 0 };
+            var bytes = (await AcquireResponsesAsync(CreateRequest(data, 133, PLANTPAR))).First();
             CheckErrorCode(bytes, 0);
         }
 
@@ -353,13 +353,13 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task UpdateValueParameterAsync(byte idPlant, ushort key, double value)
         {
-            var tmp = new List<byte> { idPlant };
-            tmp.AddRange(BitConverter.GetBytes(key));
-            tmp.AddRange(BitConverter.GetBytes(value));
+            var data = new List<byte> { idPlant };
+            data.AddRange(BitConverter.GetBytes(key));
+            data.AddRange(BitConverter.GetBytes(value));
             // A trailing zero byte closes the payload: plant id, 2-byte key, 8-byte double, then
             // 0, 12 bytes in all. BitConverter uses the machine's byte order.
-            tmp.Add(0);
-            var bytes = (await AcquireResponsesAsync(CreateRequest(tmp, 136, PLANTPAR), true)).First();
+            data.Add(0);
+            var bytes = (await AcquireResponsesAsync(CreateRequest(data, 136, PLANTPAR), true)).First();
             // The error code for this write is at offset 3 of the response.
             CheckErrorCode(bytes, 3);
         }
@@ -509,14 +509,14 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task UpdateCfgSiam(Dto.CfgSiam cfgSiam)
         {
-            var tmp = new List<byte>();
+            var data = new List<byte>();
             // BitConverter.GetBytes(bool) gives one byte per flag, so the payload is two bytes:
             // token first, then TLS.
-            tmp.AddRange(BitConverter.GetBytes(cfgSiam.IsTokenRequired));
-            tmp.AddRange(BitConverter.GetBytes(cfgSiam.IsTlsRequired));
+            data.AddRange(BitConverter.GetBytes(cfgSiam.IsTokenRequired));
+            data.AddRange(BitConverter.GetBytes(cfgSiam.IsTlsRequired));
 
             (await AcquireResponsesAsync(
-                CreateRequest(tmp, 198, REMOTE_COM))).First();
+                CreateRequest(data, 198, REMOTE_COM))).First();
         }
 
         /// <summary>
@@ -524,11 +524,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task DeleteIpBlockedAsync(string ipAddressBlocked)
         {
-            var tmp = new List<byte>();
-            tmp.AddRange(ipAddressBlocked.GetBytes(0));
+            var data = new List<byte>();
+            data.AddRange(ipAddressBlocked.GetBytes(0));
 
             (await AcquireResponsesAsync(
-                CreateRequest(tmp, 199, REMOTE_COM))).First();
+                CreateRequest(data, 199, REMOTE_COM))).First();
         }
 
         /// <summary>
@@ -544,13 +544,13 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         public async Task UpdateNotificationAsync(Dto.Notification notification)
         {
-            var tmp = new List<byte>();
-            tmp.AddRange(BitConverter.GetBytes(notification.IsReboot));
-            tmp.AddRange(BitConverter.GetBytes(notification.IsReload));
+            var data = new List<byte>();
+            data.AddRange(BitConverter.GetBytes(notification.IsReboot));
+            data.AddRange(BitConverter.GetBytes(notification.IsReload));
             // The message is written as a fixed 128-byte field, matching the 128-byte field read
             // in AcquireNotificationAsync.
-            tmp.AddRange(notification.Message.GetBytes(128));
-            await AcquireResponsesAsync(CreateRequest(tmp, 194, REMOTE_COM));
+            data.AddRange(notification.Message.GetBytes(128));
+            await AcquireResponsesAsync(CreateRequest(data, 194, REMOTE_COM));
         }
 
         /// <summary>
@@ -570,15 +570,15 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         public async Task<List<Dto.BusSystem>> AcquireBusSystemsAsync(Version versionProtocol)
         {
             var busSystems = new List<Dto.BusSystem>();
-            var tmp = new List<byte>();
+            var data = new List<byte>();
             // From protocol 1.58 on, the request carries a single 0x00 byte, and each bus entry
             // gains a port and a 17-byte IP address. The request and the parsing must use the same
             // version test.
             if (versionProtocol >= new Version(1, 58))
             {
-                tmp.Add(0x00);
+                data.Add(0x00);
             }
-            var bytes = (await AcquireResponsesAsync(CreateRequest(tmp, 16, BUSKOM))).First();
+            var bytes = (await AcquireResponsesAsync(CreateRequest(data, 16, BUSKOM))).First();
             int idx = 0;
             // Bus ids are not sent on the wire. They are numbered from 1 in response order.
             byte idBusSystem = 1;
