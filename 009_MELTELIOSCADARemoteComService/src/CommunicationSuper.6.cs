@@ -64,19 +64,19 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     IdUser = TypeConverter.ToUInt16(response, ref idx, false)
                 };
                 byte safeOperation = TypeConverter.ToByte(response, ref idx);
-                UInt16 tmeSftyOpn = TypeConverter.ToUInt16(response, ref idx, false);
+                UInt16 timeSafetyOperation = TypeConverter.ToUInt16(response, ref idx, false);
                 // A safe-operation code above 1 with a zero safety-operation time replaces the
                 // reported status: main status becomes 240 and the additional status carries the
                 // safe-operation code. Otherwise only the short-term communication error flag is
                 // derived from the time.
-                if (safeOperation > 1 && tmeSftyOpn == 0)
+                if (safeOperation > 1 && timeSafetyOperation == 0)
                 {
                     eventRt.StatusMain = 240;
                     eventRt.StatusAdditional = safeOperation;
                 }
                 else
                 {
-                    eventRt.IsErrorCommunicationShortTerm = tmeSftyOpn != 0;
+                    eventRt.IsErrorCommunicationShortTerm = timeSafetyOperation != 0;
                 }
                 eventsRt.Add(eventRt);
             }
