@@ -57,11 +57,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             while (isFramesComplete == false)
             {
-                var by = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
-                if (by <= 0)
+                var cntBytesRead = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
+                if (cntBytesRead <= 0)
                 {
-                    by = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
-                    if (by <= 0)
+                    cntBytesRead = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
+                    if (cntBytesRead <= 0)
                     {
                         throw new IOException();
                     }
@@ -73,7 +73,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     this.KeyTableChange = null;
                 }
 
-                for (var i = 0; i < by; i++)
+                for (var i = 0; i < cntBytesRead; i++)
                 {
                     var byte_receive = this.Cryptography.EnDecrypt(buffer[i], false);
 
@@ -94,7 +94,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                                 payloads.Add(payloadCurrent);
 
-                                if (i + 1 < by)
+                                if (i + 1 < cntBytesRead)
                                 {
                                     payloadCurrent = new List<byte>();
                                     cntBytesSkip = 2;

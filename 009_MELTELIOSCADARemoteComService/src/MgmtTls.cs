@@ -97,19 +97,19 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             Logger.Log(TraceLevel.Verbose, $"{idSite} -> end write TLSSTART end");
 
             var bytesRx = new System.Collections.Generic.List<byte>();
-            var by = 0;
+            var cntBytesRead = 0;
             do
             {
                 var block = new byte[8192];
                 Logger.Log(TraceLevel.Verbose, $"{idSite} -> start read TLS response");
-                by = await Task.Run(() => stream.Read(block, 0, block.Length));
-                Logger.Log(TraceLevel.Verbose, $"{idSite} -> end read TLS response, byte count: {by}");
-                for (var i = 0; i < by; i++)
+                cntBytesRead = await Task.Run(() => stream.Read(block, 0, block.Length));
+                Logger.Log(TraceLevel.Verbose, $"{idSite} -> end read TLS response, byte count: {cntBytesRead}");
+                for (var i = 0; i < cntBytesRead; i++)
                 {
                     bytesRx.Add(block[i]);
                 }
             }
-            while (by != 0
+            while (cntBytesRead != 0
             && !bytesRx.SequenceEqual(_cfmTlsSupported)
             && !bytesRx.SequenceEqual(_cfmTlsNotSupported));
 
