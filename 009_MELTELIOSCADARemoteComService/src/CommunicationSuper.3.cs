@@ -11,21 +11,21 @@ namespace MELTELIO.SCADA.RemoteCom.Service
     {
         /// <summary>
         /// Reads the control log descriptions; the entry layout depends on operating system and
-        /// protocol (see ReadControControlLogDescriptionAsync).
+        /// protocol (see ReadControlLogDescriptionAsync).
         /// </summary>
         public async Task<IEnumerable<ControlLogDescription>> AcquireControlLogDescriptions(Range range, Dto.OperatingSystem operatingSystem, Version protocol)
         {
-            return await ReadControControlLogDescriptionAsync(range, operatingSystem, protocol);
+            return await ReadControlLogDescriptionAsync(range, operatingSystem, protocol);
         }
 
         public async Task<IEnumerable<ControlLogInterface>> AcquireControlLogInterfaces(Range range)
         {
-            return await ReadControControlLogInterfaceAsync(range);
+            return await ReadControlLogInterfaceAsync(range);
         }
 
         public async Task<IEnumerable<ControlLogEnum>> AcquireControlLogEnums(Range range)
         {
-            return await ReadControControlLogEnumAsync(range);
+            return await ReadControlLogEnumAsync(range);
         }
 
         public async Task<IEnumerable<ProcessDescription>> AcquireProcessDescriptionAsync(Range range)

@@ -165,7 +165,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// <param name="operatingSystem"></param>
         /// <param name="protocol"></param>
         /// <returns></returns>
-        public async Task<IEnumerable<ControlLogDescription>> ReadControControlLogDescriptionAsync(Range range, OperatingSystem operatingSystem, Version protocol)
+        public async Task<IEnumerable<ControlLogDescription>> ReadControlLogDescriptionAsync(Range range, OperatingSystem operatingSystem, Version protocol)
         {
             var lstLog = new List<ControlLogDescription>();
 
@@ -216,7 +216,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         /// <param name="range"></param>
         /// <returns></returns>
-        public async Task<IEnumerable<ControlLogEnum>> ReadControControlLogEnumAsync(Range range)
+        public async Task<IEnumerable<ControlLogEnum>> ReadControlLogEnumAsync(Range range)
         {
             var lstLog = new List<ControlLogEnum>();
 
@@ -257,7 +257,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         /// <param name="range"></param>
         /// <returns></returns>
-        public async Task<IEnumerable<ControlLogInterface>> ReadControControlLogInterfaceAsync(Range range)
+        public async Task<IEnumerable<ControlLogInterface>> ReadControlLogInterfaceAsync(Range range)
         {
             var lstLog = new List<ControlLogInterface>();
 
@@ -293,7 +293,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </summary>
         /// <param name="range"></param>
         /// <returns></returns>
-        public async Task<IEnumerable<ControlLogItem>> ReadControControlLogDataAsync(Range range)
+        public async Task<IEnumerable<ControlLogItem>> ReadControlLogDataAsync(Range range)
         {
             return await ReadControlLogAsync(range);
         }
