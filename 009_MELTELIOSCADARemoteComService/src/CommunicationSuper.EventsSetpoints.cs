@@ -64,19 +64,19 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     IdUser = TypeConverter.ToUInt16(response, ref idx, false)
                 };
                 byte safeOperation = TypeConverter.ToByte(response, ref idx);
-                UInt16 tmeSftyOpn = TypeConverter.ToUInt16(response, ref idx, false);
+                UInt16 timeSafetyOperation = TypeConverter.ToUInt16(response, ref idx, false);
                 // A safe-operation code above 1 with a zero safety-operation time replaces the
                 // reported status: main status becomes 240 and the additional status carries the
                 // safe-operation code. Otherwise only the short-term communication error flag is
                 // derived from the time.
-                if (safeOperation > 1 && tmeSftyOpn == 0)
+                if (safeOperation > 1 && timeSafetyOperation == 0)
                 {
                     eventRt.StatusMain = 240;
                     eventRt.StatusAdditional = safeOperation;
                 }
                 else
                 {
-                    eventRt.IsErrorCommunicationShortTerm = tmeSftyOpn != 0;
+                    eventRt.IsErrorCommunicationShortTerm = timeSafetyOperation != 0;
                 }
                 eventsRt.Add(eventRt);
             }
@@ -403,7 +403,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     setpointsScheduled.Add(scheduleSetpoint);
                     ++idx;
                     // The user name is a fixed 21-byte field followed by 3 padding bytes.
-                    scheduleSetpoint.UserName = TypeConverter.ToString(response, ref idx, 21);
+                    scheduleSetpoint.UserName = TypeConverter.ToString(response, ref idx, StringLength.VarChat20);
                     idx += 3;
                     // Reads value, then range bounds (min, max), then scaling. 327.67 and 32.767
                     // match the factors used when writing in CreateScheduleSetpointsAsync.
@@ -513,8 +513,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // if the count were 255 or more.
             for (byte idPlant = 1; idPlant <= (byte)sm.WEC.Count; ++idPlant)
             {
-                var cfgIec61400 = await AcquireCfgIec61400Async(idPlant);
-                cfgsIec61400.Add(cfgIec61400);
+                cfgsIec61400.Add(await AcquireCfgIec61400Async(idPlant));
             }
             return cfgsIec61400;
         }

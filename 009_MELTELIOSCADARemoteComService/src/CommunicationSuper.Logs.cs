@@ -21,11 +21,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             var requests = new List<List<byte>>();
             foreach (var idFcuE2 in idsFcuE2)
             {
-                var ids = new List<byte>()
-                {
-                    idFcuE2
-                };
-                requests.Add(CreateRequest(ids, 134, ProtocolMessageName.IFACEL));
+                requests.Add(CreateRequest(new List<byte>() { idFcuE2 }, 134, ProtocolMessageName.IFACEL));
             }
             // Responses are read in request order; if a response went missing, the remaining
             // results would shift onto the wrong ids.
@@ -125,8 +121,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 {
                     // Date parts are read first but only combined after year and millisecond,
                     // which come later in the entry. They are kept as nullable locals until then.
-                    var mday = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 13, 1);
-                    var mmonth = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 32, 1);
+                    var mmonth = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 13, 1);
+                    var mday = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 32, 1);
                     var mhour = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 24);
                     var mminute = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 60);
                     var msecond = TypeConverter.ToByteNull(TypeConverter.ToByte(response, ref index), 60);
@@ -152,7 +148,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     // error was reported.
                     if (errorCode != default)
                         cli.ErrorCode = (ErrorCode)errorCode;
-                    cli.UserName = TypeConverter.ToString(response, ref index, 21);
+                    cli.UserName = TypeConverter.ToString(response, ref index, StringLength.VarChat20);
 
                     // Skips the two bytes after the 21-character user name before the year field.
                     index += 2;// add fix size string zero characters and error code field
@@ -160,8 +156,8 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     var millisecond = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index), 10000);
                     // DateTime is set only when every part passed its range check; if any part is
                     // null the entry keeps no local timestamp.
-                    if (mday != null && mmonth != null && mhour != null && mminute != null && msecond != null && millisecond != null && year != null)
-                        cli.DateTime = new DateTime(year.Value, mday.Value, mmonth.Value, mhour.Value, mminute.Value, msecond.Value, millisecond.Value);
+                    if (mmonth != null && mday != null && mhour != null && mminute != null && msecond != null && millisecond != null && year != null)
+                        cli.DateTime = new DateTime(year.Value, mmonth.Value, mday.Value, mhour.Value, mminute.Value, msecond.Value, millisecond.Value);
 
                     cli.ServiceCode = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index, false), 65535);
                     cli.IdGroup = TypeConverter.ToUInt16Null(TypeConverter.ToUInt16(response, ref index, false), 65535);
@@ -240,7 +236,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 var loginLog = new LoginLog
                 {
-                    UserName = TypeConverter.ToString(output, ref index, 21)
+                    UserName = TypeConverter.ToString(output, ref index, StringLength.VarChat20)
                 };
                 result.Add(loginLog);
                 // Skips 22 bytes after the 21-character user name before the address byte. The

@@ -57,11 +57,11 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             while (isFramesComplete == false)
             {
-                var by = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
-                if (by <= 0)
+                var cntBytesRead = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
+                if (cntBytesRead <= 0)
                 {
-                    by = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
-                    if (by <= 0)
+                    cntBytesRead = await Task.Run(() => stream.Read(buffer, 0, buffer.Length), cancellationToken);
+                    if (cntBytesRead <= 0)
                     {
                         throw new IOException();
                     }
@@ -73,7 +73,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     this.KeyTableChange = null;
                 }
 
-                for (var i = 0; i < by; i++)
+                for (var i = 0; i < cntBytesRead; i++)
                 {
                     var byte_receive = this.Cryptography.EnDecrypt(buffer[i], false);
 
@@ -82,7 +82,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                     {
                         if (isDleFound == true)
                         {
-                            if (byte_receive == 0x03)
+                            if (byte_receive == Constant.Etx)
                             {
                                 this.Cryptography.Reset();
 
@@ -94,7 +94,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                                 payloads.Add(payloadCurrent);
 
-                                if (i + 1 < by)
+                                if (i + 1 < cntBytesRead)
                                 {
                                     payloadCurrent = new List<byte>();
                                     cntBytesSkip = 2;
@@ -110,7 +110,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                         else
                         {
                             payloadCurrent.Add(byte_receive);
-                            isDleFound = byte_receive == 0x10;
+                            isDleFound = byte_receive == Constant.Dle;
                         }
                     }
                     else
@@ -157,9 +157,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             for (var i = 0; i < data.Count; i++)
             {
-                if (data[i] == 0x10)
+                if (data[i] == Constant.Dle)
                 {
-                    data.Insert(i, 0x10);
+                    data.Insert(i, Constant.Dle);
                     i++;
                 }
             }
@@ -169,32 +169,32 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             // Extrapolate DLE Chars in LEN Area
             for (var i = 0; i < length.Count; i++)
             {
-                if (length[i] == 0x10)
+                if (length[i] == Constant.Dle)
                 {
-                    length.Insert(i, 0x10);
+                    length.Insert(i, Constant.Dle);
                     i++;
                 }
             }
 
             // Generate CRC value
 
-            var crc = new List<byte>(new[] { (byte)(37 + data.Sum(item => item) + length.Sum(item => item)) });
+            var crc = new List<byte>(new[] { (byte)(Constant.SumSeperator + data.Sum(item => item) + length.Sum(item => item)) });
 
             // Extrapolate DLE Chars in CRC Area
             for (var i = 0; i < crc.Count; i++)
             {
-                if (crc[i] == 0x10)
+                if (crc[i] == Constant.Dle)
                 {
-                    crc.Insert(i, 0x10);
+                    crc.Insert(i, Constant.Dle);
                     i++;
                 }
             }
 
-            frame.AddRange(new byte[] { 0x10, 0x02 });
+            frame.AddRange(new byte[] { Constant.Dle, Constant.Stx });
             frame.AddRange(length);
             frame.AddRange(data);
             frame.AddRange(crc);
-            frame.AddRange(new byte[] { 0x10, 0x03 });
+            frame.AddRange(new byte[] { Constant.Dle, Constant.Etx });
 
             return frame;
         }

@@ -97,19 +97,19 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             Logger.Log(TraceLevel.Verbose, $"{idSite} -> end write TLSSTART end");
 
             var bytesRx = new System.Collections.Generic.List<byte>();
-            var by = 0;
+            var cntBytesRead = 0;
             do
             {
                 var block = new byte[8192];
                 Logger.Log(TraceLevel.Verbose, $"{idSite} -> start read TLS response");
-                by = await Task.Run(() => stream.Read(block, 0, block.Length));
-                Logger.Log(TraceLevel.Verbose, $"{idSite} -> end read TLS response, byte count: {by}");
-                for (var i = 0; i < by; i++)
+                cntBytesRead = await Task.Run(() => stream.Read(block, 0, block.Length));
+                Logger.Log(TraceLevel.Verbose, $"{idSite} -> end read TLS response, byte count: {cntBytesRead}");
+                for (var i = 0; i < cntBytesRead; i++)
                 {
                     bytesRx.Add(block[i]);
                 }
             }
-            while (by != 0
+            while (cntBytesRead != 0
             && !bytesRx.SequenceEqual(_cfmTlsSupported)
             && !bytesRx.SequenceEqual(_cfmTlsNotSupported));
 
@@ -122,7 +122,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
                 
                 Logger.Log(TraceLevel.Verbose, $"{idSite} -> TLS stream created");
 
-                await Task.Run(()=> sslStream.AuthenticateAsClient($"{prefixCommonName}_{idSite:0000}", new X509CertificateCollection(), SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false));
+                await Task.Run(()=> sslStream.AuthenticateAsClient($"{prefixCommonName}_{idSite:0000}", new X509CertificateCollection(), SslProtocolsSupported, false));
 
                 Logger.Log(TraceLevel.Verbose, $"{idSite} -> TLS authentication finished");
                 CheckTlsStream(sslStream, idSite);
@@ -239,7 +239,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         /// </exception>
         private void CheckTlsStream(SslStream sslStream, uint idSite)
         {
-            if ((SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12).HasFlag(sslStream.SslProtocol))
+            if (SslProtocolsSupported.HasFlag(sslStream.SslProtocol))
             {
                 if (sslStream.CipherAlgorithm == CipherAlgorithmType.Aes128
                     || sslStream.CipherAlgorithm == CipherAlgorithmType.Aes
