@@ -21,10 +21,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
     private void MouseDoubleClickLinearAxisExtension(System.Object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
-      // The owner cast needs MainWindow to be a ContentControl.
       Telerik.Windows.Controls.RadWindow.Confirm(new Telerik.Windows.Controls.DialogParameters()
       {
-        Owner = (ContentControl)System.Windows.Application.Current.MainWindow,
+        Owner = System.Windows.Application.Current.MainWindow,
         Header = "Todo",
         Content = "Todo"
       });

@@ -99,7 +99,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                 {
                     // Print failures are shown as a translated error dialog instead of escaping
                     // the command handler.
-                    var dataApp = ((object)Application.Current as applicationRemote).DataApp;
+                    var dataApp = (Application.Current as applicationRemote).DataApp;
                     dataApp.Dialog.Show(dataApp.GetTransl("Error"), exception.Message);
                 }
             }

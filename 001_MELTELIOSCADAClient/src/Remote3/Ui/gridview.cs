@@ -37,7 +37,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
         private void GdVwExportDistinctValuesLoading(object sender, GridViewDistinctValuesLoadingEventArgs eventArgs)
         {
             // Null values are left out, so the filter list offers no empty entry.
-            eventArgs.ItemsSource = ((GridViewDataControl)(sender as RadGridView)).GetDistinctValues(eventArgs.Column, false).OfType<object>().Where(value => value != null);
+            eventArgs.ItemsSource = (sender as RadGridView).GetDistinctValues(eventArgs.Column, false).OfType<object>().Where(value => value != null);
         }
 
         ///<summary>
