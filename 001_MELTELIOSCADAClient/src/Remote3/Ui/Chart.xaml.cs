@@ -36,11 +36,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
             HorizontalAxis = dateTimeAxis;
 
             // timer
-            System.Windows.Application app = System.Windows.Application.Current;
             // Runs on the UI dispatcher, so the tick handler can set axis properties directly.
             // Background priority lets rendering and input run first. The timer is kept in a
             // property so that it stays referenced.
-            DispatcherTimer = new System.Windows.Threading.DispatcherTimer(TimeSpan.FromMilliseconds(1000), System.Windows.Threading.DispatcherPriority.Background, DispatcherTimerTick, app.Dispatcher);
+            DispatcherTimer = new System.Windows.Threading.DispatcherTimer(TimeSpan.FromMilliseconds(1000), System.Windows.Threading.DispatcherPriority.Background, DispatcherTimerTick, System.Windows.Application.Current.Dispatcher);
 
         }
 

@@ -48,8 +48,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                     if (devParChange.DeviceParameterChangeM.UserName != null)
                     {
                         // Does nothing when the running application is not an applicationRemote.
-                        applicationRemote applicationRemote = Application.Current as applicationRemote;
-                        applicationRemote?.DataApp.MgmtSIAM.ShowUserNameDeanonymised(devParChange.DeviceParameterChangeM.UserName);
+                        (Application.Current as applicationRemote)?.DataApp.MgmtSIAM.ShowUserNameDeanonymised(devParChange.DeviceParameterChangeM.UserName);
                     }
                 }
             }

@@ -15,7 +15,6 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
             // Values[3] with header "Value 3" in translated form.
             for (int lstrInd = 0; lstrInd < 20; lstrInd++)
             {
-                Telerik.Windows.Controls.GridViewColumnCollection strGdVwCollGrd = GdVw.Columns;
                 GridViewDataColumn leGdVmGrd = new GridViewDataColumn();
 
                 leGdVmGrd.DataMemberBinding = new System.Windows.Data.Binding(string.Format("CfgDeviceEventCtrlM.Values[{0}]", lstrInd));
@@ -23,7 +22,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
                 // current Application must be applicationRemote here.
                 leGdVmGrd.Header = string.Format("{0} {1}", (System.Windows.Application.Current as applicationRemote).DataApp.GetTransl("Value"), lstrInd);
 
-                strGdVwCollGrd.Add(leGdVmGrd);
+                GdVw.Columns.Add(leGdVmGrd);
             }
         }
     }

@@ -378,7 +378,6 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
 		private void ButtonDlInstCurrDatClick(object sender, RoutedEventArgs routedEvtArgs)
 		{
-			Application app = Application.Current;
 			LocationScada locScada = DataContext as LocationScada;
 			foreach (dlInstance dlInst in ListBoxDlInstCurrDat.SelectedItems)
 			{
@@ -433,7 +432,6 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
 		private void DlElect(string sPath)
 		{
-			Application app = Application.Current;
 			LocationScada locScada = DataContext as LocationScada;
 			char cSepDir = locScada.Server.OperatingSystem == RemoteCom.Dto.OperatingSystem.Win32 ? '\\' : '/';
 			// Both separators are accepted, and empty segments are dropped, so leading, trailing
@@ -481,8 +479,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
 		private void ButtonOpenDlDestDirClick(object sender, RoutedEventArgs evtArgs)
 		{
-			Application app = Application.Current;
-			dataApp dataApp = (app as applicationRemote).DataApp;
+			dataApp dataApp = (Application.Current as applicationRemote).DataApp;
 			try
 			{
 				// The folder is created when missing so the shell can open it; any failure is
