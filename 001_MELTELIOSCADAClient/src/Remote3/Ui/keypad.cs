@@ -84,24 +84,24 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
     /// </summary>
     private void KeyDownUp(System.Object sender, System.Windows.Input.KeyEventArgs keyEvtArgs)
     {
-      var Temp = false;
+      var isPressed = false;
 
-      // Stops at the first key not held; with an empty list Temp stays false.
-      foreach (var Key in this.RequiredDownKeys)
+      // Stops at the first key not held; with an empty list isPressed stays false.
+      foreach (var key in this.RequiredDownKeys)
       {
-        if (Keyboard.IsKeyDown(Key))
+        if (Keyboard.IsKeyDown(key))
         {
-          Temp = true;
+          isPressed = true;
         }
         else
         {
-          Temp = false;
+          isPressed = false;
 
           break;
         }     
       }
 
-      this.IsPressed = Temp;
+      this.IsPressed = isPressed;
     }
   }
 }

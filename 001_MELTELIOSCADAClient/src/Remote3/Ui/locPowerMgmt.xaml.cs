@@ -18,11 +18,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
             // Passing true as the last argument makes the handler run even when the grid already
             // marked the double click handled.
-            GdVw.AddHandler(GridViewCellBase.CellDoubleClickEvent, new System.EventHandler<RadRoutedEventArgs>((object arg1, RadRoutedEventArgs arg2) =>
+            GdVw.AddHandler(GridViewCellBase.CellDoubleClickEvent, new System.EventHandler<RadRoutedEventArgs>((object sender, RadRoutedEventArgs evtArgs) =>
             {
                 // Only double clicks that start on a data cell open the editor, and only while a
                 // LocationScada is bound.
-                if (arg2.OriginalSource is GridViewCell && DataContext is LocationScada leLocScd)
+                if (evtArgs.OriginalSource is GridViewCell && DataContext is LocationScada leLocScd)
                 {
                     if (leLocScd.CmdEditGetParamPlantPowerMgmt.CanExecute(null)) { leLocScd.CmdEditGetParamPlantPowerMgmt.Execute(null); }
                 }

@@ -326,8 +326,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui {
 
 			foreach( Remote3.itemContent item in ( Application.Current as applicationRemote ).DataApp.MgmtContent[0].ItemsContent ) {
 				if( item is LocationScada ) {
-					LocationScada pl = item as LocationScada;
-					if( pl.pstrGeoPos != null && rect.Contains( new Telerik.Windows.Controls.Map.Location( pl.pstrGeoPos.Latitude, pl.pstrGeoPos.Longitude ) ) ) { locations.Add( pl ); }
+					LocationScada loc = item as LocationScada;
+					if( loc.pstrGeoPos != null && rect.Contains( new Telerik.Windows.Controls.Map.Location( loc.pstrGeoPos.Latitude, loc.pstrGeoPos.Longitude ) ) ) { locations.Add( loc ); }
 				}
 			}
 

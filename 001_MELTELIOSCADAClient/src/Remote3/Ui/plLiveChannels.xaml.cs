@@ -79,8 +79,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
             objSeries.SetBinding(CategoricalStrokedSeries.StrokeProperty, new System.Windows.Data.Binding("MgmtCfgLiveCh.CfgChartLiveChSel.LiveChs[" + bIdx.ToString() + "].objSeries.Color") { Converter = System.Windows.Application.Current.Resources["SolidColorBrushConv"] as solidColorBrushConv });
             // The converter picks one of these three axes from the channel's axis index, so that
             // index is expected to be 0, 1 or 2.
-            object[] astrArgv = { this.Resources["VerticalAxis0"], this.Resources["VerticalAxis1"], this.Resources["VerticalAxis2"] };
-            objSeries.SetBinding(CartesianSeries.VerticalAxisProperty, new System.Windows.Data.Binding("MgmtCfgLiveCh.CfgChartLiveChSel.LiveChs[" + bIdx.ToString() + "].objSeries.IdxVerticalAxis") { Converter = System.Windows.Application.Current.Resources["VerticalAxisConv"] as verticalAxisConv, ConverterParameter = astrArgv });
+            object[] objAxesVertical = { this.Resources["VerticalAxis0"], this.Resources["VerticalAxis1"], this.Resources["VerticalAxis2"] };
+            objSeries.SetBinding(CartesianSeries.VerticalAxisProperty, new System.Windows.Data.Binding("MgmtCfgLiveCh.CfgChartLiveChSel.LiveChs[" + bIdx.ToString() + "].objSeries.IdxVerticalAxis") { Converter = System.Windows.Application.Current.Resources["VerticalAxisConv"] as verticalAxisConv, ConverterParameter = objAxesVertical });
             this.CartesianChart.Series.Add(objSeries);
             // The indexer overwrites rather than throws if the channel is already shown, but the
             // earlier series would stay in the chart.
@@ -112,11 +112,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
             {
                 // A byte counter limits the loop to 255 channels; with more it would wrap to zero
                 // and never end.
-                for (byte bol = 0; bol < cfgChartLiveCh.LiveChs.Count; bol++)
+                for (byte bIdx = 0; bIdx < cfgChartLiveCh.LiveChs.Count; bIdx++)
                 {
-                    if (cfgChartLiveCh.LiveChs[bol].objSeries.IsShown)
+                    if (cfgChartLiveCh.LiveChs[bIdx].objSeries.IsShown)
                     {
-                        this.ChartSeriesAdd(bol);
+                        this.ChartSeriesAdd(bIdx);
                     }
                 }
             }
