@@ -4,9 +4,6 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 
 
-using Cha = MELTELIO.SCADA.Client.Remote3.Data;
-using Viw = MELTELIO.SCADA.Client.Remote3.ViewModel;
-
 namespace MELTELIO.SCADA.Client.Remote3.Ui {
 	public partial class contPlFcuOnl : DockPanel {
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 
 
-using Cha = MELTELIO.SCADA.Client.Remote3.Data;
 namespace MELTELIO.SCADA.Client.Remote3.Ui {
 	public partial class contPlHydroElOnl : DockPanel {
 

@@ -3,7 +3,6 @@ using MELTELIO.SCADA.RemoteCom.Dto;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
-using applicationLocal = MELTELIO.SCADA.Client.Remote3.applicationRemote;
 
 namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 {

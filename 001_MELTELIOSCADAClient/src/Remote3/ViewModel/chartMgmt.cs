@@ -12,7 +12,6 @@ using Telerik.Windows.Controls.ChartView;
 using MELTELIO.SCADA.Client.Remote3.Data;
 using MELTELIO.SCADA.Client.Remote3.Ui;
 using MELTELIO.SCADA.Util;
-using applicationLocal = MELTELIO.SCADA.Client.Remote3.applicationRemote;
 
 namespace MELTELIO.SCADA.Client.Remote3.ViewModel
 {
@@ -56,7 +55,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
             {
                 // Every mapping key must exist in DataIts; a missing key throws
                 // KeyNotFoundException on the lookup below.
-                Dictionary<string, dataItem> dataIts = ((applicationLocal)Application.Current).DataApp.CfgScada.DataIts;
+                Dictionary<string, dataItem> dataIts = ((applicationRemote)Application.Current).DataApp.CfgScada.DataIts;
                 mapping.Value.objCartesianSeries.SetBinding(ChartSeries.ItemsSourceProperty, new Binding(bindingPathItemsSource));
                 Color? color = dataIts[mapping.Key].objColor;
                 if (color is null)
@@ -143,7 +142,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
             RadWindow.Confirm(new DialogParameters()
             {
                 Owner = Application.Current.MainWindow,
-                Header = ((applicationLocal)Application.Current).DataApp.GetTransl("Edit axis"),
+                Header = ((applicationRemote)Application.Current).DataApp.GetTransl("Edit axis"),
                 Content = rangeCfg,
                 Closed = (snd, evt) => { isOk = evt.DialogResult; }
             });
@@ -167,7 +166,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
         {
             foreach (var mapping in mappings)
             {
-                object title = (Application.Current.Resources["DataItTxtConv"] as dataItTxtConv).Convert(((applicationLocal)Application.Current).DataApp.CfgScada.DataIts[mapping.Key], null, null, null);
+                object title = (Application.Current.Resources["DataItTxtConv"] as dataItTxtConv).Convert(((applicationRemote)Application.Current).DataApp.CfgScada.DataIts[mapping.Key], null, null, null);
                 if (title != null)
                 {
                     if (mapping.Value.objCartesianSeries is CategoricalStrokedSeries)
@@ -186,7 +185,7 @@ namespace MELTELIO.SCADA.Client.Remote3.ViewModel
                 // present.
                 if (vertAxisCat.Key.Name != null)
                 {
-                    dataApp dataApp = ((applicationLocal)Application.Current).DataApp;
+                    dataApp dataApp = ((applicationRemote)Application.Current).DataApp;
                     Span spanTitle = new Span();
                     spanTitle.Inlines.Add(dataApp.GetTransl(vertAxisCat.Key.Name));
                     if (vertAxisCat.Key.Unit != null)
