@@ -100,7 +100,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Ui
 
             // Group updates run only for the menu item tagged "Workaround"; other items raising
             // this event are ignored.
-            if (menuItem.Tag != null && menuItem.Tag.ToString() == "Workaround") // Needed to overcome MAP-217
+            if (menuItem.Tag != null && menuItem.Tag.ToString() == "Workaround")
             {
                 await(this.DataContext as dataApp).UpdateGroupsAsync();
             }
