@@ -24,9 +24,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       this.Session = new SessionMasterDataSync(new Credential(login.UserName, MELTELIO.SCADA.Commons.Cryptography.EncryptionHelper.ToSecureString(login.Password)), SessionBase<MasterDataSyncClient, IMasterDataSync>.GetEndpointAdressesFromAppSettings("EnpointAddressSMDB", 2));
       // A command can run only while a user is logged in and no other long action is shown as
       // busy.
-      this.CmdLocSync = new RelayCommand((Action<object>) (async param => await this.LocSyncAsync()), (Predicate<object>) (param => this.DataApp.Login != null && !this.DataApp.BusyIndication.IsBusy));
-      this.CmdTxtsEvtSync = new RelayCommand((Action<object>) (async param => await this.TxtsEvtSyncAsync()), (Predicate<object>) (param => this.DataApp.Login != null && !this.DataApp.BusyIndication.IsBusy));
-      this.CmdSyncParameterMetaDataAsync = new RelayCommand((Action<object>) (async param => await this.SyncParameterMetaDataAsync()), (Predicate<object>) (param => this.DataApp.Login != null && !this.DataApp.BusyIndication.IsBusy));
+      this.CmdLocSync = new RelayCommand(async param => await this.LocSyncAsync(), param => this.DataApp.Login != null && !this.DataApp.BusyIndication.IsBusy);
+      this.CmdTxtsEvtSync = new RelayCommand(async param => await this.TxtsEvtSyncAsync(), param => this.DataApp.Login != null && !this.DataApp.BusyIndication.IsBusy);
+      this.CmdSyncParameterMetaDataAsync = new RelayCommand(async param => await this.SyncParameterMetaDataAsync(), param => this.DataApp.Login != null && !this.DataApp.BusyIndication.IsBusy);
     }
 
     private dataApp DataApp { get; }
@@ -46,7 +46,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
     private async Task RunLocSyncAsync()
     {
-      OneOf<IEnumerable<ScadaRemoteLocation>, OneOf.Types.Error<string>> locationsResult = await this.Session.ReadSitesAsync((Action) (() => this.DataApp.BusyIndication.ProgressValue += 4.0));
+      OneOf<IEnumerable<ScadaRemoteLocation>, OneOf.Types.Error<string>> locationsResult = await this.Session.ReadSitesAsync(() => this.DataApp.BusyIndication.ProgressValue += 4.0);
       OneOf.Types.Error<string> locationsError;
       IEnumerable<ScadaRemoteLocation> locations;
       // TryPickT1 yields true for the error case; each read stops the whole run at the first
@@ -57,7 +57,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       }
       else
       {
-        OneOf<IEnumerable<ScadaRemotePlant>, OneOf.Types.Error<string>> devicesResult = await this.Session.ReadDevicesAsync((Action) (() => this.DataApp.BusyIndication.ProgressValue += 4.0));
+        OneOf<IEnumerable<ScadaRemotePlant>, OneOf.Types.Error<string>> devicesResult = await this.Session.ReadDevicesAsync(() => this.DataApp.BusyIndication.ProgressValue += 4.0);
         OneOf.Types.Error<string> devicesError;
         IEnumerable<ScadaRemotePlant> plants;
         if (devicesResult.TryPickT1(out devicesError, out plants))
@@ -66,7 +66,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         }
         else
         {
-          OneOf<IEnumerable<ScadaRemoteSubDevice>, OneOf.Types.Error<string>> subDevicesResult = await this.Session.ReadSubDevicesAsync((Action) (() => this.DataApp.BusyIndication.ProgressValue += 4.0));
+          OneOf<IEnumerable<ScadaRemoteSubDevice>, OneOf.Types.Error<string>> subDevicesResult = await this.Session.ReadSubDevicesAsync(() => this.DataApp.BusyIndication.ProgressValue += 4.0);
           OneOf.Types.Error<string> subDevicesError;
           IEnumerable<ScadaRemoteSubDevice> subDevices;
           if (subDevicesResult.TryPickT1(out subDevicesError, out subDevices))
@@ -78,7 +78,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             // A new site database is built from scratch each run; sites no longer in the current
             // list simply vanish from it.
             this.DataApp.LocationSync = new SiteDb();
-            foreach (ScadaRemoteLocation scadaRemoteLocation in locations.Where<ScadaRemoteLocation>((Func<ScadaRemoteLocation, bool>) (item => item.IsInCurrentList)))
+            foreach (ScadaRemoteLocation scadaRemoteLocation in locations.Where<ScadaRemoteLocation>(item => item.IsInCurrentList))
             {
               MELTELIO.SCADA.Remote3.Site.Site site = new MELTELIO.SCADA.Remote3.Site.Site();
               // A duplicate location number overwrites the earlier site under the same key.
@@ -136,7 +136,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             this.DataApp.BusyIndication.ProgressValue += 20.0;
             // Plants are ordered by plant number before being added; a plant whose location was
             // filtered out or is unknown is dropped without notice.
-            foreach (ScadaRemotePlant scadaRemotePlant in plants.Where<ScadaRemotePlant>((Func<ScadaRemotePlant, bool>) (item => item.IsInCurrentList)).OrderBy<ScadaRemotePlant, byte>((Func<ScadaRemotePlant, byte>) (plant => plant.PlantNumber)))
+            foreach (ScadaRemotePlant scadaRemotePlant in plants.Where<ScadaRemotePlant>(item => item.IsInCurrentList).OrderBy<ScadaRemotePlant, byte>(plant => plant.PlantNumber))
             {
               MELTELIO.SCADA.Remote3.Site.Site site;
               if (this.DataApp.LocationSync.Locations.TryGetValue(scadaRemotePlant.LocationNumber, out site))
@@ -163,7 +163,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     Longitude = (double) longitude.Value
                   };
                 else
-                  device.GeoPos = (GeoPos) null;
+                  device.GeoPos = null;
                 // Two plants with the same number at one site leave only the last one in the
                 // dictionary.
                 site.Devices[scadaRemotePlant.PlantNumber] = device;
@@ -201,9 +201,9 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
     /// <summary>Führt die Runde des Datenabgleichs aus.</summary>
     private async Task RunTxtsEvtSyncAsync()
     {
-      sync sync = (sync) null;
+      sync sync = null;
       // The sync state lives next to the text caches in the local application directory.
-      string filePathSync = string.Format("{0}{1}sync.ser", (object) this.DataApp.PathDirectoryLocalApp, (object) Path.DirectorySeparatorChar);
+      string filePathSync = string.Format("{0}{1}sync.ser", this.DataApp.PathDirectoryLocalApp, Path.DirectorySeparatorChar);
       if (System.IO.File.Exists(filePathSync))
       {
         try
@@ -212,7 +212,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
           // back to a fresh state, which then reads all changes from that state's default
           // timestamps.
           using (FileStream serializationStream = new FileStream(filePathSync, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
-            sync = new BinaryFormatter().Deserialize((Stream) serializationStream) as sync;
+            sync = new BinaryFormatter().Deserialize(serializationStream) as sync;
         }
         catch (Exception)
         {
@@ -229,11 +229,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       ResultFunc<List<ChangedStatusText>> statusUpResult;
       do
       {
-        statusUpResult = await this.Session.CallServiceFuncAsync<List<ChangedStatusText>>((Func<Task<List<ChangedStatusText>>>) (() => (this.Session.Client as MasterDataSyncClient).GetStatusTextUpdatesAsync(chgedPgRead)));
-        if (!((ResultAction) statusUpResult).GetIsError())
-          txtsStatusUp.AddRange((IEnumerable<ChangedStatusText>) statusUpResult.Object);
+        statusUpResult = await this.Session.CallServiceFuncAsync<List<ChangedStatusText>>(() => (this.Session.Client as MasterDataSyncClient).GetStatusTextUpdatesAsync(chgedPgRead));
+        if (!statusUpResult.GetIsError())
+          txtsStatusUp.AddRange(statusUpResult.Object);
         else
-          throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) statusUpResult).GetTxtsError()));
+          throw new Exception(this.DataApp.GetTransl(statusUpResult.GetTxtsError()));
         // The position moves by the page size, not by the number of rows received; the loop
         // condition relies on that.
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
@@ -246,11 +246,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       ResultFunc<List<ChangedInfoText>> infoUpResult;
       do
       {
-        infoUpResult = await this.Session.CallServiceFuncAsync<List<ChangedInfoText>>((Func<Task<List<ChangedInfoText>>>) (() => (this.Session.Client as MasterDataSyncClient).GetInfoTextUpdatesAsync(chgedPgRead)));
-        if (!((ResultAction) infoUpResult).GetIsError())
-          txtsInfoUp.AddRange((IEnumerable<ChangedInfoText>) infoUpResult.Object);
+        infoUpResult = await this.Session.CallServiceFuncAsync<List<ChangedInfoText>>(() => (this.Session.Client as MasterDataSyncClient).GetInfoTextUpdatesAsync(chgedPgRead));
+        if (!infoUpResult.GetIsError())
+          txtsInfoUp.AddRange(infoUpResult.Object);
         else
-          throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) infoUpResult).GetTxtsError()));
+          throw new Exception(this.DataApp.GetTransl(infoUpResult.GetTxtsError()));
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
@@ -263,11 +263,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       ResultFunc<List<ChangedStatusText>> statusRemResult;
       do
       {
-        statusRemResult = await this.Session.CallServiceFuncAsync<List<ChangedStatusText>>((Func<Task<List<ChangedStatusText>>>) (() => (this.Session.Client as MasterDataSyncClient).GetStatusTextDeletesAsync(chgedPgRead)));
-        if (!((ResultAction) statusRemResult).GetIsError())
-          txtsStatusRem.AddRange((IEnumerable<ChangedStatusText>) statusRemResult.Object);
+        statusRemResult = await this.Session.CallServiceFuncAsync<List<ChangedStatusText>>(() => (this.Session.Client as MasterDataSyncClient).GetStatusTextDeletesAsync(chgedPgRead));
+        if (!statusRemResult.GetIsError())
+          txtsStatusRem.AddRange(statusRemResult.Object);
         else
-          throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) statusRemResult).GetTxtsError()));
+          throw new Exception(this.DataApp.GetTransl(statusRemResult.GetTxtsError()));
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
@@ -278,11 +278,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       ResultFunc<List<ChangedInfoText>> infoRemResult;
       do
       {
-        infoRemResult = await this.Session.CallServiceFuncAsync<List<ChangedInfoText>>((Func<Task<List<ChangedInfoText>>>) (() => (this.Session.Client as MasterDataSyncClient).GetInfoTextDeletesAsync(chgedPgRead)));
-        if (!((ResultAction) infoRemResult).GetIsError())
-          txtsInfoRem.AddRange((IEnumerable<ChangedInfoText>) infoRemResult.Object);
+        infoRemResult = await this.Session.CallServiceFuncAsync<List<ChangedInfoText>>(() => (this.Session.Client as MasterDataSyncClient).GetInfoTextDeletesAsync(chgedPgRead));
+        if (!infoRemResult.GetIsError())
+          txtsInfoRem.AddRange(infoRemResult.Object);
         else
-          throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) infoRemResult).GetTxtsError()));
+          throw new Exception(this.DataApp.GetTransl(infoRemResult.GetTxtsError()));
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
@@ -292,17 +292,17 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       foreach (ControlType bCtrlType in Enum.GetValues(typeof (ControlType)))
       {
         string directoryLocalApp = this.DataApp.PathDirectoryLocalApp;
-        string filePathTxts = string.Format("{0}{1}{2}t.ser", (object) directoryLocalApp, (object) Path.DirectorySeparatorChar, (object) (int) bCtrlType);
-        string filePathEvtMainTxts = string.Format("{0}{1}{2}evten.ser", (object) directoryLocalApp, (object) Path.DirectorySeparatorChar, (object) (int) bCtrlType);
-        string filePathEvtAddTxts = string.Format("{0}{1}{2}evtde.ser", (object) directoryLocalApp, (object) Path.DirectorySeparatorChar, (object) (int) bCtrlType);
+        string filePathTxts = string.Format("{0}{1}{2}t.ser", directoryLocalApp, Path.DirectorySeparatorChar, (int) bCtrlType);
+        string filePathEvtMainTxts = string.Format("{0}{1}{2}evten.ser", directoryLocalApp, Path.DirectorySeparatorChar, (int) bCtrlType);
+        string filePathEvtAddTxts = string.Format("{0}{1}{2}evtde.ser", directoryLocalApp, Path.DirectorySeparatorChar, (int) bCtrlType);
         bool updateSave = false;
         // Status texts additionally keep a time key per main and additional number; an additional
         // number removed here drops its main number once none is left.
-        Dictionary<ushort, Dictionary<ushort, byte>> timeKeysStatus = (Dictionary<ushort, Dictionary<ushort, byte>>) null;
+        Dictionary<ushort, Dictionary<ushort, byte>> timeKeysStatus = null;
         if (System.IO.File.Exists(filePathTxts))
         {
           using (FileStream serializationStream = new FileStream(filePathTxts, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
-            timeKeysStatus = new BinaryFormatter().Deserialize((Stream) serializationStream) as Dictionary<ushort, Dictionary<ushort, byte>>;
+            timeKeysStatus = new BinaryFormatter().Deserialize(serializationStream) as Dictionary<ushort, Dictionary<ushort, byte>>;
         }
         else
           timeKeysStatus = new Dictionary<ushort, Dictionary<ushort, byte>>();
@@ -312,7 +312,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>> evtAddTxts = this.GetEvtTxts(filePathEvtAddTxts);
         // Deletes are applied before updates, so a text that was deleted and then changed again
         // within the same round ends up present.
-        foreach (ChangedStatusText txtsStatus in txtsStatusRem.Where<ChangedStatusText>((Func<ChangedStatusText, bool>) (txtsStatus => txtsStatus.PlantCode == (int) bCtrlType)))
+        foreach (ChangedStatusText txtsStatus in txtsStatusRem.Where<ChangedStatusText>(txtsStatus => txtsStatus.PlantCode == (int) bCtrlType))
         {
           updateSave = true;
           Dictionary<ushort, byte> timeKeys;
@@ -327,13 +327,13 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
           this.RemoveEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add);
           this.RemoveEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add);
         }
-        foreach (ChangedInfoText txtsInfo in txtsInfoRem.Where<ChangedInfoText>((Func<ChangedInfoText, bool>) (txtsInfo => txtsInfo.PlantCode == (int) bCtrlType)))
+        foreach (ChangedInfoText txtsInfo in txtsInfoRem.Where<ChangedInfoText>(txtsInfo => txtsInfo.PlantCode == (int) bCtrlType))
         {
           updateSave = true;
           this.RemoveEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Info], txtsInfo.Main, txtsInfo.Add);
           this.RemoveEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Info], txtsInfo.Main, txtsInfo.Add);
         }
-        foreach (ChangedStatusText txtsStatus in txtsStatusUp.Where<ChangedStatusText>((Func<ChangedStatusText, bool>) (txtsStatus => txtsStatus.PlantCode == (int) bCtrlType)))
+        foreach (ChangedStatusText txtsStatus in txtsStatusUp.Where<ChangedStatusText>(txtsStatus => txtsStatus.PlantCode == (int) bCtrlType))
         {
           updateSave = true;
           Dictionary<ushort, byte> timeKeys;
@@ -346,7 +346,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
           this.UpdateEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add, txtsStatus.MainTextGb, txtsStatus.AddTextGb);
           this.UpdateEvtTxt(evtAddTxts[SCADA.Client.Protocol.evtType.Status], txtsStatus.Main, txtsStatus.Add, txtsStatus.MainTextDe, txtsStatus.AddTextDe);
         }
-        foreach (ChangedInfoText TxtsInfo in txtsInfoUp.Where<ChangedInfoText>((Func<ChangedInfoText, bool>) (TxtsInfo => TxtsInfo.PlantCode == (int) bCtrlType)))
+        foreach (ChangedInfoText TxtsInfo in txtsInfoUp.Where<ChangedInfoText>(TxtsInfo => TxtsInfo.PlantCode == (int) bCtrlType))
         {
           updateSave = true;
           this.UpdateEvtTxt(evtMainTxts[SCADA.Client.Protocol.evtType.Info], TxtsInfo.Main, TxtsInfo.Add, TxtsInfo.MainTextGb, TxtsInfo.AddTextGb);
@@ -355,36 +355,36 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         if (updateSave)
         {
           using (FileStream serializationStream = new FileStream(filePathTxts, FileMode.Create))
-            new BinaryFormatter().Serialize((Stream) serializationStream, (object) timeKeysStatus);
+            new BinaryFormatter().Serialize(serializationStream, timeKeysStatus);
           using (FileStream serializationStream = new FileStream(filePathEvtMainTxts, FileMode.Create))
-            new BinaryFormatter().Serialize((Stream) serializationStream, (object) evtMainTxts);
+            new BinaryFormatter().Serialize(serializationStream, evtMainTxts);
           using (FileStream serializationStream = new FileStream(filePathEvtAddTxts, FileMode.Create))
-            new BinaryFormatter().Serialize((Stream) serializationStream, (object) evtAddTxts);
+            new BinaryFormatter().Serialize(serializationStream, evtAddTxts);
         }
       }
       // The stored timestamps only move forward: the newest change of each list is taken, and a
       // list that is empty or holds only older changes leaves the value as it was.
       if (txtsStatusUp.Count > 0)
       {
-        DateTime dateTime = txtsStatusUp.Max<ChangedStatusText, DateTime>((Func<ChangedStatusText, DateTime>) (txtStatusUp => txtStatusUp.LastChange));
+        DateTime dateTime = txtsStatusUp.Max<ChangedStatusText, DateTime>(txtStatusUp => txtStatusUp.LastChange);
         if (dateTime > sync.objDateTimeStatus)
           sync.objDateTimeStatus = dateTime;
       }
       if (txtsStatusRem.Count > 0)
       {
-        DateTime dateTime = txtsStatusRem.Max<ChangedStatusText, DateTime>((Func<ChangedStatusText, DateTime>) (txtStatusRem => txtStatusRem.LastChange));
+        DateTime dateTime = txtsStatusRem.Max<ChangedStatusText, DateTime>(txtStatusRem => txtStatusRem.LastChange);
         if (dateTime > sync.objDateTimeStatus)
           sync.objDateTimeStatus = dateTime;
       }
       if (txtsInfoUp.Count > 0)
       {
-        DateTime dateTime = txtsInfoUp.Max<ChangedInfoText, DateTime>((Func<ChangedInfoText, DateTime>) (txtInfoUp => txtInfoUp.LastChange));
+        DateTime dateTime = txtsInfoUp.Max<ChangedInfoText, DateTime>(txtInfoUp => txtInfoUp.LastChange);
         if (dateTime > sync.objDateTimeInfo)
           sync.objDateTimeInfo = dateTime;
       }
       if (txtsInfoRem.Count > 0)
       {
-        DateTime dateTime = txtsInfoRem.Max<ChangedInfoText, DateTime>((Func<ChangedInfoText, DateTime>) (txtInfoRem => txtInfoRem.LastChange));
+        DateTime dateTime = txtsInfoRem.Max<ChangedInfoText, DateTime>(txtInfoRem => txtInfoRem.LastChange);
         if (dateTime > sync.objDateTimeInfo)
           sync.objDateTimeInfo = dateTime;
       }
@@ -392,7 +392,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       // in any read or write above leaves the old timestamps, so the next round fetches the same
       // changes again.
       using (FileStream serializationStream = new FileStream(filePathSync, FileMode.Create))
-        new BinaryFormatter().Serialize((Stream) serializationStream, (object) sync);
+        new BinaryFormatter().Serialize(serializationStream, sync);
       // The texts and time keys cached on first use are read again from the files written above.
       this.DataApp.CfgScada.TxtsEvt.Clear();
       this.DataApp.CfgScada.TimeKeys.Clear();
@@ -406,11 +406,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
     private Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>> GetEvtTxts(
       string sFilePath)
     {
-      Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>> evtTxts = (Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>) null;
+      Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>> evtTxts = null;
       if (System.IO.File.Exists(sFilePath))
       {
         using (FileStream serializationStream = new FileStream(sFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
-          evtTxts = new BinaryFormatter().Deserialize((Stream) serializationStream) as Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>;
+          evtTxts = new BinaryFormatter().Deserialize(serializationStream) as Dictionary<SCADA.Client.Protocol.evtType, Dictionary<ushort, Dictionary<ushort, string>>>;
       }
       else
       {
@@ -485,11 +485,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       ResultFunc<List<PlantParameterText>> txtsResult;
       do
       {
-        txtsResult = await this.Session.CallServiceFuncAsync<List<PlantParameterText>>((Func<Task<List<PlantParameterText>>>) (() => (this.Session.Client as MasterDataSyncClient).GetParameterEnumTextRelationsAsync(pgRead)));
-        if (!((ResultAction) txtsResult).GetIsError())
-          txts.AddRange((IEnumerable<PlantParameterText>) txtsResult.Object);
+        txtsResult = await this.Session.CallServiceFuncAsync<List<PlantParameterText>>(() => (this.Session.Client as MasterDataSyncClient).GetParameterEnumTextRelationsAsync(pgRead));
+        if (!txtsResult.GetIsError())
+          txts.AddRange(txtsResult.Object);
         else
-          throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) txtsResult).GetTxtsError()));
+          throw new Exception(this.DataApp.GetTransl(txtsResult.GetTxtsError()));
         pgRead.LimitPos += pgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 10.0;
       }
@@ -519,11 +519,11 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       ResultFunc<List<PlantParameterEnumText>> enumTxtsResult;
       do
       {
-        enumTxtsResult = await this.Session.CallServiceFuncAsync<List<PlantParameterEnumText>>((Func<Task<List<PlantParameterEnumText>>>) (() => (this.Session.Client as MasterDataSyncClient).GetParameterEnumTextAsync(pgRead)));
-        if (!((ResultAction) enumTxtsResult).GetIsError())
-          enumTxts.AddRange((IEnumerable<PlantParameterEnumText>) enumTxtsResult.Object);
+        enumTxtsResult = await this.Session.CallServiceFuncAsync<List<PlantParameterEnumText>>(() => (this.Session.Client as MasterDataSyncClient).GetParameterEnumTextAsync(pgRead));
+        if (!enumTxtsResult.GetIsError())
+          enumTxts.AddRange(enumTxtsResult.Object);
         else
-          throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) enumTxtsResult).GetTxtsError()));
+          throw new Exception(this.DataApp.GetTransl(enumTxtsResult.GetTxtsError()));
         pgRead.LimitPos += pgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 10.0;
       }
@@ -535,15 +535,15 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
       // leaves the new data in use for this session.
       this.DataApp.CfgScada.MgmtParamCfgValue = mgmtParamCfgValue;
       using (System.IO.FileStream cfgValuesFile = new System.IO.FileStream(Path.Combine(this.DataApp.PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameParameterCfgsValues"]), FileMode.Create))
-        await JsonSerializer.SerializeAsync<MgmtParamCfgValue>((Stream) cfgValuesFile, this.DataApp.CfgScada.MgmtParamCfgValue, new JsonSerializerOptions() { WriteIndented = true });
-      ResultFunc<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>> resultObject = await this.Session.CallServiceFuncAsync<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>>((Func<Task<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>>>) (() => (this.Session.Client as MasterDataSyncClient).GetParameterGroupsAsync()));
+        await JsonSerializer.SerializeAsync<MgmtParamCfgValue>(cfgValuesFile, this.DataApp.CfgScada.MgmtParamCfgValue, new JsonSerializerOptions() { WriteIndented = true });
+      ResultFunc<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>> resultObject = await this.Session.CallServiceFuncAsync<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>>(() => (this.Session.Client as MasterDataSyncClient).GetParameterGroupsAsync());
       // A failed group read throws after the value texts are already saved, so the two files can
       // differ in age.
-      if (((ResultAction) resultObject).GetIsError())
-        throw new Exception(this.DataApp.GetTransl((IEnumerable<string>) ((ResultAction) resultObject).GetTxtsError()));
+      if (resultObject.GetIsError())
+        throw new Exception(this.DataApp.GetTransl(resultObject.GetTxtsError()));
       this.DataApp.CfgScada.GroupsParameter = resultObject.Object;
       using (System.IO.FileStream groupsFile = new System.IO.FileStream(Path.Combine(this.DataApp.PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameGroupsParameter"]), FileMode.Create))
-        await JsonSerializer.SerializeAsync<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>>((Stream) groupsFile, this.DataApp.CfgScada.GroupsParameter, new JsonSerializerOptions()
+        await JsonSerializer.SerializeAsync<Dictionary<byte, Dictionary<byte, PlantParameterMainGroup>>>(groupsFile, this.DataApp.CfgScada.GroupsParameter, new JsonSerializerOptions()
         {
           WriteIndented = true
         });
