@@ -21,7 +21,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             double? dValue = null;
             if (value is TimeSpan) timeSpan = (TimeSpan)value;
             if (value is double) dValue = (double)value;
-            if (value is uint) dValue = (double)(uint)value;
+            if (value is uint) dValue = (uint)value;
             // Numbers without an interval, or of other types, give null.
             if (value is long) dValue = (long)value;
 

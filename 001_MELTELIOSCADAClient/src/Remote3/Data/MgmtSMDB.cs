@@ -110,10 +110,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                   };
                   ushort? port = scadaRemoteLocation.LocationConnectionData.Ip1ScadaPort;
                   if (port.HasValue)
-                    conTcpIp.Ports[TypeService.Scada] = (int) port.Value;
+                    conTcpIp.Ports[TypeService.Scada] = port.Value;
                   port = scadaRemoteLocation.LocationConnectionData.Ip1ScadaShPort;
                   if (port.HasValue)
-                    conTcpIp.Ports[TypeService.Terminal] = (int) port.Value;
+                    conTcpIp.Ports[TypeService.Terminal] = port.Value;
                   site.ConnectionsTcpIp.Add(conTcpIp);
                 }
                 if (!string.IsNullOrEmpty(scadaRemoteLocation.LocationConnectionData.Ip2))
@@ -124,10 +124,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                   };
                   ushort? port = scadaRemoteLocation.LocationConnectionData.Ip2ScadaPort;
                   if (port.HasValue)
-                    conTcpIp.Ports[TypeService.Scada] = (int) port.Value;
+                    conTcpIp.Ports[TypeService.Scada] = port.Value;
                   port = scadaRemoteLocation.LocationConnectionData.Ip2ScadaShPort;
                   if (port.HasValue)
-                    conTcpIp.Ports[TypeService.Terminal] = (int) port.Value;
+                    conTcpIp.Ports[TypeService.Terminal] = port.Value;
                   site.ConnectionsTcpIp.Add(conTcpIp);
                 }
               }
@@ -239,7 +239,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
-      while ((long) chgedPgRead.LimitPos == (long) txtsStatusUp.Count);
+      while (chgedPgRead.LimitPos == txtsStatusUp.Count);
       List<ChangedInfoText> txtsInfoUp = new List<ChangedInfoText>();
       chgedPgRead.LimitPos = 0U;
       chgedPgRead.LastChange = new DateTime?(sync.objDateTimeInfo);
@@ -254,7 +254,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
-      while ((long) chgedPgRead.LimitPos == (long) txtsInfoUp.Count);
+      while (chgedPgRead.LimitPos == txtsInfoUp.Count);
       List<ChangedStatusText> txtsStatusRem = new List<ChangedStatusText>();
       chgedPgRead.LimitPos = 0U;
       // Deletes are read from the same stored timestamps as updates, so both lists cover the same
@@ -271,7 +271,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
-      while ((long) chgedPgRead.LimitPos == (long) txtsStatusRem.Count);
+      while (chgedPgRead.LimitPos == txtsStatusRem.Count);
       List<ChangedInfoText> txtsInfoRem = new List<ChangedInfoText>();
       chgedPgRead.LimitPos = 0U;
       chgedPgRead.LastChange = new DateTime?(sync.objDateTimeInfo);
@@ -286,7 +286,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         chgedPgRead.LimitPos += chgedPgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 5.0;
       }
-      while ((long) chgedPgRead.LimitPos == (long) txtsInfoRem.Count);
+      while (chgedPgRead.LimitPos == txtsInfoRem.Count);
       // Every controller type is visited, but its three files are rewritten only when at least one
       // deleted or changed text belongs to it.
       foreach (ControlType bCtrlType in Enum.GetValues(typeof (ControlType)))
@@ -493,7 +493,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         pgRead.LimitPos += pgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 10.0;
       }
-      while ((long) pgRead.LimitPos == (long) txts.Count);
+      while (pgRead.LimitPos == txts.Count);
       MgmtParamCfgValue mgmtParamCfgValue = new MgmtParamCfgValue();
       foreach (PlantParameterText plantParameterText in txts)
       {
@@ -512,7 +512,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         }
         // Parameter values are used as double keys; a repeated value for the same parameter keeps
         // the last text id.
-        idsValue[(double) plantParameterText.Value] = plantParameterText.PlantParameterTextId;
+        idsValue[plantParameterText.Value] = plantParameterText.PlantParameterTextId;
       }
       List<PlantParameterEnumText> enumTxts = new List<PlantParameterEnumText>();
       pgRead.LimitPos = 0U;
@@ -527,7 +527,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         pgRead.LimitPos += pgRead.LimitMax;
         this.DataApp.BusyIndication.ProgressValue += 10.0;
       }
-      while ((long) pgRead.LimitPos == (long) enumTxts.Count);
+      while (pgRead.LimitPos == enumTxts.Count);
       // A text id that occurs twice keeps the last text read.
       foreach (PlantParameterEnumText plantParameterEnumText in enumTxts)
         mgmtParamCfgValue.Txts[plantParameterEnumText.PlantParameterTextId] = plantParameterEnumText.Text;
