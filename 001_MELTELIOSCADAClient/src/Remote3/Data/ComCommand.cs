@@ -176,7 +176,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             }
             else
             {
-                ((ObservCollRange<object>)Collection).Add(item);
+                Collection.Add(item);
             }
             return result;
         }
