@@ -187,10 +187,10 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                 idxGrid = 0;
             }
             AddHeaderGroupedByPlant(reportEvtGet, reportPageTmpl.GridContent, ref idxGrid, idPlant);
-            List<reportEvtItem> reportEvtIts2 = new(reportEvtIts.Where(evtIt => evtIt.bPlantId == idPlant));
+            List<reportEvtItem> reportEvtItsPlant = new(reportEvtIts.Where(evtIt => evtIt.bPlantId == idPlant));
             aConvParam[1] = reportEvtGet.objSelPlants[idPlant].ControlType;
             DateTime dtPre = new();
-            for (int c = 0; c < reportEvtIts2.Count; c++)
+            for (int c = 0; c < reportEvtItsPlant.Count; c++)
             {
                 // Starts a new page when the grid is full and repeats the plant header at its top,
                 // so each page shows which plant and which columns it holds.
@@ -216,15 +216,15 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                 // The date is printed only when it differs from the previous row of the same
                 // plant. dtPre starts as DateTime.MinValue, so the first row of each plant always
                 // shows its date.
-                if (reportEvtIts2[c].objDateTime!.Value.Date != dtPre.Date)
+                if (reportEvtItsPlant[c].objDateTime!.Value.Date != dtPre.Date)
                 {
-                    tbTableContent.Text = reportEvtIts2[c].objDateTime!.Value.ToShortDateString();
+                    tbTableContent.Text = reportEvtItsPlant[c].objDateTime!.Value.ToShortDateString();
                 }
                 else if (idxGrid / reportPageTmpl.GridContent.ColumnDefinitions.Count == 2) // Page-Top in new Page
                 {
-                    tbTableContent.Text = reportEvtIts2[c].objDateTime!.Value.ToShortDateString();
+                    tbTableContent.Text = reportEvtItsPlant[c].objDateTime!.Value.ToShortDateString();
                 }
-                dtPre = reportEvtIts2[c].objDateTime!.Value;
+                dtPre = reportEvtItsPlant[c].objDateTime!.Value;
                 tbTableContent.Padding = ThicknPaddingIt;
                 tbTableContent.Margin = ThicknMarginIt;
                 Grid.SetColumnSpan(tbTableContent, 1);
@@ -236,7 +236,7 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                 tbTableContent.TextAlignment = TextAlignment.Left;
                 tbTableContent.Background = solidColorBrushBackground;
                 tbTableContent.Foreground = Application.Current.Resources["SolidColorBrushDefault"] as SolidColorBrush;
-                tbTableContent.Text = reportEvtIts2[c].objDateTime!.Value.ToLongTimeString();
+                tbTableContent.Text = reportEvtItsPlant[c].objDateTime!.Value.ToLongTimeString();
                 tbTableContent.Padding = ThicknPaddingIt;
                 tbTableContent.Margin = ThicknMarginIt;
                 Grid.SetColumnSpan(tbTableContent, 1);
@@ -248,14 +248,14 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                 tbTableContent.TextAlignment = TextAlignment.Left;
                 tbTableContent.Background = solidColorBrushBackground;
                 tbTableContent.Foreground = Application.Current.Resources["SolidColorBrushDefault"] as SolidColorBrush;
-                tbTableContent.Text = reportEvtIts2[c].wEvtMain.ToString() + " : " + reportEvtIts2[c].wEvtAdd.ToString();
+                tbTableContent.Text = reportEvtItsPlant[c].wEvtMain.ToString() + " : " + reportEvtItsPlant[c].wEvtAdd.ToString();
                 tbTableContent.Padding = ThicknPaddingIt;
                 tbTableContent.Margin = ThicknMarginIt;
                 Grid.SetColumnSpan(tbTableContent, 1);
                 idxGrid++;
                 #endregion
-                aConvParam[2] = reportEvtIts2[c].wEvtMain;
-                aConvParam[3] = reportEvtIts2[c].wEvtAdd;
+                aConvParam[2] = reportEvtItsPlant[c].wEvtMain;
+                aConvParam[3] = reportEvtItsPlant[c].wEvtAdd;
                 #region Text
                 txtEvtConv txtEvtConv = Application.Current.Resources["TxtEvtConv"] as txtEvtConv;
                 tbTableContent = reportPageTmpl.GridContent.Children[idxGrid] as TextBlock;
@@ -290,7 +290,7 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                     tbTableContent.Background = solidColorBrushBackground;
                     tbTableContent.Foreground = Application.Current.Resources["SolidColorBrushDefault"] as SolidColorBrush;
                     tbTableContent.Text = (Application.Current as applicationRemote).DataApp.ReadStatusTimeKey(reportEvtGet.objSelPlants[idPlant].ControlType,
-                        reportEvtIts2[c].wEvtMain, reportEvtIts2[c].wEvtAdd).ToString();
+                        reportEvtItsPlant[c].wEvtMain, reportEvtItsPlant[c].wEvtAdd).ToString();
                     tbTableContent.Padding = ThicknPaddingIt;
                     tbTableContent.Margin = ThicknMarginIt;
                     Grid.SetColumnSpan(tbTableContent, 1);
@@ -303,7 +303,7 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                 tbTableContent.TextAlignment = TextAlignment.Right;
                 tbTableContent.Background = solidColorBrushBackground;
                 tbTableContent.Foreground = Application.Current.Resources["SolidColorBrushDefault"] as SolidColorBrush;
-                tbTableContent.Text = reportEvtIts2[c].sTxtTimeSpan;
+                tbTableContent.Text = reportEvtItsPlant[c].sTxtTimeSpan;
                 tbTableContent.Padding = ThicknPaddingIt;
                 tbTableContent.Margin = ThicknMarginIt;
                 Grid.SetColumnSpan(tbTableContent, 1);
@@ -315,7 +315,7 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                 tbTableContent.TextAlignment = TextAlignment.Center;
                 tbTableContent.Background = solidColorBrushBackground;
                 tbTableContent.Foreground = Application.Current.Resources["SolidColorBrushDefault"] as SolidColorBrush;
-                tbTableContent.Text = reportEvtIts2[c].oIsErrWarn == true ? "X" : "";
+                tbTableContent.Text = reportEvtItsPlant[c].oIsErrWarn == true ? "X" : "";
                 tbTableContent.Padding = ThicknPaddingIt;
                 tbTableContent.Margin = ThicknMarginIt;
                 Grid.SetColumnSpan(tbTableContent, 1);
@@ -331,7 +331,7 @@ public class reportEvt(dataApp dataApp, directory directory) : reportGenerator(d
                     tbTableContent.TextAlignment = TextAlignment.Right;
                     tbTableContent.Background = solidColorBrushBackground;
                     tbTableContent.Foreground = Application.Current.Resources["SolidColorBrushDefault"] as SolidColorBrush;
-                    tbTableContent.Text = reportEvtIts2[c].dValue.ToString("N1");
+                    tbTableContent.Text = reportEvtItsPlant[c].dValue.ToString("N1");
                     tbTableContent.Padding = ThicknPaddingIt;
                     tbTableContent.Margin = ThicknMarginIt;
                     Grid.SetColumnSpan(tbTableContent, 1);
