@@ -176,7 +176,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             {
                 // The old flag is kept because the dialog view model edits Settings itself; the
                 // settings are saved only if the user changed this option in the dialog.
-                bool isChanged = Settings.IsCfmExitApp;
+                bool isCfmExitAppOld = Settings.IsCfmExitApp;
                 Dialog.Show(
                     GetTransl("Confirmation"),
                     new RelayCommand(param =>
@@ -190,7 +190,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     GetTransl("Yes"),
                     GetTransl("No"),
                     new ViewModel.cfmExitApp(new ViewModel.AppSetting(Settings)));
-                if (Settings.IsCfmExitApp != isChanged)
+                if (Settings.IsCfmExitApp != isCfmExitAppOld)
                     SerializeAppSettingAsync();
             }
             return isExitApp;
@@ -472,7 +472,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 foreach (ValueTextDictionary dic in valueTextDictionaries)
                 {
                     _valueTextDictionaries[dic.Id] = dic.ValueTexts.ToDictionary(item => item.Value,
-                        item2 => item2.Text);
+                        item => item.Text);
                 }
             }
             catch (Exception ex)
@@ -581,10 +581,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
             try
             {
-                string filePath2 = Path.Combine(PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameControlLogDescriptions"]);
-                if (File.Exists(filePath2))
+                string filePath = Path.Combine(PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameControlLogDescriptions"]);
+                if (File.Exists(filePath))
                 {
-                    CfgScada.ControlLogDescriptions = BinarySerialization.Read<Versionable<Dictionary<ushort, ControlLogDescription>>>(filePath2);
+                    CfgScada.ControlLogDescriptions = BinarySerialization.Read<Versionable<Dictionary<ushort, ControlLogDescription>>>(filePath);
                 }
             }
             catch (Exception ex)
@@ -594,10 +594,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
             try
             {
-                string filePath2 = Path.Combine(PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameControlLogInterfaces"]);
-                if (File.Exists(filePath2))
+                string filePath = Path.Combine(PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameControlLogInterfaces"]);
+                if (File.Exists(filePath))
                 {
-                    CfgScada.ControlLogInterfaces = BinarySerialization.Read<Versionable<Dictionary<ushort, ControlLogInterface>>>(filePath2);
+                    CfgScada.ControlLogInterfaces = BinarySerialization.Read<Versionable<Dictionary<ushort, ControlLogInterface>>>(filePath);
                 }
             }
             catch (Exception ex)
@@ -607,10 +607,10 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 
             try
             {
-                string filePath2 = Path.Combine(PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameControlLogEnums"]);
-                if (File.Exists(filePath2))
+                string filePath = Path.Combine(PathDirectoryLocalApp, ConfigurationManager.AppSettings["FileNameControlLogEnums"]);
+                if (File.Exists(filePath))
                 {
-                    CfgScada.ControlLogEnums = BinarySerialization.Read<Versionable<Dictionary<ushort, Dictionary<double, ControlLogEnum>>>>(filePath2);
+                    CfgScada.ControlLogEnums = BinarySerialization.Read<Versionable<Dictionary<ushort, Dictionary<double, ControlLogEnum>>>>(filePath);
                 }
             }
             catch (Exception ex)
