@@ -160,14 +160,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             // The layout file lives in the local application directory under the name configured
             // as FileNameLayout; when it is absent, the default panes are shown instead of a
             // restored layout.
-            string body = $"{PathDirectoryLocalApp}{Path.DirectorySeparatorChar}{ConfigurationManager.AppSettings["FileNameLayout"]}";
-            if (File.Exists(body))
+            string filePathLayout = $"{PathDirectoryLocalApp}{Path.DirectorySeparatorChar}{ConfigurationManager.AppSettings["FileNameLayout"]}";
+            if (File.Exists(filePathLayout))
             {
                 try
                 {
                     // The stream is opened read-only with shared read access, so another reader of
                     // the same layout file does not block this load.
-                    using (FileStream fileStreamLayout = new FileStream(body, FileMode.Open, FileAccess.Read, FileShare.Read, BUFFER_SIZE_FILE_READ, true))
+                    using (FileStream fileStreamLayout = new FileStream(filePathLayout, FileMode.Open, FileAccess.Read, FileShare.Read, BUFFER_SIZE_FILE_READ, true))
                     {
                         window.Docking.LoadLayout(fileStreamLayout);
                     }
@@ -696,17 +696,17 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         {
             get
             {
-                return this.iSelectedDeviceParameterChanges;
+                return this.isSelectedDeviceParameterChanges;
             }
             set
             {
-                this.iSelectedDeviceParameterChanges = value;
+                this.isSelectedDeviceParameterChanges = value;
                 OnPropertyChanged("IsSelectedDeviceParameterChanges");
 
                 LocationScada locationScada = (Application.Current.MainWindow as WindowMainApp).TreeViewLocs.SelectedItem as LocationScada;
                 // The predicate reads the backing field of this property, so it follows later
                 // changes of the flag.
-                locationScada?.ReadDeviceParameterChangesAsync(() => this.iSelectedDeviceParameterChanges && locationScada.IsSelected);
+                locationScada?.ReadDeviceParameterChangesAsync(() => this.isSelectedDeviceParameterChanges && locationScada.IsSelected);
             }
         }
         public bool IsSelectedCfgDeviceEventCtrl

@@ -116,7 +116,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         private bool isSelectedScheduleWecCtrl;
         private bool isSelectedScheduleSetpoint;
         private bool isSelectedControlLog;
-        private bool iSelectedDeviceParameterChanges;
+        private bool isSelectedDeviceParameterChanges;
         private bool isSelectedCfgDeviceEventCtrl;
         private bool isSelectedBatProtection;
         private bool isSelectedDeviceUpdate;
