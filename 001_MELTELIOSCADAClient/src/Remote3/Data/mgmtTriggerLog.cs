@@ -157,20 +157,20 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 		{
 			dataApp dataApp = (Application.Current as applicationRemote).DataApp;
 			channelMgmt chnMgmt = dataApp.ChannelMgmt;
-			ushort wUI = TrigLogEvt.ChannelKeys[byChn];
-			bool hasValue = IndicatorsIsSigned[byChn];
+			ushort wChannelKey = TrigLogEvt.ChannelKeys[byChn];
+			bool isSigned = IndicatorsIsSigned[byChn];
 
 			// Without a channel configuration the raw value is kept: scale 1 and offset 0.
 			double dScale = 1;
 			double dOff = 0;
 
-			if (chnMgmt != null && chnMgmt.ChannelCfgs.ContainsKey(wUI))
+			if (chnMgmt != null && chnMgmt.ChannelCfgs.ContainsKey(wChannelKey))
 			{
-				dScale = chnMgmt.ChannelCfgs[wUI].Scale;
-				dOff = chnMgmt.ChannelCfgs[wUI].Offset;
+				dScale = chnMgmt.ChannelCfgs[wChannelKey].Scale;
+				dOff = chnMgmt.ChannelCfgs[wChannelKey].Offset;
 			}
 
-			return sample => dataApp.CalcChannelVal(sample.ChannelVals[byChn], hasValue, dScale, dOff);
+			return sample => dataApp.CalcChannelVal(sample.ChannelVals[byChn], isSigned, dScale, dOff);
 		}
 
 		/// <summary>
