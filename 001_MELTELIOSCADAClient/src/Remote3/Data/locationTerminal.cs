@@ -61,16 +61,16 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // minutes are capped at 12 hours.
                 if
                 (
-                    ushort.TryParse(value, out ushort ticks)
+                    ushort.TryParse(value, out ushort minutes)
                 )
                 {
-                    if (ticks > TimeSpan.FromHours(12).TotalMinutes)
+                    if (minutes > TimeSpan.FromHours(12).TotalMinutes)
                     {
                         this.timeSpanDurationService = TimeSpan.FromHours(12);
                     }
                     else
                     {
-                        this.timeSpanDurationService = TimeSpan.FromMinutes(ticks);
+                        this.timeSpanDurationService = TimeSpan.FromMinutes(minutes);
                     }
                 }
                 else
