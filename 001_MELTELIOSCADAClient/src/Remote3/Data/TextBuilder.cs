@@ -23,8 +23,8 @@ public static class TextBuilder
         (
             controlLogEnums is not null 
          && controlLogEnums.Data is not null
-         && controlLogEnums.Data.TryGetValue(Calculator.ToKey(idSetpoint, controlType), out var tempDict)
-         && tempDict.TryGetValue(setPoint, out var controlLogEnum)
+         && controlLogEnums.Data.TryGetValue(Calculator.ToKey(idSetpoint, controlType), out var controlLogEnumsSetpoint)
+         && controlLogEnumsSetpoint.TryGetValue(setPoint, out var controlLogEnum)
         )
         {
             return $"{controlLogEnum.Name} ({setPoint})";
