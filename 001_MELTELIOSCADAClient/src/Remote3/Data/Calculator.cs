@@ -38,8 +38,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         /// </summary>
         public static UInt16 ToKey(byte byte1, byte byte2)
         {
-            var bytes = new byte[] { byte1, byte2 };
-            return BitConverter.ToUInt16(bytes, 0);
+            return BitConverter.ToUInt16(new byte[] { byte1, byte2 }, 0);
         }
 
         #endregion Methods

@@ -195,9 +195,8 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
         public void HideDocking()
         {
             WindowMainApp window = Application.Current.MainWindow as WindowMainApp;
-            RadPane prn = window.Navigation;
             // All three panes are hidden together in one chained assignment.
-            prn.IsHidden = window.QuickSelection.IsHidden = window.Forecast.IsHidden = true;
+            window.Navigation.IsHidden = window.QuickSelection.IsHidden = window.Forecast.IsHidden = true;
         }
         private void ShowDocking(login login)
         {
@@ -223,8 +222,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // settings completely.
                 using (System.IO.FileStream fs = new System.IO.FileStream($"{PathDirectoryLocalApp}{System.IO.Path.DirectorySeparatorChar}{ConfigurationManager.AppSettings["FileNamePersUi"]}", System.IO.FileMode.Create))
                 {
-                    BinaryFormatter bf = new BinaryFormatter();
-                    bf.Serialize(fs, PersistenceUi);
+                    new BinaryFormatter().Serialize(fs, PersistenceUi);
                 }
             }
             catch (Exception e)
@@ -238,8 +236,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 // persistence file.
                 using (FileStream fs = new FileStream($"{PathDirectoryLocalApp}{System.IO.Path.DirectorySeparatorChar}{ConfigurationManager.AppSettings["FileNamePlantParameterFavourites"]}", FileMode.Create))
                 {
-                    BinaryFormatter bf = new BinaryFormatter();
-                    bf.Serialize(fs, PlantParameterFavourites);
+                    new BinaryFormatter().Serialize(fs, PlantParameterFavourites);
                 }
             }
             catch (Exception e)

@@ -271,16 +271,14 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
             if (File.Exists(filePath))
             {
                 using FileStream fileStream = new FileStream(filePath, FileMode.Open);
-                SiteDb siteDb = await JsonSerializer.DeserializeAsync<SiteDb>(fileStream);
-                LocationSync = siteDb;
+                LocationSync = await JsonSerializer.DeserializeAsync<SiteDb>(fileStream);
             }
             // Personal sites are stored per user in a file named after the login name.
             string filePathPersonal = Path.Combine(PathDirectoryLocalApp, loginArgs.UserName + ".json");
             if (File.Exists(filePathPersonal))
             {
                 using FileStream fileStream = new FileStream(filePathPersonal, FileMode.Open);
-                Dictionary<uint, Site> locsPersonal = await JsonSerializer.DeserializeAsync<Dictionary<uint, Site>>(fileStream);
-                LocsPersonal = locsPersonal;
+                LocsPersonal = await JsonSerializer.DeserializeAsync<Dictionary<uint, Site>>(fileStream);
                 // The WEC items are rebuilt only when personal sites were loaded.
                 SetItemsWec();
             }
