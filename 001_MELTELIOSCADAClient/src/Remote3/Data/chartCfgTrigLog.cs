@@ -44,7 +44,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                 this.objAxis.Add(new axis());
             }
 
-            while (this.objSeries.Count < 98)
+            while (this.objSeries.Count < Protocol.TrigLogEventInfo.CNT_MAX_CHANNELS_TRIGGER_LOG)
             {
                 // Colours repeat in a cycle when there are more series than palette entries.
                 var index = this.objSeries.Count % dataApp.COLORS.Length;

@@ -21,7 +21,7 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
 			CmdCalcValueChannel = new RelayCommand(param => CmdCalcValue(param));
 			// One signed flag per channel index; channel numbers passed to CmdCalcValue must stay
 			// below 98.
-			IndicatorsIsSigned = new bool[98];
+			IndicatorsIsSigned = new bool[TrigLogEventInfo.CNT_MAX_CHANNELS_TRIGGER_LOG];
 			TriggerLogSamples = new ObservCollRange<triggerLogSample>();
 			TrigLogEvt = new TrigLogEvt();
 			DeviceEventsTrigLog = new ObservCollRange<DeviceEvent>();
