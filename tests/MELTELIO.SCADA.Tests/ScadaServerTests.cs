@@ -175,7 +175,7 @@ namespace MELTELIO.SCADA.Tests
         public async Task DataLogRowIsReadThroughTheShippedKeysAndDefinition()
         {
             // The program's folder, with the definitions as dataApp reads them at start.
-            var dir = Path.Combine(System.AppContext.BaseDirectory, "../../../../../001_MELTELIOSCADAClient/bin", new DirectoryInfo(System.AppContext.BaseDirectory).Parent.Name, "net10.0-windows");
+            var dir = Path.Combine(System.AppContext.BaseDirectory, "../../../../../MELTELIO.SCADA.Client/bin", new DirectoryInfo(System.AppContext.BaseDirectory).Parent.Name, "net10.0-windows");
             var keys = System.Text.Json.JsonSerializer.Deserialize<System.Collections.Generic.Dictionary<string, uint>>(System.IO.File.ReadAllText(Path.Combine(dir, "datakeys.json")));
             var cfgDataLog = Newtonsoft.Json.JsonConvert.DeserializeObject<Client.Remote3.Data.CfgDataLog>(System.IO.File.ReadAllText(Path.Combine(dir, "dataloggerdefinition.json")));
             var session = await this.ConnectAsync("customer", "guest");
