@@ -14,7 +14,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
         {
             List<Measurement3CSEVSEa> measurements3CSEVSEa = new List<Measurement3CSEVSEa>();
 
-            // One request per id, each carrying only that id byte, with request code 86 on
+            // One request per id, each carrying only that id byte, with request code 0x86 on
             // interface IFACEL. Responses are decoded in the order they are returned.
             List<byte[]> responsesCablox = await AcquireResponsesAsync(
                 ids.Select(item => new List<byte> { item })
@@ -152,9 +152,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             (await AcquireMeasurementsFcuE2RtAsync(new byte[] { idFcuE2 })).First();
 
         /// <summary>
-        /// The same devices are queried four times with request codes 83, 85, 86 and 87. Each pass
-        /// adds its signals into the same Measurement per id, so one object ends up holding the
-        /// Meas1, Meas2, parameter and WPPD1 signal groups.
+        /// The same devices are queried four times with request codes 0x83, 0x85, 0x86 and 0x87.
+        /// Each pass adds its signals into the same Measurement per id, so one object ends up
+        /// holding the Meas1, Meas2, parameter and WPPD1 signal groups.
         /// </summary>
         public async Task<IEnumerable<Measurement>> AcquireMeasurementsFcuE2RtAsync(IEnumerable<byte> idsFcuE2)
         {
@@ -162,7 +162,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             measurementsFcuE2.AddRange(idsFcuE2.Select(item => new Measurement()));
             List<byte[]> responses;
 
-            // The first pass uses code 83, the same code as the FCU-RT path, but with a longer
+            // The first pass uses code 0x83, the same code as the FCU-RT path, but with a longer
             // signal list.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
@@ -207,7 +207,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             #region WAPC1-Channel-Parameter
 
-            // Code 86 returns the WAPC1 and WRPC1 control and setpoint parameters rather than grid
+            // Code 0x86 returns the WAPC1 and WRPC1 control and setpoint parameters rather than grid
             // measurements.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
@@ -237,7 +237,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
             #region WPPD1-Channel
 
-            // Code 87 returns WPPD1 device status, temperatures, turbine counts and plant power
+            // Code 0x87 returns WPPD1 device status, temperatures, turbine counts and plant power
             // data.
             responses = await AcquireResponsesAsync(
                 idsFcuE2.Select(item => new List<byte> { item })
