@@ -11,7 +11,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
-using Telerik.Windows.Controls;
 
 namespace MELTELIO.SCADA.Client.Remote3.Data
 {
