@@ -115,6 +115,7 @@ namespace MELTELIO.SCADA.RemoteCom.Service
             {
                 // Decoding starts at offset 1, so the first byte of each block is not read here.
                 var offset = 1;
+                CheckErrorCode(response, offset, PLANTPAR);
                 // UpdateRange reads the block header and sets how many entries this block carries.
                 UpdateRange(range, response, ref offset);
 

@@ -28,9 +28,9 @@ namespace MELTELIO.SCADA.RemoteCom.Service
 
                 // Initial
 
-                CheckErrorCode(response, ifaceActIdx);
-                // After the error code check at byte 0, two bytes are skipped, so the header is 2
-                // bytes long and the timestamp begins at byte 2.
+                CheckErrorCode(response, ifaceActIdx + 1);
+                // The error code sits at byte 1, after one leading byte, as in the other code-131
+                // replies; two bytes are skipped, so the timestamp begins at byte 2.
                 ifaceActIdx++;
                 ifaceActIdx++;
 

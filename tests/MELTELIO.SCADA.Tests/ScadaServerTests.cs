@@ -321,6 +321,10 @@ namespace MELTELIO.SCADA.Tests
 
             var exception = await Assert.ThrowsAsync<ServiceException>(() => session.UpdateValueParameterAsync(1, 11, 300));
             Assert.Equal(ErrorCode.NoAuthorization, exception.ErrorCode);
+            exception = await Assert.ThrowsAsync<ServiceException>(() => session.AcquireCfgsParameterAsync(new Range(10, 16), ControlType.Rtu));
+            Assert.Equal(ErrorCode.CtrlTypeInvalid, exception.ErrorCode);
+            exception = await Assert.ThrowsAsync<ServiceException>(() => session.AcquireMeasurementsFcuE3RtAsync(new byte[] { 9 }));
+            Assert.Equal(ErrorCode.PlantIdInvalid, exception.ErrorCode);
 
             this.server.DropConnections();
             await Assert.ThrowsAnyAsync<IOException>(() => session.KeepAliveAsync());
