@@ -191,10 +191,10 @@ namespace MELTELIO.SCADA.Client.Remote3
                 double iArgU1 = (double)values[1];
 
                 // A component at or above int.MaxValue is taken as having no valid reading and
-                // leaves the phase null. Atan2 takes its first argument as y, so (1, 1) gives 45
-                // degrees and (1, 0) gives 90.
+                // leaves the phase null. Atan2 takes the imaginary part as y, so (1, 1) gives 45
+                // degrees and (1, 0) gives 0.
                 if (rArgU1 < int.MaxValue && iArgU1 < int.MaxValue)
-                    phase = Math.Atan2(rArgU1, iArgU1) * (180 / Math.PI);
+                    phase = Math.Atan2(iArgU1, rArgU1) * (180 / Math.PI);
             }
 
             // Missing, non-double or out-of-range inputs all end up showing "Inactive".
