@@ -404,10 +404,10 @@ namespace MELTELIO.SCADA.Client.Remote3
             {
                 while (range.HasMoreBlocks())
                 {
-                    var items = locSCADA.PlantCfgs;
-                    items.AddRange(await locSCADA.SessionCtrl.AcquireCfgsPlantAsync(range, locSCADA.VersionProtocol, ctrlAddress));
+                    var items = await locSCADA.SessionCtrl.AcquireCfgsPlantAsync(range, locSCADA.VersionProtocol, ctrlAddress);
+                    locSCADA.PlantCfgs.AddRange(items);
 
-                    ctrlAddress += (byte)locSCADA.PlantCfgs.Count;
+                    ctrlAddress += (byte)items.Count();
                 }
             }
             catch (Exception)
@@ -617,9 +617,9 @@ namespace MELTELIO.SCADA.Client.Remote3
                                 Progress.Value = range.CalculateProgress() * 100;
                             };
 
-                            // A failed read still stores whatever items arrived and marks the
-                            // version as current. A partial config is therefore not requested
-                            // again until the server version changes.
+                            // The read shows its own failure. A read that stopped before its
+                            // last block stores nothing: the stored config and its version stay,
+                            // so the config is requested again at the next connect.
                             try
                             {
                                 await readItems.ControlReadAsync();
@@ -627,6 +627,9 @@ namespace MELTELIO.SCADA.Client.Remote3
                             catch (Exception)
                             {
                             }
+
+                            if (range.HasMoreBlocks())
+                                continue;
 
                             paramCfgsVers.CfgsParameter = readItems.Items.ToDictionary(item => item.Key, item => item);
                             paramCfgsVers.Version = version.Value;
