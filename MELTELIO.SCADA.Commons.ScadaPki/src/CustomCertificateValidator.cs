@@ -76,22 +76,36 @@ namespace MELTELIO.SCADA.Commons.ScadaPki
         [Obsolete("IsValid() is deprecated, please use Validate() instead.")]
         public bool IsValid(X509Certificate2 certificate, X509Certificate2 extraCertificateAuthority = null)
         {
-            // The CA is added to the shared ExtraStore and stays there for every later validation
-            // by this instance.
+            // The CA is added to ExtraStore for this validation only.
             if (extraCertificateAuthority != null)
                 ExtraStore.Add(extraCertificateAuthority);
 
             var settings = GetValidationSettings();
-
-            return ChainValidation(certificate, settings) && (!ValidateCaPinning || CaPinningValidation(settings));
+            try
+            {
+                return ChainValidation(certificate, settings) && (!ValidateCaPinning || CaPinningValidation(settings));
+            }
+            finally
+            {
+                if (extraCertificateAuthority != null)
+                    ExtraStore.Remove(extraCertificateAuthority);
+            }
         }
 
         public void Validate(X509Certificate2 certificate, X509Certificate2 extraCertificateAuthority)
         {
-            // Same as above: the added CA persists in ExtraStore for later calls.
+            // Same as above: the CA is in ExtraStore for this validation only.
             if (extraCertificateAuthority != null)
                 ExtraStore.Add(extraCertificateAuthority);
-            Validate(certificate);
+            try
+            {
+                Validate(certificate);
+            }
+            finally
+            {
+                if (extraCertificateAuthority != null)
+                    ExtraStore.Remove(extraCertificateAuthority);
+            }
         }
 
         public void Validate(X509Certificate2 certificate, X509KeyUsageFlags keyUsageFlag, X509Certificate2 extraCertificateAuthority = null)

@@ -38,5 +38,10 @@ public class CustomCertificateValidatorTests
 
         Validator(pinned).Validate(ServerCertificate(pinned));
         Assert.Contains("Ca-Pinning", Assert.Throws<SecurityTokenValidationException>(() => Validator(other).Validate(ServerCertificate(other))).Message);
+
+        // An extra CA given with a validation is trusted for that validation only.
+        var validator = new CustomCertificateValidator(new X509Certificate2Collection());
+        validator.Validate(ServerCertificate(other), other);
+        Assert.Throws<SecurityTokenValidationException>(() => validator.Validate(ServerCertificate(other)));
     }
 }
