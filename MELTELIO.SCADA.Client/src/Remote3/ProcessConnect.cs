@@ -1220,7 +1220,7 @@ namespace MELTELIO.SCADA.Client.Remote3
                                     // the summed nominal power; the RTU and FCU_E2 values are used
                                     // as read. Example: an FCU parameter value of 12.5 becomes
                                     // 12500.
-                                    powerNominalLocation = (int)powerNominalFromParameter * 1000;
+                                    powerNominalLocation = (int)(powerNominalFromParameter * 1000);
                                 }
 
                                 plant = new plFcu(plType, plantCfg.Id, plantCfg, powerNominalLocation);
