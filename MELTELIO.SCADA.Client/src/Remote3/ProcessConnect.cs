@@ -1457,8 +1457,8 @@ namespace MELTELIO.SCADA.Client.Remote3
         }
 
         /// <summary>
-        /// Reads blocks until the range is used up. If a read fails, the error is logged and the
-        /// items gathered so far are returned, which can be an empty list.
+        /// Reads blocks until the range is used up. If a read fails, the error is logged and thrown
+        /// again, so that no partial list is stored as complete.
         /// </summary>
         private async Task<List<T>> ReadItems<T>(Func<Range, Task<IEnumerable<T>>> read, string message = null)
         {
@@ -1480,6 +1480,7 @@ namespace MELTELIO.SCADA.Client.Remote3
             catch (Exception ex)
             {
                 Util.Logger.LogWriter.Log(LogLevel.ERROR, ex.Message);
+                throw;
             }
 
             return items;

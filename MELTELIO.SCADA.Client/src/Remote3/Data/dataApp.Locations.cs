@@ -213,11 +213,12 @@ namespace MELTELIO.SCADA.Client.Remote3.Data
                     {
                         if (Locations.TryGetValue(idLocation, out Site loc))
                         {
-                            if (loc.ConnectionsTcpIp.Count > 0)
+                            var conTcpIp = loc.ConnectionsTcpIp.FirstOrDefault(con => con.Ports.ContainsKey(TypeService.Scada));
+                            if (conTcpIp != null)
                             {
                                 ProcessConnect proc = new ProcessConnect((int)idLocation) { IsExpanded = false, Desc = loc.Region };
                                 proc.Progress.Message = idLocation.ToString();
-                                tasks.Add(AddProcessConnect(proc, new conArgs() { Connection = new ConTcpIp(TypeService.Scada, loc.ConnectionsTcpIp[0].NameHost, loc.ConnectionsTcpIp[0].Ports[TypeService.Scada]) }));
+                                tasks.Add(AddProcessConnect(proc, new conArgs() { Connection = new ConTcpIp(TypeService.Scada, conTcpIp.NameHost, conTcpIp.Ports[TypeService.Scada]) }));
                             }
                             else
                             {
